@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+public sealed class ApertureRegistry {
+    private Dictionary<int, Entity3> apertures = new Dictionary<int, Entity3>();
+
+    public ApertureRegistry() {
+    }
+
+    /// <summary>
+    /// An unknown id returns a new blank shape instead of null; it is not added to the registry.
+    /// </summary>
+    public Entity3 GetAperture(int id) {
+        if (apertures.ContainsKey(id)) {
+            return apertures[id];
+        }
+        return new Entity3();
+    }
+
+    /// <summary>
+    /// The id comes from EntityId at the time of adding, so set it first. A second shape with the
+    /// same id is ignored.
+    /// </summary>
+    public void AddAperture(Entity3 aperture) {
+        if (!apertures.ContainsKey(aperture.EntityId())) {
+            apertures.Add(aperture.EntityId(), aperture);
+        }
+    }
+
+    public void RemoveAperture(Entity3 aperture) {
+        apertures.Remove(aperture.EntityId());
+    }
+
+    public void RemoveAperture(int id) {
+        apertures.Remove(id);
+    }
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// Layer takes the AxisScalar type nested in AxisMapper, not a LayerMask.
+/// </summary>
+public sealed class GeometryRecord
+{
+    public double X;
+    public double Y;
+    public double Width;
+    public double Height;
+    public char Symbol;
+    public cik Shape;
+    public cii Style;
+    public AxisMapper.AxisScalar Layer;
+    public string Label;
+}

@@ -1,0 +1,5 @@
+internal interface IContainmentTester
+{
+    bool Contains(ExtendedOptions id);
+    bool Contains(ExtendedOptions id, bbs other);
+}

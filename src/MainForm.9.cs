@@ -1,0 +1,827 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using CncMachine;
+using AxisMapper;
+
+public sealed partial class MainForm : Form
+{
+	/// <summary>
+	/// Timer-driven refresh of the main window from AppSettings and AppContext. Several sections
+	/// rethrow wrapped exceptions while the display sections swallow them, so a failure in one
+	/// display block does not stop later blocks from running.
+	/// </summary>
+	private void RefreshMachineState()
+	{
+		if (Disposing)
+			return;
+
+		ShowSplash = false;
+		needsRedraw = false;
+		// pgc keeps the previous tick's redrawRequested, so the code below can detect the edge
+		// where a run starts or stops.
+		pgc = redrawRequested;
+		// A run counts as active while the queue still holds entries or joz() is below xuz(). The
+		// order of these two lines matters: swapping them would make pgc always equal
+		// redrawRequested and hide every transition.
+		redrawRequested = AppContext.zhd().xxx() > 0 || AppSettings.joz() < AppSettings.xuz();
+		// Flash the navigation bar red only on a tick where the run was active before and now has
+		// joz() == xuz(). pgf records when the flash started.
+		if (redrawRequested && pgc && AppSettings.joz() == AppSettings.xuz())
+		{
+			navigationBar.tap().BackColor = Color.Red;
+			pgf = DateTime.Now;
+		}
+
+		if (navigationBar.tap().BackColor == Color.Red)
+		{
+			TimeSpan elapsed = DateTime.Now - pgf;
+			// TimeSpan.Seconds is only the seconds component and wraps at 60, so a red bar left
+			// for a minute or more may not be restored on that tick.
+			if (elapsed.Seconds > 3)
+				navigationBar.tap().BackColor = navigationBar.tap().yui();
+		}
+
+		// Device handshake section. It runs once per busy period, because deviceBusy is cleared
+		// inside it after zbt() is checked a second time.
+		if (deviceBusy && AppContext.zhc().zbt() && AppSettings.xvc() == AppSettings.xvq())
+		{
+			// Order matters here: the wait, the reset of zby(), jss(true), and then the zbt()
+			// check are all done before any command is sent.
+			AppContext.zhd().jsr(5);
+			AppContext.zhc().zby().Reset();
+			AppContext.zhd().jss(true);
+			if (AppContext.zhc().zbt())
+			{
+				deviceBusy = false;
+				try
+				{
+					AppContext.zhd().jsu(new Command((CncCommand)158, true));
+				}
+				catch (Exception ex)
+				{
+					throw new Exception(StringTable.uvj(1491352173), ex);
+				}
+
+				try
+				{
+					if (AppSettings.xve() <= 10000)
+						AppContext.zhd().xxw();
+				}
+				catch (Exception ex2)
+				{
+					throw new Exception(StringTable.uvj(1491352493), ex2);
+				}
+
+				// This branch only runs for MK1 hardware whose xve() is exactly 10000, with
+				// matching xvc()/xvq() and pex unset.
+				if (AppSettings.xvb() == DeviceMode.MK1 && AppSettings.xve() == 10000 && AppSettings.xvc() == AppSettings.xvq() && !pex)
+				{
+					ushort serial = 0;
+					try
+					{
+						if (AppSettings.xvd() == ControlType.CNC)
+						{
+							// For CNC control the value is drawn at random from 10001 to 10200.
+							// Random.Next excludes its upper bound of 200.
+							serial = (ushort)(10000 + MathHelpers.Rng.Next(1, 200));
+						}
+						else
+						{
+							double baseSerial = 20000.0;
+							double factor = 0.31;
+							TimeSpan sinceBase = StartTime - new DateTime(2010, 5, 15, 16, 18, 35);
+							// % binds tighter than +, so only factor*seconds is reduced modulo
+							// 39917.0. The result before adding the random part stays within 20000
+							// to about 59917, and Next(1,25) adds 1 to 24.
+							serial = (ushort)(baseSerial + factor * sinceBase.TotalSeconds % 39917.0 + MathHelpers.Rng.Next(1, 25));
+							// SerialBak is wrapped back to 20000 when it is above 65500, which
+							// keeps the +1 below from overflowing ushort. Each new value is forced
+							// above the last stored one, so successive values strictly increase
+							// until the wrap.
+							if (AppSettings.joy().SerialBak > 65500)
+								AppSettings.joy().SerialBak = 20000;
+
+							if (serial <= AppSettings.joy().SerialBak)
+								serial = (ushort)(AppSettings.joy().SerialBak + 1);
+
+							AppSettings.joy().SerialBak = serial;
+						}
+					}
+					catch (Exception ex3)
+					{
+						throw new Exception(StringTable.uvj(1491352558), ex3);
+					}
+
+					try
+					{
+						string message = ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491352354), StringTable.uvj(1491352409));
+						// Any answer other than Yes counts as rejected, and that includes closing
+						// the dialog.
+						bool rejected = !(MessageDialog.nlw(this, message, AppContext.zhn(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, true) == DialogResult.Yes);
+						// After jsr, the pauses of 10, the xxw() call and the re-send of command
+						// 158 repeat the earlier handshake so the device picks up the new
+						// settings.
+						AppContext.zhd().jsr(AppSettings.xvd(), (ProbeMode)(ykz() ? 1 : 0), serial, rejected);
+						AppContext.zhd().jsr(10);
+						AppContext.zhd().xxw();
+						AppContext.zhd().jsr(10);
+						AppContext.zhd().jsu(new Command((CncCommand)158, true));
+						AppContext.zhd().jsr(10);
+					}
+					catch (Exception ex4)
+					{
+						throw new Exception(StringTable.uvj(1491351592), ex4);
+					}
+				}
+
+				try
+				{
+					// VersionHW is built from mode, xve, control type and xvc. A suffix from pgz
+					// or a fallback string is appended further down.
+					AppSettings.joy().VersionHW = AppSettings.xvb().ToString() + StringTable.uvj(1491351660) + AppSettings.xve().ToString() + StringTable.uvj(1491444173) + AppSettings.xvd().ToString().ToUpper() + StringTable.uvj(1491351954) + AppSettings.xvc().ToString(StringTable.uvj(1491447795));
+					if (AppSettings.xvc() == AppSettings.xvq())
+					{
+						// Key data is only derived for xve above 10000, or for MK2 hardware above
+						// 1000. In every other case deviceData is null before DecodeToText is
+						// called.
+						if (AppSettings.xve() > 10000 || (AppSettings.xvb() == DeviceMode.MK2 && AppSettings.xve() > 1000))
+							deviceData = MachineKeyCodec.EncodeWithVariant(BitConverter.GetBytes(AppSettings.xve()), AppSettings.xvd() == ControlType.DIY);
+						else
+							deviceData = null;
+
+						deviceText = MachineKeyCodec.DecodeToText(deviceData);
+						AppSettings.joy().Serial = AppSettings.xve();
+						phn(true);
+						if (pgz != null)
+							AppSettings.joy().VersionHW = AppSettings.joy().VersionHW + StringTable.uvj(1491444173) + pgz.gvo;
+						else
+							AppSettings.joy().VersionHW += StringTable.uvj(1491351960);
+					}
+				}
+				catch (Exception ex5)
+				{
+					throw new Exception(StringTable.uvj(1491351949), ex5);
+				}
+			}
+
+			// The settings value is reset in xuw() units, and the view and menus are redrawn even
+			// when the second zbt() check failed.
+			AppSettings.joy(CncMachine.VALUE.Empty(AppSettings.xuw()));
+			RefreshView(false);
+			UpdateMenuState();
+		}
+
+		try
+		{
+			if (isBusy && AppSettings.xvb() != 0 && !AppSettings.xva())
+			{
+				isBusy = false;
+				// Outputs are reset only when xvc() differs from xvq().
+				if (AppSettings.xvc() != AppSettings.xvq())
+					ResetOutputsAndConfirm();
+			}
+		}
+		catch (Exception ex6)
+		{
+			throw new Exception(StringTable.uvj(1491352003), ex6);
+		}
+
+		try
+		{
+			if (AppSettings.joz() >= 0)
+			{
+				try
+				{
+					// Maximum is set before Value, so Value = xuz() - joz() stays in range. If
+					// joz() is larger, Maximum is raised so it can never fall below joz().
+					if (AppSettings.xuz() != okt.Maximum)
+						okt.Maximum = AppSettings.xuz();
+
+					if (AppSettings.joz() > okt.Maximum)
+						okt.Maximum = AppSettings.joz();
+
+					// When joz() > xuz() the progress value is left unchanged. Any out-of-range
+					// exception makes the bar show full.
+					if (AppSettings.joz() <= AppSettings.xuz())
+						okt.Value = AppSettings.xuz() - AppSettings.joz();
+				}
+				catch
+				{
+					okt.Value = okt.Maximum;
+				}
+			}
+			else
+			{
+				// A negative joz() is treated as complete.
+				okt.Value = okt.Maximum;
+			}
+
+			// ofa collects the status flags. Each flag appends the separator only when text is
+			// already present, so the result never starts with a separator.
+			if (AppSettings.jpb() != 0)
+			{
+				if (pgi)
+					ofa.Text = StringTable.uvj(1491352040) + AppSettings.jpb().ToString(StringTable.uvj(1491439677));
+				else
+					ofa.Text = StringTable.uvj(1491351834) + AppSettings.jpb().ToString();
+			}
+			else
+			{
+				ofa.Text = string.Empty;
+			}
+
+			if (AppSettings.jqn())
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351860);
+			}
+
+			if (AppSettings.jqo())
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491457749);
+			}
+
+			if (AppSettings.jqq())
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351847);
+			}
+
+			if (AppSettings.jqp())
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351850);
+			}
+
+			if (AppSettings.joy().JogShuttleAxis != 0)
+			{
+				AxisFlags shuttleAxes = AxisMotion.ToAxisFlags((HWAxis)AppSettings.joy().JogShuttleAxis);
+				if (shuttleAxes != 0)
+				{
+					ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351902);
+					ofa.Text += shuttleAxes.ToString();
+				}
+			}
+
+			if (AppSettings.xwk() != 0)
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351886);
+				// Each bit from 0x01 to 0x40 of xwk() appends its own label. Bits above 0x40 are
+				// not shown.
+				if ((AppSettings.xwk() & 1) == 1)
+					ofa.Text += StringTable.uvj(1491420720);
+
+				if ((AppSettings.xwk() & 2) == 2)
+					ofa.Text += StringTable.uvj(1491441979);
+
+				if ((AppSettings.xwk() & 4) == 4)
+					ofa.Text += StringTable.uvj(1491441921);
+
+				if ((AppSettings.xwk() & 8) == 8)
+					ofa.Text += StringTable.uvj(1491441943);
+
+				if ((AppSettings.xwk() & 0x10) == 16)
+					ofa.Text += StringTable.uvj(1491442173);
+
+				if ((AppSettings.xwk() & 0x20) == 32)
+					ofa.Text += StringTable.uvj(1491442115);
+
+				if ((AppSettings.xwk() & 0x40) == 64)
+					ofa.Text += StringTable.uvj(1491442089);
+			}
+
+			if (AppSettings.jpp() != 0)
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.jpp();
+			}
+
+			if (AppSettings.xvu() == SwitchState.On)
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351907);
+			}
+
+			if (AppSettings.xvj() == SwitchState.On)
+			{
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388052);
+			}
+
+			if (AppSettings.xvi() == RotationDirection.CW)
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388036);
+			else if (AppSettings.xvi() == RotationDirection.CCW)
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388082);
+
+			// Spindle speed appears only while the spindle turns in either direction. xxs() is
+			// divided by 1000 before formatting.
+			if (AppSettings.xvi() == RotationDirection.CW || AppSettings.xvi() == RotationDirection.CCW)
+				ofa.Text = ofa.Text + StringTable.uvj(1491388079) + (AppSettings.xxs() / 1000.0).ToString(StringTable.uvj(1491388118));
+
+			oku.Text = okt.Value + StringTable.uvj(1491433960) + okt.Maximum + StringTable.uvj(1491420728);
+			ModeThreeMenuItem.Checked = AppSettings.xvi() == RotationDirection.CW || AppSettings.xvi() == RotationDirection.CCW;
+			ModeOneMenuItem.Checked = AppSettings.xvu() == SwitchState.On;
+			ModeTwoMenuItem.Checked = AppSettings.xvj() == SwitchState.On;
+			ModeThreeButton.Checked = ModeThreeMenuItem.Checked;
+			ModeOneButton.Checked = ModeOneMenuItem.Checked;
+			ModeTwoButton.Checked = ModeTwoMenuItem.Checked;
+			osl.Checked = (AppSettings.xwk() & 1) == 1;
+			osm.Checked = (AppSettings.xwk() & 2) == 2;
+			osn.Checked = (AppSettings.xwk() & 4) == 4;
+			oso.Checked = (AppSettings.xwk() & 8) == 8;
+			osp.Checked = (AppSettings.xwk() & 0x10) == 16;
+			osq.Checked = (AppSettings.xwk() & 0x20) == 32;
+			osr.Checked = (AppSettings.xwk() & 0x40) == 64;
+			oem.Checked = AppSettings.jqn();
+			odw.Checked = oem.Checked;
+			oeq.Checked = AppSettings.jqo();
+			oec.Checked = oeq.Checked;
+			checkAxisOffset.Enabled = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
+			checkOffsetActive.Enabled = AppSettings.xvw() != AxisMotion.ZeroOffset;
+			transformCheckBox.Enabled = AppSettings.joy().Transformation_Valid && AppSettings.joy().Transformation_Enabled;
+			// When the previous-tick snapshots pfn/pfo/pfp show that a value changed, the
+			// checkboxes are resynced from current settings. On an unchanged tick the user's
+			// manual check state is kept.
+			if (!checkAxisOffset.Enabled)
+			{
+				checkAxisOffset.Checked = false;
+			}
+			else if (AppSettings.joy().AxisOffset != pfn)
+			{
+				checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
+				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+			}
+
+			if (!checkOffsetActive.Enabled)
+			{
+				checkOffsetActive.Checked = false;
+			}
+			else if (AppSettings.xvw() != pfo)
+			{
+				checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
+				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+			}
+
+			if (!transformCheckBox.Enabled)
+			{
+				transformCheckBox.Checked = false;
+			}
+			else if (AppSettings.joy().Transformation_Valid && AppSettings.joy().Transformation_Enabled != pfp)
+			{
+				transformCheckBox.Checked = AppSettings.joy().Transformation_Enabled;
+			}
+
+			// The master checkbox shows Checked only when all three sub-boxes are checked,
+			// Unchecked when none are, and Indeterminate for a mix.
+			oiv.Enabled = checkAxisOffset.Enabled || checkOffsetActive.Enabled || transformCheckBox.Enabled;
+			if (!oiv.Enabled)
+				oiv.Checked = false;
+			else if (checkAxisOffset.Checked && checkOffsetActive.Checked && transformCheckBox.Checked)
+				oiv.CheckState = CheckState.Checked;
+			else if (!checkAxisOffset.Checked && !checkOffsetActive.Checked && !transformCheckBox.Checked)
+				oiv.CheckState = CheckState.Unchecked;
+			else
+				oiv.CheckState = CheckState.Indeterminate;
+
+			// The transformation is applied first and then each enabled offset is subtracted, all
+			// in xuw() units.
+			AxisMotion position = (!transformCheckBox.Checked) ? AppSettings.xvr().WithUnits(AppSettings.xuw()) : AppSettings.joz(AppSettings.xvr()).WithUnits(AppSettings.xuw());
+			if (checkAxisOffset.Checked)
+			{
+				position -= AppSettings.joy().AxisOffset;
+			}
+
+			if (checkOffsetActive.Checked)
+			{
+				position -= AppSettings.xvw();
+			}
+
+			onv.nuh(position);
+			double number = 0.0;
+			// Feed is shown only while a program is unfinished or xwe() is nonzero, and it is 0
+			// while jqo() is set.
+			if (AppSettings.joz() != AppSettings.xuz() || AppSettings.xwe() > 0u)
+			{
+				if (!AppSettings.jqo())
+				{
+					CncMachine.VALUE value = AppSettings.xvk();
+					number = value.ToVALUE(AppSettings.xuw()).Number;
+				}
+			}
+
+			navigationBar.Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), number);
+			// The tool field is not overwritten while the user is typing in it.
+			if (!toolPanel.tap().Focused)
+			{
+				toolPanel.tap().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number);
+			}
+
+			if (pfq != AppSettings.xvv())
+			{
+				PopulateSummaryList();
+			}
+
+			pfq = AppSettings.xvv();
+			if (pfr != AppSettings.xvt())
+			{
+				UpdateMenuState();
+			}
+
+			pfr = AppSettings.xvt();
+			if (AppSettings.jpr() > 0)
+			{
+				Tool tool = AppSettings.joy().Tools.GetTool(AppSettings.jpr());
+				string toolLabel = ((tool.Number <= 0) ? StringTable.uvj(1491345202) : (tool.Number + StringTable.uvj(1491420909) + tool.Name));
+				ost.ShortcutKeyDisplayString = toolLabel;
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388125) + toolLabel;
+			}
+			else
+			{
+				ost.ShortcutKeyDisplayString = StringTable.uvj(1491345202);
+			}
+		}
+		catch (Exception)
+		{
+		}
+
+		try
+		{
+			if (AppSettings.xvy() > 0)
+			{
+				if (!pfw)
+					pfw = true;
+			}
+			else
+			{
+				pfw = false;
+			}
+		}
+		catch (Exception ex7)
+		{
+			throw new Exception(StringTable.uvj(1491388096), ex7);
+		}
+
+		try
+		{
+			if (progressBar.Value == 0)
+			{
+				statusLabel.Text = string.Empty;
+			}
+
+			double total;
+			if (AppContext.zhg() != null)
+			{
+				CncMachine.VALUE totalLength = AppContext.zhg().yaj();
+				total = totalLength.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+			}
+			else
+			{
+				total = 0.0;
+			}
+
+			double done;
+			// Progress is estimated at the midpoint of the current segment, and only while more
+			// than 10 entries remain. It is clamped to the total length.
+			if (redrawRequested && AppSettings.joz() < AppSettings.xuz() - 10 && AppSettings.xvp().lfk() != null && AppSettings.xvp().ldu > 0)
+			{
+				double segmentStart = AppSettings.xvp().lfk().xzo();
+				CncMachine.VALUE segmentLength = AppSettings.xvp().lfk().lcm();
+				done = segmentStart + segmentLength.ToVALUE(AxisMapper.UNITS.Millimeters).Number / 2.0;
+			}
+			else
+			{
+				done = 0.0;
+			}
+
+			if (done > total)
+				done = total;
+
+			if (done > 0.0 && total > 0.0)
+			{
+				pgj = true;
+				statusLabel.Text = string.Empty;
+				// Example: segment 2 of 3 at 25% produces the prefix "2", separator, "3" before
+				// the percentage.
+				if (segmentCount > 0 && pathCount > 1)
+					statusLabel.Text = statusLabel.Text + segmentCount + StringTable.uvj(1491433960) + pathCount + StringTable.uvj(1491420909);
+
+				progressBar.Maximum = (int)total;
+				progressBar.Value = (int)done;
+				double fraction = done / total;
+				statusLabel.Text = statusLabel.Text + (100.0 * fraction).ToString(StringTable.uvj(1491420925)) + StringTable.uvj(1491422083);
+				TimeSpan timeSpan;
+				if (AppSettings.jqr() && AppSettings.xvv().Number > 0.0)
+				{
+					// With feed-based calculation, remaining minutes = factor × (1 − fraction) ×
+					// length ÷ feed. For example, 1.0 × 0.5 × 1000 mm ÷ 500 gives 1 minute.
+					timeSpan = TimeSpan.FromMinutes((double)(AppSettings.joy().TimeCalcFactor * (1.0 - fraction) * AppContext.zhg().yaj() / AppSettings.xvv().Number));
+				}
+				else
+				{
+					timeSpan = TimeSpan.FromMinutes(AppSettings.joy().TimeCalcFactor * (1.0 - fraction) * AppContext.zhg().yak());
+				}
+
+				if (timeSpan.Ticks > 0)
+					statusLabel.Text = statusLabel.Text + StringTable.uvj(1491420728) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388138), (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
+			}
+			else if (pgj)
+			{
+				statusLabel.Text = string.Empty;
+				progressBar.Value = 0;
+				progressBar.Maximum = 0;
+				pgj = false;
+			}
+		}
+		catch (Exception ex8)
+		{
+			throw new Exception(StringTable.uvj(1491387919), ex8);
+		}
+
+		try
+		{
+			if (AppSettings.xvp() != currentProgram || AppSettings.xvr() != pfm || AppSettings.xvw() != pfo || AppSettings.joy().Transformation_Enabled != pfp)
+			{
+				Segment3 segment = AppSettings.xvp();
+				// ldv is 1-based. The bounds check keeps ldv - 1 a valid list index.
+				if (segment.ldv > 0 && segment.ldv < fileList.Items.Count && AppSettings.jpc() > 0 && segment.yav() && segment.ldv > 0)
+				{
+					// A lower index than the one seen last time means the program went back, and
+					// this raises segmentCount at most to elementCount + 1.
+					if (segment.ldv < skippedCount)
+						hasWarnings = true;
+
+					skippedCount = segment.ldv;
+					if (hasWarnings)
+					{
+						if (segmentCount <= elementCount)
+							segmentCount++;
+
+						hasWarnings = false;
+					}
+
+					List<Segment3> list = new List<Segment3>();
+					list.Add(segment);
+					ShowSegments(list);
+					if (!fileList.Items[segment.ldv - 1].Selected)
+					{
+						// Selection and scroll handlers are detached during these programmatic
+						// changes so that the user-change logic is not re-triggered. They are
+						// always reattached afterwards.
+						fileList.VirtualItemsSelectionRangeChanged -= OnVirtualSelectionChanged;
+						fileList.SelectedIndexChanged -= OnListSelectionChanged;
+						fileList.MultiSelect = false;
+						fileList.Items[segment.ldv - 1].Selected = true;
+						fileList.Items[segment.ldv - 1].EnsureVisible();
+						fileList.MultiSelect = true;
+						fileList.VirtualItemsSelectionRangeChanged += OnVirtualSelectionChanged;
+						fileList.SelectedIndexChanged += OnListSelectionChanged;
+					}
+
+					if (segment.lfk() != null)
+					{
+						scrollBar.Scroll -= OnScrollMoved;
+						scrollBar.ValueChanged -= OnScrollValueChanged;
+						if (segment.lfk().xzo() >= (double)scrollBar.Minimum && segment.lfk().xzo() <= (double)scrollBar.Maximum)
+							scrollBar.Value = (int)segment.lfk().xzo();
+
+						scrollBar.Scroll += OnScrollMoved;
+						scrollBar.ValueChanged += OnScrollValueChanged;
+					}
+				}
+
+				MachineView.qsd.vie(GetAxisOffsetForIndex((int)AppSettings.xvp().lep));
+				MachineView.qsd.zgg();
+				MachineView.qsd.vid(false, redrawRequested);
+				if (AppSettings.joy().DisplayViewFollowTool)
+					MachineView.qsd.zfy();
+
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				currentProgram = segment.yba();
+			}
+		}
+		catch (Exception)
+		{
+		}
+
+		if (pga)
+		{
+			pga = false;
+			UpdateMenuState();
+		}
+
+		try
+		{
+			if (pfy)
+			{
+				pfy = false;
+				if (AppSettings.jqo())
+				{
+					if (pdy == null)
+					{
+						pdy = new ConfirmDialog();
+						pdy.FormClosing += phn;
+					}
+
+					if (AppSettings.joy().PauseDialog && !settingsDialog.Visible)
+						pdy.ShowReport(this, AppContext.zhn(), AppSettings.xvp());
+				}
+				else if (pdy != null && pdy.Visible)
+				{
+					pdy.Close();
+				}
+			}
+		}
+		catch (Exception ex9)
+		{
+			throw new Exception(StringTable.uvj(1491387991), ex9);
+		}
+
+		if (pes)
+		{
+			// Sensor modes 6 and 8 resync the offset checkboxes and reload state. An out-of-memory
+			// error during the reload is reported instead of propagating.
+			switch (pev)
+			{
+			case (SensorMode)6:
+			case (SensorMode)8:
+				checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
+				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+				Cursor = Cursors.WaitCursor;
+				try
+				{
+					try
+					{
+						ReloadMachineState();
+					}
+					catch (OutOfMemoryException)
+					{
+						MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+					}
+				}
+				finally
+				{
+					Cursor = Cursors.Default;
+				}
+
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
+				break;
+			}
+
+			pes = false;
+		}
+
+		if (peq && Form.ActiveForm != null && reloadPath != null)
+		{
+			peq = false;
+			bool changed = false;
+			byte[] array = null;
+			// FileShare.None is used so the hash is taken while no other writer has the file open.
+			// If the file is locked, the FileStream constructor throws out of this method.
+			using (FileStream fileStream = new FileStream(reloadPath, FileMode.Open, FileAccess.Read, FileShare.None))
+			{
+				using (SHA1Managed sHA1Managed = new SHA1Managed())
+				{
+					array = sHA1Managed.ComputeHash(fileStream);
+					// A change is detected only when an earlier hash of the same length exists.
+					// When fileHash is null the file never counts as changed, and fileHash is not
+					// set here.
+					if (fileHash != null && array != null && fileHash.Length == array.Length)
+					{
+						for (int i = 0; i < fileHash.Length; i++)
+						{
+							if (fileHash[i] != array[i])
+							{
+								changed = true;
+								break;
+							}
+						}
+					}
+				}
+
+				fileStream.Close();
+			}
+
+			if (changed)
+			{
+				fileHash = array;
+				using (FileStream sourceStream = new FileStream(reloadPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				{
+					using (ConditionalCloseStream closeStream = new ConditionalCloseStream(sourceStream))
+					{
+						// The wrapper stream is told not to close sourceStream while OpenFile
+						// runs, and closing is turned back on before disposal.
+						closeStream.SetCloseBase(false);
+						OpenFile(currentFilePath, closeStream, true, loadResult);
+						closeStream.SetCloseBase(true);
+						closeStream.Close();
+					}
+
+					sourceStream.Close();
+				}
+			}
+		}
+
+		if (isBusy2 && AppContext.vkw() && !fileList.Focused)
+		{
+			// The diagnostic line is rebuilt only while the list does not have focus.
+			statusLabel2.Text = StringTable.uvj(1491456360) + (int)AppSettings.xuy() + StringTable.uvj(1491421976) + StringTable.uvj(1491443583) + (AppSettings.xuz() - AppSettings.joz()) + StringTable.uvj(1491433960) + AppSettings.xuz();
+			if (AppSettings.jqo())
+				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388021);
+
+			if (AppSettings.jqn())
+				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388028);
+
+			if (AppSettings.jqq())
+				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388003);
+
+			if (AppSettings.jqp())
+				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388010);
+
+			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.jpb() + StringTable.uvj(1491442839) + AppSettings.xwq() + StringTable.uvj(1491433960) + AppSettings.xwo() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvl()) + StringTable.uvj(1491442864) + AppSettings.xvf() + StringTable.uvj(1491442856) + AppSettings.xvm() + StringTable.uvj(1491442908) + AppSettings.xvn() + StringTable.uvj(1491442880) + AppSettings.xvt().ToString(StringTable.uvj(1491442932)) + (AppSettings.xvx() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.xwb().ToString(StringTable.uvj(1491442932)) + (AppSettings.xxb() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.xwg().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.xwi().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.xwk().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.xvb() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.xvd() + StringTable.uvj(1491388351) + AppContext.vkc.twc().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.jpc() + StringTable.uvj(1491433926) + AppSettings.jpd() + StringTable.uvj(1491388323);
+		}
+
+		if (pgc != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.jqn()))
+		{
+			try
+			{
+				MachineView.qsd.vid(false, redrawRequested);
+				if (AppSettings.joy().DisplayViewFollowTool)
+					MachineView.qsd.zfy();
+			}
+			catch (Exception ex10)
+			{
+				throw new Exception(StringTable.uvj(1491388329), ex10);
+			}
+
+			try
+			{
+				UpdateMenuState();
+			}
+			catch (Exception ex11)
+			{
+				throw new Exception(StringTable.uvj(1491388404), ex11);
+			}
+
+			try
+			{
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+			}
+			catch (Exception ex12)
+			{
+				throw new Exception(StringTable.uvj(1491388189), ex12);
+			}
+		}
+
+		// On the tick a run stops, the on-stop script runs at most once. pge is carried forward
+		// only when that script starts a new run.
+		if (pgc && !redrawRequested)
+		{
+			bool started = false;
+			if (AppSettings.joy().ScriptsMachineOnStopEnabled && pge && !busy)
+			{
+				try
+				{
+					using (ScriptRunner runner = new ScriptRunner())
+					{
+						try
+						{
+							runner.iek(AppSettings.joy().ScriptsMachineOnStop, null, null, AppSettings.jqn(), pgd);
+							if (runner.iel().StartExec)
+							{
+								RunProgram(AppContext.zhg(), default(MotionSequencer.RunMode), 1, 0, false, null, null);
+								started = true;
+							}
+						}
+						catch (ErrorDetailException ex)
+						{
+							MessageDialog.nlw(AppContext.zgz(), StringTable.uvj(1491409926) + (ex.Detail == null ? string.Empty : StringTable.uvj(1491409970) + ex.Detail) + (ex.Title == null ? string.Empty : StringTable.uvj(1491409967) + ex.Title), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+						}
+					}
+				}
+				catch
+				{
+					MessageDialog.nlw(AppContext.zgz(), StringTable.uvj(1491409926), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+				}
+			}
+
+			pgd = false;
+			pge = started;
+			// The run counters are cleared after the script, so the script still sees the values
+			// from the finished run.
+			AppSettings.jpb(0);
+			AppSettings.jpd(0);
+			AppSettings.xvp().ldu = 0;
+			AppSettings.xvp().ldv = 0;
+			AppSettings.jqk(0);
+		}
+
+		// These snapshots feed the change checks on the next tick, so they must be taken after
+		// every comparison above.
+		pfm = AppSettings.xvr();
+		pfn = AppSettings.joy().AxisOffset;
+		pfo = AppSettings.xvw();
+		pfp = AppSettings.joy().Transformation_Enabled;
+		MachineView.Refresh();
+		ShowSplash = true;
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+
+/// <summary>
+/// This is required because Flags is uint, which is not CLS-compliant.
+/// </summary>
+[System.CLSCompliant(false)]
+internal struct NativeInfo
+{
+	internal IntPtr Address;
+
+	internal Identifier Identifier;
+
+	internal IntPtr Offset;
+
+	internal IntPtr Length;
+
+	internal uint Flags;
+
+	internal IntPair Details;
+
+	/// <returns></returns>
+	public override string ToString()
+	{
+		string format = StringTable.uvj(1491418517);
+		object[] args = new object[6];
+		args[0] = (int)this.Identifier;
+		args[1] = this.Identifier.ToString();
+		// ToInt32 throws OverflowException in a 64-bit process when the pointer value is outside
+		// the int range.
+		args[2] = this.Address.ToInt32();
+		args[3] = this.Offset.ToInt32();
+		args[4] = this.Length.ToInt32();
+		args[5] = this.Details;
+		return string.Format(format, args);
+	}
+}

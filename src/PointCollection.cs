@@ -1,0 +1,332 @@
+public sealed class PointCollection {
+    //
+    // private fields
+    //
+    private System.Collections.Generic.List<AxisMapper.AxisMotion> points;
+    //
+    // constructor
+    //
+    public PointCollection() {
+        // The list is owned by this instance. The static builders clear it before they fill it.
+        points = new System.Collections.Generic.List<AxisMapper.AxisMotion>();
+    }
+    //
+    // memberwise getters and setters
+    //
+    public int GetCount() {
+        return points.Count;
+    }
+    //
+    // miscellaneous members
+    //
+    public void Clear() {
+        points.Clear();
+    }
+    public void Add(AxisMapper.AxisMotion point) {
+        points.Add(point);
+    }
+    public AxisMapper.AxisMotion GetPoint(int index) {
+        return points[index];
+    }
+    public void SetPoint(int index, AxisMapper.AxisMotion point) {
+        points[index] = point;
+    }
+    //
+    // static members
+    //
+    public static void AddPathPoints(Segment3 segment, double resolution, int minimumPoints, bool applyOffset, bool applyTransformation, bool applySurface, PointCollection points) {
+        if (segment != null && segment.yau() != null) {
+            AddArcPathPoints(segment, resolution, minimumPoints, applyOffset, applyTransformation, applySurface, points);
+            return;
+        }
+        if (segment != null && segment.lfk() != null) {
+            AddLinePathPoints(segment, resolution, applyOffset, applyTransformation, applySurface, points);
+            return;
+        }
+        points.Clear();
+    }
+    private static void AddLinePathPoints(Segment3 segment, double resolution, bool applyOffset, bool applyTransformation, bool applySurface, PointCollection points) {
+        points.Clear();
+        if (segment.lfk() == null) {
+            return;
+        }
+        AxisMapper.AxisMotion start, end;
+        // For lines, the segment's own yax() offset is added on top of the global axis offset.
+        // Arcs use only the global offset.
+        AxisMapper.AxisMotion offset = AppSettings.joy().AxisOffset + segment.yax();
+        // The surface distance is added to the first row of both ends before any offset or
+        // transformation, so the later steps also apply to it.
+        if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+            start = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetStartPosition(), AppSettings.joy().SurfaceDistance);
+            end = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetEndPosition(), AppSettings.joy().SurfaceDistance);
+        } else {
+            start = segment.lfk().GetStartPosition();
+            end = segment.lfk().GetEndPosition();
+        }
+        // The start and end take different offsets depending on lel and lej. Where the shown
+        // branches copy axes from the segment's start or end axis into a zero offset, only those
+        // axes are offset and the transformation is skipped.
+        if (!segment.lel && segment.lej) {
+            start = ApplyOffset(start, offset, applyOffset, applyTransformation);
+        } else if (segment.lel && segment.lej) {
+            start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetStartAxis(), offset), applyOffset, false);
+        } else if (segment.lel && !segment.lej) {
+            start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetStartAxis(), offset), applyOffset, false);
+        } else {
+            start = ApplyOffset(start, offset, applyOffset, applyTransformation);
+        }
+        if (!segment.lel && segment.lej) {
+            end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetEndAxis(), offset), applyOffset, false);
+        } else if (segment.lel && segment.lej) {
+            end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetEndAxis(), offset), applyOffset, false);
+        } else if (segment.lel && !segment.lej) {
+            end = ApplyOffset(end, offset, applyOffset, applyTransformation);
+        } else {
+            end = ApplyOffset(end, offset, applyOffset, applyTransformation);
+        }
+        // A resolution of zero or less means no subdivision, so only the two end points are added.
+        if (resolution <= 0d) {
+            points.Add(start);
+            points.Add(end);
+            return;
+        }
+        AddInterpolatedPoints(start, end, resolution, points);
+    }
+    private static void AddInterpolatedPoints(AxisMapper.AxisMotion start, AxisMapper.AxisMotion end, double resolution, PointCollection points) {
+        // Both ends are converted to millimetres so that the distance can be compared with the
+        // resolution in millimetres.
+        start = start.WithUnits(AxisMapper.UNITS.Millimeters);
+        end = end.WithUnits(AxisMapper.UNITS.Millimeters);
+        CncMachine.VALUE distance;
+        double distanceA = 0d;
+        double distanceB = 0d;
+        double distanceC = 0d;
+        // For each rotary axis that moves, the arc travelled at the larger of the two
+        // perpendicular coordinate sums is added to the linear move. That sum is twice the mean,
+        // which is why the divisor is 360 and not 180. The longest of the three estimates sets the
+        // point count.
+        if (end.wzx() != start.wzx()) {
+            distanceA = System.Math.Sqrt(System.Math.Pow(end.zpb() - start.zpb(), 2d) + System.Math.Pow(end.zpo() - start.zpo(), 2d) + System.Math.Pow(end.zpk() - start.zpk(), 2d) + System.Math.Pow((end.wzx() - start.wzx()) * MathHelpers.LargerMagnitude(end.zpo() + start.zpo(), end.zpk() + start.zpk()) * 3.141592653589793 / 360d, 2d));
+        }
+        if (end.wzy() != start.wzy()) {
+            distanceB = System.Math.Sqrt(System.Math.Pow(end.zpk() - start.zpk(), 2d) + System.Math.Pow(end.zpb() - start.zpb(), 2d) + System.Math.Pow(end.zpo() - start.zpo(), 2d) + System.Math.Pow((end.wzy() - start.wzy()) * MathHelpers.LargerMagnitude(end.zpb() + start.zpb(), end.zpo() + start.zpo()) * 3.141592653589793 / 360d, 2d));
+        }
+        if (end.wzz() != start.wzz()) {
+            distanceC = System.Math.Sqrt(System.Math.Pow(end.zpo() - start.zpo(), 2d) + System.Math.Pow(end.zpk() - start.zpk(), 2d) + System.Math.Pow(end.zpb() - start.zpb(), 2d) + System.Math.Pow((end.wzz() - start.wzz()) * MathHelpers.LargerMagnitude(end.zpk() + start.zpk(), end.zpb() + start.zpb()) * 3.141592653589793 / 360d, 2d));
+        }
+        // The plain machine-type distance is used only when no rotary axis changes.
+        if (distanceA == 0d && distanceB == 0d && distanceC == 0d) {
+            distance = AxisMapper.AxisMotion.Distance(start, end, AppSettings.joy().MachineType);
+        } else {
+            distance = new CncMachine.VALUE(MathHelpers.MaxOfMany(distanceA, distanceB, distanceC), AxisMapper.UNITS.Millimeters);
+        }
+        // A move no longer than the resolution yields just its two ends.
+        if ((double)distance <= resolution) {
+            points.Add(start);
+            points.Add(end);
+            return;
+        }
+        // Count is the total number of points including both ends, so spacing is
+        // distance/(count-1), a little under the resolution. Example: 10 mm at 3 mm resolution
+        // gives count 4, so the step is 10/3 ≈ 3.33 mm.
+        int count = (int)System.Math.Ceiling((double)(distance / resolution));
+        AxisMapper.AxisMotion step = (end - start) / (double)(count - 1);
+        points.Add(start);
+        for (int index = 1; index < count - 1; index++) {
+            AxisMapper.AxisMotion point = start + step * (double)index;
+            points.Add(point);
+        }
+        points.Add(end);
+    }
+    private static void AddArcPathPoints(Segment3 segment, double resolution, int minimumPoints, bool applyOffset, bool applyTransformation, bool applySurface, PointCollection points) {
+        points.Clear();
+        if (segment.yau() == null) {
+            return;
+        }
+        AxisMapper.AxisMotion start, end;
+        AxisMapper.AxisMotion offset = AppSettings.joy().AxisOffset;
+        if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+            start = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetStartPosition(), AppSettings.joy().SurfaceDistance);
+            end = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetEndPosition(), AppSettings.joy().SurfaceDistance);
+        } else {
+            start = segment.lfk().GetStartPosition();
+            end = segment.lfk().GetEndPosition();
+        }
+        int count = 2;
+        if (resolution > 0d) {
+            // The point count comes from arc length in millimetres divided by the resolution,
+            // raised to minimumPoints when that is positive. A count of 2 or less falls back to
+            // the two ends.
+            count = (int)System.Math.Ceiling((double)(segment.yau().ArcLength().ToVALUE(AxisMapper.UNITS.Millimeters) / resolution));
+            if (minimumPoints > 0 && count < minimumPoints) {
+                count = minimumPoints;
+            }
+        }
+        if (count <= 2) {
+            points.Add(ApplyOffset(start, offset, applyOffset, applyTransformation));
+            points.Add(ApplyOffset(end, offset, applyOffset, applyTransformation));
+            return;
+        }
+        // Sweep is split over count-1 intervals, and its sign follows Direction(). The height and
+        // the other axes are stepped linearly over the same intervals, so index 0 is the start and
+        // index count-1 is the end.
+        double angleStep = System.Math.Sign(segment.yau().Direction()) * (segment.yau().Sweep() / (count - 1));
+        double heightStep = (double)((segment.yau().EndW() - segment.yau().StartW()) / (double)(count - 1));
+        AxisMapper.AxisMotion axisStep = (end - start) / (double)(count - 1);
+        // The ends come from the segment's line positions, not from ComputeArcPoint, so the first
+        // and last points are exact.
+        points.Add(ApplyOffset(start, offset, applyOffset, applyTransformation));
+        for (int index = 1; index < count - 1; index++) {
+            points.Add(ComputeArcPoint(segment.yau(), (double)index, applyOffset, applyTransformation, applySurface, angleStep, heightStep, axisStep));
+        }
+        points.Add(ApplyOffset(end, offset, applyOffset, applyTransformation));
+    }
+    public static AxisMapper.AxisMotion ComputeArcPoint(ArcPath arc, double index, bool applyOffset, bool applyTransformation, bool applySurface, double angleStep, double heightStep, AxisMapper.AxisMotion axisStep) {
+        if (arc == null) {
+            return AxisMapper.AxisMotion.ZeroOffset;
+        }
+        AxisMapper.AxisMotion offset = AppSettings.joy().AxisOffset;
+        // The in-plane coordinates are taken around the arc origin at StartAngle plus index steps.
+        // Height advances linearly from StartW.
+        double first = (double)(arc.OriginU() + arc.Radius() * System.Math.Cos(index * angleStep + arc.StartAngle()));
+        double second = (double)(arc.OriginV() + arc.Radius() * System.Math.Sin(index * angleStep + arc.StartAngle()));
+        double height = (double)(arc.StartW() + heightStep * index);
+        double a = arc.xzq().wzx() + axisStep.wzx() * index;
+        double b = arc.xzq().wzy() + axisStep.wzy() * index;
+        double c = arc.xzq().wzz() + axisStep.wzz() * index;
+        double u = arc.xzq().xaa() + axisStep.xaa() * index;
+        double v = arc.xzq().xab() + axisStep.xab() * index;
+        double w = arc.xzq().xac() + axisStep.xac() * index;
+        AxisMapper.AxisMotion point;
+        // Each plane maps (first, second, height) to a different axis order. Any plane other than
+        // XY, YZ or ZX falls through to the zero offset.
+        switch (arc.Plane()) {
+        default:
+            break;
+        case AxisMapper.Plane.XY:
+            point = new AxisMapper.AxisMotion(first, second, height, a, b, c, u, v, w, arc.OriginU().Units);
+            if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+                point = AxisMapper.AxisMotion.AddToFirstRow(point, +AppSettings.joy().SurfaceDistance);
+            }
+            return ApplyOffset(point, offset, applyOffset, applyTransformation);
+        case AxisMapper.Plane.YZ:
+            point = new AxisMapper.AxisMotion(height, first, second, a, b, c, u, v, w, arc.StartW().Units);
+            if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+                point = AxisMapper.AxisMotion.AddToFirstRow(point, AppSettings.joy().SurfaceDistance);
+            }
+            return ApplyOffset(point, offset, applyOffset, applyTransformation);
+        case AxisMapper.Plane.ZX:
+            point = new AxisMapper.AxisMotion(second, height, first, a, b, c, u, v, w, arc.OriginV().Units);
+            if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+                point = AxisMapper.AxisMotion.AddToFirstRow(point, AppSettings.joy().SurfaceDistance);
+            }
+            return ApplyOffset(point, offset, applyOffset, applyTransformation);
+        }
+        return AxisMapper.AxisMotion.ZeroOffset;
+    }
+    /// <summary>
+    /// The transformation runs before the offset is added. RemoveOffset undoes these in the reverse
+    /// order, so the two calls round-trip. The transformation is skipped on MK1 devices or when it
+    /// is disabled in settings.
+    /// </summary>
+    public static AxisMapper.AxisMotion ApplyOffset(AxisMapper.AxisMotion point, AxisMapper.AxisMotion offset, bool applyOffset, bool applyTransformation) {
+        if (applyTransformation && AppSettings.joy().Transformation_Enabled && AppSettings.xvb() != DeviceMode.MK1) {
+            point = AppSettings.joy(point);
+        }
+        if (applyOffset) {
+            point += offset;
+        }
+        return point;
+    }
+    /// <summary>
+    /// This reverses ApplyOffset: it subtracts the offset first, then applies the inverse
+    /// transformation.
+    /// </summary>
+    public static AxisMapper.AxisMotion RemoveOffset(AxisMapper.AxisMotion point, AxisMapper.AxisMotion offset, bool applyOffset, bool applyTransformation) {
+        if (applyOffset) {
+            point -= offset;
+        }
+        if (applyTransformation && AppSettings.joy().Transformation_Enabled && AppSettings.xvb() != DeviceMode.MK1) {
+            point = AppSettings.joz(point);
+        }
+        return point;
+    }
+    /// <summary>
+    /// Arcs go to AddDrawPoints and lines to AddStepPoints. Otherwise the collection is cleared.
+    /// </summary>
+    public static void AddEdgePoints(Segment3 segment, double resolution, PointCollection points) {
+        if (segment != null && segment.yau() != null) {
+            AddDrawPoints(segment, resolution, points);
+            return;
+        }
+        if (segment != null && segment.lfk() != null) {
+            AddStepPoints(segment, resolution, points);
+            return;
+        }
+        points.Clear();
+    }
+    public static void AddStepPoints(Segment3 segment, double resolution, PointCollection points) {
+        points.Clear();
+        if (segment == null) {
+            return;
+        }
+        if (segment.lfk() == null) {
+            return;
+        }
+        // The delta and the start are converted to millimetres before scaling, so step counts do
+        // not depend on the segment's units.
+        AxisMapper.AxisMotion delta = (segment.lfk().GetEndPosition() - segment.lfk().GetStartPosition()).WithUnits(AxisMapper.UNITS.Millimeters);
+        AxisMapper.AxisMotion first = segment.lfk().GetStartPosition();
+        // The first point is the unscaled start in millimetres. The stepped points that follow are
+        // quantised to 1/scale.
+        points.Add(first.WithUnits(AxisMapper.UNITS.Millimeters));
+        // The packer is initialised with the integer step counts of all nine axes. Each Step()
+        // reports the increments to apply, and the loop runs until the packer reports it is
+        // finished.
+        NineSlotPacker packer = new NineSlotPacker();
+        // Resolution is used here as a scale factor, in steps per millimetre, and is rounded to an
+        // integer. Example: 100 with a 1.5 mm delta gives 150 steps. A scale of 0 makes every
+        // delta zero and divides the coordinates by zero.
+        int scale = (int)System.Math.Round(resolution);
+        int deltaX = (int)System.Math.Round(scale * delta.zpb());
+        int deltaY = (int)System.Math.Round(scale * delta.zpk());
+        int deltaZ = (int)System.Math.Round(scale * delta.zpo());
+        int deltaA = (int)System.Math.Round(scale * delta.wzx());
+        int deltaB = (int)System.Math.Round(scale * delta.wzy());
+        int deltaC = (int)System.Math.Round(scale * delta.wzz());
+        int deltaU = (int)System.Math.Round(scale * delta.xaa());
+        int deltaV = (int)System.Math.Round(scale * delta.xab());
+        int deltaW = (int)System.Math.Round(scale * delta.xac());
+        packer.Initialize(deltaX, deltaY, deltaZ, deltaA, deltaB, deltaC, deltaU, deltaV, deltaW);
+        AxisMapper.AxisMotion start = segment.lfk().GetStartPosition().WithUnits(AxisMapper.UNITS.Millimeters);
+        int x = (int)System.Math.Round(scale * start.zpb());
+        int y = (int)System.Math.Round(scale * start.zpk());
+        int z = (int)System.Math.Round(scale * start.zpo());
+        int a = (int)System.Math.Round(scale * start.wzx());
+        int b = (int)System.Math.Round(scale * start.wzy());
+        int c = (int)System.Math.Round(scale * start.wzz());
+        int u = (int)System.Math.Round(scale * start.xaa());
+        int v = (int)System.Math.Round(scale * start.xab());
+        int w = (int)System.Math.Round(scale * start.xac());
+        while (!packer.IsFinished) {
+            packer.Step();
+            // Delta1, Delta2 and Delta3 are added to three axes each: X/A/U, Y/B/C... as written,
+            // the axes are grouped in triples that share one delta.
+            x += packer.Delta1;
+            y += packer.Delta2;
+            z += packer.Delta3;
+            a += packer.Delta1;
+            b += packer.Delta2;
+            c += packer.Delta3;
+            u += packer.Delta1;
+            v += packer.Delta2;
+            w += packer.Delta3;
+            // Integer step positions are converted back to millimetres by dividing by the scale.
+            AxisMapper.AxisMotion point = new AxisMapper.AxisMotion((double)x / scale, (double)y / scale, (double)z / scale, (double)a / scale, (double)b / scale, (double)c / scale, (double)u / scale, (double)v / scale, (double)w / scale, AxisMapper.UNITS.Millimeters);
+            points.Add(point);
+        }
+    }
+    public static void AddDrawPoints(Segment3 segment, double resolution, PointCollection points) {
+        SegmentWalker.rig(segment, resolution, points);
+    }
+}

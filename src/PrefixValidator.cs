@@ -1,0 +1,12 @@
+public sealed class PrefixValidator : PrioritizedItem {
+    public override int ResolveValue(string line, GraphicsState state) {
+        if (line == null) {
+            return 100;
+        }
+        // Only checks the prefix; the rest of the line is ignored.
+        if (!line.StartsWith(StringTable.uvj(1491435851))) {
+            return 200;
+        }
+        return 0;
+    }
+}

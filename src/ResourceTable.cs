@@ -1,0 +1,141 @@
+/// <summary>
+/// Default message texts indexed by the numeric value of ResourceKey, so the order of entries must
+/// match the key values.
+/// </summary>
+internal sealed class ResourceTable {
+    private static string[] entries;
+
+    static ResourceTable() {
+        entries = new string[] {
+            StringTable.uvj(1491465111),
+            StringTable.uvj(1491465111),
+            StringTable.uvj(1491465111),
+            StringTable.uvj(1491465111),
+            StringTable.uvj(1491465112),
+            StringTable.uvj(1491465151),
+            StringTable.uvj(1491465130),
+            StringTable.uvj(1491465158),
+            StringTable.uvj(1491465211),
+            StringTable.uvj(1491464977),
+            StringTable.uvj(1491465019),
+            StringTable.uvj(1491465078),
+            StringTable.uvj(1491464340),
+            StringTable.uvj(1491464378),
+            StringTable.uvj(1491464386),
+            StringTable.uvj(1491464417),
+            StringTable.uvj(1491464196),
+            StringTable.uvj(1491464231),
+            StringTable.uvj(1491464282),
+            StringTable.uvj(1491464306),
+            StringTable.uvj(1491464302),
+            StringTable.uvj(1491464582),
+            StringTable.uvj(1491464609),
+            StringTable.uvj(1491464646),
+            StringTable.uvj(1491464697),
+            StringTable.uvj(1491464479),
+            StringTable.uvj(1491464501),
+            StringTable.uvj(1491464489),
+            StringTable.uvj(1491464567),
+            StringTable.uvj(1491467925),
+            StringTable.uvj(1491467957),
+            StringTable.uvj(1491467989),
+            StringTable.uvj(1491468023),
+            StringTable.uvj(1491468000),
+            StringTable.uvj(1491467781),
+            StringTable.uvj(1491467838),
+            StringTable.uvj(1491467856),
+            StringTable.uvj(1491467894),
+            StringTable.uvj(1491467873),
+            StringTable.uvj(1491468188),
+            StringTable.uvj(1491468169),
+            StringTable.uvj(1491468206),
+            StringTable.uvj(1491468225),
+            StringTable.uvj(1491468271),
+            StringTable.uvj(1491468043),
+            StringTable.uvj(1491468077),
+            StringTable.uvj(1491468097),
+            StringTable.uvj(1491468142),
+            StringTable.uvj(1491467418),
+            StringTable.uvj(1491467443),
+            StringTable.uvj(1491467436),
+            StringTable.uvj(1491467510),
+            StringTable.uvj(1491467497),
+            StringTable.uvj(1491467326),
+            StringTable.uvj(1491467331),
+            StringTable.uvj(1491467371),
+            StringTable.uvj(1491467685),
+            StringTable.uvj(1491467750),
+            StringTable.uvj(1491467581),
+            StringTable.uvj(1491467637),
+            StringTable.uvj(1491466935),
+            StringTable.uvj(1491466952),
+            StringTable.uvj(1491466761),
+            StringTable.uvj(1491466868),
+            StringTable.uvj(1491467148),
+            StringTable.uvj(1491467215),
+            StringTable.uvj(1491467011),
+            StringTable.uvj(1491467078),
+            StringTable.uvj(1491466389),
+            StringTable.uvj(1491466407),
+            StringTable.uvj(1491466484),
+            StringTable.uvj(1491466287),
+            StringTable.uvj(1491466651),
+            StringTable.uvj(1491466718),
+            StringTable.uvj(1491466513),
+            StringTable.uvj(1491466562),
+            StringTable.uvj(1491437194),
+            StringTable.uvj(1491437263),
+            StringTable.uvj(1491437289),
+            StringTable.uvj(1491437106),
+            StringTable.uvj(1491437134),
+            StringTable.uvj(1491437467),
+            StringTable.uvj(1491437522),
+            StringTable.uvj(1491437567),
+            StringTable.uvj(1491437337),
+            StringTable.uvj(1491437346),
+            StringTable.uvj(1491437384),
+            StringTable.uvj(1491436701),
+            StringTable.uvj(1491436735),
+            StringTable.uvj(1491436754),
+            StringTable.uvj(1491436563),
+            StringTable.uvj(1491436552),
+            StringTable.uvj(1491436634),
+            StringTable.uvj(1491436957),
+            StringTable.uvj(1491436986),
+            StringTable.uvj(1491437005),
+            StringTable.uvj(1491437027),
+            StringTable.uvj(1491436824),
+            StringTable.uvj(1491436837),
+            StringTable.uvj(1491436867),
+            StringTable.uvj(1491436910),
+            StringTable.uvj(1491436172),
+            StringTable.uvj(1491436247),
+            StringTable.uvj(1491436278),
+            StringTable.uvj(1491436054),
+            StringTable.uvj(1491436046),
+            StringTable.uvj(1491436069),
+            StringTable.uvj(1491436112),
+            StringTable.uvj(1491436105),
+            StringTable.uvj(1491436130),
+            StringTable.uvj(1491436457),
+            StringTable.uvj(1491436289),
+            StringTable.uvj(1491436413),
+            StringTable.uvj(1491435694),
+            StringTable.uvj(1491435520)
+        };
+    }
+
+    /// <summary>
+    /// A key past the end of the table gets a generic text with its number added. Either way the
+    /// language setting may supply a replacement, looked up by a name built from the key number.
+    /// </summary>
+    public static string GetResourceString(ResourceKey key) {
+        string text;
+        if ((int)key < entries.Length) {
+            text = entries[(int)key];
+        } else {
+            text = StringTable.uvj(1491435623) + ((int)key).ToString();
+        }
+        return ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491435922) + ((int)key).ToString(), text);
+    }
+}

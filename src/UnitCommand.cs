@@ -1,0 +1,16 @@
+public sealed class UnitCommand : PrioritizedItem
+{
+	public override int ResolveValue(string line, GraphicsState state)
+	{
+		// 100 means no line, 200 means no match, 0 means handled. A match changes no state.
+		if (line == null)
+		{
+			return 100;
+		}
+		if (!line.StartsWith(StringTable.Get(1491439272)))
+		{
+			return 200;
+		}
+		return 0;
+	}
+}
