@@ -84,6 +84,24 @@ public static partial class AppSettings
     public static AxisMapper.AxisMotion Transform(AxisMapper.AxisMotion point) { return Transform(point, GetSettings().Transformation_Enabled); }
     public static AxisMapper.AxisMotion joy(AxisMapper.AxisMotion point) { return Transform(point); }
 
+    /// <summary>Undoes Transform: the same steps in reverse order with the opposite amounts.</summary>
+    public static AxisMapper.AxisMotion InverseTransform(AxisMapper.AxisMotion point)
+    {
+        Setting s = GetSettings();
+        if (!s.Transformation_Enabled)
+            return point;
+        return point.TransformBy(0d, 0d, 0d, 0d, 0d, -s.Transformation_ParamC1)
+            .TransformBy(0d, 0d, 0d, 0d, -s.Transformation_ParamB1, 0d)
+            .TransformBy(0d, 0d, 0d, -s.Transformation_ParamA1, 0d, 0d)
+            .TransformBy(0d, 0d, -s.Transformation_ParamC0, 0d, 0d, 0d)
+            .TransformBy(0d, -s.Transformation_ParamB0, 0d, 0d, 0d, 0d)
+            .TransformBy(-s.Transformation_ParamA0, 0d, 0d, 0d, 0d, 0d);
+    }
+
+    public static AxisMapper.AxisMotion joz(AxisMapper.AxisMotion point) { return InverseTransform(point); }
+    public static AxisMapper.AxisMotion ToPartPosition(AxisMapper.AxisMotion point) { return InverseTransform(point); }
+    public static AxisMapper.AxisMotion ToMachinePosition(AxisMapper.AxisMotion point) { return Transform(point); }
+
     // Controller activation stamp and the stamp this program expects.
     public static DateTime GetActivationDate() { return activationDate; }
     public static void SetLicenseDate(DateTime date) { activationDate = date; }
