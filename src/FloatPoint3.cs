@@ -38,6 +38,9 @@ public sealed partial class FloatPoint3
 	Z = z;
 	}							
 
+	public FloatPoint3() {
+	}
+
 	/// <summary>
 	/// Zero vector (0,0,0)
 	/// </summary>			

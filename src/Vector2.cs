@@ -15,6 +15,9 @@ public sealed partial class Vector2 {
     	Y = y;
 	}
 
+	public Vector2() {
+	}
+
 	/// <summary>
 	/// Zero vector (0,0)
 	/// </summary>

@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using Xunit;
+
+public class Math3dTests
+{
+    // A three-point Bernstein curve is the quadratic Bezier curve of the same points.
+    [Fact]
+    public void BernsteinCurveOfThreePointsMatchesQuadraticCurve()
+    {
+        var start = new TexCoord(0f, 0f);
+        var control = new TexCoord(1f, 2f);
+        var end = new TexCoord(2f, 0f);
+        var quadratic = new QuadraticCurve(start, end, control);
+        var bernstein = new BernsteinCurve(start, control, end);
+        for (float t = 0f; t <= 1f; t += 0.25f)
+        {
+            Assert.Equal(quadratic.PointAt(t).X, bernstein.PointAt(t).X, 5);
+            Assert.Equal(quadratic.PointAt(t).Y, bernstein.PointAt(t).Y, 5);
+        }
+        Assert.Equal(1f, quadratic.PointAt(0.5f).X, 5);
+        Assert.Equal(1f, quadratic.PointAt(0.5f).Y, 5);
+    }
+
+    // The offset curve lies the offset distance from the curve, on the right of the direction of travel.
+    [Fact]
+    public void CubicOffsetPointLiesOffsetDistanceToTheRight()
+    {
+        var line = new CubicCurve(new TexCoord(0f, 0f), new TexCoord(3f, 0f), new TexCoord(1f, 0f), new TexCoord(2f, 0f));
+        var offset = new CubicCurve(0.5f, new TexCoord(0f, 0f), new TexCoord(3f, 0f), new TexCoord(1f, 0f), new TexCoord(2f, 0f));
+        TexCoord onCurve = line.PointAt(0.5f);
+        TexCoord shifted = offset.PointAt(0.5f);
+        Assert.Equal(1.5f, onCurve.X, 5);
+        Assert.Equal(onCurve.X, shifted.X, 5);
+        Assert.Equal(-0.5f, shifted.Y, 5);
+        Assert.Equal(3f, line.Length(0.25f), 4);
+    }
+
+    // A line is split into steps no longer than the maximum distance, the end point always added last.
+    [Fact]
+    public void LineSegmentSplitsIntoStepsAndMarksAlternateVertex()
+    {
+        var builder = new LineSegmentBuilder(new Vector3(0f, 0f, 0f), new Vector3(10f, 0f, 0f), 3f, Color.Red, Color.Blue, 1);
+        Assert.Equal(4, builder.Points.Length);
+        Assert.Equal(new uint[] { 0, 1, 2, 3 }, builder.Indices);
+        Assert.Equal(10f / 3f, builder.Points[1].Position.X, 4);
+        Assert.Equal(10f, builder.Points[3].Position.X, 5);
+        Assert.Equal(ColorConverter.ColorToUInt(Color.Blue), builder.Points[1].Color);
+        Assert.Equal(ColorConverter.ColorToUInt(Color.Red), builder.Points[2].Color);
+        Assert.Null(new LineSegmentBuilder(Vector3.UnitX, Vector3.UnitX, 3f, Color.Red, Color.Blue, 0).Points);
+    }
+
+    // Two quarter turns about Z compose to a half turn; the axis-angle read-back gives it again.
+    [Fact]
+    public void QuaternionQuarterTurnsComposeToHalfTurn()
+    {
+        Quaternion quarter = Quaternion.FromAxisAngle(Vector3.UnitZ, (float)(Math.PI / 2));
+        Quaternion half = quarter * quarter;
+        Vector3 axis;
+        float angle;
+        half.ToAxisAngle(out axis, out angle);
+        Assert.Equal(Math.PI, angle, 3);
+        Assert.Equal(1f, axis.Z, 4);
+        Assert.Equal(Quaternion.Identity, quarter * Quaternion.Inverse(quarter));
+    }
+}
