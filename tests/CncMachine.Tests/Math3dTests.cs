@@ -63,4 +63,17 @@ public class Math3dTests
         Assert.Equal(1f, axis.Z, 4);
         Assert.Equal(Quaternion.Identity, quarter * Quaternion.Inverse(quarter));
     }
+
+    // Packed vectors store each part as a 16-bit half float: 1.0 is 0x3C00, and values round to 11 bits.
+    [Fact]
+    public void PackedVectorBytesHoldHalfFloats()
+    {
+        byte[] bytes = PackedVector3.ToBytes(new PackedVector3(1f, -2.5f, 0.1f));
+        Assert.Equal(new byte[] { 0x00, 0x3C, 0x00, 0xC1 }, new[] { bytes[0], bytes[1], bytes[2], bytes[3] });
+        Vector3 back = (Vector3)PackedVector3.FromBytes(bytes, 0);
+        Assert.Equal(1f, back.X);
+        Assert.Equal(-2.5f, back.Y);
+        Assert.Equal(0.0999755859375f, back.Z);
+        Assert.Throws<ArithmeticException>(() => new PackedVector3(70000f, 0f, 0f, true));
+    }
 }
