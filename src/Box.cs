@@ -8,6 +8,10 @@ internal sealed class Box : InputEventArgs
 	private float _width;
 	private float _height;
 
+	public Box()
+	{
+	}
+
 	/// <summary>
 	/// Integer sizes are stored as floats so that SetWidth and SetHeight can later hold fractional
 	/// values.
