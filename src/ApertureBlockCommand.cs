@@ -1,5 +1,6 @@
 public sealed class ApertureBlockCommand : PrioritizedItem
 {
+	public ApertureBlockCommand(string name, string caption, int priority) : base(name, caption, priority) { }
 	public override int ResolveValue(string line, GraphicsState state)
 	{
 		// 100 means no line, 200 means no match, 0 means handled. A match changes no state.

@@ -26,6 +26,13 @@ public sealed class ApertureRegistry {
         }
     }
 
+    /// <summary>
+    /// A new empty shape drawn with aperture id; making it the current shape selects the aperture.
+    /// </summary>
+    public BoardShape Get_List_From_Index(int id) {
+        return new BoardShape(GetAperture(id));
+    }
+
     public void RemoveAperture(Entity3 aperture) {
         apertures.Remove(aperture.EntityId());
     }

@@ -1,4 +1,5 @@
 public sealed class BoundsCommandHandler : PrioritizedItem {
+    public BoundsCommandHandler(string name, string caption, int priority) : base(name, caption, priority) { }
     private float currentX;
     private float currentY;
     private int dCode;

@@ -170,6 +170,7 @@ internal sealed partial class NativeBindings : ComponentBase
 
 public sealed class MarkerParser : PrioritizedItem
 {
+	public MarkerParser(string name, string caption, int priority) : base(name, caption, priority) { }
 	private int		markerValue;
 
 	public int GetMarkerValue ()
@@ -222,6 +223,7 @@ public sealed class MarkerParser : PrioritizedItem
 
 public sealed class FlagParser : PrioritizedItem
 {	
+	public FlagParser(string name, string caption, int priority) : base(name, caption, priority) { }
 	/// <summary>
 	/// Returns 100 for a null string and 200 when the required prefix is missing; every other path
 	/// returns 0.

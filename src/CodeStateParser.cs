@@ -1,4 +1,5 @@
 public sealed partial class CodeStateParser : PrioritizedItem {
+    public CodeStateParser(string name, string caption, int priority) : base(name, caption, priority) { }
     /// <summary>
     /// Reads format letters one character at a time. Each of N, G, D and M takes the single digit
     /// right after it, and X and Y take two digits: the integer count, then the decimal count.

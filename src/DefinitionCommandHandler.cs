@@ -1,4 +1,5 @@
 public sealed class DefinitionCommandHandler : PrioritizedItem {
+    public DefinitionCommandHandler(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string line, GraphicsState state) {
         if (line == null) {
             return 100;

@@ -638,7 +638,7 @@ public sealed class GerberImporter
 
                 // A code above 3 selects an aperture. Any open shape is completed first, so it is
                 // not continued with the new aperture.
-                if (fastGerberObject.DCode > 3)
+                if (fastGerberObject.DCode() > 3)
                 {
                     if (this.board_elements.get_currentElement_list() != null)
                     {
@@ -646,9 +646,9 @@ public sealed class GerberImporter
                     }
 
                     this.board_elements.Set_Current_Board_Element_List(null);
-                    this.board_elements.Set_Current_Board_Element_List(this.board_elements.get_apertures().Get_List_From_Index(fastGerberObject.DCode));
+                    this.board_elements.Set_Current_Board_Element_List(this.board_elements.get_apertures().Get_List_From_Index(fastGerberObject.DCode()));
                 }
-                else if (fastGerberObject.DCode == 1)
+                else if (fastGerberObject.DCode() == 1)
                 {
                     // A draw with no open shape starts one at the last known position. Because of
                     // this, the first segment begins where the previous move ended.
@@ -672,12 +672,12 @@ public sealed class GerberImporter
 
                     // The point is stored only when the check on the current shape returns a
                     // positive value.
-                    if (this.board_elements.get_currentElement_list().hasPoint(fastGerberObject.CurrentX, fastGerberObject.CurrentY) > 0f)
+                    if (this.board_elements.get_currentElement_list().hasPoint(fastGerberObject.CurrentX(), fastGerberObject.CurrentY()) > 0f)
                     {
-                        this.board_elements.get_currentElement_list().storeDataPoint(fastGerberObject.CurrentX, fastGerberObject.CurrentY);
+                        this.board_elements.get_currentElement_list().storeDataPoint(fastGerberObject.CurrentX(), fastGerberObject.CurrentY());
                     }
                 }
-                else if (fastGerberObject.DCode == 2)
+                else if (fastGerberObject.DCode() == 2)
                 {
                     // A move completes the open shape, so the next draw starts a new one.
                     if (this.board_elements.get_currentElement_list() != null)
@@ -687,7 +687,7 @@ public sealed class GerberImporter
 
                     this.board_elements.Set_Current_Board_Element_List(null);
                 }
-                else if (fastGerberObject.DCode == 3)
+                else if (fastGerberObject.DCode() == 3)
                 {
                     // A flash completes any open shape and records a separate one-point pad with
                     // the current aperture.
@@ -699,14 +699,14 @@ public sealed class GerberImporter
                     this.board_elements.Set_Current_Board_Element_List(null);
                     BoardShape currentElement_list = new BoardShape(this.board_elements.getCurrentApertureValue());
                     this.board_elements.get_pads().Add(currentElement_list);
-                    currentElement_list.storeDataPoint(fastGerberObject.CurrentX, fastGerberObject.CurrentY);
+                    currentElement_list.storeDataPoint(fastGerberObject.CurrentX(), fastGerberObject.CurrentY());
                 }
 
                 // The position and function code are updated after the shape is handled, because
                 // the draw logic above reads the previous position.
-                this.board_elements.Set_Current_Function_Code(fastGerberObject.DCode);
-                this.board_elements.Set_Last_X(fastGerberObject.CurrentX);
-                this.board_elements.Set_Last_Y(fastGerberObject.CurrentY);
+                this.board_elements.Set_Current_Function_Code(fastGerberObject.DCode());
+                this.board_elements.Set_Last_X(fastGerberObject.CurrentX());
+                this.board_elements.Set_Last_Y(fastGerberObject.CurrentY());
                 continue;
             }
 

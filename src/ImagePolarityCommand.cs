@@ -1,5 +1,6 @@
 public sealed class ImagePolarityCommand : PrioritizedItem
 {
+	public ImagePolarityCommand(string name, string caption, int priority) : base(name, caption, priority) { }
 	/// <summary>
 	/// 100 means no line, 200 means another command's prefix, 0 means handled. A match changes no
 	/// state.

@@ -2,6 +2,7 @@ using System;
 
 public sealed class MacroCommand : PrioritizedItem
 {
+	public MacroCommand(string name, string caption, int priority) : base(name, caption, priority) { }
 	public override int ResolveValue(string line, GraphicsState state)
 	{
 		// Lines with the outer prefix but neither known variant throw instead of returning 200.

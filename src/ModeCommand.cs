@@ -1,5 +1,6 @@
 public sealed class ModeCommand : PrioritizedItem
 {
+	public ModeCommand(string name, string caption, int priority) : base(name, caption, priority) { }
 	public override int ResolveValue(string line, GraphicsState state)
 	{
 		float value = 0f;

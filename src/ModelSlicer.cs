@@ -353,5 +353,13 @@ internal sealed class ModelSlicer
 		public Vector32 Offset = new Vector32(1f, 1f, 0f);
 
 		public double Resolution = 6.0;
+
+		// Names MainForm.19 reads: the rotation angle in degrees and the two scales whose ratio
+		// sizes the model (a pairing by role; the names themselves say nothing).
+		public double ihr { get { return this.RotationStep; } }
+
+		public double ihq { get { return this.ScaleX; } }
+
+		public double igd { get { return this.ScaleY; } }
 	}
 }

@@ -1,4 +1,5 @@
 public sealed class PrefixValidator : PrioritizedItem {
+    public PrefixValidator(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string line, GraphicsState state) {
         if (line == null) {
             return 100;

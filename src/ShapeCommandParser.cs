@@ -3,6 +3,7 @@
 /// success or a nonzero code naming the failed step.
 /// </summary>
 public sealed class ShapeCommandParser : PrioritizedItem {
+    public ShapeCommandParser(string name, string caption, int priority) : base(name, caption, priority) { }
     public int ApplyCommand(string line, GraphicsState state) {
         int intValue = -1;
         float value = 0f;

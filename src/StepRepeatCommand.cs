@@ -1,5 +1,6 @@
 public sealed class StepRepeatCommand : PrioritizedItem
 {
+	public StepRepeatCommand(string name, string caption, int priority) : base(name, caption, priority) { }
 	/// <summary>
 	/// Reads optional A and B values and converts inches to millimetres, so A 0.5 is stored as
 	/// 12.7. A failed B parse still leaves A applied.

@@ -6,6 +6,7 @@ using System;
 /// </summary>
 public sealed class UnitSetter : PrioritizedItem
 {
+    public UnitSetter(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string cmdString, GraphicsState machine)
     {
         if (cmdString == null)
@@ -35,6 +36,7 @@ public sealed class UnitSetter : PrioritizedItem
 }
 public sealed class PrefixMatcher : PrioritizedItem
 {
+    public PrefixMatcher(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string cmdString, GraphicsState machine)
     {
         if (cmdString == null)
@@ -50,6 +52,7 @@ public sealed class PrefixMatcher : PrioritizedItem
 /// </summary>
 public sealed class DimensionParser : PrioritizedItem
 {
+    public DimensionParser(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string cmdString, GraphicsState machine)
     {
         float f = 0;
@@ -90,6 +93,7 @@ public sealed class DimensionParser : PrioritizedItem
 /// </summary>
 public sealed class DimensionReader : PrioritizedItem
 {
+    public DimensionReader(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string cmdString, GraphicsState machine)
     {
         float f = 0;
@@ -128,6 +132,7 @@ public sealed class DimensionReader : PrioritizedItem
 }
 public sealed class TagPrefixMatcher : PrioritizedItem
 {
+    public TagPrefixMatcher(string name, string caption, int priority) : base(name, caption, priority) { }
     public override int ResolveValue(string cmdString, GraphicsState machine)
     {
         if (cmdString == null)

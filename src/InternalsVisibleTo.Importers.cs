@@ -1,0 +1,2 @@
+// Lets the tests reach the internal importer classes (StlReader, ModelSlicer).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CncMachine.Tests")]
