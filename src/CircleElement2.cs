@@ -128,7 +128,7 @@ public sealed class CircleElement2 : DrawableEntity
     /// <summary>
     /// The circle is built as a closed polyline of three vertices: top, bottom, then top again.
     /// </summary>
-    public override List<Layer> GetLayers()
+    public override List<Layer> Explode()
     {
         List<Layer> _list = new List<Layer>();
 

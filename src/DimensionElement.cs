@@ -64,7 +64,7 @@ public sealed class DimensionElement : DrawableEntity
         End += vec;
     }
 
-    public override List<Layer> GetLayers()
+    public override List<Layer> Explode()
     {
         // No polyline is produced for dimensions. Callers receive null, not an empty list.
         return null;

@@ -132,7 +132,7 @@ public sealed class EllipseShape : DrawableEntity
     /// <summary>
     /// Turns the ellipse into a polyline of vertices with the same properties as the entity.
     /// </summary>
-    public override List<Layer> StartPoint() // Discretised representation
+    public override List<Layer> Explode() // Discretised representation
     {
         // Create graphics object
         Layer graphics = new Layer();

@@ -8,8 +8,8 @@ public sealed class GeometryRecord
     public double Width;
     public double Height;
     public char Symbol;
-    public cik Shape;
-    public cii Style;
+    public TextShape Shape;
+    public TextStyle Style;
     public AxisMapper.AxisScalar Layer;
     public string Label;
 }

@@ -70,7 +70,7 @@ public sealed class LabelShape : DrawableEntity
     /// <summary>
     /// Produces no point geometry.
     /// </summary>
-    public override List<Layer> StartPoint()
+    public override List<Layer> Explode()
     {
         return null;
     }

@@ -87,7 +87,7 @@ public sealed class SolidEntity : DrawableEntity
 	/// <summary>
 	/// A solid has no polyline form, so callers get null rather than an empty list.
 	/// </summary>
-	public override List<Layer> StartPoint()
+	public override List<Layer> Explode()
 	{
 		return null;
 	}

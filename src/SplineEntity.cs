@@ -249,7 +249,7 @@ public sealed class SplineEntity : PathNode
 	/// <summary>
 	/// Наследуемый метод StartPoint
 	/// </summary>
-	public override List<Layer> StartPoint()
+	public override List<Layer> Explode()
 	{
 		// преобразование в полилинию
 		Layer geomPolyline = new Layer();

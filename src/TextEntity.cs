@@ -75,7 +75,7 @@ public sealed class TextEntity : DrawableEntity
         Position += offset;
     }
 
-    public override List<Layer> StartPoint()
+    public override List<Layer> Explode()
     {
         return null;
     }

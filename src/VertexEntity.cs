@@ -74,7 +74,7 @@ public sealed class VertexEntity : DrawableEntity
         Point += offset;
     }
 
-    public override List<Layer> StartPoint()
+    public override List<Layer> Explode()
     {
         return null;
     }
