@@ -115,13 +115,17 @@ internal struct Vector3 : IEquatable<Vector3>
 	}
 
 	/// <summary>
-	/// Right-handed rotation about X by degrees.
+	/// Rotations by degrees. Each turns its pair of coordinates (a, b) into
+	/// (a cos + b sin, -a sin + b cos), so RotateX and RotateZ turn clockwise and RotateY
+	/// counter-clockwise seen from the positive axis: RotateX(v, -a), RotateY(v, a) and
+	/// RotateZ(v, -a) turn the way the view matrix's AxisAngle.CreateRotationX/Y/Z(a) do, which is
+	/// what CenterOnTool and SetPosition rely on to undo the view rotation.
 	/// </summary>
 	public static Vector3 RotateX(Vector3 v, double degrees)
 	{
 		double a = degrees * Math.PI / 180.0;
 		double c = Math.Cos(a), s = Math.Sin(a);
-		return new Vector3(v.X, v.Y * c - v.Z * s, v.Y * s + v.Z * c);
+		return new Vector3(v.X, v.Y * c + v.Z * s, -v.Y * s + v.Z * c);
 	}
 
 	public static Vector3 RotateY(Vector3 v, double degrees)
@@ -135,11 +139,11 @@ internal struct Vector3 : IEquatable<Vector3>
 	{
 		double a = degrees * Math.PI / 180.0;
 		double c = Math.Cos(a), s = Math.Sin(a);
-		return new Vector3(v.X * c - v.Y * s, v.X * s + v.Y * c, v.Z);
+		return new Vector3(v.X * c + v.Y * s, -v.X * s + v.Y * c, v.Z);
 	}
 
 	/// <summary>
-	/// Rotates about X, then Y, then Z (degrees).
+	/// Rotates about X, then Y, then Z (degrees), the order the view matrix applies them.
 	/// </summary>
 	public static Vector3 Rotate(Vector3 v, double degreesX, double degreesY, double degreesZ)
 	{

@@ -76,4 +76,20 @@ public class Math3dTests
         Assert.Equal(0.0999755859375f, back.Z);
         Assert.Throws<ArithmeticException>(() => new PackedVector3(70000f, 0f, 0f, true));
     }
+
+    // CenterOnTool undoes the view's X then Y rotation with Vector3.Rotate(v, -x, +y, 0) in degrees;
+    // that must turn a point exactly as the view matrix's rotation factors do.
+    [Fact]
+    public void CenterOnToolRotationMatchesViewMatrixRotation()
+    {
+        float rx = (float)(-30 * Math.PI / 180), ry = (float)(-30 * Math.PI / 180);
+        var point = new Vector3(10f, 20f, 5f);
+        Vector3 byMatrix = Vector3.Transform(point, AxisAngle.yfb(rx) * AxisAngle.yfc(ry));
+        Vector3 byVector = Vector3.Rotate(point, -rx * 180.0 / Math.PI, ry * 180.0 / Math.PI, 0.0);
+        Assert.Equal(byMatrix.X, byVector.X, 4);
+        Assert.Equal(byMatrix.Y, byVector.Y, 4);
+        Assert.Equal(byMatrix.Z, byVector.Z, 4);
+        Vector3 turned = Vector3.RotateZ(Vector3.UnitX, -90.0);
+        Assert.Equal(Vector3.Transform(Vector3.UnitX, AxisAngle.yfd((float)(Math.PI / 2))).Y, turned.Y, 5);
+    }
 }
