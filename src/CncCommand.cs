@@ -52,5 +52,19 @@ public enum CncCommand : byte
     CNCPos = 200,
     CNCFirmwareToken = 0xfb,
     CNCOut = 180,
-    CNCOther = 0x83
+    CNCOther = 0x83,
+    // Names the packet classes use for the codes above.
+    JogMode = CNCPos,
+    Jog = CNCJog,
+    SetFlag = CNCSoftLimits,
+    SetupHardware = CNCWriteEEPROM,
+    ReadTransformed = CNCTransformation,
+    Calibrate = CNCDwell,
+    SetOutputs = CNCOut,
+    SetDistance = CNCOffset,
+    ProgramState = CNCOther,
+    Empty = CNCNothing,
+    WaitUser = CNCPause,
+    Bootloader = CNCFirmware,
+    Reset = CNCReset
 }

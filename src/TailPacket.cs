@@ -6,6 +6,11 @@ using System;
 /// </summary>
 public sealed class TailPacket : Command
 {
+    public TailPacket(byte[] packet)
+    {
+        LoadTail(packet);
+    }
+
     public void LoadTail(byte[] sspArray)
     {
         _rsiArray = new byte[64];

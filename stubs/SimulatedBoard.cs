@@ -1,0 +1,161 @@
+// Stand-in for the USB motion controller board, which is not here. It takes the program's
+// 64-byte command packets, keeps a command buffer, runs the queued commands each time its status
+// report is read, and answers with a 64-byte status report made from what it was sent: step
+// positions after moves, outputs, spindle/coolant, buffer room, last sync line. It is an
+// unregistered board: serial 0 and no activation stamp (DateTime.MinValue), so it passes no
+// licence check.
+//
+// Status report: [0] 0x9e, [1] mode (0 MK1, 1 MK2, 2 MK2_boot), [2] flags (0x01 busy, 0x02 paused,
+// 0x04 e-stop, 0x08 spindle on, 0x10 flood, 0x20 mist), [3] control type, [4..5] free buffer,
+// [6..7] buffer size, [8..43] nine int32 step positions (A..I), [44..47] outputs, [48..51] sync
+// line, [52..55] serial, [56..63] activation stamp (DateTime.ToBinary).
+using System;
+using System.Collections.Generic;
+
+internal sealed class SimulatedBoard
+{
+    public const int BufferSize = 1024;
+
+    /// <summary>The one board "plugged in" here.</summary>
+    public static readonly SimulatedBoard Instance = new SimulatedBoard();
+
+    public bool IsPresent = true;
+    public byte Mode = 1;
+    public byte ControlType = 0;
+    public int Serial = 0;
+    public readonly DateTime ActivationStamp = DateTime.MinValue;
+
+    public readonly List<byte[]> Received = new List<byte[]>();
+    public readonly int[] Position = new int[9];
+    public uint Outputs;
+    public int SyncLine;
+    public bool Paused;
+    public bool EStop;
+    public bool Spindle;
+    public bool Flood;
+    public bool Mist;
+    public readonly Dictionary<byte, byte[]> SettingsBlocks = new Dictionary<byte, byte[]>();
+
+    private readonly Queue<byte[]> queue = new Queue<byte[]>();
+    private readonly object sync = new object();
+
+    public void Receive(byte[] packet)
+    {
+        lock (sync)
+        {
+            Received.Add(packet);
+            // Header byte 2 bit 0 marks an immediate command, run at once outside the buffer.
+            if ((packet[2] & 0x01) != 0)
+                Run(packet);
+            else
+                queue.Enqueue(packet);
+        }
+    }
+
+    public byte[] Report()
+    {
+        lock (sync)
+        {
+            while (queue.Count > 0 && !Paused && !EStop)
+                Run(queue.Dequeue());
+            byte[] r = new byte[64];
+            r[0] = 0x9e;
+            r[1] = Mode;
+            r[2] = (byte)((queue.Count > 0 ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0));
+            r[3] = ControlType;
+            Put16(r, 4, BufferSize - queue.Count);
+            Put16(r, 6, BufferSize);
+            for (int i = 0; i < 9; i++)
+                Put32(r, 8 + 4 * i, Position[i]);
+            Put32(r, 44, (int)Outputs);
+            Put32(r, 48, SyncLine);
+            Put32(r, 52, Serial);
+            Array.Copy(BitConverter.GetBytes(ActivationStamp.ToBinary()), 0, r, 56, 8);
+            return r;
+        }
+    }
+
+    private void Run(byte[] p)
+    {
+        switch (p[0])
+        {
+            case 0xca: // CNCMove: nine relative step counts
+                for (int i = 0; i < 9; i++)
+                    Position[i] += Get32(p, 6 + 4 * i);
+                break;
+            case 0xcc: // CNCMoveList: [5] count, then A/B/C relative steps per move
+                for (int k = 0; k < (p[5] & 0x0f) && k < 4; k++)
+                    for (int i = 0; i < 3; i++)
+                        Position[i] += Get32(p, 6 + 12 * k + 4 * i);
+                break;
+            case 0xcb: // CNCHelix: end offset minus start offset in the plane, plus delta Z
+                Position[0] += Get32(p, 26) - Get32(p, 18);
+                Position[1] += Get32(p, 30) - Get32(p, 22);
+                Position[2] += Get32(p, 10);
+                break;
+            case 200: // CNCPos: nine absolute step counts
+                for (int i = 0; i < 9; i++)
+                    Position[i] = Get32(p, 6 + 4 * i);
+                break;
+            case 190: // CNCJog: [18] step count along the direction vector at [26..61]
+                {
+                    int steps = Get32(p, 18);
+                    double max = 0;
+                    for (int i = 0; i < 9; i++)
+                        max = Math.Max(max, Math.Abs((double)Get32(p, 26 + 4 * i)));
+                    if (max > 0)
+                        for (int i = 0; i < 9; i++)
+                            Position[i] += (int)Math.Round(Get32(p, 26 + 4 * i) * steps / max);
+                    break;
+                }
+            case 180: // CNCOut: two bits per output, on then off
+                {
+                    uint io = (uint)Get32(p, 6);
+                    for (int i = 0; i < 16; i++)
+                    {
+                        if ((io & (1u << (2 * i))) != 0) Outputs |= 1u << i;
+                        if ((io & (1u << (2 * i + 1))) != 0) Outputs &= ~(1u << i);
+                    }
+                    break;
+                }
+            case 0xb5: // CNCSpindle: [5] direction, 0 stops
+                Spindle = p[5] != 0;
+                break;
+            case 0xb6: // CNCCoolant: [5] flood, [6] mist; 1 on, 2 off, 0 unchanged
+                if (p[5] == 1) Flood = true; else if (p[5] == 2) Flood = false;
+                if (p[6] == 1) Mist = true; else if (p[6] == 2) Mist = false;
+                break;
+            case 0xac: // CNCPause
+                Paused = true;
+                break;
+            case 0xae: // CNCResume
+                Paused = false;
+                EStop = false;
+                break;
+            case 0xab: // CNCStop
+            case 170: // CNCEStop
+                queue.Clear();
+                EStop = p[0] == 170;
+                break;
+            case 0xfc: // CNCReset
+                queue.Clear();
+                Paused = false;
+                EStop = false;
+                break;
+            default:
+                if (p[0] >= 0x9f && p[0] <= 0xa6)
+                    SettingsBlocks[p[0]] = p;
+                break;
+        }
+        // Settings blocks and jogs use bytes 60..63 for their own fields; other packets carry
+        // their sync line there.
+        bool settings = (p[0] >= 0x9d && p[0] <= 0xa6) || p[0] == 190;
+        int line = Get32(p, 60);
+        if (!settings && line != 0)
+            SyncLine = line;
+    }
+
+    private static int Get32(byte[] b, int o) { return BitConverter.ToInt32(b, o); }
+    private static void Put32(byte[] b, int o, int v) { Array.Copy(BitConverter.GetBytes(v), 0, b, o, 4); }
+    private static void Put16(byte[] b, int o, int v) { Array.Copy(BitConverter.GetBytes((ushort)v), 0, b, o, 2); }
+}
