@@ -1,3 +1,4 @@
+using BusyState = EventHub.BusyState;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

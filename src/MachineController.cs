@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using AxisMapper;
+using CncMachine;
+
+/// <summary>
+/// The motion controller as the program sees it: commands are built into packets and, unless the
+/// event hub captures them, go to the board through the HID link. Queued commands wait in the
+/// pending list until the board reports buffer room; immediate ones (stop, pause, resume) go at
+/// once. Each status poll reads the board's report into the AppSettings device state.
+/// </summary>
+internal sealed partial class MachineController
+{
+    /// <summary>Buffer slots kept free on the board, for commands sent immediately.</summary>
+    public const int BufferReserve = 8;
+
+    private readonly Queue<byte[]> pending = new Queue<byte[]>();
+    private readonly object sync = new object();
+    private readonly DeviceStatus status = new DeviceStatus();
+    private System.Threading.Timer pollTimer;
+
+    public Delegate FinishedCallback;
+    public Delegate ProgressCallback;
+    public string CurrentFile;
+    public object CurrentSource;
+
+    public EventHub.BusyState State
+    {
+        get { return AppContext.Events().State; }
+        set { AppContext.Events().State = value; }
+    }
+
+    public EventHub.BusyState BusyState
+    {
+        get { return State; }
+        set { State = value; }
+    }
+
+    public DeviceStatus GetStatus()
+    {
+        return status;
+    }
+
+    // ---- sending ----
+
+    /// <summary>
+    /// Builds the command's packet and hands it on: to the export/log writers while the event hub
+    /// captures, at once when the command is immediate, otherwise to the pending list.
+    /// </summary>
+    public void Send(Command command)
+    {
+        byte[] packet = command.Encode();
+        if (AppContext.Events().Capture(command, packet))
+            return;
+        if (!IsConnected())
+            return;
+        if (command.IsImmediate())
+        {
+            AppContext.Connection().Write(packet);
+            return;
+        }
+        lock (sync)
+            pending.Enqueue(packet);
+        Pump();
+    }
+
+    public void SendCommand(Command command) { Send(command); }
+    public void Submit(Command command) { Send(command); }
+    public void Execute(Command command) { Send(command); }
+    public void Enqueue(Command command) { Send(command); }
+    public void jst(Command command) { Send(command); }
+    public void jsu(Command command) { Send(command); }
+    public void jss(CommandBase command) { Send(command); }
+
+    public void Execute(List<Command> commands)
+    {
+        foreach (Command command in commands)
+            Send(command);
+    }
+
+    /// <summary>Writes pending packets while the board has buffer room.</summary>
+    private void Pump()
+    {
+        lock (sync)
+        {
+            while (pending.Count > 0 && IsConnected() && status.FreeBuffer > BufferReserve)
+            {
+                if (AppContext.Connection().Write(pending.Peek()) != IoResult.Success)
+                    return;
+                pending.Dequeue();
+                status.FreeBuffer--;
+            }
+        }
+    }
+
+    public int GetQueuedCount()
+    {
+        lock (sync)
+            return pending.Count;
+    }
+
+    public int PendingCount() { return GetQueuedCount(); }
+    public int GetQueueLength() { return GetQueuedCount(); }
+    public int xxx() { return GetQueuedCount(); }
+
+    public void ClearPending()
+    {
+        lock (sync)
+            pending.Clear();
+    }
+
+    public bool IsHolding()
+    {
+        return status.IsPaused();
+    }
+
+    public bool IsIdle()
+    {
+        return GetQueuedCount() == 0 && !status.IsBusy();
+    }
+
+    // ---- status polling ----
+
+    /// <summary>
+    /// Reads one status report, stores it in the AppSettings device state, tells the refresh
+    /// handlers, and sends what the new buffer room allows.
+    /// </summary>
+    public bool Poll()
+    {
+        if (!IsConnected())
+            return false;
+        byte[] report = AppContext.Connection().Read();
+        if (!status.Parse(report))
+            return false;
+        ApplyStatus(status);
+        Pump();
+        AppContext.Events().RaiseRefresh(this);
+        return true;
+    }
+
+    /// <summary>Waits the given time, then polls.</summary>
+    public void Wait(int milliseconds)
+    {
+        Thread.Sleep(milliseconds);
+        Poll();
+    }
+
+    public void Refresh(int milliseconds) { Wait(milliseconds); }
+    public void jsr(int milliseconds) { Wait(milliseconds); }
+
+    public bool Connect()
+    {
+        if (!IsConnected() && !AppContext.Connection().Open())
+            return false;
+        Poll();
+        if (pollTimer == null)
+            pollTimer = new System.Threading.Timer(delegate { Poll(); }, null, 100, 100);
+        return true;
+    }
+
+    public void Disconnect()
+    {
+        if (pollTimer != null)
+            pollTimer.Dispose();
+        pollTimer = null;
+        ClearPending();
+    }
+
+    public bool IsConnected()
+    {
+        return AppContext.Connection().IsOpen();
+    }
+
+    // ---- machine commands ----
+
+    public void Pause() { Send(new Command(CncCommand.CNCPause, true)); }
+    public void Resume() { Send(new Command(CncCommand.CNCResume, true)); }
+
+    /// <summary>Drops what is still pending; when stop is set the board stops at once as well.</summary>
+    public void Halt(bool stop, bool emergency)
+    {
+        ClearPending();
+        if (stop)
+            Send(new ToggleCommand(true, emergency));
+    }
+
+    public void Reset(bool stop, bool emergency) { Halt(stop, emergency); }
+    public void jsr(bool stop, bool emergency) { Halt(stop, emergency); }
+
+    public void Reset()
+    {
+        ClearPending();
+        Send(new Command(CncCommand.CNCReset, true));
+    }
+
+    /// <summary>Sends the settings blocks built from the current settings.</summary>
+    public void SendSettings()
+    {
+        SendBlock(new MachineConfigBlock(), CncCommand.CNCSett1);
+        SendBlock(new MachineConfigPacket(), CncCommand.CNCSett2);
+        SendBlock(new JogConfigBlock(), CncCommand.CNCSett3);
+        SendBlock(new JogConfigPacket(), CncCommand.CNCSett4);
+        SendBlock(new AxisStatusPacket(), CncCommand.CNCSett5);
+        SendBlock(new JogStatusPacket(), CncCommand.CNCSett6);
+        Send(new FlagPacket(AppSettings.Current().SoftLimitsEnable));
+    }
+
+    private void SendBlock(Command block, CncCommand code)
+    {
+        block.SetCommandType(code);
+        Send(block);
+    }
+
+    public void xxw() { SendSettings(); }
+
+    /// <summary>Sends the settings; a full start also drops pending commands and resets the board first.</summary>
+    public void Initialize(bool full)
+    {
+        if (full)
+            Reset();
+        SendSettings();
+    }
+
+    public void xyd(bool full) { Initialize(full); }
+    public void jss(bool full) { Initialize(full); }
+
+    /// <summary>Writes the board setup (control type, board type, serial, enable) into its EEPROM.</summary>
+    public void WriteSetup(ControlType controlType, ProbeMode boardType, ushort serial, bool enabled)
+    {
+        Send(new ConfigBlock(controlType, boardType, serial, enabled));
+    }
+
+    public void jsr(ControlType controlType, ProbeMode boardType, ushort serial, bool enabled) { WriteSetup(controlType, boardType, serial, enabled); }
+
+    /// <summary>The machine position of a target: transformed when asked, then shifted by the offset.</summary>
+    public AxisMotion ComputeMachinePosition(AxisMotion target, AxisMotion offset, bool transform)
+    {
+        return AppSettings.Transform(target, transform) + offset;
+    }
+
+    /// <summary>Moves straight from the current machine position to the target (go to).</summary>
+    public void MoveTo(AxisMotion target, AxisMotion offset, bool transform)
+    {
+        CommandBase move = CommandBase.Create(AxisDirection.Linear, AppSettings.MachinePosition(), ComputeMachinePosition(target, offset, transform), default(VALUE));
+        move.SetStart();
+        move.SetEnd();
+        Send(move);
+    }
+
+    /// <summary>Declares the current machine position to be the target (set position).</summary>
+    public void SetPosition(AxisMotion target, AxisMotion offset, bool transform)
+    {
+        Send(new AxisStepsPacket(ComputeMachinePosition(target, offset, transform)));
+    }
+}
