@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using CncMachine;
-using AxisMapper;
+using static AxisMapper;
 
 public sealed class BitmapImportForm : Form
 {

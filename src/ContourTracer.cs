@@ -53,6 +53,18 @@ internal sealed class ContourTracer
 		public System.Drawing.Color RegionColor;
 
 		public bool IsClosed;
+
+		/// <summary>The index after i, wrapping round the outline.</summary>
+		public int NextIndex(int i)
+		{
+			return (i + 1) % this.Points.Count;
+		}
+
+		/// <summary>The index before i, wrapping round the outline.</summary>
+		public int PreviousIndex(int i)
+		{
+			return (i - 1 + this.Points.Count) % this.Points.Count;
+		}
 	}
 
 	/// <summary>

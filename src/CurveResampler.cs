@@ -18,6 +18,13 @@ internal sealed partial class CurveResampler {
 		public ShapeGroup(ShapeSegment e) {
 			this.Segments.Add(e);
 		}
+		public void Append(ShapeGroup other) {
+			this.Segments.AddRange(other.Segments);
+		}
+	}
+	public enum SegmentKind {
+		Line,
+		Cubic
 	}
 
 	/// <summary>

@@ -206,6 +206,21 @@ internal sealed class VectorMath
         return System.Math.Abs(f1 - f2) <= 0.00001f;
     }
 
+    // Names the curve fitter calls the helpers above by.
+    public static float Cosine(Vector3 first, Vector3 second) { return AngleBetween(first, second); }
+
+    public static Vector3 Subtract(Point p1, Point p2) { return PointDifference(p1, p2); }
+
+    public static Vector3 Subtract(Shapes.SamplePoint p1, Shapes.SamplePoint p2) { return Difference(p1, p2); }
+
+    public static Shapes.SamplePoint Subtract(Shapes.SamplePoint p1, Vector3 v) { return TranslateInverse(p1, v); }
+
+    public static Shapes.SamplePoint Add(Shapes.SamplePoint p1, Vector3 v) { return Translate(p1, v); }
+
+    public static Shapes.SamplePoint Add(Shapes.SamplePoint p1, Shapes.SamplePoint p2) { return AddPoints(p1, p2); }
+
+    public static Shapes.SamplePoint Scale(Shapes.SamplePoint p1, float c) { return ScalePoint(p1, c); }
+
     /// <summary>
     /// 3D Vector Class
     /// </summary>
