@@ -71,31 +71,41 @@ public static partial class AppSettings
     public static void SetToolOffset(AxisMapper.AxisMotion offset) { toolOffset = offset; }
 
     /// <summary>
-    /// Transformation A/B: applies the stored first/third-axis factors when enabled.
+    /// Transformation A/B: turns the first axis row (X Y Z) by A0 B0 C0 and the third (U V W) by
+    /// A1 B1 C1 about the X, Y and Z axes, in that order.
     /// </summary>
     public static AxisMapper.AxisMotion Transform(AxisMapper.AxisMotion point, bool enabled)
     {
         if (!enabled)
             return point;
         Setting s = GetSettings();
-        return point.TransformBy(s.Transformation_ParamA0, s.Transformation_ParamB0, s.Transformation_ParamC0, s.Transformation_ParamA1, s.Transformation_ParamB1, s.Transformation_ParamC1);
+        AxisMapper.AxisScalar first = Turn(point.GetFirst(), s.Transformation_ParamA0, s.Transformation_ParamB0, s.Transformation_ParamC0);
+        AxisMapper.AxisScalar third = Turn(point.GetThird(), s.Transformation_ParamA1, s.Transformation_ParamB1, s.Transformation_ParamC1);
+        return new AxisMapper.AxisMotion(first, point.GetSecond(), third, point.GetUnits());
+    }
+
+    private static AxisMapper.AxisScalar Turn(AxisMapper.AxisScalar row, double p, double q, double r)
+    {
+        return AxisMapper.AxisScalar.TransformR(AxisMapper.AxisScalar.TransformQ(AxisMapper.AxisScalar.TransformP(row, p), q), r);
+    }
+
+    private static AxisMapper.AxisScalar TurnBack(AxisMapper.AxisScalar row, double p, double q, double r)
+    {
+        return AxisMapper.AxisScalar.TransformP(AxisMapper.AxisScalar.TransformQ(AxisMapper.AxisScalar.TransformR(row, -r), -q), -p);
     }
 
     public static AxisMapper.AxisMotion Transform(AxisMapper.AxisMotion point) { return Transform(point, GetSettings().Transformation_Enabled); }
     public static AxisMapper.AxisMotion joy(AxisMapper.AxisMotion point) { return Transform(point); }
 
-    /// <summary>Undoes Transform: the same steps in reverse order with the opposite amounts.</summary>
+    /// <summary>Undoes Transform: the same turns in reverse order by the opposite amounts.</summary>
     public static AxisMapper.AxisMotion InverseTransform(AxisMapper.AxisMotion point)
     {
         Setting s = GetSettings();
         if (!s.Transformation_Enabled)
             return point;
-        return point.TransformBy(0d, 0d, 0d, 0d, 0d, -s.Transformation_ParamC1)
-            .TransformBy(0d, 0d, 0d, 0d, -s.Transformation_ParamB1, 0d)
-            .TransformBy(0d, 0d, 0d, -s.Transformation_ParamA1, 0d, 0d)
-            .TransformBy(0d, 0d, -s.Transformation_ParamC0, 0d, 0d, 0d)
-            .TransformBy(0d, -s.Transformation_ParamB0, 0d, 0d, 0d, 0d)
-            .TransformBy(-s.Transformation_ParamA0, 0d, 0d, 0d, 0d, 0d);
+        AxisMapper.AxisScalar first = TurnBack(point.GetFirst(), s.Transformation_ParamA0, s.Transformation_ParamB0, s.Transformation_ParamC0);
+        AxisMapper.AxisScalar third = TurnBack(point.GetThird(), s.Transformation_ParamA1, s.Transformation_ParamB1, s.Transformation_ParamC1);
+        return new AxisMapper.AxisMotion(first, point.GetSecond(), third, point.GetUnits());
     }
 
     public static AxisMapper.AxisMotion joz(AxisMapper.AxisMotion point) { return InverseTransform(point); }

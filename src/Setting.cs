@@ -375,7 +375,6 @@ namespace CncMachine
         public bool DisplayViewToolLength { get; set; }
         public bool DisplayViewToolRadius { get; set; }
         public int DisplayViewToolSize { get; set; } = 1;
-        public ViewTypeEnum DisplayViewType { get; set; }
         public bool DisplayWindowJogVisible { get; set; }
         public int DisplayWindowJogX { get; set; } = 100;
         public int DisplayWindowJogY { get; set; } = 100;
@@ -447,7 +446,6 @@ namespace CncMachine
         public VALUE LookaheadRadius { get; set; } = new VALUE(0.1, AxisMapper.UNITS.Millimeters);
         public bool MDIFocus { get; set; }
         public MachineTypeEnum MachineType { get; set; }
-        public List<Material> Materials { get; set; } = new List<Material>();
         public bool MeasureSpeed { get; set; }
         public string Notes { get; set; } = string.Empty;
         public int NumberOfAxes { get; set; } = 3;
@@ -614,7 +612,6 @@ namespace CncMachine
         public VALUE ToolSensor_ReturnDistance { get; set; } = new VALUE(2, AxisMapper.UNITS.Millimeters);
         public VALUE ToolSensor_SafeHeight { get; set; } = new VALUE(10, AxisMapper.UNITS.Millimeters);
         public VALUE ToolSensor_Speed { get; set; } = new VALUE(100, AxisMapper.UNITS.Millimeters);
-        public Tools Tools { get; set; } = new Tools();
         public VALUE TransFromPointX1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
         public VALUE TransFromPointX2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
         public VALUE TransFromPointX3 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
@@ -687,22 +684,13 @@ namespace CncMachine
             axisNames = names;
         }
 
+        // AxisEnum and AxisFlags share their bits.
         private static AxisMapper.AxisFlags ToAxisFlags(AxisEnum axis)
         {
-            switch (axis)
-            {
-                case AxisEnum.X: return AxisMapper.AxisFlags.X;
-                case AxisEnum.Y: return AxisMapper.AxisFlags.Y;
-                case AxisEnum.Z: return AxisMapper.AxisFlags.Z;
-                case AxisEnum.A: return AxisMapper.AxisFlags.A;
-                case AxisEnum.B: return AxisMapper.AxisFlags.B;
-                case AxisEnum.C: return AxisMapper.AxisFlags.C;
-                case AxisEnum.U: return AxisMapper.AxisFlags.U;
-                case AxisEnum.V: return AxisMapper.AxisFlags.V;
-                case AxisEnum.W: return AxisMapper.AxisFlags.W;
-            }
-            return AxisMapper.AxisFlags.None;
+            return (AxisMapper.AxisFlags)axis;
         }
+
+        private static readonly AxisMapper.AxisFlags[] LogicalAxes = new AxisMapper.AxisFlags[] { AxisMapper.AxisFlags.X, AxisMapper.AxisFlags.Y, AxisMapper.AxisFlags.Z, AxisMapper.AxisFlags.A, AxisMapper.AxisFlags.B, AxisMapper.AxisFlags.C, AxisMapper.AxisFlags.U, AxisMapper.AxisFlags.V, AxisMapper.AxisFlags.W };
 
         [XmlIgnore]
         public AxisMapper.AxisFlags[] AxisNames
@@ -738,10 +726,14 @@ namespace CncMachine
         private AxisMapper.AxisMotion BySlot(VALUE a1, VALUE a2, VALUE a3, VALUE a4, VALUE a5, VALUE a6, VALUE a7, VALUE a8, VALUE a9)
         {
             VALUE[] values = new VALUE[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
-            AxisMapper.AxisMotion motion = new AxisMapper.AxisMotion(AxisMapper.UNITS.Millimeters);
-            for (int i = 0; i < 9; i++)
-                motion = motion.SetAxes(values[i].ToVALUE(AxisMapper.UNITS.Millimeters), AxisNames[i]);
-            return motion;
+            double[] v = new double[9];
+            for (int slot = 0; slot < 9; slot++)
+            {
+                int axis = Array.IndexOf(LogicalAxes, AxisNames[slot]);
+                if (axis >= 0)
+                    v[axis] = values[slot].ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+            }
+            return new AxisMapper.AxisMotion(v[0], v[1], v[2], v[3], v[4], v[5], v[6], v[7], v[8], AxisMapper.UNITS.Millimeters);
         }
 
         private AxisMapper.AxisMotion BySlot(bool a1, bool a2, bool a3, bool a4, bool a5, bool a6, bool a7, bool a8, bool a9)
@@ -757,7 +749,8 @@ namespace CncMachine
         /// <summary>Value of a motion on the logical axis hardware slot (0..8) is named for.</summary>
         private VALUE SlotValue(AxisMapper.AxisMotion motion, int slot)
         {
-            return motion.AxisFlagsToValue(AxisNames[slot]);
+            int axis = Array.IndexOf(LogicalAxes, AxisNames[slot]);
+            return Mm(axis >= 0 ? ToArray(motion)[axis] : 0d);
         }
 
         [XmlIgnore] public AxisMapper.AxisMotion AxisStepsPerUnit { get { return BySlot(Axis1StepsPerUnit, Axis2StepsPerUnit, Axis3StepsPerUnit, Axis4StepsPerUnit, Axis5StepsPerUnit, Axis6StepsPerUnit, Axis7StepsPerUnit, Axis8StepsPerUnit, Axis9StepsPerUnit); } }
@@ -879,6 +872,10 @@ namespace CncMachine
             return max;
         }
 
+        // Lists held in the partial files of the types they need (Setting.Tools.cs, Setting.Materials.cs).
+        partial void CopyToolsFrom(Setting source);
+        partial void CopyMaterialsFrom(Setting source);
+
         public Setting Clone()
         {
             Setting setting = new Setting();
@@ -896,8 +893,8 @@ namespace CncMachine
                 if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
                     property.SetValue(this, property.GetValue(source, null), null);
             }
-            Tools = source.Tools.Clone();
-            Materials = new List<Material>(source.Materials);
+            CopyToolsFrom(source);
+            CopyMaterialsFrom(source);
             RecentFiles = new List<string>(source.RecentFiles);
             StoredPositions = new double[9][];
             for (int i = 0; i < 9; i++)

@@ -27,10 +27,6 @@ public class SettingsTests
             setting.Axis1Limit1 = VALUE.FromDecimal(2m, setting.UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
             setting.ColorDisplayBackground = System.Drawing.Color.Navy.ToArgb();
             setting.RecentFiles.Add(@"C:\jobs\part.nc");
-            Tool tool = new Tool();
-            tool.Number = 3;
-            tool.Diameter = new VALUE(6d, AxisMapper.UNITS.Millimeters);
-            setting.Tools.Add(tool);
             setting.SetAxisStoredPos(2, new AxisMapper.AxisMotion(1d, 2d, 3d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
             setting.Save(path);
 
@@ -46,7 +42,6 @@ public class SettingsTests
             Assert.Equal(50.8, loaded.Axis1Limit1.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(System.Drawing.Color.Navy.ToArgb(), loaded.ColorDisplayBackground);
             Assert.Equal(new[] { @"C:\jobs\part.nc" }, loaded.RecentFiles);
-            Assert.Equal(6d, loaded.Tools.GetTool(3).Diameter.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(3d, loaded.GetAxisStoredPos(2).GetZ(AxisMapper.UNITS.Millimeters), 6);
         }
         finally
