@@ -12,6 +12,8 @@ public static partial class AppSettings
     private static AxisMapper.AxisMotion workOffset = new AxisMapper.AxisMotion(AxisMapper.UNITS.Millimeters);
     private static AxisMapper.AxisMotion toolOffset = new AxisMapper.AxisMotion(AxisMapper.UNITS.Millimeters);
     private static DateTime activationDate = DateTime.MinValue;
+    private static DeviceMode deviceMode = DeviceMode.Unknown;
+    private static ControlType controlType;
     private static int deviceSerial;
     private static ushort deviceVersion;
     private static int machineState;
@@ -132,6 +134,12 @@ public static partial class AppSettings
     public static void SetLocked(bool value) { locked = value; }
 
     // Device identity.
+    public static DeviceMode GetDeviceMode() { return deviceMode; }
+    public static void SetDeviceMode(DeviceMode mode) { deviceMode = mode; }
+    public static DeviceMode xvb() { return GetDeviceMode(); }
+    public static ControlType GetControlType() { return controlType; }
+    public static void SetControlType(ControlType type) { controlType = type; }
+    public static ControlType xvd() { return GetControlType(); }
     public static int GetDeviceSerial() { return deviceSerial; }
     public static void SetDeviceSerial(int serial) { deviceSerial = serial; }
     public static int xve() { return GetDeviceSerial(); }
