@@ -1,5 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
+using StatusStripSurface = System.Windows.Forms.StatusStrip;
+using ContextMenuStripSurface = System.Windows.Forms.ContextMenuStrip;
+using OverflowStripSurface = System.Windows.Forms.ToolStripOverflow;
 
 /// <summary>
 /// Renderer that drops the border on status, context-menu and overflow strips and adds a fill
@@ -7,6 +10,10 @@ using System.Windows.Forms;
 /// </summary>
 public sealed class ToolStripFlatRenderer : ToolStripProfessionalRenderer
 {
+    public ToolStripFlatRenderer(ColorScheme scheme) : base(scheme)
+    {
+    }
+
     protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs g)
     {
         // These three strip kinds return before the base call, so they get no border at all.
