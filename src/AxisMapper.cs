@@ -285,7 +285,7 @@ public sealed partial class AxisMapper
 
 		public AxisScalar LerpToward(AxisScalar B, double t, bool skip_check)
 		{
-			return Lerp(this, B, t);
+			return LerpChecked(this, B, t, skip_check);
 		}
 
 		/// <summary>
@@ -432,8 +432,6 @@ public sealed partial class AxisMapper
 		public static double AngleBetween(AxisScalar A, AxisScalar B)
 		{
 			MatchUnits(A, ref B);
-			// Ordering is by length, not by component: A is kept when it is at least as long as B,
-			// and a tie also returns A.
 			if (A != Zero)
 			{
 				A = Normalized(A);
@@ -464,7 +462,9 @@ public sealed partial class AxisMapper
 		public static AxisScalar Minimum(AxisScalar A, AxisScalar B)
 		{
 			UNITS units = MatchUnits(A, ref B);
-			if (A >= B)
+			// Ordering is by length, not by component: A is kept when it is no longer than B,
+			// and a tie also returns A.
+			if (A <= B)
 			{
 				return A;
 			}
@@ -479,7 +479,7 @@ public sealed partial class AxisMapper
 		public static AxisScalar Maximum(AxisScalar A, AxisScalar B)
 		{
 			UNITS units = MatchUnits(A, ref B);
-			if (A <= B)
+			if (A >= B)
 			{
 				return A;
 			}

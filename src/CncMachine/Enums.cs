@@ -108,6 +108,14 @@ namespace CncMachine
         Towers,
     }
 
+    public enum ViewTypeEnum
+    {
+        Perspective,
+        Top,
+        Front,
+        Side,
+    }
+
     public enum DrawProjection
     {
         Perspective,

@@ -1,0 +1,11 @@
+// Stand-in for the native USB driver call that frees a device handle (btf.sjs). There is no USB
+// driver here; the handle is only forgotten.
+using System;
+
+internal static class btf
+{
+    public static bool sjs(IntPtr handle)
+    {
+        return true;
+    }
+}
