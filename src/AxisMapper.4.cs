@@ -81,7 +81,7 @@ public sealed partial class AxisMapper {
         /// but 12 on a foam machine.
         /// </summary>
         public static CncMachine.VALUE Distance(AxisMapper.AxisMotion start, AxisMapper.AxisMotion end, CncMachine.MachineTypeEnum machineType) {
-            // end may be relabelled to start's units before subtracting. The result carries the
+            // end may be converted to start's units before subtracting. The result carries the
             // units both sides agree on, or whichever side is not the default.
             AxisMapper.UNITS commonUnits = UnifyUnits(start, ref end);
             AxisMapper.AxisMotion delta = (start - end).WithUnits(commonUnits);
@@ -332,7 +332,7 @@ public sealed partial class AxisMapper {
             this = this * (length / Magnitude());
         }
         public static double DotProduct(AxisMapper.AxisMotion value, AxisMapper.AxisMotion other) {
-            // The returned units are discarded. Only the ref relabelling of other matters here.
+            // The returned units are discarded. Only the ref conversion of other matters here.
             UnifyUnits(value, ref other);
             return value.GetX() * other.GetX() + value.GetY() * other.GetY() + value.GetZ() * other.GetZ() + value.GetA() * other.GetA() + value.GetB() * other.GetB() + value.GetC() * other.GetC() + value.GetU() * other.GetU() + value.GetV() * other.GetV() + value.GetW() * other.GetW();
         }
@@ -360,7 +360,7 @@ public sealed partial class AxisMapper {
         }
         /// <summary>
         /// If one side has default units it takes the other side's units and nothing is changed. On
-        /// a real mismatch, other is relabelled with value's units through WithUnits.
+        /// a real mismatch, other is converted to value's units.
         /// </summary>
         private static AxisMapper.UNITS UnifyUnits(AxisMapper.AxisMotion value, ref AxisMapper.AxisMotion other) {
             if (value.GetUnits() == default(AxisMapper.UNITS)) {
@@ -372,7 +372,7 @@ public sealed partial class AxisMapper {
             if (value.GetUnits() == other.GetUnits()) {
                 return value.GetUnits();
             }
-            other = other.WithUnits(value.GetUnits());
+            other = other.ToUnits(value.GetUnits());
             return value.GetUnits();
         }
         /// <summary>

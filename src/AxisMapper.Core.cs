@@ -313,6 +313,14 @@ public sealed partial class AxisMapper
 		public void SetV(double value) { third.Y = value; }
 		public void SetW(double value) { third.Z = value; }
 
+		/// <summary>
+		/// A copy in the given unit: the linear axes are converted, the rotary axes kept.
+		/// </summary>
+		public AxisMotion ToUnits(UNITS u)
+		{
+			return new AxisMotion(GetX(u), GetY(u), GetZ(u), GetA(), GetB(), GetC(), GetU(u), GetV(u), GetW(u), u);
+		}
+
 		public double CalculateValue(UNITS u) { return GetX(u); }
 		public double X() { return GetX(); }
 		public double Y() { return GetY(); }

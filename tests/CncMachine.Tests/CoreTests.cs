@@ -3,8 +3,63 @@ using CncMachine;
 using Xunit;
 using UNITS = AxisMapper.UNITS;
 
+// Some tests set the current settings (axis names, machine type), so tests that touch AppSettings
+// share one collection and do not run side by side.
+[Collection("AppSettings")]
 public class CoreTests
 {
+    private static Setting UseSettings(MachineTypeEnum machineType)
+    {
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "core-test-" + System.Guid.NewGuid().ToString("N") + ".xml");
+        AppSettings.Load(path);
+        Setting setting = AppSettings.Current();
+        setting.Axis1 = AxisEnum.X;
+        setting.Axis2 = AxisEnum.Y;
+        setting.Axis3 = AxisEnum.Z;
+        setting.Axis4 = AxisEnum.U;
+        setting.SetAxisNames();
+        setting.MachineType = machineType;
+        return setting;
+    }
+
+    // A jog button moves the logical axis its hardware slot is named for, by the distance in the
+    // motion's millimetres; the "1" button moves the negative way.
+    [Fact]
+    public void JogButtonsMoveTheMappedAxes()
+    {
+        UseSettings(MachineTypeEnum.XYZ);
+        var move = AxisMapper.AxisMotion.FromButtons(LayerMask.A2 | LayerMask.C1 | LayerMask.E2, new VALUE(1, UNITS.Inches));
+        Assert.Equal(25.4, move.GetX(), 9);
+        Assert.Equal(0.0, move.GetY(), 9);
+        Assert.Equal(-25.4, move.GetZ(), 9);
+        // Hardware slot E has no axis name, so its button moves nothing.
+        Assert.Equal(0.0, move.GetU() + move.GetV() + move.GetW() + move.GetA(), 9);
+        Assert.Equal(LayerMask.A2 | LayerMask.C1, AxisMapper.AxisMotion.ToButtons(AxisMapper.CompareFlags.X2 | AxisMapper.CompareFlags.Z1));
+        Assert.Equal(CncMachine.HWAxis.D, AxisMapper.AxisMotion.ToHwAxis(AxisMapper.AxisFlags.U));
+    }
+
+    // Comparing motions in different units converts the right one first: 1 inch equals 25.4 mm.
+    [Fact]
+    public void MixedUnitMotionsCompareAfterConversion()
+    {
+        var mm = new AxisMapper.AxisMotion(25.4, 50.8, 0, 90, 0, 0, 0, 0, 0, UNITS.Millimeters);
+        var inch = new AxisMapper.AxisMotion(1, 1, 0, 90, 0, 0, 0, 0, 0, UNITS.Inches);
+        Assert.Equal(AxisMapper.CompareFlags.GT_Y, AxisMapper.AxisMotion.CompareAxes(mm, inch));
+        Assert.Equal(AxisMapper.AxisFlags.Y, AxisMapper.AxisMotion.ChangedAxes(mm, inch));
+    }
+
+    // A foam cutter's move length is the longer of its XYZ and UVW travels; A, B, C are left out.
+    [Fact]
+    public void FoamMoveLengthIsTheLongerSide()
+    {
+        var start = AxisMapper.AxisMotion.ZeroOffset.WithUnits(UNITS.MM);
+        var end = new AxisMapper.AxisMotion(3, 4, 0, 7, 0, 0, 0, 0, 12, UNITS.MM);
+        UseSettings(MachineTypeEnum.Foam);
+        Assert.Equal(12.0, AxisMapper.AxisMotion.Distance(start, end, MachineTypeEnum.Foam).Number, 9);
+        UseSettings(MachineTypeEnum.XYZ);
+        Assert.Equal(System.Math.Sqrt(9 + 16 + 49 + 144), AxisMapper.AxisMotion.Distance(start, end, MachineTypeEnum.XYZ).Number, 9);
+    }
+
     private static AxisMapper.AxisScalar P(double x, double y, UNITS units)
     {
         return new AxisMapper.AxisScalar(x, y, 0.0, units);
