@@ -590,4 +590,16 @@ internal sealed class Camera
 		double tangent = System.Math.Tan((double)angle / 2.0);
 		return (float)(2.0 * (tangent * (double)this.eye.hke));
 	}
+
+	// The names the menu handlers (Program.cs, MainForm.12.cs) use for the same camera values.
+	public void ChangeWorld(Vector3 value) { this.Offset(value); }
+	public Vector3 GetPosition() { return this.Eye(); }
+	public Vector3 GetEye() { return this.Eye(); }
+	public float GetX() { return this.PixelScaleX(); }
+	public float GetY() { return this.PixelScaleY(); }
+	public Vector3 GetDirection() { return this.Rotation(); }
+	public float GetRotation() { return this.Zoom(); }
+	public Vector3 GetAngles() { return this.Scale(); }
+	public Projection GetProjection() { return this.Projection(); }
+	public void SetProjection(Projection value) { this.Projection(value); }
 }
