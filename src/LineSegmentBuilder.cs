@@ -13,6 +13,12 @@ internal sealed class LineSegmentBuilder
     /// </summary>
     public ClipVertex[] Points;
     public uint[] Indices;
+
+    /// <summary>
+    /// A line in one colour.
+    /// </summary>
+    public LineSegmentBuilder(Vector3 startPos, Vector3 endPos, float maxDist, Color lineColor) : this(startPos, endPos, maxDist, lineColor, lineColor, 0) { }
+
     /// <param name="startPos">Starting position of this particular line</param>
     /// <param name="endPos">Ending position of this particular line</param>
     /// <param name="maxDist">Maximum distance between a vertices to display this line</param>

@@ -26,6 +26,7 @@ internal struct MeshVertex
 	public Vector3 mhz { get { return this.Normal; } set { this.Normal = value; } }
 	public TexCoord mia { get { return this.TexCoord; } set { this.TexCoord = value; } }
 	public uint mib { get { return this.Color; } set { this.Color = value; } }
+	public TexCoord Uv { get { return this.TexCoord; } set { this.TexCoord = value; } }
 }
 
 /// <summary>

@@ -163,6 +163,11 @@ internal struct Vector3 : IEquatable<Vector3>
 		return new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
 	}
 
+	public static Vector3 operator +(Vector3 v)
+	{
+		return v;
+	}
+
 	public static Vector3 operator -(Vector3 v)
 	{
 		return new Vector3(-v.X, -v.Y, -v.Z);
