@@ -6,4 +6,5 @@ using System;
 internal interface IProcAddressResolver
 {
     IntPtr GetProcAddress(string name);
+    void Initialize();
 }

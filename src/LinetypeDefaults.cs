@@ -2,7 +2,7 @@ using System.Security;
 
 internal sealed partial class LinetypeDefaults : ComponentBase
 {
-    internal static partial class NativeDelegates
+    internal static partial class DelegateTable
     {
         /// <summary>
         /// The attribute drops the runtime's stack walk for unmanaged code permission on each call.

@@ -17,7 +17,8 @@ internal abstract class NativeFunctionLoader {
     public NativeFunctionLoader() {
         // If no nested type of that name exists, functionTable is null and LoadAll and TryLoad
         // will throw.
-        functionTable = GetType().GetNestedType(StringTable.Get(1491413274), BindingFlags.Static | BindingFlags.NonPublic);
+        functionTable = GetType().GetNestedType(StringTable.Get(1491413274), BindingFlags.Static | BindingFlags.NonPublic)
+            ?? GetType().GetNestedType("DelegateTable", BindingFlags.Static | BindingFlags.NonPublic);
         exportsType = GetType().GetNestedType(StringTable.Get(1491423793), BindingFlags.Static | BindingFlags.NonPublic);
         if (exportsType != null) {
             MethodInfo[] methods = exportsType.GetMethods(BindingFlags.Static | BindingFlags.NonPublic);
