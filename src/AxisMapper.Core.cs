@@ -73,6 +73,15 @@ public sealed partial class AxisMapper
 			return new AxisScalar(GetX(u), GetY(u), GetZ(u), u);
 		}
 
+		public AxisScalar ConvertTo(UNITS u) { return ToUnits(u); }
+
+		internal Vector3 ToVector()
+		{
+			return new Vector3(X, Y, Z);
+		}
+
+		internal Vector3 zna() { return ToVector(); }
+
 		/// <summary>
 		/// Like VALUE: the result unit is A's unless A has none. Only B is converted, and only when
 		/// both units are real and differ.
