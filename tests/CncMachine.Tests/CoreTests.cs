@@ -141,4 +141,21 @@ public class CoreTests
         // All source points on one line leave the system singular.
         Assert.False(MathHelpers.FitPolynomial(new[] { P(0, 0, UNITS.MM), P(1, 1, UNITS.MM), P(2, 2, UNITS.MM) }, new[] { P(0, 0, UNITS.MM), P(1, 1, UNITS.MM), P(2, 2, UNITS.MM) }, out result));
     }
+
+    // The ramp rates sent with the axis settings: steps to reach the speed and ticks per step at
+    // it; without a speed the first-step delay of the acceleration is used.
+    [Fact]
+    public void RampRatesFromStepsAccelerationAndSpeed()
+    {
+        int f = AppSettings.GetTimerFrequency();
+        int rampSteps = 0;
+        uint delay = 0;
+        AxisMath.ComputeRates(new VALUE(100, UNITS.MM), new VALUE(200, UNITS.MM), new VALUE(50, UNITS.MM), ref rampSteps, ref delay);
+        Assert.Equal(625, rampSteps);
+        Assert.Equal((uint)(f / 5000.0), delay);
+        rampSteps = 0;
+        MotionMath.DecelAlgo(new VALUE(100, UNITS.MM), new VALUE(200, UNITS.MM), new VALUE(0, UNITS.MM), ref rampSteps, ref delay);
+        Assert.Equal(0, rampSteps);
+        Assert.Equal((uint)(0.676 * f * 0.01), delay);
+    }
 }
