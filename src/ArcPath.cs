@@ -105,6 +105,7 @@ public sealed class ArcPath : LinearMove
     {
         return sweep;
     }
+    public double SweepAngle() { return Sweep(); }
     public double SweepDegrees()
     {
         return sweep * 180.0 / Math.PI;

@@ -33,6 +33,16 @@ public class LinearMove : StateBase
     public bool isComplete;
     public int stepIndex;
     public int segmentIndex;
+    /// <summary>First vertex and vertex count of this move in the toolpath view.</summary>
+    public int vertexStart;
+    public int vertexCount;
+
+    public int lbr { get { return vertexStart; } set { vertexStart = value; } }
+    public int lbs { get { return vertexCount; } set { vertexCount = value; } }
+    public AxisMapper.AxisMotion xzq() { return GetStartPosition(); }
+    public AxisMapper.AxisMotion xzt() { return GetEndPosition(); }
+    public VALUE lcm() { return GetTravel(); }
+    public double xzo() { return GetFeedRate(); }
 
     public VALUE GetTravel()
     {

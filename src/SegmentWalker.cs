@@ -562,4 +562,86 @@ public sealed partial class SegmentWalker {
 			return;
 		}
 	}
+
+	/// <summary>
+	/// What the walker steps along. ClassifySegment names the dominant axis of an octant with the
+	/// same values; the arc and helix step counts call them by their other names.
+	/// </summary>
+	public enum Mode {
+		None,
+		XMajor,
+		YMajor,
+		ZMajor,
+		Arc,
+		EdgeX = XMajor,
+		EdgeY = YMajor,
+		ARC_CIRCULARCCW = XMajor,
+		ARC_CIRCULARCW = YMajor
+	}
+
+	/// <summary>
+	/// Fills points with the step positions of an arc segment as the walker produces them, with
+	/// resolution steps per millimetre: the start, then one point per step. Other segments leave
+	/// the collection empty.
+	/// </summary>
+	public static void rig(Segment3 segment,double resolution,PointCollection points){
+		points.Clear();
+		ArcPath arc=(segment==null)?null:segment.GetArc();
+		if (arc==null){
+			return;
+		}
+		int scale=(int)System.Math.Round(resolution);
+		int u=(int)System.Math.Round(scale*arc.StartU().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int v=(int)System.Math.Round(scale*arc.StartV().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int w=(int)System.Math.Round(scale*arc.StartW().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int eu=(int)System.Math.Round(scale*arc.EndU().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int ev=(int)System.Math.Round(scale*arc.EndV().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int ew=(int)System.Math.Round(scale*arc.EndW().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int ou=(int)System.Math.Round(scale*arc.OriginU().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int ov=(int)System.Math.Round(scale*arc.OriginV().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+		int r=(int)System.Math.Round(System.Math.Sqrt(System.Math.Pow(eu-ou,2.0)+System.Math.Pow(ev-ov,2.0)));
+		AxisMapper.AxisMotion start=arc.GetStartPosition().WithUnits(AxisMapper.UNITS.Millimeters);
+		points.Add(start);
+		// Steps are counted by octants as for the arc's own step count: whole octants between
+		// the start and end octants, trimmed by the partial octants at each end.
+		double octant=r*System.Math.Sqrt(2.0)/2.0;
+		Mode startMode,endMode;
+		double start1,start2,end1,end2;
+		int a1=ClassifySegment(octant,u-ou,v-ov,r,(int)arc.Direction(),out startMode,out start1,out start2);
+		int a2=ClassifySegment(octant,eu-ou,ev-ov,r,(int)arc.Direction(),out endMode,out end1,out end2);
+		int octants=a2-a1;
+		if (octants<0){
+			octants+=8;
+		}
+		if (octants>0&&arc.Direction()<0){
+			octants=8-octants;
+		}
+		if (u==eu&&v==ev&&r>1&&arc.Sweep()>1.0){
+			octants=8;
+		}
+		int steps=(int)System.Math.Round(octants*octant);
+		if (startMode==Mode.ARC_CIRCULARCCW){
+			steps+=(int)System.Math.Round(start1);
+		}else if (startMode==Mode.ARC_CIRCULARCW){
+			steps+=(int)System.Math.Round(start2);
+		}
+		if (endMode==Mode.ARC_CIRCULARCCW){
+			steps-=(int)System.Math.Round(end1);
+		}else if (endMode==Mode.ARC_CIRCULARCW){
+			steps-=(int)System.Math.Round(end2);
+		}
+		if (steps<0){
+			steps+=(int)System.Math.Round(8*octant);
+		}
+		SegmentWalker walker=new SegmentWalker();
+		walker.Setup(steps,ew-w,u-ou,v-ov,eu-ou,ev-ov,r,arc.Direction());
+		while (!walker.Finished){
+			walker.Next();
+			u+=walker.DeltaX;
+			v+=walker.DeltaY;
+			w+=walker.DeltaZ;
+			AxisMapper.AxisScalar p=arc.ToSegment(new VALUE((double)u/scale,AxisMapper.UNITS.Millimeters),new VALUE((double)v/scale,AxisMapper.UNITS.Millimeters),new VALUE((double)w/scale,AxisMapper.UNITS.Millimeters));
+			points.Add(new AxisMapper.AxisMotion(p.X,p.Y,p.Z,start.GetA(),start.GetB(),start.GetC(),start.GetU(),start.GetV(),start.GetW(),AxisMapper.UNITS.Millimeters));
+		}
+	}
 }
