@@ -1,0 +1,399 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using CncMachine;
+
+/// <summary>
+/// The loaded program as a list of blocks (Segment3), with the figures the summary and the view
+/// read: extents of all moves and of feed moves only, total path length and the job time.
+/// Recalculate works them out again after the list has changed.
+/// </summary>
+public sealed class MotionPlan
+{
+    private List<Segment3> moves;
+    private Segment3 current;
+    private AxisMapper.AxisMotion minimum;
+    private AxisMapper.AxisMotion maximum;
+    private AxisMapper.AxisMotion workMinimum;
+    private AxisMapper.AxisMotion workMaximum;
+    private double totalDistance;
+    private double feedMinutes;
+    private double rapidMinutes;
+
+    public MotionPlan()
+    {
+        moves = new List<Segment3>();
+        Recalculate();
+    }
+
+    public MotionPlan(List<Segment3> segments)
+    {
+        moves = new List<Segment3>(segments);
+        Recalculate();
+    }
+
+    public int Count()
+    {
+        return moves.Count;
+    }
+
+    public Segment3 GetMove(int index)
+    {
+        return moves[index];
+    }
+
+    /// <summary>The block at index, or null when the index is outside the program.</summary>
+    public Segment3 TryGetMove(int index)
+    {
+        if (index < 0 || index >= moves.Count)
+        {
+            return null;
+        }
+        return moves[index];
+    }
+
+    public void SetMove(int index, Segment3 segment)
+    {
+        moves[index] = segment;
+    }
+
+    public void Add(Segment3 segment)
+    {
+        moves.Add(segment);
+    }
+
+    /// <summary>Empties the program.</summary>
+    public void Reset()
+    {
+        moves.Clear();
+        current = null;
+        Recalculate();
+    }
+
+    /// <summary>All blocks that came from the given 1-based line.</summary>
+    public List<Segment3> GetMovesForLine(int line)
+    {
+        List<Segment3> result = new List<Segment3>();
+        foreach (Segment3 segment in moves)
+        {
+            if (segment.LineNumber == line)
+            {
+                result.Add(segment);
+            }
+        }
+        return result;
+    }
+
+    /// <summary>Blocks of the list rows in indices (0-based rows, shifted by offset).</summary>
+    public List<Segment3> CollectMovesAtOffsets(ArrayList indices, int offset)
+    {
+        List<Segment3> result = new List<Segment3>();
+        foreach (object index in indices)
+        {
+            result.AddRange(GetMovesForLine(Convert.ToInt32(index) + offset + 1));
+        }
+        return result;
+    }
+
+    public int GetFirstLineNumber()
+    {
+        int first = 0;
+        foreach (Segment3 segment in moves)
+        {
+            if (segment.LineNumber > 0 && (first == 0 || segment.LineNumber < first))
+            {
+                first = segment.LineNumber;
+            }
+        }
+        return first;
+    }
+
+    public int GetMaxLineNumber()
+    {
+        int last = 0;
+        foreach (Segment3 segment in moves)
+        {
+            last = Math.Max(last, segment.LineNumber);
+        }
+        return last;
+    }
+
+    /// <summary>Number of arc moves.</summary>
+    public int GetPlanarMoveCount()
+    {
+        int count = 0;
+        foreach (Segment3 segment in moves)
+        {
+            if (segment.GetArc() != null)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    public bool IsAllLinear()
+    {
+        return GetPlanarMoveCount() == 0;
+    }
+
+    /// <summary>
+    /// Works out again, in millimetres, the index and start distance of every move, the extents
+    /// of all moves and of feed moves, the path length and the feed and rapid times.
+    /// </summary>
+    public void Recalculate()
+    {
+        AxisMapper.AxisMotion min = AxisMapper.AxisMotion.ZeroOffset.WithUnits(AxisMapper.UNITS.Millimeters);
+        AxisMapper.AxisMotion max = min;
+        AxisMapper.AxisMotion workMin = min;
+        AxisMapper.AxisMotion workMax = min;
+        bool any = false;
+        bool anyWork = false;
+        double distance = 0.0;
+        double feedTime = 0.0;
+        double rapidTime = 0.0;
+        for (int index = 0; index < moves.Count; index++)
+        {
+            Segment3 segment = moves[index];
+            segment.SegmentIndex = index;
+            LinearMove move = segment.GetLinearMove();
+            if (move == null)
+            {
+                continue;
+            }
+            move.SetFeedRate(distance);
+            double length = move.GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+            distance += length;
+            AxisMapper.AxisMotion low = LowerOf(move.GetStartPosition(), move.GetEndPosition());
+            AxisMapper.AxisMotion high = UpperOf(move.GetStartPosition(), move.GetEndPosition());
+            ArcPath arc = segment.GetArc();
+            if (arc != null)
+            {
+                low = LowerOf(low, arc.MinBox());
+                high = UpperOf(high, arc.MaxBox());
+            }
+            min = any ? LowerOf(min, low) : low;
+            max = any ? UpperOf(max, high) : high;
+            any = true;
+            if (segment.IsFeed())
+            {
+                workMin = anyWork ? LowerOf(workMin, low) : low;
+                workMax = anyWork ? UpperOf(workMax, high) : high;
+                anyWork = true;
+                double feed = segment.FeedRate.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+                if (feed > 0.0)
+                {
+                    feedTime += length / feed;
+                }
+            }
+            else
+            {
+                double rapid = segment.TraverseRate.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+                if (rapid > 0.0)
+                {
+                    rapidTime += length / rapid;
+                }
+            }
+        }
+        minimum = min;
+        maximum = max;
+        workMinimum = workMin;
+        workMaximum = workMax;
+        totalDistance = distance;
+        feedMinutes = feedTime;
+        rapidMinutes = rapidTime;
+    }
+
+    private static AxisMapper.AxisMotion LowerOf(AxisMapper.AxisMotion a, AxisMapper.AxisMotion b)
+    {
+        a = a.WithUnits(AxisMapper.UNITS.Millimeters);
+        b = b.WithUnits(AxisMapper.UNITS.Millimeters);
+        return new AxisMapper.AxisMotion(Math.Min(a.GetX(), b.GetX()), Math.Min(a.GetY(), b.GetY()), Math.Min(a.GetZ(), b.GetZ()), Math.Min(a.GetA(), b.GetA()), Math.Min(a.GetB(), b.GetB()), Math.Min(a.GetC(), b.GetC()), Math.Min(a.GetU(), b.GetU()), Math.Min(a.GetV(), b.GetV()), Math.Min(a.GetW(), b.GetW()), AxisMapper.UNITS.Millimeters);
+    }
+
+    private static AxisMapper.AxisMotion UpperOf(AxisMapper.AxisMotion a, AxisMapper.AxisMotion b)
+    {
+        a = a.WithUnits(AxisMapper.UNITS.Millimeters);
+        b = b.WithUnits(AxisMapper.UNITS.Millimeters);
+        return new AxisMapper.AxisMotion(Math.Max(a.GetX(), b.GetX()), Math.Max(a.GetY(), b.GetY()), Math.Max(a.GetZ(), b.GetZ()), Math.Max(a.GetA(), b.GetA()), Math.Max(a.GetB(), b.GetB()), Math.Max(a.GetC(), b.GetC()), Math.Max(a.GetU(), b.GetU()), Math.Max(a.GetV(), b.GetV()), Math.Max(a.GetW(), b.GetW()), AxisMapper.UNITS.Millimeters);
+    }
+
+    public AxisMapper.AxisMotion GetMinimum()
+    {
+        return minimum;
+    }
+
+    public AxisMapper.AxisMotion GetMaximum()
+    {
+        return maximum;
+    }
+
+    /// <summary>Extents of the feed (cutting) moves only.</summary>
+    public AxisMapper.AxisMotion GetWorkMinimum()
+    {
+        return workMinimum;
+    }
+
+    public AxisMapper.AxisMotion GetWorkMaximum()
+    {
+        return workMaximum;
+    }
+
+    /// <summary>Extents of the moves on marked lines; the whole program when none is marked.</summary>
+    public AxisMapper.AxisMotion GetSelectionMinimum()
+    {
+        return new MotionPlan(GetMarkedMoves()).GetMinimum();
+    }
+
+    public AxisMapper.AxisMotion GetSelectionMaximum()
+    {
+        return new MotionPlan(GetMarkedMoves()).GetMaximum();
+    }
+
+    private List<Segment3> GetMarkedMoves()
+    {
+        List<Segment3> marked = moves.FindAll(segment => segment.LineInfo != null && segment.LineInfo.Marked);
+        return marked.Count > 0 ? marked : moves;
+    }
+
+    /// <summary>Total path length of all moves in millimetres.</summary>
+    public double GetTotalDistance()
+    {
+        return totalDistance;
+    }
+
+    public VALUE GetLength()
+    {
+        return new VALUE(totalDistance, AxisMapper.UNITS.Millimeters);
+    }
+
+    /// <summary>Minutes spent on feed moves at their programmed feed.</summary>
+    public double GetTotalFeedTime()
+    {
+        return feedMinutes;
+    }
+
+    /// <summary>Minutes spent on rapid moves at the traverse rate.</summary>
+    public double GetTotalRapidTime()
+    {
+        return rapidMinutes;
+    }
+
+    public double GetJobMinutes()
+    {
+        return feedMinutes + rapidMinutes;
+    }
+
+    /// <summary>The move whose stretch of the path holds the given distance (mm) from the start.</summary>
+    public Segment3 FindByLength(double length)
+    {
+        Segment3 found = null;
+        foreach (Segment3 segment in moves)
+        {
+            LinearMove move = segment.GetLinearMove();
+            if (move == null)
+            {
+                continue;
+            }
+            found = segment;
+            if (length < move.GetFeedRate() + move.GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number)
+            {
+                break;
+            }
+        }
+        if (found != null)
+        {
+            current = found;
+        }
+        return found;
+    }
+
+    /// <summary>The move last found by length, else the first move.</summary>
+    public Segment3 GetCurrentSegment()
+    {
+        if (current != null)
+        {
+            return current;
+        }
+        foreach (Segment3 segment in moves)
+        {
+            if (segment.GetLinearMove() != null)
+            {
+                return segment;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Moves the whole program by offset.</summary>
+    public void TransformAll(AxisMapper.AxisMotion offset)
+    {
+        foreach (Segment3 segment in moves)
+        {
+            LinearMove move = segment.GetLinearMove();
+            AxisMapper.AxisMotion delta = offset.WithUnits(segment.Position.GetUnits());
+            if (move != null)
+            {
+                if (segment.GetArc() != null)
+                {
+                    delta = offset.WithUnits(segment.OriginU.Units);
+                    switch (segment.Plane)
+                    {
+                        case AxisMapper.Plane.XY:
+                            segment.OriginU = segment.OriginU + delta.GetX();
+                            segment.OriginV = segment.OriginV + delta.GetY();
+                            break;
+                        case AxisMapper.Plane.YZ:
+                            segment.OriginU = segment.OriginU + delta.GetY();
+                            segment.OriginV = segment.OriginV + delta.GetZ();
+                            break;
+                        case AxisMapper.Plane.ZX:
+                            segment.OriginU = segment.OriginU + delta.GetZ();
+                            segment.OriginV = segment.OriginV + delta.GetX();
+                            break;
+                    }
+                }
+                segment.SetMove(move, move.GetStartPosition() + offset, move.GetEndPosition() + offset, move.GetEndAxis());
+            }
+            else
+            {
+                segment.Position = segment.Position + offset;
+            }
+        }
+        Recalculate();
+    }
+
+    /// <summary>
+    /// Arcs can go to the board as one helix command when the setting allows it, no
+    /// transformation is applied and only X, Y and Z change.
+    /// </summary>
+    public static bool CanUseHelix(Segment3 segment)
+    {
+        ArcPath arc = segment.GetArc();
+        if (arc == null || !AppSettings.Current().HelixEnabled || AppSettings.Current().Transformation_Enabled)
+        {
+            return false;
+        }
+        AxisMapper.AxisMotion start = arc.GetStartPosition();
+        AxisMapper.AxisMotion end = arc.GetEndPosition();
+        return start.GetA() == end.GetA() && start.GetB() == end.GetB() && start.GetC() == end.GetC() && start.GetU() == end.GetU() && start.GetV() == end.GetV() && start.GetW() == end.GetW();
+    }
+
+    // Names used by other callers for the same members.
+    public Segment3 GetSegment(int index) { return GetMove(index); }
+    public void SetSegment(int index, Segment3 segment) { SetMove(index, segment); }
+    public int SegmentCount() { return Count(); }
+    public int GetSegmentCount() { return Count(); }
+    public int GetLineCount() { return GetMaxLineNumber(); }
+    public List<Segment3> GetSegmentsAtLine(int line) { return GetMovesForLine(line); }
+    public int ActiveJobCount() { return GetPlanarMoveCount(); }
+    public AxisMapper.AxisMotion Min() { return GetMinimum(); }
+    public AxisMapper.AxisMotion Max() { return GetMaximum(); }
+    public AxisMapper.AxisMotion GetMinAllBound() { return GetMinimum(); }
+    public AxisMapper.AxisMotion GetMaxAllBound() { return GetMaximum(); }
+    public AxisMapper.AxisMotion GetMinFeedBound() { return GetWorkMinimum(); }
+    public AxisMapper.AxisMotion GetMaxFeedBound() { return GetWorkMaximum(); }
+    public VALUE GetTotalLengthAndTime() { return GetLength(); }
+    public VALUE yaj() { return GetLength(); }
+    public double yak() { return GetJobMinutes(); }
+}

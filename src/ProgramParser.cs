@@ -1,0 +1,494 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using CncMachine;
+
+/// <summary>
+/// One error met while reading a program: the 1-based line, its text and what was wrong.
+/// </summary>
+public sealed class ParseError
+{
+    public int LineNumber;
+    public string Text;
+    public string Message;
+
+    public ParseError(int lineNumber, string text, string message)
+    {
+        LineNumber = lineNumber;
+        Text = text;
+        Message = message;
+    }
+
+    public string Describe()
+    {
+        return "Line " + LineNumber.ToString(CultureInfo.InvariantCulture) + ": " + Message + " (" + Text + ")";
+    }
+}
+
+/// <summary>Errors of one load, one per faulty line.</summary>
+public sealed class ParseErrorList : List<ParseError>
+{
+    public string ToText()
+    {
+        List<string> text = new List<string>();
+        foreach (ParseError error in this)
+        {
+            text.Add(error.Describe());
+        }
+        return string.Join(Environment.NewLine, text.ToArray());
+    }
+}
+
+/// <summary>
+/// Reads G-code blocks into Segment3 entries of a MotionPlan. It keeps the modal state between
+/// lines (units G20/G21, distance mode G90/G91, plane G17/G18/G19, motion mode, feed, spindle,
+/// tool, coordinate system, position), so each segment carries the state in force at its block.
+/// A line with a word it does not know gives an error and no segments; the lines after it are
+/// read as usual.
+/// </summary>
+public sealed class ProgramParser
+{
+    private AxisMapper.UNITS units;
+    private AxisMapper.PositionMode positionMode;
+    private AxisMapper.Plane plane;
+    private int motionMode;
+    private bool absoluteArcCenter;
+    private VALUE feed;
+    private AxisMapper.RotationDirection spindleDirection;
+    private double spindleSpeed;
+    private int activeTool;
+    private int selectedTool;
+    private int toolRadiusCompensation;
+    private int coordinateSystem;
+    private AxisMapper.AxisMotion position;
+    private string fileName;
+    private ParseError lastError;
+
+    private const string AxisLetters = "XYZABCUVW";
+
+    public ProgramParser()
+    {
+        Begin(null);
+    }
+
+    /// <summary>Starts a new program: the modal state goes back to its power-on values.</summary>
+    public void Begin(string name)
+    {
+        fileName = name;
+        lastError = null;
+        units = AxisMapper.UNITS.Millimeters;
+        positionMode = AxisMapper.PositionMode.Absolute;
+        plane = AxisMapper.Plane.XY;
+        motionMode = 0;
+        absoluteArcCenter = false;
+        feed = AppSettings.Current().Feed;
+        spindleDirection = AxisMapper.RotationDirection.Stopped;
+        spindleSpeed = 0.0;
+        activeTool = 0;
+        selectedTool = 0;
+        toolRadiusCompensation = 40;
+        coordinateSystem = 0;
+        position = AxisMapper.AxisMotion.ZeroOffset.WithUnits(units);
+    }
+
+    public string FileName()
+    {
+        return fileName;
+    }
+
+    public ParseError LastError()
+    {
+        return lastError;
+    }
+
+    /// <summary>
+    /// Reads typed text (one or more lines) into plan, going on from the current state. Returns
+    /// false when a line had an error; LastError then tells which.
+    /// </summary>
+    public bool Parse(string text, MotionPlan plan)
+    {
+        ParseErrorList errors = new ParseErrorList();
+        string[] lines = text.Replace("\r\n", "\n").Split('\n');
+        for (int index = 0; index < lines.Length; index++)
+        {
+            ParseLine(new LineEntry(index + 1, lines[index]), plan, errors);
+        }
+        plan.Recalculate();
+        return errors.Count == 0;
+    }
+
+    /// <summary>Reads one program line and adds its segments to plan, or its error to errors.</summary>
+    public void ParseLine(LineEntry line, MotionPlan plan, ParseErrorList errors)
+    {
+        string text = line.GetText() ?? string.Empty;
+        string comment = null;
+        Dictionary<char, double> words = new Dictionary<char, double>();
+        List<double> gCodes = new List<double>();
+        List<int> mCodes = new List<int>();
+        string error = Tokenize(text, words, gCodes, mCodes, ref comment);
+        if (error == null)
+        {
+            error = Check(words, gCodes, mCodes);
+        }
+        if (error != null)
+        {
+            lastError = new ParseError(line.GetNumber(), text, error);
+            errors.Add(lastError);
+            line.HasError = true;
+            return;
+        }
+        int first = plan.Count();
+        try
+        {
+            Execute(line, text, comment, words, gCodes, mCodes, plan);
+        }
+        catch (LineException exception)
+        {
+            errors.Add(exception.Error);
+            line.HasError = true;
+            return;
+        }
+        if (plan.Count() == first && comment != null)
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.COMMENT);
+        }
+    }
+
+    /// <summary>
+    /// Splits a line into letter-number words. Comments in brackets or after ';' are taken out,
+    /// as are a leading block-delete '/' and '%' marks. Returns an error text or null.
+    /// </summary>
+    private static string Tokenize(string text, Dictionary<char, double> words, List<double> gCodes, List<int> mCodes, ref string comment)
+    {
+        int index = 0;
+        while (index < text.Length)
+        {
+            char c = text[index];
+            if (char.IsWhiteSpace(c) || c == '%' || (c == '/' && index == 0))
+            {
+                index++;
+                continue;
+            }
+            if (c == '(')
+            {
+                int end = text.IndexOf(')', index);
+                if (end < 0)
+                {
+                    return "Unclosed comment";
+                }
+                if (comment == null)
+                {
+                    comment = text.Substring(index + 1, end - index - 1);
+                }
+                index = end + 1;
+                continue;
+            }
+            if (c == ';')
+            {
+                if (comment == null)
+                {
+                    comment = text.Substring(index + 1);
+                }
+                break;
+            }
+            char letter = char.ToUpperInvariant(c);
+            if (letter < 'A' || letter > 'Z')
+            {
+                return "Unknown word '" + c + "'";
+            }
+            index++;
+            while (index < text.Length && text[index] == ' ')
+            {
+                index++;
+            }
+            int start = index;
+            while (index < text.Length && (char.IsDigit(text[index]) || text[index] == '.' || ((text[index] == '-' || text[index] == '+') && index == start)))
+            {
+                index++;
+            }
+            double value;
+            if (!double.TryParse(text.Substring(start, index - start), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            {
+                return "Bad number after '" + letter + "'";
+            }
+            if (letter == 'G')
+            {
+                gCodes.Add(value);
+            }
+            else if (letter == 'M')
+            {
+                mCodes.Add((int)value);
+            }
+            else if ("NOXYZABCUVWIJKRFSTPHDQL".IndexOf(letter) >= 0)
+            {
+                if (words.ContainsKey(letter))
+                {
+                    return "Word '" + letter + "' given twice";
+                }
+                words[letter] = value;
+            }
+            else
+            {
+                return "Unknown word '" + letter + "'";
+            }
+        }
+        return null;
+    }
+
+    private static readonly double[] KnownG = { 0, 1, 2, 3, 4, 17, 18, 19, 20, 21, 40, 41, 42, 43, 49, 54, 55, 56, 57, 58, 59, 90, 91, 90.1, 91.1, 92, 94 };
+    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30 };
+
+    private static string Check(Dictionary<char, double> words, List<double> gCodes, List<int> mCodes)
+    {
+        foreach (double g in gCodes)
+        {
+            if (Array.IndexOf(KnownG, g) < 0)
+            {
+                return "Unsupported code G" + g.ToString(CultureInfo.InvariantCulture);
+            }
+        }
+        foreach (int m in mCodes)
+        {
+            if (Array.IndexOf(KnownM, m) < 0)
+            {
+                return "Unsupported code M" + m.ToString(CultureInfo.InvariantCulture);
+            }
+        }
+        return null;
+    }
+
+    private Segment3 Add(MotionPlan plan, LineEntry line, string text, string comment, AxisMapper.MachineCommand command)
+    {
+        Segment3 segment = new Segment3();
+        segment.Units = units;
+        segment.speedOverride = units;
+        segment.PositionMode = positionMode;
+        segment.Plane = plane;
+        segment.MotionMode = motionMode;
+        segment.feedValue = feed;
+        segment.rapidValue = AppSettings.Current().Traverse;
+        segment.SpindleDirection = spindleDirection;
+        segment.SpindleSpeed = spindleSpeed;
+        segment.ActiveTool = activeTool;
+        segment.SelectedTool = selectedTool;
+        segment.ToolRadiusCompensation = toolRadiusCompensation;
+        segment.CoordinateSystem = coordinateSystem;
+        segment.LineNumber = line.GetNumber();
+        segment.SyncLine = line.GetNumber();
+        segment.SourceLine = text;
+        segment.CommandText = text.Trim();
+        segment.Comment = comment;
+        segment.LineInfo = line;
+        segment.Source = segment;
+        segment.Position = position;
+        segment.SetCommand(command);
+        plan.Add(segment);
+        return segment;
+    }
+
+    private void Execute(LineEntry line, string text, string comment, Dictionary<char, double> words, List<double> gCodes, List<int> mCodes, MotionPlan plan)
+    {
+        double value;
+        if (words.TryGetValue('F', out value))
+        {
+            feed = new VALUE(value, units);
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
+        }
+        if (words.TryGetValue('S', out value))
+        {
+            spindleSpeed = value;
+        }
+        if (words.TryGetValue('T', out value))
+        {
+            selectedTool = (int)value;
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_TOOL_SELECTED);
+        }
+        if (mCodes.Contains(6))
+        {
+            activeTool = selectedTool;
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.CHANGE_TOOL);
+        }
+        if (mCodes.Contains(3) || mCodes.Contains(4) || mCodes.Contains(5))
+        {
+            spindleDirection = mCodes.Contains(3) ? AxisMapper.RotationDirection.CW : mCodes.Contains(4) ? AxisMapper.RotationDirection.CCW : AxisMapper.RotationDirection.Stopped;
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_SPINDLE_DIRECTION);
+        }
+        if (mCodes.Contains(7) || mCodes.Contains(9))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_MIST).Parameter = new VALUE(mCodes.Contains(7) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+        }
+        if (mCodes.Contains(8) || mCodes.Contains(9))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FLOOD).Parameter = new VALUE(mCodes.Contains(8) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+        }
+        if (gCodes.Contains(4))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.DWELL).Parameter = new VALUE(words.TryGetValue('P', out value) ? value : 0.0, AxisMapper.UNITS.None);
+        }
+        foreach (double g in gCodes)
+        {
+            if (g == 17 || g == 18 || g == 19)
+            {
+                plane = g == 17 ? AxisMapper.Plane.XY : g == 18 ? AxisMapper.Plane.ZX : AxisMapper.Plane.YZ;
+                Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_PLANE);
+            }
+            else if (g == 20 || g == 21)
+            {
+                units = g == 20 ? AxisMapper.UNITS.Inches : AxisMapper.UNITS.Millimeters;
+                position = position.WithUnits(units);
+                Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_UNIT_TYPE);
+            }
+            else if (g == 40 || g == 41 || g == 42)
+            {
+                toolRadiusCompensation = (int)g;
+            }
+            else if (g >= 54 && g <= 59)
+            {
+                coordinateSystem = (int)g - 54;
+            }
+            else if (g == 90 || g == 91)
+            {
+                positionMode = g == 90 ? AxisMapper.PositionMode.Absolute : AxisMapper.PositionMode.Incremental;
+                Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_DISTANCE_MODE);
+            }
+            else if (g == 90.1 || g == 91.1)
+            {
+                absoluteArcCenter = g == 90.1;
+                Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_DISTANCE_MODE_IJK);
+            }
+            else if (g == 0 || g == 1 || g == 2 || g == 3)
+            {
+                motionMode = (int)g;
+            }
+        }
+        bool hasAxis = false;
+        AxisMapper.AxisMotion target = position;
+        for (int axis = 0; axis < AxisLetters.Length; axis++)
+        {
+            if (words.TryGetValue(AxisLetters[axis], out value))
+            {
+                hasAxis = true;
+                target = SetAxis(target, axis, positionMode == AxisMapper.PositionMode.Incremental ? GetAxis(target, axis) + value : value);
+            }
+        }
+        if (hasAxis && gCodes.Contains(92))
+        {
+            position = target;
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_ORIGIN_OFFSET);
+        }
+        else if (hasAxis || ((motionMode == 2 || motionMode == 3) && (words.ContainsKey('I') || words.ContainsKey('J') || words.ContainsKey('K'))))
+        {
+            AddMove(line, text, comment, words, plan, target);
+            line.HasMove = true;
+        }
+        if (mCodes.Contains(0) || mCodes.Contains(1))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.PROGRAM_PAUSE).Parameter = new VALUE(mCodes.Contains(0) ? 0.0 : 1.0, AxisMapper.UNITS.None);
+        }
+        if (mCodes.Contains(2) || mCodes.Contains(30))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.PROGRAM_END);
+        }
+    }
+
+    private void AddMove(LineEntry line, string text, string comment, Dictionary<char, double> words, MotionPlan plan, AxisMapper.AxisMotion target)
+    {
+        AxisMapper.AxisMotion start = position;
+        AxisMapper.AxisFlags axes = AxisMapper.AxisMotion.ChangedAxes(start, target);
+        if (motionMode == 0 || motionMode == 1)
+        {
+            Segment3 move = Add(plan, line, text, comment, motionMode == 0 ? AxisMapper.MachineCommand.TRAVERSE_STRAIGHT : AxisMapper.MachineCommand.FEED_STRAIGHT);
+            move.SetMove(new LinearMove(), start, target, axes);
+            position = target;
+            return;
+        }
+        // In-plane axes: U and V span the plane, W is normal to it (XY: X,Y,Z; ZX: Z,X,Y; YZ: Y,Z,X).
+        int u = plane == AxisMapper.Plane.XY ? 0 : plane == AxisMapper.Plane.YZ ? 1 : 2;
+        int v = plane == AxisMapper.Plane.XY ? 1 : plane == AxisMapper.Plane.YZ ? 2 : 0;
+        char uOffset = "IJK"[u];
+        char vOffset = "IJK"[v];
+        double su = GetAxis(start, u), sv = GetAxis(start, v);
+        double eu = GetAxis(target, u), ev = GetAxis(target, v);
+        double direction = motionMode == 2 ? -1.0 : 1.0;
+        double cu, cv;
+        double value;
+        if (words.TryGetValue('R', out value))
+        {
+            double du = eu - su, dv = ev - sv;
+            double chord = Math.Sqrt(du * du + dv * dv);
+            double half = chord / 2.0;
+            if (chord == 0.0 || Math.Abs(value) < half - 1e-6)
+            {
+                ParseError error = new ParseError(line.GetNumber(), text, "Arc radius does not fit the end point");
+                lastError = error;
+                throw new LineException(error);
+            }
+            double height = Math.Sqrt(Math.Max(0.0, value * value - half * half));
+            // A positive R takes the short way round: the centre lies left of the chord for a
+            // counter-clockwise arc and right of it for a clockwise one; a negative R swaps sides.
+            double side = direction * Math.Sign(value);
+            cu = su + du / 2.0 - side * height * dv / chord;
+            cv = sv + dv / 2.0 + side * height * du / chord;
+        }
+        else
+        {
+            double iu = words.TryGetValue(uOffset, out value) ? value : 0.0;
+            double iv = words.TryGetValue(vOffset, out value) ? value : 0.0;
+            cu = absoluteArcCenter ? iu : su + iu;
+            cv = absoluteArcCenter ? iv : sv + iv;
+        }
+        Segment3 arc = Add(plan, line, text, comment, AxisMapper.MachineCommand.FEED_ARC);
+        arc.ArcDirection = new VALUE(direction, AxisMapper.UNITS.None);
+        arc.OriginU = new VALUE(cu, units);
+        arc.OriginV = new VALUE(cv, units);
+        arc.CenterFormat = true;
+        arc.SetMove(new ArcPath(), start, target, axes);
+        arc.Radius = arc.GetArc().Radius();
+        arc.ArcAngle = arc.GetArc().SweepDegrees();
+        position = target;
+    }
+
+    private static double GetAxis(AxisMapper.AxisMotion motion, int axis)
+    {
+        switch (axis)
+        {
+            case 0: return motion.GetX();
+            case 1: return motion.GetY();
+            case 2: return motion.GetZ();
+            case 3: return motion.GetA();
+            case 4: return motion.GetB();
+            case 5: return motion.GetC();
+            case 6: return motion.GetU();
+            case 7: return motion.GetV();
+            default: return motion.GetW();
+        }
+    }
+
+    private static AxisMapper.AxisMotion SetAxis(AxisMapper.AxisMotion motion, int axis, double value)
+    {
+        switch (axis)
+        {
+            case 0: motion.SetX(value); break;
+            case 1: motion.SetY(value); break;
+            case 2: motion.SetZ(value); break;
+            case 3: motion.SetA(value); break;
+            case 4: motion.SetB(value); break;
+            case 5: motion.SetC(value); break;
+            case 6: motion.SetU(value); break;
+            case 7: motion.SetV(value); break;
+            default: motion.SetW(value); break;
+        }
+        return motion;
+    }
+
+    /// <summary>Raised while a line is being turned into segments; it carries the line's error.</summary>
+    private sealed class LineException : Exception
+    {
+        public readonly ParseError Error;
+
+        public LineException(ParseError error)
+        {
+            Error = error;
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Text;
+using Xunit;
+
+/// <summary>
+/// Opens programs through the call MainForm.OpenFile makes:
+/// AppContext.GetLoader().Load(path, stream, AppContext.GetLines(), AppContext.GetProgram(), ...).
+/// </summary>
+public class ModelTests
+{
+    private static bool Open(string text, ref EncodingMode mode)
+    {
+        MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(text));
+        return AppContext.GetLoader().Load("test.nc", stream, AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null);
+    }
+
+    [Fact]
+    public void ProgramIsListedWithExtentsDistanceAndFeedTime()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G21 G90\nG0 X10 Y0 Z5\nG1 Z-1 F100\nG1 X20 Y10 (cut)\n", ref mode));
+        Assert.Equal(EncodingMode.NC, mode);
+        Assert.Empty(AppContext.GetLoader().GetErrors());
+        Assert.Equal(4, AppContext.GetLines().Count);
+        Assert.Equal("G1 X20 Y10 (cut)", AppContext.GetLines()[3].GetText());
+        Assert.True(AppContext.GetLines()[3].IsMove());
+        Assert.False(AppContext.GetLines()[0].IsMove());
+
+        MotionPlan stats = AppContext.GetProgramStats();
+        Assert.Equal(0.0, stats.GetMinimum().GetX(), 6);
+        Assert.Equal(-1.0, stats.GetMinimum().GetZ(), 6);
+        Assert.Equal(20.0, stats.GetMaximum().GetX(), 6);
+        Assert.Equal(5.0, stats.GetMaximum().GetZ(), 6);
+        // Work extents cover the feed moves only: they start where the rapid move ended.
+        Assert.Equal(10.0, stats.GetWorkMinimum().GetX(), 6);
+        Assert.Equal(10.0, stats.GetWorkMaximum().GetY(), 6);
+        double rapid = Math.Sqrt(125.0), plunge = 6.0, cut = Math.Sqrt(200.0);
+        Assert.Equal(rapid + plunge + cut, stats.GetTotalDistance(), 6);
+        Assert.Equal((plunge + cut) / 100.0, stats.GetTotalFeedTime(), 6);
+        Assert.Equal(4, AppContext.GetProgram().GetMovesForLine(4)[0].LineNumber);
+        Assert.Equal("cut", AppContext.GetProgram().GetMovesForLine(4)[0].Comment);
+    }
+
+    [Fact]
+    public void ArcIsSplitIntoPointsOnItsCircle()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G17 G90 G21\nG2 X10 Y0 I5 J0 F60\n", ref mode));
+        Segment3 arc = AppContext.GetProgram().GetMovesForLine(2).Find(segment => segment.GetArc() != null);
+        Assert.NotNull(arc.GetArc());
+        Assert.Equal(5.0 * Math.PI, arc.Length.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
+        // Clockwise from (0,0) about (5,0) passes over the top, so the extents reach Y = 5.
+        Assert.Equal(5.0, AppContext.GetProgram().GetMaximum().GetY(), 6);
+
+        PointCollection points = new PointCollection();
+        PointCollection.AddPathPoints(arc, 1.0, 0, false, false, false, points);
+        Assert.Equal(16, points.GetCount());
+        for (int index = 0; index < points.GetCount(); index++)
+        {
+            AxisMapper.AxisMotion point = points.GetPoint(index);
+            Assert.Equal(5.0, Math.Sqrt(Math.Pow(point.GetX() - 5.0, 2.0) + Math.Pow(point.GetY(), 2.0)), 6);
+            Assert.True(point.GetY() >= -1e-9);
+        }
+        Assert.Equal(10.0, points.GetPoint(points.GetCount() - 1).GetX(), 6);
+    }
+
+    [Fact]
+    public void RadiusFormatArcFindsTheSameCentre()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G3 X10 Y10 R10\n", ref mode));
+        Segment3 arc = AppContext.GetProgram().GetMove(0);
+        Assert.Equal(0.0, arc.OriginU.Number, 6);
+        Assert.Equal(10.0, arc.OriginV.Number, 6);
+        Assert.Equal(90.0, arc.GetArc().SweepDegrees(), 6);
+    }
+
+    [Fact]
+    public void UnknownWordGivesAnErrorAndTheRestLoads()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G0 X1\nG1 X2 E5\nG1 X3 Y4 F100\n", ref mode));
+        ParseErrorList errors = AppContext.GetLoader().GetErrors();
+        Assert.Single(errors);
+        Assert.Equal(2, errors[0].LineNumber);
+        Assert.Contains("E5", errors.ToText());
+        Assert.Equal(3, AppContext.GetLines().Count);
+        Assert.True(AppContext.GetLines()[1].IsFlagged());
+        Assert.Empty(AppContext.GetProgram().GetMovesForLine(2));
+        Assert.Equal(4.0, AppContext.GetProgram().GetMaximum().GetY(), 6);
+        // The move after the bad line starts where line 1 ended.
+        Assert.Equal(1.0, AppContext.GetProgram().GetMovesForLine(3)[1].GetLinearMove().GetStartPosition().GetX(), 6);
+    }
+
+    [Fact]
+    public void EmptyFileLoadsAsAnEmptyProgram()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("", ref mode));
+        Assert.Empty(AppContext.GetLoader().GetErrors());
+        Assert.Equal(0, AppContext.GetLines().Count);
+        Assert.Equal(0, AppContext.GetProgram().Count());
+        Assert.Equal(0.0, AppContext.GetProgram().GetTotalDistance());
+        Assert.Null(AppContext.GetProgram().GetCurrentSegment());
+    }
+}
