@@ -310,17 +310,16 @@ public sealed class PointCollection {
         int w = (int)System.Math.Round(scale * start.xac());
         while (!packer.IsFinished) {
             packer.Step();
-            // Delta1, Delta2 and Delta3 are added to three axes each: X/A/U, Y/B/C... as written,
-            // the axes are grouped in triples that share one delta.
+            // Each axis takes its own delta, in the order the packer was initialised.
             x += packer.Delta1;
             y += packer.Delta2;
             z += packer.Delta3;
-            a += packer.Delta1;
-            b += packer.Delta2;
-            c += packer.Delta3;
-            u += packer.Delta1;
-            v += packer.Delta2;
-            w += packer.Delta3;
+            a += packer.Delta4;
+            b += packer.Delta5;
+            c += packer.Delta6;
+            u += packer.Delta7;
+            v += packer.Delta8;
+            w += packer.Delta9;
             // Integer step positions are converted back to millimetres by dividing by the scale.
             AxisMapper.AxisMotion point = new AxisMapper.AxisMotion((double)x / scale, (double)y / scale, (double)z / scale, (double)a / scale, (double)b / scale, (double)c / scale, (double)u / scale, (double)v / scale, (double)w / scale, AxisMapper.UNITS.Millimeters);
             points.Add(point);

@@ -104,4 +104,18 @@ public class ModelTests
         Assert.Equal(0.0, AppContext.GetProgram().GetTotalDistance());
         Assert.Null(AppContext.GetProgram().GetCurrentSegment());
     }
+
+    // The step points of a move follow every axis that moves, rotary axes included.
+    [Fact]
+    public void StepPointsFollowARotaryAxis()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G1 A90 F100\n", ref mode));
+        Segment3 move = AppContext.GetProgram().GetMovesForLine(1).Find(segment => segment.GetLinearMove() != null);
+        PointCollection points = new PointCollection();
+        PointCollection.AddStepPoints(move, 10.0, points);
+        AxisMapper.AxisMotion last = points.GetPoint(points.GetCount() - 1);
+        Assert.Equal(90.0, last.GetA(), 6);
+        Assert.Equal(0.0, last.GetX(), 6);
+    }
 }
