@@ -106,6 +106,7 @@ public static partial class AppContext
     public static MotionPlan GetProgramBounds() { return GetProgram(); }
     public static LineDocument zhf() { return GetLines(); }
     public static LineDocument Document() { return GetLines(); }
+    public static LineDocument GetOutputFormat() { return GetLines(); }
     public static ProgramLoader GetDocument() { return GetLoader(); }
     public static ProgramLoader GetLoadedFile() { return GetLoader(); }
     public static string Caption() { return GetTitle(); }
