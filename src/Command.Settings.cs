@@ -2,9 +2,9 @@ using System;
 
 public partial class Command
 {
-    /// <summary>Current feed override percent (0..255) patched into replayed packets.</summary>
+    /// <summary>The current move rate (the feed set from the speed bar), limited to one byte.</summary>
     protected byte LimitedMoveRate
     {
-        get { return (byte)Math.Max(0, Math.Min(255, AppSettings.SpeedOverride())); }
+        get { return (byte)Math.Max(0d, Math.Min(255d, Math.Round(AppSettings.GetOverrideSpeed().Number))); }
     }
 }

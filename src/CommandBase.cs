@@ -101,7 +101,7 @@ public partial class CommandBase : Command
         AxisMotion b = (AppSettings.Current().AxisStepsPerUnit * to).WithUnits(UNITS.Steps);
         for (int i = 0; i < 9; i++)
         {
-            HWAxis axis = HWAxis.A + i;
+            HWAxis axis = (HWAxis)(1 << i);
             steps[i] = (int)Math.Round((double)b.HwAxisToValue(axis)) - (int)Math.Round((double)a.HwAxisToValue(axis));
         }
         return steps;

@@ -121,7 +121,7 @@ public sealed class ToolSelectCommand : Command
     }
 }
 
-/// <summary>Speed override packet (CNCSpeedOverride): flags at byte 5, percent at 6.</summary>
+/// <summary>Speed override packet (CNCSpeedOverride): flags at byte 5, the override switch at 6.</summary>
 public sealed class OverrideCommand : Command
 {
     [Flags]
@@ -133,20 +133,20 @@ public sealed class OverrideCommand : Command
     }
 
     private readonly OverrideFlags flags;
-    private readonly double percent;
+    private readonly bool active;
 
-    public OverrideCommand(OverrideFlags flags, double percent)
+    public OverrideCommand(OverrideFlags flags, bool active)
         : base(CncCommand.CNCSpeedOverride)
     {
         this.flags = flags;
-        this.percent = percent;
+        this.active = active;
     }
 
     public override byte[] ToBytes()
     {
         base.ToBytes();
         data[5] = (byte)flags;
-        WriteValue(ref data, 6, (int)Math.Round(percent));
+        data[6] = (byte)(active ? 1 : 0);
         return data;
     }
 }
