@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using AxisMapper;
+using static AxisMapper;
 using CncMachine;
 
 /// <summary>

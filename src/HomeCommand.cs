@@ -1,4 +1,4 @@
-using AxisMapper;
+using static AxisMapper;
 using CncMachine;
 using System;
 using System.Text;

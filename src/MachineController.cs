@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using AxisMapper;
+using static AxisMapper;
 using CncMachine;
 
 /// <summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using AxisMapper;
+using static AxisMapper;
 using CncMachine;
 
 internal sealed partial class MotionSequencer
