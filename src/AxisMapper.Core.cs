@@ -73,6 +73,15 @@ public sealed partial class AxisMapper
 			return new AxisScalar(GetX(u), GetY(u), GetZ(u), u);
 		}
 
+		public AxisScalar ConvertTo(UNITS u) { return ToUnits(u); }
+
+		internal Vector3 ToVector()
+		{
+			return new Vector3(X, Y, Z);
+		}
+
+		internal Vector3 zna() { return ToVector(); }
+
 		/// <summary>
 		/// Like VALUE: the result unit is A's unless A has none. Only B is converted, and only when
 		/// both units are real and differ.
@@ -312,6 +321,14 @@ public sealed partial class AxisMapper
 		public void SetU(double value) { third.X = value; }
 		public void SetV(double value) { third.Y = value; }
 		public void SetW(double value) { third.Z = value; }
+
+		/// <summary>
+		/// A copy in the given unit: the linear axes are converted, the rotary axes kept.
+		/// </summary>
+		public AxisMotion ToUnits(UNITS u)
+		{
+			return new AxisMotion(GetX(u), GetY(u), GetZ(u), GetA(), GetB(), GetC(), GetU(u), GetV(u), GetW(u), u);
+		}
 
 		public double CalculateValue(UNITS u) { return GetX(u); }
 		public double X() { return GetX(); }

@@ -1,9 +1,0 @@
-using CncMachine;
-
-public sealed partial class AxisMapper
-{
-    public partial struct AxisMotion
-    {
-        public VALUE GetValue(AxisFlags axis) { return AxisFlagsToValue(axis); }
-    }
-}
