@@ -131,7 +131,7 @@ internal static class ErrorReporter
 }
 
 /// <summary>Pins a managed buffer for the length of one transfer.</summary>
-internal class PinnedBuffer : IDisposable
+internal sealed class PinnedBuffer : IDisposable
 {
     private GCHandle pin;
 
