@@ -27,6 +27,10 @@ public class SettingsTests
             setting.Axis1Limit1 = VALUE.FromDecimal(2m, setting.UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
             setting.ColorDisplayBackground = System.Drawing.Color.Navy.ToArgb();
             setting.RecentFiles.Add(@"C:\jobs\part.nc");
+            Material material = new Material();
+            material.Name = "Oak";
+            material.ZSize = new VALUE(18d, AxisMapper.UNITS.Millimeters);
+            setting.Materials.Add(material);
             setting.SetAxisStoredPos(2, new AxisMapper.AxisMotion(1d, 2d, 3d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
             setting.Save(path);
 
@@ -42,6 +46,8 @@ public class SettingsTests
             Assert.Equal(50.8, loaded.Axis1Limit1.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(System.Drawing.Color.Navy.ToArgb(), loaded.ColorDisplayBackground);
             Assert.Equal(new[] { @"C:\jobs\part.nc" }, loaded.RecentFiles);
+            Assert.Equal("Oak", loaded.Materials[0].Name);
+            Assert.Equal(18d, loaded.Materials[0].ZSize.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(3d, loaded.GetAxisStoredPos(2).GetZ(AxisMapper.UNITS.Millimeters), 6);
         }
         finally
