@@ -90,5 +90,13 @@ internal sealed class EngineProvider : IGraphicsFactory
     private sealed class FallbackEngine : IGraphicsFactory
     {
         private static readonly string UnavailableMessage = StringTable.GetString(1491418959);
+
+        public IWindowHost CreateEntity(int left, int top, int width, int height, string name, DrawContext context, EntityOptions options, ExtendedOptions extended) { throw new System.PlatformNotSupportedException(UnavailableMessage); }
+        public IContainmentTester CreateContainmentTester() { throw new System.PlatformNotSupportedException(UnavailableMessage); }
+        public ISurfaceContext ResolveItem(DrawContext context, Geometry geometry, ISurfaceContext surface, bool visible, int width, int height, FrameOptions options) { throw new System.PlatformNotSupportedException(UnavailableMessage); }
+        public ISurfaceContext ResolveHandle(Environment2 environment, Geometry geometry, ISurfaceContext surface, bool visible, int width, int height, FrameOptions options) { throw new System.PlatformNotSupportedException(UnavailableMessage); }
+        public FrameHandler.LayoutInfo CreateLayoutInfo() { throw new System.PlatformNotSupportedException(UnavailableMessage); }
+        public ISolidFactory CreateSolidFactory() { throw new System.PlatformNotSupportedException(UnavailableMessage); }
+        public IKeyboardDevice CreateKeyboardDevice() { throw new System.PlatformNotSupportedException(UnavailableMessage); }
     }
 }

@@ -33,6 +33,8 @@ internal sealed class PartFactory : IGraphicsFactory {
         return currentLayout;
     }
 
+    public FrameHandler.LayoutInfo CreateLayoutInfo() { return GetCurrentLayout(); }
+
     public ISolidFactory CreateSolidFactory() {
         return new NullProcessor();
     }

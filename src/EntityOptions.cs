@@ -1,0 +1,7 @@
+/// <summary>
+/// How a native window is created.
+/// </summary>
+internal enum EntityOptions
+{
+    Default = 0
+}

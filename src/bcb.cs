@@ -1,0 +1,8 @@
+using System;
+
+/// <summary>
+/// Arguments of a frame update or render.
+/// </summary>
+internal class bcb : EventArgs
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The border of a native window.
+/// </summary>
+internal enum qc
+{
+    Resizable = 0,
+    Fixed,
+    Hidden
+}
