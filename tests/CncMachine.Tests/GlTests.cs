@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using Xunit;
 
@@ -23,6 +24,26 @@ public class GlTests
         }
         finally
         {
+            context.Dispose();
+        }
+    }
+
+    // With error checking on, a GL error pending after a call is raised as RegistrationException.
+    [Fact]
+    public void PendingGlErrorIsRaisedByTheCheckedScope()
+    {
+        var context = new FrameHandler(DrawContext.CreateDefault(), new DefaultHandle(), 1, 0, FrameOptions.Default);
+        context.SetBrush(new DefaultHandle());
+        var saved = NativeBindings.DelegateTable.funcToHandle041;
+        var pending = new Queue<ContextHandle>(new[] { (ContextHandle)GlErrorCode.InvalidEnum, (ContextHandle)GlErrorCode.NoError });
+        NativeBindings.DelegateTable.funcToHandle041 = () => pending.Dequeue();
+        try
+        {
+            Assert.Throws<RegistrationException>(() => new ObjectLifetimeScope(context).VerifyQueueResults());
+        }
+        finally
+        {
+            NativeBindings.DelegateTable.funcToHandle041 = saved;
             context.Dispose();
         }
     }
