@@ -4,11 +4,11 @@ using Xunit;
 
 public class GlTests
 {
-    // A context made current loads every binding table from the GL stand-in; the bound calls go through.
+    // A GL control's context, made current, loads every binding table from the GL stand-in; the bound calls go through.
     [Fact]
     public void CurrentContextBindsEveryEntryPointAndCallsGoThrough()
     {
-        var context = new FrameHandler(DrawContext.CreateDefault(), new DefaultHandle(), 1, 0, FrameOptions.Default);
+        var context = new SkinBinderFactory().CreateSkinBinding(DrawContext.CreateDefault(), new System.Windows.Forms.Control()).Create(1, 0, FrameOptions.Default);
         context.SetBrush(new DefaultHandle());
         try
         {
