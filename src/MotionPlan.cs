@@ -11,6 +11,8 @@ using CncMachine;
 public sealed class MotionPlan
 {
     private List<Segment3> moves;
+    /// <summary>The program as loaded while interpolation is on.</summary>
+    private List<Segment3> original;
     private Segment3 current;
     private AxisMapper.AxisMotion minimum;
     private AxisMapper.AxisMotion maximum;
@@ -66,6 +68,7 @@ public sealed class MotionPlan
     public void Reset()
     {
         moves.Clear();
+        original = null;
         current = null;
         Recalculate();
     }
@@ -361,6 +364,185 @@ public sealed class MotionPlan
             }
         }
         Recalculate();
+    }
+
+    /// <summary>
+    /// Maps every point of the program through map and rebuilds the moves. Arc centres are mapped
+    /// with their plane's third coordinate taken from the start; signs gives the sign each of X, Y
+    /// and Z gets, so an arc whose plane is flipped once turns the other way.
+    /// </summary>
+    private void MapAll(Func<AxisMapper.AxisMotion, AxisMapper.AxisMotion> map, double signX, double signY, double signZ)
+    {
+        foreach (Segment3 segment in moves)
+        {
+            LinearMove move = segment.GetLinearMove();
+            if (move == null)
+            {
+                segment.Position = map(segment.Position);
+                continue;
+            }
+            ArcPath arc = segment.GetArc();
+            if (arc != null)
+            {
+                AxisMapper.AxisMotion centre = move.GetStartPosition();
+                SetInPlane(ref centre, segment.Plane, segment.OriginU.ToVALUE(centre.GetUnits()).Number, segment.OriginV.ToVALUE(centre.GetUnits()).Number);
+                centre = map(centre);
+                double u, v;
+                GetInPlane(centre, segment.Plane, out u, out v);
+                segment.OriginU = new VALUE(u, centre.GetUnits());
+                segment.OriginV = new VALUE(v, centre.GetUnits());
+                double flip = segment.Plane == AxisMapper.Plane.XY ? signX * signY : segment.Plane == AxisMapper.Plane.YZ ? signY * signZ : signZ * signX;
+                if (flip < 0.0)
+                {
+                    segment.ArcDirection = -segment.ArcDirection;
+                }
+            }
+            segment.SetMove(move, map(move.GetStartPosition()), map(move.GetEndPosition()), move.GetEndAxis());
+            if (arc != null)
+            {
+                segment.Radius = arc.Radius();
+                segment.ArcAngle = arc.SweepDegrees();
+            }
+        }
+        Recalculate();
+    }
+
+    private static void SetInPlane(ref AxisMapper.AxisMotion point, AxisMapper.Plane plane, double u, double v)
+    {
+        switch (plane)
+        {
+            case AxisMapper.Plane.XY: point.SetX(u); point.SetY(v); break;
+            case AxisMapper.Plane.YZ: point.SetY(u); point.SetZ(v); break;
+            default: point.SetZ(u); point.SetX(v); break;
+        }
+    }
+
+    private static void GetInPlane(AxisMapper.AxisMotion point, AxisMapper.Plane plane, out double u, out double v)
+    {
+        switch (plane)
+        {
+            case AxisMapper.Plane.XY: u = point.GetX(); v = point.GetY(); break;
+            case AxisMapper.Plane.YZ: u = point.GetY(); v = point.GetZ(); break;
+            default: u = point.GetZ(); v = point.GetX(); break;
+        }
+    }
+
+    /// <summary>
+    /// Mirrors the chosen axes, about the centre of the work extents when aroundCentre is set,
+    /// else about zero.
+    /// </summary>
+    public void MirrorAll(bool mirrorX, bool mirrorY, bool mirrorZ, bool aroundCentre)
+    {
+        AxisMapper.AxisMotion centre = aroundCentre ? (GetWorkMinimum() + GetWorkMaximum()) / 2.0 : AxisMapper.AxisMotion.ZeroOffset;
+        MapAll(point =>
+        {
+            AxisMapper.AxisMotion c = centre.WithUnits(point.GetUnits());
+            if (mirrorX) point.SetX(2.0 * c.GetX() - point.GetX());
+            if (mirrorY) point.SetY(2.0 * c.GetY() - point.GetY());
+            if (mirrorZ) point.SetZ(2.0 * c.GetZ() - point.GetZ());
+            return point;
+        }, mirrorX ? -1.0 : 1.0, mirrorY ? -1.0 : 1.0, mirrorZ ? -1.0 : 1.0);
+    }
+
+    /// <summary>Scales X and Y apart (about zero); meant for programs without arcs.</summary>
+    public void ScaleXY(double factorX, double factorY)
+    {
+        MapAll(point =>
+        {
+            point.SetX(point.GetX() * factorX);
+            point.SetY(point.GetY() * factorY);
+            return point;
+        }, Math.Sign(factorX), Math.Sign(factorY), 1.0);
+    }
+
+    /// <summary>Scales the linear axes X, Y, Z and U, V, W by one factor (about zero).</summary>
+    public void ScaleUniform(double factor)
+    {
+        MapAll(point => new AxisMapper.AxisMotion(point.GetX() * factor, point.GetY() * factor, point.GetZ() * factor, point.GetA(), point.GetB(), point.GetC(), point.GetU() * factor, point.GetV() * factor, point.GetW() * factor, point.GetUnits()), Math.Sign(factor), Math.Sign(factor), Math.Sign(factor));
+    }
+
+    /// <summary>Multiplies every axis by its own factor (about zero).</summary>
+    public void MultiplyAll(AxisMapper.AxisMotion factors)
+    {
+        MapAll(point => new AxisMapper.AxisMotion(point.GetX() * factors.GetX(), point.GetY() * factors.GetY(), point.GetZ() * factors.GetZ(), point.GetA() * factors.GetA(), point.GetB() * factors.GetB(), point.GetC() * factors.GetC(), point.GetU() * factors.GetU(), point.GetV() * factors.GetV(), point.GetW() * factors.GetW(), point.GetUnits()), Math.Sign(factors.GetX()), Math.Sign(factors.GetY()), Math.Sign(factors.GetZ()));
+    }
+
+    /// <summary>Turns the program about the Z axis through zero by degrees (counter-clockwise).</summary>
+    public void RotateAll(double degrees)
+    {
+        double angle = degrees * Math.PI / 180.0;
+        double cos = Math.Cos(angle), sin = Math.Sin(angle);
+        MapAll(point =>
+        {
+            double x = point.GetX(), y = point.GetY();
+            point.SetX(x * cos - y * sin);
+            point.SetY(x * sin + y * cos);
+            return point;
+        }, 1.0, 1.0, 1.0);
+    }
+
+    /// <summary>
+    /// Replaces each arc (and each straight move too when splitLines is set) by straight moves
+    /// through its path points at resolution; the new moves keep the block's data and name the
+    /// replaced block as their source.
+    /// </summary>
+    public void RebuildMoves(bool applyTransformation, VALUE resolution, bool splitLines)
+    {
+        double step = resolution.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+        List<Segment3> rebuilt = new List<Segment3>();
+        foreach (Segment3 segment in moves)
+        {
+            LinearMove move = segment.GetLinearMove();
+            if (move == null || (segment.GetArc() == null && !splitLines))
+            {
+                rebuilt.Add(segment);
+                continue;
+            }
+            PointCollection points = new PointCollection();
+            PointCollection.AddPathPoints(segment, step, 0, false, applyTransformation, false, points);
+            for (int index = 1; index < points.GetCount(); index++)
+            {
+                Segment3 piece = segment.Clone();
+                piece.Source = segment.GetSource() ?? segment;
+                piece.State = new StateBase();
+                piece.CenterFormat = false;
+                if (segment.GetArc() != null)
+                {
+                    piece.SetCommand(AxisMapper.MachineCommand.FEED_STRAIGHT);
+                    piece.MotionMode = 1;
+                }
+                AxisMapper.AxisMotion from = points.GetPoint(index - 1).WithUnits(segment.Units);
+                AxisMapper.AxisMotion to = points.GetPoint(index).WithUnits(segment.Units);
+                piece.SetMove(new LinearMove(), from, to, move.GetEndAxis());
+                rebuilt.Add(piece);
+            }
+        }
+        moves = rebuilt;
+        Recalculate();
+    }
+
+    /// <summary>
+    /// Switches interpolation on (arcs become straight moves at resolution; the program as loaded
+    /// is kept) or off (the program as loaded comes back).
+    /// </summary>
+    public void Interpolate(bool on, VALUE resolution, bool layered)
+    {
+        if (on)
+        {
+            if (original == null)
+            {
+                original = new List<Segment3>(moves);
+            }
+            moves = new List<Segment3>(original);
+            RebuildMoves(false, resolution, false);
+            return;
+        }
+        if (original != null)
+        {
+            moves = original;
+            original = null;
+            Recalculate();
+        }
     }
 
     /// <summary>

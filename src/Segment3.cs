@@ -167,6 +167,12 @@ public class Segment3
         set { rapidValue = value; }
     }
 
+    /// <summary>The arc as the helix command reads it, or null for other blocks.</summary>
+    public HelixPath Helix()
+    {
+        return GetArc() == null ? null : new HelixPath(this);
+    }
+
     public Segment3 Clone()
     {
         return (Segment3)MemberwiseClone();

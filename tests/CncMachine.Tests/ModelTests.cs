@@ -118,4 +118,34 @@ public class ModelTests
         Assert.Equal(90.0, last.GetA(), 6);
         Assert.Equal(0.0, last.GetX(), 6);
     }
+
+    // Mirroring X about zero turns a clockwise XY arc into a counter-clockwise one.
+    [Fact]
+    public void MirrorFlipsExtentsAndArcDirection()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G2 X10 Y0 I5 J0 F60\n", ref mode));
+        AppContext.GetPlan().MirrorAll(true, false, false, false);
+        Segment3 arc = AppContext.GetProgram().GetMovesForLine(1).Find(segment => segment.GetArc() != null);
+        Assert.Equal(1.0, arc.ArcDirection.Number);
+        Assert.Equal(-10.0, AppContext.GetProgram().GetMinimum().GetX(), 6);
+        Assert.Equal(5.0, AppContext.GetProgram().GetMaximum().GetY(), 6);
+        Assert.Equal(5.0 * Math.PI, AppContext.GetProgram().GetTotalDistance(), 6);
+    }
+
+    // Interpolation replaces the arc by straight moves on its circle; switching it off restores it.
+    [Fact]
+    public void InterpolationSplitsArcsAndRestores()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G2 X10 Y0 I5 J0 F60\n", ref mode));
+        int count = AppContext.GetProgram().Count();
+        AppContext.GetProgram().Interpolate(true, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false);
+        Assert.Equal(0, AppContext.GetProgram().GetPlanarMoveCount());
+        Assert.Equal(count - 1 + 15, AppContext.GetProgram().Count());
+        Assert.InRange(AppContext.GetProgram().GetTotalDistance(), 5.0 * Math.PI - 0.05, 5.0 * Math.PI);
+        AppContext.GetProgram().Interpolate(false, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false);
+        Assert.Equal(count, AppContext.GetProgram().Count());
+        Assert.Equal(1, AppContext.GetProgram().GetPlanarMoveCount());
+    }
 }
