@@ -22,9 +22,10 @@ internal sealed partial class CurveResampler {
 			this.Segments.AddRange(other.Segments);
 		}
 	}
+	/// <summary>The values are the segment's degree, which the fitter's evaluation reads.</summary>
 	public enum SegmentKind {
-		Line,
-		Cubic
+		Line = 1,
+		Cubic = 3
 	}
 
 	/// <summary>

@@ -66,4 +66,93 @@ public class ImporterTests
         }
         finally { File.Delete(path); }
     }
+    private static string Export(string gerber)
+    {
+        string path = TempFile(System.Text.Encoding.ASCII.GetBytes(gerber));
+        var settings = AppSettings.Instance();
+        RoutingModeEnum mode = settings.GerberImport_RoutingMode;
+        try
+        {
+            settings.GerberImport_RoutingMode = RoutingModeEnum.Engrave;
+            var output = new StringWriter();
+            new GerberImporter().ExportGcode(output, path, null);
+            return output.ToString();
+        }
+        finally
+        {
+            settings.GerberImport_RoutingMode = mode;
+            File.Delete(path);
+        }
+    }
+
+    // Gerber keywords are hidden strings, so the fragment uses the stand-in's keys as statement
+    // prefixes: a format statement (2.4 digits), a move, two draws and a flash.
+    [Fact]
+    public void GerberDrawsAndFlashEngraveInMillimetres()
+    {
+        string gcode = Export("1491435890LAX24Y24*\n1491458133X0Y0D02*\n1491458133X10000Y0D01*\n1491458133X10000Y20000D01*\n1491458133X30000Y30000D03*\n");
+        string[] lines = gcode.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+        Assert.Equal("G1 X0 Y0 Z2", lines[2]);
+        Assert.Contains("G1 F300 X1 Y0", lines);
+        Assert.Contains("G1 X1 Y2", lines);
+        Assert.Contains("G1 X3 Y3", lines);
+        Assert.Equal("M2", lines[lines.Length - 1]);
+    }
+
+    // A coordinate that does not parse stops the import; with nothing parsed nothing is written.
+    [Fact]
+    public void GerberBadCoordinateWritesNothing()
+    {
+        Assert.Equal(string.Empty, Export("1491458133XY5D01*\n1491458133X10000Y0D03*\n"));
+    }
+
+    // Tracing a black square on white (pen mode, the dialog's default fitting values): one outline
+    // whose curve ends run round the square.
+    [Fact]
+    public void BitmapSquareIsTracedIntoClosedCurves()
+    {
+        string path = Path.GetTempFileName() + ".bmp";
+        using (var bitmap = new System.Drawing.Bitmap(24, 24, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+        {
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                g.Clear(System.Drawing.Color.White);
+                g.FillRectangle(System.Drawing.Brushes.Black, 6, 6, 12, 12);
+            }
+            bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
+        }
+        try
+        {
+            var settings = new FitSettings();
+            settings.rwq = 6; settings.rwr = 4; settings.rws = 60; settings.rwt = 100; settings.rwv = 4;
+            settings.rww = 0.01f; settings.rwx = 2; settings.rwy = 3; settings.rwz = 1;
+            System.Collections.Generic.List<CurveResampler.ShapeGroup> groups;
+            int contours = settings.rxb(path, out groups, null);
+            Assert.Equal(contours, groups.Count);
+            Assert.Equal(1, contours);
+            float minX = float.MaxValue, maxX = float.MinValue, minY = float.MaxValue, maxY = float.MinValue;
+            foreach (CurveResampler.ShapeSegment segment in groups[0].Segments)
+            {
+                foreach (int index in new[] { 0, 3 })
+                {
+                    minX = Math.Min(minX, segment.Strokes[index].X); maxX = Math.Max(maxX, segment.Strokes[index].X);
+                    minY = Math.Min(minY, segment.Strokes[index].Y); maxY = Math.Max(maxY, segment.Strokes[index].Y);
+                }
+            }
+            Assert.Equal("6 18 6 18", minX + " " + maxX + " " + minY + " " + maxY);
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
+    public void BitmapImportOfNonImageThrows()
+    {
+        string path = TempFile(System.Text.Encoding.ASCII.GetBytes("not an image"));
+        try
+        {
+            System.Collections.Generic.List<CurveResampler.ShapeGroup> groups;
+            Assert.Throws<ArgumentException>(() => new FitSettings().ProcessImage(path, out groups, null));
+        }
+        finally { File.Delete(path); }
+    }
 }
