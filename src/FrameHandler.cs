@@ -14,16 +14,11 @@ internal sealed class FrameHandler : ISurfaceContext, IProcAddressResolver
     [ThreadStatic]
     private static FrameHandler current;
 
-    private readonly DrawContext mode;
-    private Geometry window;
     private bool errorChecking = true;
-    private bool vsync;
     private bool disposed;
 
     public FrameHandler(DrawContext mode, Geometry window, int major, int minor, FrameOptions flags)
     {
-        this.mode = mode;
-        this.window = window;
     }
 
     /// <summary>
@@ -55,7 +50,6 @@ internal sealed class FrameHandler : ISurfaceContext, IProcAddressResolver
     /// </summary>
     public void SetBrush(Geometry value)
     {
-        window = value;
         current = value != null ? this : null;
     }
 
@@ -66,12 +60,10 @@ internal sealed class FrameHandler : ISurfaceContext, IProcAddressResolver
 
     public void SetVisible(bool value)
     {
-        vsync = value;
     }
 
     public void SetPen(Geometry value)
     {
-        window = value;
     }
 
     public bool IsEmpty()

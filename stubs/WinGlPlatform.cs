@@ -1,9 +1,10 @@
 // Stand-in for the Windows GL platform below the graphics factory (PartFactory) and the GL control
 // factory (SkinBinderFactory): the native Win32 window (ArcNode), the wgl context (CurveNode), the
 // display device driver (NullStream), the pixel format selection (NullProcessor) and the Win32 GL
-// control (MessagePump). None of them can run here. The window accepts every call and raises no
-// events; the context serves the GL stand-in's entry points; no display mode can be changed; the
-// default pixel format is chosen; the control creates a graphics context that draws nowhere.
+// control (MessagePump). None of them can run here. The window accepts every call, raises no events
+// and reports a height of 0; the context serves the GL stand-in's entry points; no display mode can
+// be changed; the default pixel format is chosen; the control creates a graphics context that draws
+// nowhere.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -11,12 +12,7 @@ using System.Windows.Forms;
 
 internal sealed class ArcNode : IWindowHost
 {
-    private int height;
-
-    public ArcNode(int x, int y, int width, int height, string title, EntityOptions options, ExtendedOptions device)
-    {
-        this.height = height;
-    }
+    public ArcNode(int x, int y, int width, int height, string title, EntityOptions options, ExtendedOptions device) { }
 
     public void AddClosing(EventHandler<CancelEventArgs> value) { }
     public void RemoveClosing(EventHandler<CancelEventArgs> value) { }
@@ -51,13 +47,13 @@ internal sealed class ArcNode : IWindowHost
     public void SetVisible(bool value) { }
     public void SetWindowState(qh value) { }
     public void SetBorder(qc value) { }
-    public void SetBounds(Rectangle value) { height = value.Height; }
-    public void SetSize(Size value) { height = value.Height; }
+    public void SetBounds(Rectangle value) { }
+    public void SetSize(Size value) { }
     public void SetLeft(int value) { }
     public void SetTop(int value) { }
     public void SetWidth(int value) { }
-    public int GetHeight() { return height; }
-    public void SetHeight(int value) { height = value; }
+    public int GetHeight() { return 0; }
+    public void SetHeight(int value) { }
     public void SetClientRectangle(Rectangle value) { }
     public void SetClientSize(Size value) { }
     public Point PointToClient(Point value) { return value; }
