@@ -110,4 +110,59 @@ public class SettingsTests
             File.Delete(path);
         }
     }
+
+    // The machine-config packets read each hardware slot's value through the axis name table:
+    // slot A named Y gives its limit on Y, and reads back as slot A.
+    [Fact]
+    public void HardwareSlotsReadTheirValuesThroughTheAxisNames()
+    {
+        string path = TempFile();
+        try
+        {
+            AppSettings.Load(path);
+            Setting setting = AppSettings.joy();
+            setting.Axis1 = AxisEnum.Y;
+            setting.Axis2 = AxisEnum.X;
+            setting.Axis1Limit1 = new VALUE(120d, AxisMapper.UNITS.Millimeters);
+            setting.Axis2Limit1 = new VALUE(80d, AxisMapper.UNITS.Millimeters);
+            setting.SetAxisNames();
+
+            AxisMapper.AxisMotion limit = setting.AxisLimit1;
+            Assert.Equal(120d, limit.GetY(AxisMapper.UNITS.Millimeters), 6);
+            Assert.Equal(80d, limit.GetX(AxisMapper.UNITS.Millimeters), 6);
+            Assert.Equal(120d, limit.HwAxisToValue(HWAxis.A).ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
+            Assert.Equal(AxisMapper.AxisFlags.Y, setting.Axis1Name);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    // Transformation A/B: a point turned into machine coordinates comes back unchanged.
+    [Fact]
+    public void TransformedPointConvertsBackToPartCoordinates()
+    {
+        string path = TempFile();
+        try
+        {
+            AppSettings.Load(path);
+            Setting setting = AppSettings.joy();
+            setting.Transformation_Enabled = true;
+            setting.Transformation_ParamA0 = 0.1;
+            setting.Transformation_ParamC0 = 0.3;
+            AxisMapper.AxisMotion part = new AxisMapper.AxisMotion(10d, 20d, 5d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters);
+
+            AxisMapper.AxisMotion machine = AppSettings.ToMachinePosition(part);
+            Assert.NotEqual(part.GetX(), machine.GetX(), 3);
+            AxisMapper.AxisMotion back = AppSettings.ToPartPosition(machine);
+            Assert.Equal(10d, back.GetX(), 6);
+            Assert.Equal(20d, back.GetY(), 6);
+            Assert.Equal(5d, back.GetZ(), 6);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
 }
