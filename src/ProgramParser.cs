@@ -62,6 +62,7 @@ public sealed class ProgramParser
     private int coordinateSystem;
     private AxisMapper.AxisMotion position;
     private string fileName;
+    private string header;
     private ParseError lastError;
 
     private const string AxisLetters = "XYZABCUVW";
@@ -75,6 +76,7 @@ public sealed class ProgramParser
     public void Begin(string name)
     {
         fileName = name;
+        header = null;
         lastError = null;
         units = AxisMapper.UNITS.Millimeters;
         positionMode = AxisMapper.PositionMode.Absolute;
@@ -101,6 +103,12 @@ public sealed class ProgramParser
         return lastError;
     }
 
+    /// <summary>The '%' line a program starts with, or null when it has none.</summary>
+    public string Header()
+    {
+        return header;
+    }
+
     /// <summary>
     /// Reads typed text (one or more lines) into plan, going on from the current state. Returns
     /// false when a line had an error; LastError then tells which.
@@ -121,6 +129,10 @@ public sealed class ProgramParser
     public void ParseLine(LineEntry line, MotionPlan plan, ParseErrorList errors)
     {
         string text = line.GetText() ?? string.Empty;
+        if (line.GetNumber() == 1 && text.TrimStart().StartsWith("%"))
+        {
+            header = text.Trim();
+        }
         string comment = null;
         Dictionary<char, double> words = new Dictionary<char, double>();
         List<double> gCodes = new List<double>();
@@ -479,6 +491,176 @@ public sealed class ProgramParser
             default: motion.SetW(value); break;
         }
         return motion;
+    }
+
+    /// <summary>
+    /// Writes the program as text: each line of document from start that holds G-code blocks is
+    /// written again from the plan, so edits of the plan are kept, with its comment. The other
+    /// lines (blank lines, lines with errors) are copied when full is set and left out otherwise.
+    /// </summary>
+    public void Write(System.IO.TextWriter writer, MotionPlan plan, LineDocument document, int start, bool full)
+    {
+        for (int index = start; index < document.Count; index++)
+        {
+            List<Segment3> blocks = plan.GetMovesForLine(document[index].GetNumber());
+            List<string> words = new List<string>();
+            foreach (Segment3 block in blocks)
+            {
+                string code = ToCode(block, false);
+                if (code.Length > 0)
+                {
+                    words.Add(code);
+                }
+            }
+            if (blocks.Count > 0 && !string.IsNullOrEmpty(blocks[0].Comment))
+            {
+                words.Add("(" + blocks[0].Comment + ")");
+            }
+            if (words.Count > 0)
+            {
+                writer.WriteLine(string.Join(" ", words.ToArray()));
+            }
+            else if (full)
+            {
+                writer.WriteLine(document[index].GetText());
+            }
+        }
+    }
+
+    /// <summary>Writes the G-code of the plan's blocks from start, one block a line; extended keeps comments.</summary>
+    public void Write(System.IO.TextWriter writer, MotionPlan plan, int start, bool extended)
+    {
+        if (extended && header != null)
+        {
+            writer.WriteLine(header);
+        }
+        for (int index = start; index < plan.Count(); index++)
+        {
+            string code = ToCode(plan.GetMove(index), extended);
+            if (code.Length > 0)
+            {
+                writer.WriteLine(code);
+            }
+        }
+    }
+
+    /// <summary>Writes the figures of the program summary: extents, work extents, distance and times.</summary>
+    public void WriteSummary(System.IO.TextWriter writer, MotionPlan plan, int start)
+    {
+        writer.WriteLine("File: " + fileName);
+        writer.WriteLine("Minimum: " + plan.GetMinimum().ToString());
+        writer.WriteLine("Maximum: " + plan.GetMaximum().ToString());
+        writer.WriteLine("Work minimum: " + plan.GetWorkMinimum().ToString());
+        writer.WriteLine("Work maximum: " + plan.GetWorkMaximum().ToString());
+        writer.WriteLine("Distance (mm): " + plan.GetTotalDistance().ToString("0.0000", CultureInfo.InvariantCulture));
+        writer.WriteLine("Feed time (min): " + plan.GetTotalFeedTime().ToString("0.0000", CultureInfo.InvariantCulture));
+        writer.WriteLine("Rapid time (min): " + plan.GetTotalRapidTime().ToString("0.0000", CultureInfo.InvariantCulture));
+        writer.WriteLine("Blocks: " + (plan.Count() - start).ToString(CultureInfo.InvariantCulture));
+    }
+
+    private static string Number(double value)
+    {
+        return value.ToString("0.######", CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>The G-code of one block, with absolute positions and arc centres relative to the start.</summary>
+    private static string ToCode(Segment3 block, bool withComment)
+    {
+        string code = string.Empty;
+        LinearMove move = block.GetLinearMove();
+        switch (block.GetCommand())
+        {
+            case AxisMapper.MachineCommand.TRAVERSE_STRAIGHT:
+            case AxisMapper.MachineCommand.FEED_STRAIGHT:
+            case AxisMapper.MachineCommand.FEED_ARC:
+                if (move == null)
+                {
+                    break;
+                }
+                AxisMapper.AxisMotion end = move.GetEndPosition().WithUnits(block.Units);
+                ArcPath arc = block.GetArc();
+                code = arc != null ? (arc.Direction() < 0 ? "G2" : "G3") : block.IsFeed() ? "G1" : "G0";
+                for (int axis = 0; axis < AxisLetters.Length; axis++)
+                {
+                    double value = GetAxis(end, axis);
+                    if (axis < 3 || value != GetAxis(move.GetStartPosition().WithUnits(block.Units), axis))
+                    {
+                        code += " " + AxisLetters[axis] + Number(value);
+                    }
+                }
+                if (arc != null)
+                {
+                    AxisMapper.AxisMotion from = move.GetStartPosition().WithUnits(block.Units);
+                    double su, sv;
+                    GetInPlane(from, block.Plane, out su, out sv);
+                    string letters = block.Plane == AxisMapper.Plane.XY ? "IJ" : block.Plane == AxisMapper.Plane.YZ ? "JK" : "KI";
+                    code += " " + letters[0] + Number(block.OriginU.ToVALUE(block.Units).Number - su) + " " + letters[1] + Number(block.OriginV.ToVALUE(block.Units).Number - sv);
+                }
+                if (block.IsFeed())
+                {
+                    code += " F" + Number(block.FeedRate.ToVALUE(block.Units).Number);
+                }
+                break;
+            case AxisMapper.MachineCommand.SET_UNIT_TYPE:
+                code = block.Units == AxisMapper.UNITS.Inches ? "G20" : "G21";
+                break;
+            case AxisMapper.MachineCommand.SET_PLANE:
+                code = block.Plane == AxisMapper.Plane.XY ? "G17" : block.Plane == AxisMapper.Plane.ZX ? "G18" : "G19";
+                break;
+            case AxisMapper.MachineCommand.SET_DISTANCE_MODE:
+                // Positions are always written absolute.
+                code = "G90";
+                break;
+            case AxisMapper.MachineCommand.SET_FEED_RATE:
+                code = "F" + Number(block.FeedRate.ToVALUE(block.Units).Number);
+                break;
+            case AxisMapper.MachineCommand.SET_SPINDLE_DIRECTION:
+                code = (block.SpindleDirection == AxisMapper.RotationDirection.CW ? "M3" : block.SpindleDirection == AxisMapper.RotationDirection.CCW ? "M4" : "M5") + " S" + Number(block.SpindleSpeed);
+                break;
+            case AxisMapper.MachineCommand.SET_TOOL_SELECTED:
+                code = "T" + block.SelectedTool.ToString(CultureInfo.InvariantCulture);
+                break;
+            case AxisMapper.MachineCommand.CHANGE_TOOL:
+                code = "M6";
+                break;
+            case AxisMapper.MachineCommand.SET_MIST:
+                code = block.Parameter.Number != 0.0 ? "M7" : "M9";
+                break;
+            case AxisMapper.MachineCommand.SET_FLOOD:
+                code = block.Parameter.Number != 0.0 ? "M8" : "M9";
+                break;
+            case AxisMapper.MachineCommand.DWELL:
+                code = "G4 P" + Number(block.Parameter.Number);
+                break;
+            case AxisMapper.MachineCommand.PROGRAM_PAUSE:
+                code = block.Parameter.Number != 0.0 ? "M1" : "M0";
+                break;
+            case AxisMapper.MachineCommand.PROGRAM_END:
+                code = "M2";
+                break;
+            case AxisMapper.MachineCommand.SET_ORIGIN_OFFSET:
+                code = "G92";
+                for (int axis = 0; axis < AxisLetters.Length; axis++)
+                {
+                    code += " " + AxisLetters[axis] + Number(GetAxis(block.Position.WithUnits(block.Units), axis));
+                }
+                break;
+        }
+        if (withComment && !string.IsNullOrEmpty(block.Comment))
+        {
+            code = (code + " (" + block.Comment + ")").Trim();
+        }
+        return code;
+    }
+
+    private static void GetInPlane(AxisMapper.AxisMotion point, AxisMapper.Plane plane, out double u, out double v)
+    {
+        switch (plane)
+        {
+            case AxisMapper.Plane.XY: u = point.GetX(); v = point.GetY(); break;
+            case AxisMapper.Plane.YZ: u = point.GetY(); v = point.GetZ(); break;
+            default: u = point.GetZ(); v = point.GetX(); break;
+        }
     }
 
     /// <summary>Raised while a line is being turned into segments; it carries the line's error.</summary>

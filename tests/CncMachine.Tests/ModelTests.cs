@@ -7,6 +7,7 @@ using Xunit;
 /// Opens programs through the call MainForm.OpenFile makes:
 /// AppContext.GetLoader().Load(path, stream, AppContext.GetLines(), AppContext.GetProgram(), ...).
 /// </summary>
+[Collection("AppSettings")]
 public class ModelTests
 {
     private static bool Open(string text, ref EncodingMode mode)
@@ -147,5 +148,26 @@ public class ModelTests
         AppContext.GetProgram().Interpolate(false, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false);
         Assert.Equal(count, AppContext.GetProgram().Count());
         Assert.Equal(1, AppContext.GetProgram().GetPlanarMoveCount());
+    }
+
+    // The code export writes the edited plan; reading it back gives the same program.
+    [Fact]
+    public void ExportedCodeReadsBackToTheSameProgram()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G21 F200\nG0 X1 Y2 (start)\nG91 G1 X4\nG17 G3 X0 Y4 I0 J2\nM2\n", ref mode));
+        AppContext.GetPlan().MirrorAll(false, true, false, false);
+        AxisMapper.AxisMotion min = AppContext.GetProgram().GetMinimum();
+        AxisMapper.AxisMotion max = AppContext.GetProgram().GetMaximum();
+        double distance = AppContext.GetProgram().GetTotalDistance();
+        StringWriter writer = new StringWriter();
+        AppContext.Parser().Write(writer, AppContext.GetProgram(), 0, true);
+
+        Assert.True(Open(writer.ToString(), ref mode));
+        Assert.Empty(AppContext.GetLoader().GetErrors());
+        Assert.Contains("(start)", writer.ToString());
+        Assert.Equal(min.GetY(), AppContext.GetProgram().GetMinimum().GetY(), 6);
+        Assert.Equal(max.GetX(), AppContext.GetProgram().GetMaximum().GetX(), 6);
+        Assert.Equal(distance, AppContext.GetProgram().GetTotalDistance(), 6);
     }
 }
