@@ -46,6 +46,8 @@ public sealed partial class AxisMapper
 			return units;
 		}
 
+		public UNITS Units() { return GetUnits(); }
+
 		public double GetX() { return X; }
 		public double GetY() { return Y; }
 		public double GetZ() { return Z; }
@@ -286,6 +288,8 @@ public sealed partial class AxisMapper
 		public AxisScalar GetSecond() { return new AxisScalar(second.X, second.Y, second.Z, units); }
 		public AxisScalar GetThird() { return new AxisScalar(third.X, third.Y, third.Z, units); }
 		public AxisScalar ToScalar() { return GetFirst(); }
+		public AxisScalar XComponent() { return GetFirst(); }
+		public AxisScalar ZComponent() { return GetThird(); }
 		public AxisScalar zpa() { return GetFirst(); }
 
 		public double GetX() { return first.X; }
@@ -337,6 +341,18 @@ public sealed partial class AxisMapper
 		public double X(UNITS u) { return GetX(u); }
 		public double Y(UNITS u) { return GetY(u); }
 		public double Z(UNITS u) { return GetZ(u); }
+		public double GetAxis1(UNITS u) { return GetX(u); }
+		public double GetAxis2(UNITS u) { return GetY(u); }
+		public double GetAxis3(UNITS u) { return GetZ(u); }
+		public double GetAxis4(UNITS u) { return GetA(u); }
+		public double GetAxis5(UNITS u) { return GetB(u); }
+		public double GetAxis6(UNITS u) { return GetC(u); }
+		public double GetAxis7(UNITS u) { return GetU(u); }
+		public double GetAxis8(UNITS u) { return GetV(u); }
+		public double GetAxis9(UNITS u) { return GetW(u); }
+		public double XValue() { return GetX(); }
+		public double YValue() { return GetY(); }
+		public double ZValue() { return GetZ(); }
 		public double GetXIn(UNITS u) { return GetX(u); }
 		public double GetYIn(UNITS u) { return GetY(u); }
 		public double GetZIn(UNITS u) { return GetZ(u); }
