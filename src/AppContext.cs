@@ -9,7 +9,7 @@ using System.Reflection;
 /// switches. Each member is written once; the other names callers use are one-line forwards.
 /// The controller and connection accessors are in AppContext.Device.cs.
 /// </summary>
-internal static partial class AppContext
+static partial class AppContext
 {
     private static MotionPlan program;
     private static LineDocument lines;
