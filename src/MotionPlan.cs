@@ -146,7 +146,7 @@ public sealed class MotionPlan
     /// </summary>
     public void Recalculate()
     {
-        AxisMapper.AxisMotion min = AxisMapper.AxisMotion.ZeroOffset.WithUnits(AxisMapper.UNITS.Millimeters);
+        AxisMapper.AxisMotion min = InUnits(AxisMapper.AxisMotion.ZeroOffset, AxisMapper.UNITS.Millimeters);
         AxisMapper.AxisMotion max = min;
         AxisMapper.AxisMotion workMin = min;
         AxisMapper.AxisMotion workMax = min;
@@ -207,17 +207,26 @@ public sealed class MotionPlan
         rapidMinutes = rapidTime;
     }
 
+    /// <summary>
+    /// point with its length axes converted to units (A, B and C are angles and stay as they
+    /// are); AxisMotion.WithUnits only relabels the numbers.
+    /// </summary>
+    internal static AxisMapper.AxisMotion InUnits(AxisMapper.AxisMotion point, AxisMapper.UNITS units)
+    {
+        return new AxisMapper.AxisMotion(point.GetX(units), point.GetY(units), point.GetZ(units), point.GetA(units), point.GetB(units), point.GetC(units), point.GetU(units), point.GetV(units), point.GetW(units), units);
+    }
+
     private static AxisMapper.AxisMotion LowerOf(AxisMapper.AxisMotion a, AxisMapper.AxisMotion b)
     {
-        a = a.WithUnits(AxisMapper.UNITS.Millimeters);
-        b = b.WithUnits(AxisMapper.UNITS.Millimeters);
+        a = InUnits(a, AxisMapper.UNITS.Millimeters);
+        b = InUnits(b, AxisMapper.UNITS.Millimeters);
         return new AxisMapper.AxisMotion(Math.Min(a.GetX(), b.GetX()), Math.Min(a.GetY(), b.GetY()), Math.Min(a.GetZ(), b.GetZ()), Math.Min(a.GetA(), b.GetA()), Math.Min(a.GetB(), b.GetB()), Math.Min(a.GetC(), b.GetC()), Math.Min(a.GetU(), b.GetU()), Math.Min(a.GetV(), b.GetV()), Math.Min(a.GetW(), b.GetW()), AxisMapper.UNITS.Millimeters);
     }
 
     private static AxisMapper.AxisMotion UpperOf(AxisMapper.AxisMotion a, AxisMapper.AxisMotion b)
     {
-        a = a.WithUnits(AxisMapper.UNITS.Millimeters);
-        b = b.WithUnits(AxisMapper.UNITS.Millimeters);
+        a = InUnits(a, AxisMapper.UNITS.Millimeters);
+        b = InUnits(b, AxisMapper.UNITS.Millimeters);
         return new AxisMapper.AxisMotion(Math.Max(a.GetX(), b.GetX()), Math.Max(a.GetY(), b.GetY()), Math.Max(a.GetZ(), b.GetZ()), Math.Max(a.GetA(), b.GetA()), Math.Max(a.GetB(), b.GetB()), Math.Max(a.GetC(), b.GetC()), Math.Max(a.GetU(), b.GetU()), Math.Max(a.GetV(), b.GetV()), Math.Max(a.GetW(), b.GetW()), AxisMapper.UNITS.Millimeters);
     }
 
@@ -334,12 +343,11 @@ public sealed class MotionPlan
         foreach (Segment3 segment in moves)
         {
             LinearMove move = segment.GetLinearMove();
-            AxisMapper.AxisMotion delta = offset.WithUnits(segment.Position.GetUnits());
+            AxisMapper.AxisMotion delta = InUnits(offset, segment.Units);
             if (move != null)
             {
                 if (segment.GetArc() != null)
                 {
-                    delta = offset.WithUnits(segment.OriginU.Units);
                     switch (segment.Plane)
                     {
                         case AxisMapper.Plane.XY:
@@ -356,11 +364,11 @@ public sealed class MotionPlan
                             break;
                     }
                 }
-                segment.SetMove(move, move.GetStartPosition() + offset, move.GetEndPosition() + offset, move.GetEndAxis());
+                segment.SetMove(move, move.GetStartPosition() + delta, move.GetEndPosition() + delta, move.GetEndAxis());
             }
             else
             {
-                segment.Position = segment.Position + offset;
+                segment.Position = segment.Position + delta;
             }
         }
         Recalculate();
@@ -436,7 +444,7 @@ public sealed class MotionPlan
         AxisMapper.AxisMotion centre = aroundCentre ? (GetWorkMinimum() + GetWorkMaximum()) / 2.0 : AxisMapper.AxisMotion.ZeroOffset;
         MapAll(point =>
         {
-            AxisMapper.AxisMotion c = centre.WithUnits(point.GetUnits());
+            AxisMapper.AxisMotion c = InUnits(centre, point.GetUnits());
             if (mirrorX) point.SetX(2.0 * c.GetX() - point.GetX());
             if (mirrorY) point.SetY(2.0 * c.GetY() - point.GetY());
             if (mirrorZ) point.SetZ(2.0 * c.GetZ() - point.GetZ());
@@ -511,8 +519,8 @@ public sealed class MotionPlan
                     piece.SetCommand(AxisMapper.MachineCommand.FEED_STRAIGHT);
                     piece.MotionMode = 1;
                 }
-                AxisMapper.AxisMotion from = points.GetPoint(index - 1).WithUnits(segment.Units);
-                AxisMapper.AxisMotion to = points.GetPoint(index).WithUnits(segment.Units);
+                AxisMapper.AxisMotion from = InUnits(points.GetPoint(index - 1), segment.Units);
+                AxisMapper.AxisMotion to = InUnits(points.GetPoint(index), segment.Units);
                 piece.SetMove(new LinearMove(), from, to, move.GetEndAxis());
                 rebuilt.Add(piece);
             }

@@ -54,6 +54,8 @@ public sealed class ProgramParser
     private int motionMode;
     private bool absoluteArcCenter;
     private VALUE feed;
+    private double feedNumber;
+    private bool feedGiven;
     private AxisMapper.RotationDirection spindleDirection;
     private double spindleSpeed;
     private int activeTool;
@@ -84,13 +86,14 @@ public sealed class ProgramParser
         motionMode = 0;
         absoluteArcCenter = false;
         feed = AppSettings.Current().Feed;
+        feedGiven = false;
         spindleDirection = AxisMapper.RotationDirection.Stopped;
         spindleSpeed = 0.0;
         activeTool = 0;
         selectedTool = 0;
         toolRadiusCompensation = 40;
         coordinateSystem = 0;
-        position = AxisMapper.AxisMotion.ZeroOffset.WithUnits(units);
+        position = MotionPlan.InUnits(AxisMapper.AxisMotion.ZeroOffset, units);
     }
 
     public string FileName()
@@ -301,10 +304,12 @@ public sealed class ProgramParser
     private void Execute(LineEntry line, string text, string comment, Dictionary<char, double> words, List<double> gCodes, List<int> mCodes, MotionPlan plan)
     {
         double value;
+        // The F number counts in the units in force for the moves, so G20/G21 on the same line
+        // or later lines apply to it.
         if (words.TryGetValue('F', out value))
         {
-            feed = new VALUE(value, units);
-            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
+            feedNumber = value;
+            feedGiven = true;
         }
         if (words.TryGetValue('S', out value))
         {
@@ -347,7 +352,7 @@ public sealed class ProgramParser
             else if (g == 20 || g == 21)
             {
                 units = g == 20 ? AxisMapper.UNITS.Inches : AxisMapper.UNITS.Millimeters;
-                position = position.WithUnits(units);
+                position = MotionPlan.InUnits(position, units);
                 Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_UNIT_TYPE);
             }
             else if (g == 40 || g == 41 || g == 42)
@@ -372,6 +377,14 @@ public sealed class ProgramParser
             {
                 motionMode = (int)g;
             }
+        }
+        if (feedGiven)
+        {
+            feed = new VALUE(feedNumber, units);
+        }
+        if (words.ContainsKey('F'))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
         }
         bool hasAxis = false;
         AxisMapper.AxisMotion target = position;
@@ -577,20 +590,20 @@ public sealed class ProgramParser
                 {
                     break;
                 }
-                AxisMapper.AxisMotion end = move.GetEndPosition().WithUnits(block.Units);
+                AxisMapper.AxisMotion end = MotionPlan.InUnits(move.GetEndPosition(), block.Units);
                 ArcPath arc = block.GetArc();
                 code = arc != null ? (arc.Direction() < 0 ? "G2" : "G3") : block.IsFeed() ? "G1" : "G0";
                 for (int axis = 0; axis < AxisLetters.Length; axis++)
                 {
                     double value = GetAxis(end, axis);
-                    if (axis < 3 || value != GetAxis(move.GetStartPosition().WithUnits(block.Units), axis))
+                    if (axis < 3 || value != GetAxis(MotionPlan.InUnits(move.GetStartPosition(), block.Units), axis))
                     {
                         code += " " + AxisLetters[axis] + Number(value);
                     }
                 }
                 if (arc != null)
                 {
-                    AxisMapper.AxisMotion from = move.GetStartPosition().WithUnits(block.Units);
+                    AxisMapper.AxisMotion from = MotionPlan.InUnits(move.GetStartPosition(), block.Units);
                     double su, sv;
                     GetInPlane(from, block.Plane, out su, out sv);
                     string letters = block.Plane == AxisMapper.Plane.XY ? "IJ" : block.Plane == AxisMapper.Plane.YZ ? "JK" : "KI";
@@ -642,7 +655,7 @@ public sealed class ProgramParser
                 code = "G92";
                 for (int axis = 0; axis < AxisLetters.Length; axis++)
                 {
-                    code += " " + AxisLetters[axis] + Number(GetAxis(block.Position.WithUnits(block.Units), axis));
+                    code += " " + AxisLetters[axis] + Number(GetAxis(MotionPlan.InUnits(block.Position, block.Units), axis));
                 }
                 break;
         }

@@ -600,7 +600,7 @@ public sealed partial class SegmentWalker {
 		int ou=(int)System.Math.Round(scale*arc.OriginU().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
 		int ov=(int)System.Math.Round(scale*arc.OriginV().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
 		int r=(int)System.Math.Round(System.Math.Sqrt(System.Math.Pow(eu-ou,2.0)+System.Math.Pow(ev-ov,2.0)));
-		AxisMapper.AxisMotion start=arc.GetStartPosition().WithUnits(AxisMapper.UNITS.Millimeters);
+		AxisMapper.AxisMotion start=MotionPlan.InUnits(arc.GetStartPosition(),AxisMapper.UNITS.Millimeters);
 		points.Add(start);
 		// Steps are counted by octants as for the arc's own step count: whole octants between
 		// the start and end octants, trimmed by the partial octants at each end.

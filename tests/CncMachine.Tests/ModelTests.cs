@@ -170,4 +170,15 @@ public class ModelTests
         Assert.Equal(max.GetX(), AppContext.GetProgram().GetMaximum().GetX(), 6);
         Assert.Equal(distance, AppContext.GetProgram().GetTotalDistance(), 6);
     }
+
+    // Inch blocks count in millimetres in the summary; F counts in the units in force.
+    [Fact]
+    public void InchProgramIsSummedInMillimetres()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G20 G1 X1 F10\nG21\nG1 X0\n", ref mode));
+        Assert.Equal(25.4, AppContext.GetProgram().GetMaximum().GetX(), 6);
+        Assert.Equal(50.8, AppContext.GetProgram().GetTotalDistance(), 6);
+        Assert.Equal(25.4 / 254.0 + 25.4 / 10.0, AppContext.GetProgram().GetTotalFeedTime(), 6);
+    }
 }
