@@ -183,6 +183,7 @@ public class Segment3
     public LinearMove Motion() { return GetLinearMove(); }
     public ArcPath yau() { return GetArc(); }
     public ArcPath Arc() { return GetArc(); }
+    public ArcPath GetPath() { return GetArc(); }
     public AxisMapper.MachineCommand yaw() { return GetCommand(); }
     public AxisMapper.MachineCommand GetKind() { return GetCommand(); }
     public AxisMapper.MachineCommand BlockType { get { return GetCommand(); } }

@@ -181,4 +181,30 @@ public class ModelTests
         Assert.Equal(50.8, AppContext.GetProgram().GetTotalDistance(), 6);
         Assert.Equal(25.4 / 254.0 + 25.4 / 10.0, AppContext.GetProgram().GetTotalFeedTime(), 6);
     }
+
+    // A file is read from its path; a UTF-8 byte-order mark is found and reported, code page 1250 otherwise.
+    [Fact]
+    public void FileEncodingIsDetected()
+    {
+        string path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, "G0 X1 (\u017c\u00f3\u0142w)\n", new UTF8Encoding(true));
+            EncodingMode mode = EncodingMode.Default;
+            Assert.True(AppContext.GetLoader().Load(path, null, AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
+            Assert.Equal(EncodingMode.Utf8, mode);
+            Assert.Equal("\u017c\u00f3\u0142w", AppContext.GetProgram().GetMove(0).Comment);
+            Assert.Equal(path, AppContext.GetLoadedFile().GetFullPath());
+
+            File.WriteAllBytes(path, Encoding.GetEncoding(1250).GetBytes("G0 X1 (\u0142)\n"));
+            mode = EncodingMode.Default;
+            Assert.True(AppContext.GetLoader().Load(path, null, AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
+            Assert.Equal(EncodingMode.NC, mode);
+            Assert.Equal("\u0142", AppContext.GetProgram().GetMove(0).Comment);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
 }
