@@ -34,7 +34,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ListView infoList;
 	private ColumnHeader infoNameColumn;
 	private ColumnHeader infoValueColumn;
-	private AxisScrollPanel onv;
+	private Panel onv;
 	private FlowLayoutPanel optionsPanel;
 	private CheckBox checkAxisOffset;
 	private CheckBox checkOffsetActive;

@@ -290,7 +290,7 @@ public sealed partial class ResourceCatalog
         }
         return sb.ToString();
     }
-    public sealed class CatalogEntry
+    public sealed partial class CatalogEntry
     {
         public string Key;
         public string Value;
