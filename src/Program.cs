@@ -4,8 +4,8 @@ using System.IO;
 using System.Linq;
 
 using CncMachine;
-
-
+using CncMachine.Display;
+using CncMachine.Display.CNC;
 
 
 public sealed partial class MainForm : Form
