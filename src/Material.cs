@@ -19,7 +19,7 @@ public enum MaterialKindEnum
 /// A material block from the settings (Materials menu): number, name, kind, size and position.
 /// Position and Size give the corner and the extent as one value each.
 /// </summary>
-public partial class Material
+public class Material
 {
     public int Number;
     public string Name;
@@ -42,6 +42,11 @@ public partial class Material
     public AxisMapper.AxisScalar Size
     {
         get { return new AxisMapper.AxisScalar(XSize.ToVALUE(AxisMapper.UNITS.Millimeters).Number, YSize.ToVALUE(AxisMapper.UNITS.Millimeters).Number, ZSize.ToVALUE(AxisMapper.UNITS.Millimeters).Number, AxisMapper.UNITS.Millimeters); }
+    }
+
+    public static string KindToLocalizedString(MaterialKindEnum kind)
+    {
+        return ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_MATERIAL_" + kind.ToString().ToUpperInvariant(), kind.ToString());
     }
 
     public static Color GetDefaultColor(MaterialKindEnum kind)
