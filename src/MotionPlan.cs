@@ -554,6 +554,42 @@ public sealed class MotionPlan
     }
 
     /// <summary>
+    /// Interpolation as above (layer-wise interpolation takes the same path), then, when
+    /// transform is set, the affine XY map fitted from three point pairs:
+    /// x' = x0·x + x1·y + x2 and y' = y0·x + y1·y + y2 (millimetres).
+    /// </summary>
+    public void Interpolate(bool on, VALUE resolution, bool layered, bool transform, double x0, double x1, double x2, double y0, double y1, double y2)
+    {
+        Interpolate(on || layered, resolution, layered);
+        if (!transform)
+        {
+            return;
+        }
+        MapAll(point =>
+        {
+            double x = point.GetX(AxisMapper.UNITS.Millimeters), y = point.GetY(AxisMapper.UNITS.Millimeters);
+            point.SetX(new VALUE(x0 * x + x1 * y + x2, AxisMapper.UNITS.Millimeters).ToVALUE(point.GetUnits()).Number);
+            point.SetY(new VALUE(y0 * x + y1 * y + y2, AxisMapper.UNITS.Millimeters).ToVALUE(point.GetUnits()).Number);
+            return point;
+        }, 1.0, x0 * y1 - x1 * y0 < 0.0 ? -1.0 : 1.0, 1.0);
+    }
+
+    /// <summary>
+    /// Copies the X, Y, Z path of every move onto U, V, W, so both ends of a four-axis (foam)
+    /// machine follow the imported drawing. Meant for programs without arcs.
+    /// </summary>
+    public void ConvertFlagsToHighBits()
+    {
+        MapAll(point =>
+        {
+            point.SetU(point.GetX());
+            point.SetV(point.GetY());
+            point.SetW(point.GetZ());
+            return point;
+        }, 1.0, 1.0, 1.0);
+    }
+
+    /// <summary>
     /// Arcs can go to the board as one helix command when the setting allows it, no
     /// transformation is applied and only X, Y and Z change.
     /// </summary>

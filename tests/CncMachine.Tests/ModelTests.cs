@@ -207,4 +207,28 @@ public class ModelTests
             File.Delete(path);
         }
     }
+
+    // The three-point transform maps the (interpolated) program through the fitted affine map.
+    [Fact]
+    public void PointTransformMovesTheProgram()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G1 X10 Y0 F100\n", ref mode));
+        // x' = -y + 5, y' = x: a quarter turn and a shift.
+        AppContext.GetProgram().Interpolate(true, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false, true, 0.0, -1.0, 5.0, 1.0, 0.0, 0.0);
+        Assert.Equal(5.0, AppContext.GetProgram().GetMinimum().GetX(), 6);
+        Assert.Equal(10.0, AppContext.GetProgram().GetMaximum().GetY(), 6);
+    }
+
+    // DXF import for a foam machine copies the X, Y, Z path onto U, V, W.
+    [Fact]
+    public void XyzPathIsCopiedToUvw()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G1 X2 Y3 Z-1 F100\n", ref mode));
+        AppContext.GetProgram().ConvertFlagsToHighBits();
+        Assert.Equal(2.0, AppContext.GetProgram().GetMaximum().GetU(), 6);
+        Assert.Equal(3.0, AppContext.GetProgram().GetMaximum().GetV(), 6);
+        Assert.Equal(-1.0, AppContext.GetProgram().GetMinimum().GetW(), 6);
+    }
 }
