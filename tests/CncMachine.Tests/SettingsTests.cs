@@ -31,6 +31,10 @@ public class SettingsTests
             material.Name = "Oak";
             material.ZSize = new VALUE(18d, AxisMapper.UNITS.Millimeters);
             setting.Materials.Add(material);
+            Tool tool = new Tool();
+            tool.Number = 3;
+            tool.Diameter = new VALUE(6d, AxisMapper.UNITS.Millimeters);
+            setting.Tools.Add(tool);
             setting.SetAxisStoredPos(2, new AxisMapper.AxisMotion(1d, 2d, 3d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
             setting.Save(path);
 
@@ -48,6 +52,7 @@ public class SettingsTests
             Assert.Equal(new[] { @"C:\jobs\part.nc" }, loaded.RecentFiles);
             Assert.Equal("Oak", loaded.Materials[0].Name);
             Assert.Equal(18d, loaded.Materials[0].ZSize.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
+            Assert.Equal(6d, loaded.Tools.GetTool(3).Diameter.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(3d, loaded.GetAxisStoredPos(2).GetZ(AxisMapper.UNITS.Millimeters), 6);
         }
         finally
