@@ -284,6 +284,21 @@ public sealed partial class AxisMapper
 			return units;
 		}
 
+		public bool Equals(AxisMotion other)
+		{
+			return this == other;
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is AxisMotion && Equals((AxisMotion)other);
+		}
+
+		public override int GetHashCode()
+		{
+			return first.GetHashCode() ^ second.GetHashCode() ^ third.GetHashCode();
+		}
+
 		public AxisScalar GetFirst() { return new AxisScalar(first.X, first.Y, first.Z, units); }
 		public AxisScalar GetSecond() { return new AxisScalar(second.X, second.Y, second.Z, units); }
 		public AxisScalar GetThird() { return new AxisScalar(third.X, third.Y, third.Z, units); }
