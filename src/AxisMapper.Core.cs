@@ -303,6 +303,7 @@ public sealed partial class AxisMapper
 		public AxisScalar GetSecond() { return new AxisScalar(second.X, second.Y, second.Z, units); }
 		public AxisScalar GetThird() { return new AxisScalar(third.X, third.Y, third.Z, units); }
 		public AxisScalar ToScalar() { return GetFirst(); }
+		public AxisScalar ToAxisScalar() { return GetFirst(); }
 		public AxisScalar XComponent() { return GetFirst(); }
 		public AxisScalar ZComponent() { return GetThird(); }
 		public AxisScalar zpa() { return GetFirst(); }

@@ -236,15 +236,29 @@ public sealed partial class AxisMapper
 	}
 
 	/// <summary>
-	/// One probed point of a point set.
+	/// One point of a point set or point file: a machine position and a number kept with it.
 	/// </summary>
 	public sealed class Element
 	{
-		public AxisScalar Position;
+		public AxisMotion Motion;
+		public int Number;
 
-		public Element(AxisScalar position)
+		public Element(AxisMotion motion, int number)
 		{
-			Position = position;
+			Motion = motion;
+			Number = number;
+		}
+
+		public Element(AxisScalar position) : this(new AxisMotion(position, AxisScalar.Zero, AxisScalar.Zero, position.GetUnits()), 0)
+		{
+		}
+
+		/// <summary>
+		/// The X, Y, Z part of the position.
+		/// </summary>
+		public AxisScalar Position
+		{
+			get { return Motion.ToScalar(); }
 		}
 	}
 }
