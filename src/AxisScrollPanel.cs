@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using AxisMapper;
+using static AxisMapper;
 using System.Windows.Forms;
 using System.Drawing;
 using CncMachine;

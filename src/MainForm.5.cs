@@ -1,7 +1,7 @@
 using System;
 using System.Resources;
 using CncMachine;
-using AxisMapper;
+using static AxisMapper;
 using System.Windows.Forms;
 using System.Drawing;
 

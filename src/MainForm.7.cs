@@ -3,7 +3,7 @@ using System.Resources;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using CncMachine;
-using AxisMapper;
+using static AxisMapper;
 
 public sealed partial class MainForm : System.Windows.Forms.Form
 {

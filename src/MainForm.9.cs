@@ -6,7 +6,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using CncMachine;
-using AxisMapper;
+using static AxisMapper;
 
 public sealed partial class MainForm : Form
 {

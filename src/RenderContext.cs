@@ -7,7 +7,7 @@ using System.Drawing.Imaging;
 
 using CncMachine;
 using CncMachine.Display.CNC;
-using AxisMapper;
+using static AxisMapper;
 
 #pragma warning disable 162
 

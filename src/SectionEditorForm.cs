@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 using CncMachine;
 
-using AxisMapper;
+using static AxisMapper;
 
 
 public sealed class SectionEditorForm : Form
