@@ -54,6 +54,7 @@ public sealed partial class AxisMapper
 		public double GetX(UNITS u) { return ConvertUnits(X, units, u); }
 		public double GetY(UNITS u) { return ConvertUnits(Y, units, u); }
 		public double GetZ(UNITS u) { return ConvertUnits(Z, units, u); }
+		public double ToDouble(UNITS u) { return GetZ(u); }
 
 		/// <summary>
 		/// Component by index 0..2; any other index reads Z.
