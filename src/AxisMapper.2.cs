@@ -698,8 +698,6 @@ public sealed partial class AxisMapper
         /// Matches exactly one flag. A combined mask or None falls through to a zero value in the
         /// machine units.
         /// </summary>
-        public VALUE GetValue(AxisFlags axis) { return AxisFlagsToValue(axis); }
-
         public VALUE AxisFlagsToValue(AxisFlags axis)
         {
             switch (axis)

@@ -351,6 +351,7 @@ public sealed partial class AxisMapper
 			return new AxisMotion(GetX(u), GetY(u), GetZ(u), GetA(), GetB(), GetC(), GetU(u), GetV(u), GetW(u), u);
 		}
 
+		public VALUE GetValue(AxisFlags axis) { return AxisFlagsToValue(axis); }
 		public double CalculateValue(UNITS u) { return GetX(u); }
 		public double X() { return GetX(); }
 		public double Y() { return GetY(); }
