@@ -54,6 +54,7 @@ public sealed partial class AxisMapper
 		public double GetX(UNITS u) { return ConvertUnits(X, units, u); }
 		public double GetY(UNITS u) { return ConvertUnits(Y, units, u); }
 		public double GetZ(UNITS u) { return ConvertUnits(Z, units, u); }
+		public double ToDouble(UNITS u) { return GetZ(u); }
 
 		/// <summary>
 		/// Component by index 0..2; any other index reads Z.
@@ -284,10 +285,26 @@ public sealed partial class AxisMapper
 			return units;
 		}
 
+		public bool Equals(AxisMotion other)
+		{
+			return this == other;
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is AxisMotion && Equals((AxisMotion)other);
+		}
+
+		public override int GetHashCode()
+		{
+			return first.GetHashCode() ^ second.GetHashCode() ^ third.GetHashCode();
+		}
+
 		public AxisScalar GetFirst() { return new AxisScalar(first.X, first.Y, first.Z, units); }
 		public AxisScalar GetSecond() { return new AxisScalar(second.X, second.Y, second.Z, units); }
 		public AxisScalar GetThird() { return new AxisScalar(third.X, third.Y, third.Z, units); }
 		public AxisScalar ToScalar() { return GetFirst(); }
+		public AxisScalar ToAxisScalar() { return GetFirst(); }
 		public AxisScalar XComponent() { return GetFirst(); }
 		public AxisScalar ZComponent() { return GetThird(); }
 		public AxisScalar zpa() { return GetFirst(); }
@@ -334,6 +351,7 @@ public sealed partial class AxisMapper
 			return new AxisMotion(GetX(u), GetY(u), GetZ(u), GetA(), GetB(), GetC(), GetU(u), GetV(u), GetW(u), u);
 		}
 
+		public VALUE GetValue(AxisFlags axis) { return AxisFlagsToValue(axis); }
 		public double CalculateValue(UNITS u) { return GetX(u); }
 		public double X() { return GetX(); }
 		public double Y() { return GetY(); }
