@@ -13,6 +13,8 @@ public sealed class MotionPlan
     private List<Segment3> moves;
     /// <summary>The program as loaded while interpolation is on.</summary>
     private List<Segment3> original;
+    /// <summary>Blocks by line number; built when first asked for after a change.</summary>
+    private Dictionary<int, List<Segment3>> byLine;
     private Segment3 current;
     private AxisMapper.AxisMotion minimum;
     private AxisMapper.AxisMotion maximum;
@@ -57,11 +59,13 @@ public sealed class MotionPlan
     public void SetMove(int index, Segment3 segment)
     {
         moves[index] = segment;
+        byLine = null;
     }
 
     public void Add(Segment3 segment)
     {
         moves.Add(segment);
+        byLine = null;
     }
 
     /// <summary>Empties the program.</summary>
@@ -76,15 +80,22 @@ public sealed class MotionPlan
     /// <summary>All blocks that came from the given 1-based line.</summary>
     public List<Segment3> GetMovesForLine(int line)
     {
-        List<Segment3> result = new List<Segment3>();
-        foreach (Segment3 segment in moves)
+        if (byLine == null)
         {
-            if (segment.LineNumber == line)
+            byLine = new Dictionary<int, List<Segment3>>();
+            foreach (Segment3 segment in moves)
             {
-                result.Add(segment);
+                List<Segment3> blocks;
+                if (!byLine.TryGetValue(segment.LineNumber, out blocks))
+                {
+                    blocks = new List<Segment3>();
+                    byLine[segment.LineNumber] = blocks;
+                }
+                blocks.Add(segment);
             }
         }
-        return result;
+        List<Segment3> found;
+        return byLine.TryGetValue(line, out found) ? new List<Segment3>(found) : new List<Segment3>();
     }
 
     /// <summary>Blocks of the list rows in indices (0-based rows, shifted by offset).</summary>
@@ -146,6 +157,7 @@ public sealed class MotionPlan
     /// </summary>
     public void Recalculate()
     {
+        byLine = null;
         AxisMapper.AxisMotion min = InUnits(AxisMapper.AxisMotion.ZeroOffset, AxisMapper.UNITS.Millimeters);
         AxisMapper.AxisMotion max = min;
         AxisMapper.AxisMotion workMin = min;
