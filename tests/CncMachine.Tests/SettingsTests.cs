@@ -27,6 +27,10 @@ public class SettingsTests
             setting.Axis1Limit1 = VALUE.FromDecimal(2m, setting.UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
             setting.ColorDisplayBackground = System.Drawing.Color.Navy.ToArgb();
             setting.RecentFiles.Add(@"C:\jobs\part.nc");
+            Material material = new Material();
+            material.Name = "Oak";
+            material.ZSize = new VALUE(18d, AxisMapper.UNITS.Millimeters);
+            setting.Materials.Add(material);
             setting.SetAxisStoredPos(2, new AxisMapper.AxisMotion(1d, 2d, 3d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
             setting.Save(path);
 
@@ -42,6 +46,8 @@ public class SettingsTests
             Assert.Equal(50.8, loaded.Axis1Limit1.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(System.Drawing.Color.Navy.ToArgb(), loaded.ColorDisplayBackground);
             Assert.Equal(new[] { @"C:\jobs\part.nc" }, loaded.RecentFiles);
+            Assert.Equal("Oak", loaded.Materials[0].Name);
+            Assert.Equal(18d, loaded.Materials[0].ZSize.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
             Assert.Equal(3d, loaded.GetAxisStoredPos(2).GetZ(AxisMapper.UNITS.Millimeters), 6);
         }
         finally
@@ -98,6 +104,61 @@ public class SettingsTests
             AppSettings.Save();
             AppSettings.Load(path);
             Assert.Equal(AxisMapper.UNITS.Inches, AppSettings.DisplayUnits());
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    // The machine-config packets read each hardware slot's value through the axis name table:
+    // slot A named Y gives its limit on Y, and reads back as slot A.
+    [Fact]
+    public void HardwareSlotsReadTheirValuesThroughTheAxisNames()
+    {
+        string path = TempFile();
+        try
+        {
+            AppSettings.Load(path);
+            Setting setting = AppSettings.joy();
+            setting.Axis1 = AxisEnum.Y;
+            setting.Axis2 = AxisEnum.X;
+            setting.Axis1Limit1 = new VALUE(120d, AxisMapper.UNITS.Millimeters);
+            setting.Axis2Limit1 = new VALUE(80d, AxisMapper.UNITS.Millimeters);
+            setting.SetAxisNames();
+
+            AxisMapper.AxisMotion limit = setting.AxisLimit1;
+            Assert.Equal(120d, limit.GetY(AxisMapper.UNITS.Millimeters), 6);
+            Assert.Equal(80d, limit.GetX(AxisMapper.UNITS.Millimeters), 6);
+            Assert.Equal(120d, limit.HwAxisToValue(HWAxis.A).ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
+            Assert.Equal(AxisMapper.AxisFlags.Y, setting.Axis1Name);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    // Transformation A/B: a point turned into machine coordinates comes back unchanged.
+    [Fact]
+    public void TransformedPointConvertsBackToPartCoordinates()
+    {
+        string path = TempFile();
+        try
+        {
+            AppSettings.Load(path);
+            Setting setting = AppSettings.joy();
+            setting.Transformation_Enabled = true;
+            setting.Transformation_ParamA0 = 0.1;
+            setting.Transformation_ParamC0 = 0.3;
+            AxisMapper.AxisMotion part = new AxisMapper.AxisMotion(10d, 20d, 5d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters);
+
+            AxisMapper.AxisMotion machine = AppSettings.ToMachinePosition(part);
+            Assert.NotEqual(part.GetX(), machine.GetX(), 3);
+            AxisMapper.AxisMotion back = AppSettings.ToPartPosition(machine);
+            Assert.Equal(10d, back.GetX(), 6);
+            Assert.Equal(20d, back.GetY(), 6);
+            Assert.Equal(5d, back.GetZ(), 6);
         }
         finally
         {
