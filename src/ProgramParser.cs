@@ -54,6 +54,8 @@ public sealed class ProgramParser
     private int motionMode;
     private bool absoluteArcCenter;
     private VALUE feed;
+    private double feedNumber;
+    private bool feedGiven;
     private AxisMapper.RotationDirection spindleDirection;
     private double spindleSpeed;
     private int activeTool;
@@ -62,6 +64,7 @@ public sealed class ProgramParser
     private int coordinateSystem;
     private AxisMapper.AxisMotion position;
     private string fileName;
+    private string header;
     private ParseError lastError;
 
     private const string AxisLetters = "XYZABCUVW";
@@ -75,6 +78,7 @@ public sealed class ProgramParser
     public void Begin(string name)
     {
         fileName = name;
+        header = null;
         lastError = null;
         units = AxisMapper.UNITS.Millimeters;
         positionMode = AxisMapper.PositionMode.Absolute;
@@ -82,13 +86,14 @@ public sealed class ProgramParser
         motionMode = 0;
         absoluteArcCenter = false;
         feed = AppSettings.Current().Feed;
+        feedGiven = false;
         spindleDirection = AxisMapper.RotationDirection.Stopped;
         spindleSpeed = 0.0;
         activeTool = 0;
         selectedTool = 0;
         toolRadiusCompensation = 40;
         coordinateSystem = 0;
-        position = AxisMapper.AxisMotion.ZeroOffset.WithUnits(units);
+        position = MotionPlan.InUnits(AxisMapper.AxisMotion.ZeroOffset, units);
     }
 
     public string FileName()
@@ -99,6 +104,12 @@ public sealed class ProgramParser
     public ParseError LastError()
     {
         return lastError;
+    }
+
+    /// <summary>The '%' line a program starts with, or null when it has none.</summary>
+    public string Header()
+    {
+        return header;
     }
 
     /// <summary>
@@ -121,6 +132,10 @@ public sealed class ProgramParser
     public void ParseLine(LineEntry line, MotionPlan plan, ParseErrorList errors)
     {
         string text = line.GetText() ?? string.Empty;
+        if (line.GetNumber() == 1 && text.TrimStart().StartsWith("%"))
+        {
+            header = text.Trim();
+        }
         string comment = null;
         Dictionary<char, double> words = new Dictionary<char, double>();
         List<double> gCodes = new List<double>();
@@ -289,10 +304,12 @@ public sealed class ProgramParser
     private void Execute(LineEntry line, string text, string comment, Dictionary<char, double> words, List<double> gCodes, List<int> mCodes, MotionPlan plan)
     {
         double value;
+        // The F number counts in the units in force for the moves, so G20/G21 on the same line
+        // or later lines apply to it.
         if (words.TryGetValue('F', out value))
         {
-            feed = new VALUE(value, units);
-            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
+            feedNumber = value;
+            feedGiven = true;
         }
         if (words.TryGetValue('S', out value))
         {
@@ -335,7 +352,7 @@ public sealed class ProgramParser
             else if (g == 20 || g == 21)
             {
                 units = g == 20 ? AxisMapper.UNITS.Inches : AxisMapper.UNITS.Millimeters;
-                position = position.WithUnits(units);
+                position = MotionPlan.InUnits(position, units);
                 Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_UNIT_TYPE);
             }
             else if (g == 40 || g == 41 || g == 42)
@@ -360,6 +377,14 @@ public sealed class ProgramParser
             {
                 motionMode = (int)g;
             }
+        }
+        if (feedGiven)
+        {
+            feed = new VALUE(feedNumber, units);
+        }
+        if (words.ContainsKey('F'))
+        {
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
         }
         bool hasAxis = false;
         AxisMapper.AxisMotion target = position;
@@ -479,6 +504,176 @@ public sealed class ProgramParser
             default: motion.SetW(value); break;
         }
         return motion;
+    }
+
+    /// <summary>
+    /// Writes the program as text: each line of document from start that holds G-code blocks is
+    /// written again from the plan, so edits of the plan are kept, with its comment. The other
+    /// lines (blank lines, lines with errors) are copied when full is set and left out otherwise.
+    /// </summary>
+    public void Write(System.IO.TextWriter writer, MotionPlan plan, LineDocument document, int start, bool full)
+    {
+        for (int index = start; index < document.Count; index++)
+        {
+            List<Segment3> blocks = plan.GetMovesForLine(document[index].GetNumber());
+            List<string> words = new List<string>();
+            foreach (Segment3 block in blocks)
+            {
+                string code = ToCode(block, false);
+                if (code.Length > 0)
+                {
+                    words.Add(code);
+                }
+            }
+            if (blocks.Count > 0 && !string.IsNullOrEmpty(blocks[0].Comment))
+            {
+                words.Add("(" + blocks[0].Comment + ")");
+            }
+            if (words.Count > 0)
+            {
+                writer.WriteLine(string.Join(" ", words.ToArray()));
+            }
+            else if (full)
+            {
+                writer.WriteLine(document[index].GetText());
+            }
+        }
+    }
+
+    /// <summary>Writes the G-code of the plan's blocks from start, one block a line; extended keeps comments.</summary>
+    public void Write(System.IO.TextWriter writer, MotionPlan plan, int start, bool extended)
+    {
+        if (extended && header != null)
+        {
+            writer.WriteLine(header);
+        }
+        for (int index = start; index < plan.Count(); index++)
+        {
+            string code = ToCode(plan.GetMove(index), extended);
+            if (code.Length > 0)
+            {
+                writer.WriteLine(code);
+            }
+        }
+    }
+
+    /// <summary>Writes the figures of the program summary: extents, work extents, distance and times.</summary>
+    public void WriteSummary(System.IO.TextWriter writer, MotionPlan plan, int start)
+    {
+        writer.WriteLine("File: " + fileName);
+        writer.WriteLine("Minimum: " + plan.GetMinimum().ToString());
+        writer.WriteLine("Maximum: " + plan.GetMaximum().ToString());
+        writer.WriteLine("Work minimum: " + plan.GetWorkMinimum().ToString());
+        writer.WriteLine("Work maximum: " + plan.GetWorkMaximum().ToString());
+        writer.WriteLine("Distance (mm): " + plan.GetTotalDistance().ToString("0.0000", CultureInfo.InvariantCulture));
+        writer.WriteLine("Feed time (min): " + plan.GetTotalFeedTime().ToString("0.0000", CultureInfo.InvariantCulture));
+        writer.WriteLine("Rapid time (min): " + plan.GetTotalRapidTime().ToString("0.0000", CultureInfo.InvariantCulture));
+        writer.WriteLine("Blocks: " + (plan.Count() - start).ToString(CultureInfo.InvariantCulture));
+    }
+
+    private static string Number(double value)
+    {
+        return value.ToString("0.######", CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>The G-code of one block, with absolute positions and arc centres relative to the start.</summary>
+    private static string ToCode(Segment3 block, bool withComment)
+    {
+        string code = string.Empty;
+        LinearMove move = block.GetLinearMove();
+        switch (block.GetCommand())
+        {
+            case AxisMapper.MachineCommand.TRAVERSE_STRAIGHT:
+            case AxisMapper.MachineCommand.FEED_STRAIGHT:
+            case AxisMapper.MachineCommand.FEED_ARC:
+                if (move == null)
+                {
+                    break;
+                }
+                AxisMapper.AxisMotion end = MotionPlan.InUnits(move.GetEndPosition(), block.Units);
+                ArcPath arc = block.GetArc();
+                code = arc != null ? (arc.Direction() < 0 ? "G2" : "G3") : block.IsFeed() ? "G1" : "G0";
+                for (int axis = 0; axis < AxisLetters.Length; axis++)
+                {
+                    double value = GetAxis(end, axis);
+                    if (axis < 3 || value != GetAxis(MotionPlan.InUnits(move.GetStartPosition(), block.Units), axis))
+                    {
+                        code += " " + AxisLetters[axis] + Number(value);
+                    }
+                }
+                if (arc != null)
+                {
+                    AxisMapper.AxisMotion from = MotionPlan.InUnits(move.GetStartPosition(), block.Units);
+                    double su, sv;
+                    GetInPlane(from, block.Plane, out su, out sv);
+                    string letters = block.Plane == AxisMapper.Plane.XY ? "IJ" : block.Plane == AxisMapper.Plane.YZ ? "JK" : "KI";
+                    code += " " + letters[0] + Number(block.OriginU.ToVALUE(block.Units).Number - su) + " " + letters[1] + Number(block.OriginV.ToVALUE(block.Units).Number - sv);
+                }
+                if (block.IsFeed())
+                {
+                    code += " F" + Number(block.FeedRate.ToVALUE(block.Units).Number);
+                }
+                break;
+            case AxisMapper.MachineCommand.SET_UNIT_TYPE:
+                code = block.Units == AxisMapper.UNITS.Inches ? "G20" : "G21";
+                break;
+            case AxisMapper.MachineCommand.SET_PLANE:
+                code = block.Plane == AxisMapper.Plane.XY ? "G17" : block.Plane == AxisMapper.Plane.ZX ? "G18" : "G19";
+                break;
+            case AxisMapper.MachineCommand.SET_DISTANCE_MODE:
+                // Positions are always written absolute.
+                code = "G90";
+                break;
+            case AxisMapper.MachineCommand.SET_FEED_RATE:
+                code = "F" + Number(block.FeedRate.ToVALUE(block.Units).Number);
+                break;
+            case AxisMapper.MachineCommand.SET_SPINDLE_DIRECTION:
+                code = (block.SpindleDirection == AxisMapper.RotationDirection.CW ? "M3" : block.SpindleDirection == AxisMapper.RotationDirection.CCW ? "M4" : "M5") + " S" + Number(block.SpindleSpeed);
+                break;
+            case AxisMapper.MachineCommand.SET_TOOL_SELECTED:
+                code = "T" + block.SelectedTool.ToString(CultureInfo.InvariantCulture);
+                break;
+            case AxisMapper.MachineCommand.CHANGE_TOOL:
+                code = "M6";
+                break;
+            case AxisMapper.MachineCommand.SET_MIST:
+                code = block.Parameter.Number != 0.0 ? "M7" : "M9";
+                break;
+            case AxisMapper.MachineCommand.SET_FLOOD:
+                code = block.Parameter.Number != 0.0 ? "M8" : "M9";
+                break;
+            case AxisMapper.MachineCommand.DWELL:
+                code = "G4 P" + Number(block.Parameter.Number);
+                break;
+            case AxisMapper.MachineCommand.PROGRAM_PAUSE:
+                code = block.Parameter.Number != 0.0 ? "M1" : "M0";
+                break;
+            case AxisMapper.MachineCommand.PROGRAM_END:
+                code = "M2";
+                break;
+            case AxisMapper.MachineCommand.SET_ORIGIN_OFFSET:
+                code = "G92";
+                for (int axis = 0; axis < AxisLetters.Length; axis++)
+                {
+                    code += " " + AxisLetters[axis] + Number(GetAxis(MotionPlan.InUnits(block.Position, block.Units), axis));
+                }
+                break;
+        }
+        if (withComment && !string.IsNullOrEmpty(block.Comment))
+        {
+            code = (code + " (" + block.Comment + ")").Trim();
+        }
+        return code;
+    }
+
+    private static void GetInPlane(AxisMapper.AxisMotion point, AxisMapper.Plane plane, out double u, out double v)
+    {
+        switch (plane)
+        {
+            case AxisMapper.Plane.XY: u = point.GetX(); v = point.GetY(); break;
+            case AxisMapper.Plane.YZ: u = point.GetY(); v = point.GetZ(); break;
+            default: u = point.GetZ(); v = point.GetX(); break;
+        }
     }
 
     /// <summary>Raised while a line is being turned into segments; it carries the line's error.</summary>

@@ -7,6 +7,7 @@ using Xunit;
 /// Opens programs through the call MainForm.OpenFile makes:
 /// AppContext.GetLoader().Load(path, stream, AppContext.GetLines(), AppContext.GetProgram(), ...).
 /// </summary>
+[Collection("AppSettings")]
 public class ModelTests
 {
     private static bool Open(string text, ref EncodingMode mode)
@@ -147,5 +148,87 @@ public class ModelTests
         AppContext.GetProgram().Interpolate(false, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false);
         Assert.Equal(count, AppContext.GetProgram().Count());
         Assert.Equal(1, AppContext.GetProgram().GetPlanarMoveCount());
+    }
+
+    // The code export writes the edited plan; reading it back gives the same program.
+    [Fact]
+    public void ExportedCodeReadsBackToTheSameProgram()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G21 F200\nG0 X1 Y2 (start)\nG91 G1 X4\nG17 G3 X0 Y4 I0 J2\nM2\n", ref mode));
+        AppContext.GetPlan().MirrorAll(false, true, false, false);
+        AxisMapper.AxisMotion min = AppContext.GetProgram().GetMinimum();
+        AxisMapper.AxisMotion max = AppContext.GetProgram().GetMaximum();
+        double distance = AppContext.GetProgram().GetTotalDistance();
+        StringWriter writer = new StringWriter();
+        AppContext.Parser().Write(writer, AppContext.GetProgram(), 0, true);
+
+        Assert.True(Open(writer.ToString(), ref mode));
+        Assert.Empty(AppContext.GetLoader().GetErrors());
+        Assert.Contains("(start)", writer.ToString());
+        Assert.Equal(min.GetY(), AppContext.GetProgram().GetMinimum().GetY(), 6);
+        Assert.Equal(max.GetX(), AppContext.GetProgram().GetMaximum().GetX(), 6);
+        Assert.Equal(distance, AppContext.GetProgram().GetTotalDistance(), 6);
+    }
+
+    // Inch blocks count in millimetres in the summary; F counts in the units in force.
+    [Fact]
+    public void InchProgramIsSummedInMillimetres()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G20 G1 X1 F10\nG21\nG1 X0\n", ref mode));
+        Assert.Equal(25.4, AppContext.GetProgram().GetMaximum().GetX(), 6);
+        Assert.Equal(50.8, AppContext.GetProgram().GetTotalDistance(), 6);
+        Assert.Equal(25.4 / 254.0 + 25.4 / 10.0, AppContext.GetProgram().GetTotalFeedTime(), 6);
+    }
+
+    // A file is read from its path; a UTF-8 byte-order mark is found and reported, code page 1250 otherwise.
+    [Fact]
+    public void FileEncodingIsDetected()
+    {
+        string path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, "G0 X1 (\u017c\u00f3\u0142w)\n", new UTF8Encoding(true));
+            EncodingMode mode = EncodingMode.Default;
+            Assert.True(AppContext.GetLoader().Load(path, null, AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
+            Assert.Equal(EncodingMode.Utf8, mode);
+            Assert.Equal("\u017c\u00f3\u0142w", AppContext.GetProgram().GetMove(0).Comment);
+            Assert.Equal(path, AppContext.GetLoadedFile().GetFullPath());
+
+            File.WriteAllBytes(path, Encoding.GetEncoding(1250).GetBytes("G0 X1 (\u0142)\n"));
+            mode = EncodingMode.Default;
+            Assert.True(AppContext.GetLoader().Load(path, null, AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
+            Assert.Equal(EncodingMode.NC, mode);
+            Assert.Equal("\u0142", AppContext.GetProgram().GetMove(0).Comment);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    // The three-point transform maps the (interpolated) program through the fitted affine map.
+    [Fact]
+    public void PointTransformMovesTheProgram()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G1 X10 Y0 F100\n", ref mode));
+        // x' = -y + 5, y' = x: a quarter turn and a shift.
+        AppContext.GetProgram().Interpolate(true, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false, true, 0.0, -1.0, 5.0, 1.0, 0.0, 0.0);
+        Assert.Equal(5.0, AppContext.GetProgram().GetMinimum().GetX(), 6);
+        Assert.Equal(10.0, AppContext.GetProgram().GetMaximum().GetY(), 6);
+    }
+
+    // DXF import for a foam machine copies the X, Y, Z path onto U, V, W.
+    [Fact]
+    public void XyzPathIsCopiedToUvw()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G1 X2 Y3 Z-1 F100\n", ref mode));
+        AppContext.GetProgram().ConvertFlagsToHighBits();
+        Assert.Equal(2.0, AppContext.GetProgram().GetMaximum().GetU(), 6);
+        Assert.Equal(3.0, AppContext.GetProgram().GetMaximum().GetV(), 6);
+        Assert.Equal(-1.0, AppContext.GetProgram().GetMinimum().GetW(), 6);
     }
 }
