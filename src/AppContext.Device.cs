@@ -6,30 +6,30 @@ using System.Runtime.CompilerServices;
 /// The device services: the motion controller, the event hub, the HID connection to the board
 /// and the job sequencer.
 /// </summary>
-internal static partial class AppContext
+static partial class AppContext
 {
     private static readonly EventHub eventHub = new EventHub();
     private static readonly UsbLink connection = new UsbLink();
     private static readonly MachineController controller = new MachineController();
     private static readonly MotionSequencer sequencer = new MotionSequencer();
 
-    public static MachineController GetController() { return controller; }
-    public static MachineController GetDevice() { return GetController(); }
-    public static MachineController GetMachine() { return GetController(); }
-    public static MachineController Machine() { return GetController(); }
-    public static MachineController Hub() { return GetController(); }
-    public static MachineController Instance() { return GetController(); }
-    public static MachineController zhd() { return GetController(); }
+    internal static MachineController GetController() { return controller; }
+    internal static MachineController GetDevice() { return GetController(); }
+    internal static MachineController GetMachine() { return GetController(); }
+    internal static MachineController Machine() { return GetController(); }
+    internal static MachineController Hub() { return GetController(); }
+    internal static MachineController Instance() { return GetController(); }
+    internal static MachineController zhd() { return GetController(); }
 
-    public static EventHub GetEventHub() { return eventHub; }
-    public static EventHub Events() { return GetEventHub(); }
+    internal static EventHub GetEventHub() { return eventHub; }
+    internal static EventHub Events() { return GetEventHub(); }
 
-    public static UsbLink GetConnection() { return connection; }
-    public static UsbLink Connection() { return GetConnection(); }
-    public static UsbLink zhc() { return GetConnection(); }
+    internal static UsbLink GetConnection() { return connection; }
+    internal static UsbLink Connection() { return GetConnection(); }
+    internal static UsbLink zhc() { return GetConnection(); }
 
-    public static bool IsConnected() { return GetController().IsConnected(); }
+    internal static bool IsConnected() { return GetController().IsConnected(); }
 
-    public static MotionSequencer GetSequencer() { return sequencer; }
-    public static MotionSequencer Sequencer() { return GetSequencer(); }
+    internal static MotionSequencer GetSequencer() { return sequencer; }
+    internal static MotionSequencer Sequencer() { return GetSequencer(); }
 }

@@ -45,6 +45,11 @@ public partial class Command
         this.isDebug = immediate;
     }
 
+    public Command(Segment3 segment, CncCommand command)
+        : this(command, false, segment.SyncLine)
+    {
+    }
+
     public Command(CncCommand command, bool immediate, int syncLine)
     {
         this.commandType = command;

@@ -23,7 +23,7 @@ public sealed class RotateCommand : Command
         : base(CncCommand.CNCSpindle, false, segment.SyncLine)
     {
         this.direction = segment.SpindleDirection;
-        this.speed = ToDeviceSpeed(segment.SpindleSpeed.Number);
+        this.speed = ToDeviceSpeed(segment.SpindleSpeed);
     }
 
     /// <summary>Spindle speed (rpm) as per mille of Spindle_SpeedMax, 0 to 1000.</summary>
@@ -248,7 +248,7 @@ public sealed class SpindleI2CCommand : I2CCommand
         {
             double min = (double)AppSettings.Current().Spindle_SpeedMin, max = (double)AppSettings.Current().Spindle_SpeedMax;
             double outMin = AppSettings.Current().Spindle_I2CSpeedMin, outMax = AppSettings.Current().Spindle_I2CSpeedMax;
-            double t = max > min ? (segment.SpindleSpeed.Number - min) / (max - min) : 1d;
+            double t = max > min ? (segment.SpindleSpeed - min) / (max - min) : 1d;
             value = (int)Math.Round(outMin + Math.Max(0d, Math.Min(1d, t)) * (outMax - outMin));
         }
         return new byte[] { (byte)(value >> 8), (byte)value };
