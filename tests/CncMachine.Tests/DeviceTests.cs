@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using CncMachine;
+using Xunit;
+using UNITS = AxisMapper.UNITS;
+using AxisMotion = AxisMapper.AxisMotion;
+
+public class DeviceTests
+{
+    private static AxisMotion Mm(double x, double y, double z)
+    {
+        return new AxisMotion(x, y, z, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters);
+    }
+
+    private static void Connect()
+    {
+        Setting s = AppSettings.Current();
+        s.Axis1 = AxisEnum.X;
+        s.Axis2 = AxisEnum.Y;
+        s.Axis3 = AxisEnum.Z;
+        s.SetAxisNames();
+        s.Axis1StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
+        s.Axis2StepsPerUnit = new VALUE(200d, UNITS.Millimeters);
+        s.Axis3StepsPerUnit = new VALUE(400d, UNITS.Millimeters);
+        Assert.True(AppContext.GetDevice().Connect());
+        AppContext.GetController().SetPosition(Mm(0d, 0d, 0d), AxisMotion.ZeroOffset, false);
+        AppContext.GetController().Refresh(0);
+    }
+
+    // Go to: the move is built from the steps-per-unit settings, the board receives its step
+    // counts, and the next status poll brings the machine position to the target.
+    [Fact]
+    public void GoToPacketReachesTheBoardAndThePolledPositionFollows()
+    {
+        Connect();
+        AppContext.GetController().MoveTo(Mm(10d, 5d, -2d), AxisMotion.ZeroOffset, false);
+
+        byte[] sent = SimulatedBoard.Instance.Received.Last(p => p[0] == (byte)CncCommand.CNCMove);
+        Assert.Equal(1000, BitConverter.ToInt32(sent, 6));
+        Assert.Equal(1000, BitConverter.ToInt32(sent, 10));
+        Assert.Equal(-800, BitConverter.ToInt32(sent, 14));
+
+        AppContext.GetController().Refresh(0);
+        AxisMotion position = AppSettings.GetMachinePosition();
+        Assert.Equal(10d, position.GetX(), 6);
+        Assert.Equal(5d, position.GetY(), 6);
+        Assert.Equal(-2d, position.GetZ(), 6);
+    }
+}
