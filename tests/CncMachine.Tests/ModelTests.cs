@@ -7,6 +7,7 @@ using Xunit;
 /// Opens programs through the call MainForm.OpenFile makes:
 /// AppContext.GetLoader().Load(path, stream, AppContext.GetLines(), AppContext.GetProgram(), ...).
 /// </summary>
+[Collection("AppSettings")]
 public class ModelTests
 {
     private static bool Open(string text, ref EncodingMode mode)
@@ -117,5 +118,56 @@ public class ModelTests
         AxisMapper.AxisMotion last = points.GetPoint(points.GetCount() - 1);
         Assert.Equal(90.0, last.GetA(), 6);
         Assert.Equal(0.0, last.GetX(), 6);
+    }
+
+    // Mirroring X about zero turns a clockwise XY arc into a counter-clockwise one.
+    [Fact]
+    public void MirrorFlipsExtentsAndArcDirection()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G2 X10 Y0 I5 J0 F60\n", ref mode));
+        AppContext.GetPlan().MirrorAll(true, false, false, false);
+        Segment3 arc = AppContext.GetProgram().GetMovesForLine(1).Find(segment => segment.GetArc() != null);
+        Assert.Equal(1.0, arc.ArcDirection.Number);
+        Assert.Equal(-10.0, AppContext.GetProgram().GetMinimum().GetX(), 6);
+        Assert.Equal(5.0, AppContext.GetProgram().GetMaximum().GetY(), 6);
+        Assert.Equal(5.0 * Math.PI, AppContext.GetProgram().GetTotalDistance(), 6);
+    }
+
+    // Interpolation replaces the arc by straight moves on its circle; switching it off restores it.
+    [Fact]
+    public void InterpolationSplitsArcsAndRestores()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G2 X10 Y0 I5 J0 F60\n", ref mode));
+        int count = AppContext.GetProgram().Count();
+        AppContext.GetProgram().Interpolate(true, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false);
+        Assert.Equal(0, AppContext.GetProgram().GetPlanarMoveCount());
+        Assert.Equal(count - 1 + 15, AppContext.GetProgram().Count());
+        Assert.InRange(AppContext.GetProgram().GetTotalDistance(), 5.0 * Math.PI - 0.05, 5.0 * Math.PI);
+        AppContext.GetProgram().Interpolate(false, new CncMachine.VALUE(1.0, AxisMapper.UNITS.Millimeters), false);
+        Assert.Equal(count, AppContext.GetProgram().Count());
+        Assert.Equal(1, AppContext.GetProgram().GetPlanarMoveCount());
+    }
+
+    // The code export writes the edited plan; reading it back gives the same program.
+    [Fact]
+    public void ExportedCodeReadsBackToTheSameProgram()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G21 F200\nG0 X1 Y2 (start)\nG91 G1 X4\nG17 G3 X0 Y4 I0 J2\nM2\n", ref mode));
+        AppContext.GetPlan().MirrorAll(false, true, false, false);
+        AxisMapper.AxisMotion min = AppContext.GetProgram().GetMinimum();
+        AxisMapper.AxisMotion max = AppContext.GetProgram().GetMaximum();
+        double distance = AppContext.GetProgram().GetTotalDistance();
+        StringWriter writer = new StringWriter();
+        AppContext.Parser().Write(writer, AppContext.GetProgram(), 0, true);
+
+        Assert.True(Open(writer.ToString(), ref mode));
+        Assert.Empty(AppContext.GetLoader().GetErrors());
+        Assert.Contains("(start)", writer.ToString());
+        Assert.Equal(min.GetY(), AppContext.GetProgram().GetMinimum().GetY(), 6);
+        Assert.Equal(max.GetX(), AppContext.GetProgram().GetMaximum().GetX(), 6);
+        Assert.Equal(distance, AppContext.GetProgram().GetTotalDistance(), 6);
     }
 }
