@@ -5,6 +5,10 @@ using Xunit;
 using UNITS = AxisMapper.UNITS;
 using AxisMotion = AxisMapper.AxisMotion;
 
+// The program's settings, device state and board are process-wide, so test classes that change
+// them must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class DeviceTests
 {
     private static AxisMotion Mm(double x, double y, double z)
