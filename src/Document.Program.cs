@@ -42,12 +42,12 @@ public sealed partial class Document
     /// <summary>
     /// Writes each entity's paths as a rapid move to the start, then G1 lines and, where a vertex
     /// has a bulge, G2/G3 arcs with I/J centre offsets. Each entity's Reactors get the numbers of
-    /// the lines written for it (counted from firstLine), so the entity list can highlight them.
-    /// Returns the number of lines written.
+    /// the lines written for it (0-based program line numbers), so the entity list can highlight
+    /// them. Returns the number of lines written.
     /// </summary>
-    public int WriteProgram(TextWriter output, int firstLine)
+    public int WriteProgram(TextWriter output)
     {
-        int line = firstLine;
+        int line = 0;
         foreach (DrawableEntity entity in Entities)
         {
             List<Layer> paths = entity.IsReadOnly ? null : entity.Explode();
@@ -90,6 +90,33 @@ public sealed partial class Document
                 }
             }
         }
-        return line - firstLine;
+        return line;
+    }
+
+    /// <summary>
+    /// Registers the DXF and HP-GL drawings with the program loader.
+    /// </summary>
+    public static bool RegisterFormats()
+    {
+        foreach (string extension in new string[] { ".dxf", ".plt", ".hpgl", ".hgl" })
+        {
+            ProgramLoader.Importers[extension] = ImportDrawing;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The loader's importer for drawings: the G-code lines of WriteProgram, the entities left
+    /// for the entity list, and the mode set to DXF.
+    /// </summary>
+    private static bool ImportDrawing(ProgramLoader loader, string path, Stream stream, ref EncodingMode mode, List<string> lines)
+    {
+        Document drawing = Open(path, stream);
+        StringWriter output = new StringWriter();
+        drawing.WriteProgram(output);
+        lines.AddRange(output.ToString().Split(new string[] { output.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        loader.SetEntities(drawing.Entities);
+        mode = EncodingMode.DXF;
+        return true;
     }
 }

@@ -1,8 +1,13 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Text;
 using Xunit;
 
+/// <summary>
+/// Drawings opened the way MainForm.OpenFile opens any file, through the program loader.
+/// </summary>
+[Collection("AppSettings")]
 public class DxfTests
 {
     // The entity names are compared with hidden StringTable strings; under the stand-in those
@@ -14,38 +19,41 @@ public class DxfTests
         "0\n1491452917\n8\nCut\n10\n15\n20\n0\n30\n0\n40\n5\n50\n180\n51\n0\n" +
         "0\n1491452757\n0\nEOF\n";
 
-    private static MemoryStream Text(string text)
+    private static bool Open(string path, string text, ref EncodingMode mode)
     {
-        return new MemoryStream(Encoding.ASCII.GetBytes(text));
+        Stream stream = text == null ? null : new MemoryStream(Encoding.ASCII.GetBytes(text));
+        return AppContext.GetLoader().Load(path, stream, AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null);
     }
 
     [Fact]
-    public void DxfLineAndArcAreReadWithTheirGeometry()
+    public void DxfLineAndArcOpenAsAProgram()
     {
-        Document document = new Document();
-        document.Load(Text(LineAndArc));
-
-        Assert.Equal(2, document.Entities.Count);
-        Segment line = Assert.IsType<Segment>(document.Entities[0]);
-        Assert.Equal("Cut", line.Layer);
-        Assert.Equal(10.0, line.EndPoint().X);
-        Arc arc = Assert.IsType<Arc>(document.Entities[1]);
-        Assert.Equal(10.0, arc.StartPoint().X, 9);
-        Assert.Equal(20.0, arc.EndPoint().X, 9);
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("part.dxf", LineAndArc, ref mode));
+        Assert.Equal(EncodingMode.DXF, mode);
+        Assert.Empty(AppContext.GetLoader().GetErrors());
         // The half circle explodes into one span of bulge tan(180/4 degrees) = 1, written as a
-        // counterclockwise arc around (15, 0).
-        StringWriter program = new StringWriter();
-        Assert.Equal(4, document.WriteProgram(program, 0));
-        Assert.Equal(new[] { "G0 X0 Y0", "G1 X10 Y0", "G0 X10 Y0", "G3 X20 Y0 I5 J0" },
-            program.ToString().TrimEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+        // counterclockwise arc around (15, 0), which passes below the X axis.
+        Assert.Equal(4, AppContext.GetLines().Count);
+        Assert.Equal("G1 X10 Y0", AppContext.GetLines()[1].GetText());
+        Assert.Equal("G3 X20 Y0 I5 J0", AppContext.GetLines()[3].GetText());
+        Assert.Equal(20.0, AppContext.GetProgram().GetMaximum().GetX(), 6);
+        Assert.Equal(-5.0, AppContext.GetProgram().GetMinimum().GetY(), 6);
+
+        IList entities = AppContext.GetLoader().GetEntities();
+        Assert.Equal(2, entities.Count);
+        Assert.Equal("Cut", Assert.IsType<Segment>(entities[0]).Layer);
+        Arc arc = Assert.IsType<Arc>(entities[1]);
+        Assert.Equal(5.0, arc.Radius);
         Assert.Equal(new[] { 2, 3 }, arc.Reactors.ToArray());
     }
 
     [Fact]
-    public void DxfWithABadNumberThrows()
+    public void DxfWithABadNumberIsRefused()
     {
-        Document document = new Document();
-        Assert.Throws<FormatException>(() => document.Load(Text(LineAndArc.Replace("40\n5\n", "40\nfive\n"))));
+        EncodingMode mode = EncodingMode.Default;
+        Assert.False(Open("part.dxf", LineAndArc.Replace("40\n5\n", "40\nfive\n"), ref mode));
+        Assert.Single(AppContext.GetLoader().GetErrors());
     }
 
     [Fact]
@@ -63,12 +71,14 @@ public class DxfTests
     }
 
     [Fact]
-    public void HpglPenMovesParseToTheEnd()
+    public void HpglPenMovesOpenAndAMissingPlotIsRefused()
     {
         // The switch into HP-GL mode compares "IN" with a hidden StringTable string, so under the
-        // stand-in the pen moves are read but not plotted; the parse still runs to the end.
-        HpglParser parser = new HpglParser();
-        Assert.Equal(HpglParser.ParseResult.Ok, parser.ParseStream(Text("IN;SP1;PU0,0;PD400,0,400,400;PU;SP0;")));
-        Assert.Equal(HpglParser.ParseResult.NotFound, parser.ParseFile(Path.Combine(Path.GetTempPath(), "missing.plt")));
+        // stand-in the pen moves are read to the end but not plotted.
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("pen.plt", "IN;SP1;PU0,0;PD400,0,400,400;PU;SP0;", ref mode));
+        Assert.Equal(EncodingMode.DXF, mode);
+        Assert.False(Open(Path.Combine(Path.GetTempPath(), "missing.plt"), null, ref mode));
+        Assert.Single(AppContext.GetLoader().GetErrors());
     }
 }
