@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
+[Collection("AppSettings")]
 public class ImporterTests
 {
     private static string TempFile(byte[] content)
@@ -66,21 +67,27 @@ public class ImporterTests
         }
         finally { File.Delete(path); }
     }
-    private static string Export(string gerber)
+    // Opens a Gerber file through the program loader (registered on AppContext's first use), in
+    // engrave mode, and returns the lines listed. Own loader and documents: other tests use
+    // AppContext's at the same time.
+    private static string[] OpenGerber(string gerber)
     {
-        string path = TempFile(System.Text.Encoding.ASCII.GetBytes(gerber));
+        string path = Path.GetTempFileName() + ".gbr";
+        File.WriteAllText(path, gerber);
         var settings = AppSettings.Instance();
-        RoutingModeEnum mode = settings.GerberImport_RoutingMode;
+        RoutingModeEnum routing = settings.GerberImport_RoutingMode;
         try
         {
             settings.GerberImport_RoutingMode = RoutingModeEnum.Engrave;
-            var output = new StringWriter();
-            new GerberImporter().ExportGcode(output, path, null);
-            return output.ToString();
+            EncodingMode mode = EncodingMode.Default;
+            AppContext.GetLoader();
+            var lines = new LineDocument();
+            Assert.True(new ProgramLoader(new ProgramParser()).Load(path, null, lines, new MotionPlan(), false, ref mode, null));
+            return lines.ConvertAll(line => line.GetText()).ToArray();
         }
         finally
         {
-            settings.GerberImport_RoutingMode = mode;
+            settings.GerberImport_RoutingMode = routing;
             File.Delete(path);
         }
     }
@@ -90,8 +97,7 @@ public class ImporterTests
     [Fact]
     public void GerberDrawsAndFlashEngraveInMillimetres()
     {
-        string gcode = Export("1491435890LAX24Y24*\n1491458133X0Y0D02*\n1491458133X10000Y0D01*\n1491458133X10000Y20000D01*\n1491458133X30000Y30000D03*\n");
-        string[] lines = gcode.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+        string[] lines = OpenGerber("1491435890LAX24Y24*\n1491458133X0Y0D02*\n1491458133X10000Y0D01*\n1491458133X10000Y20000D01*\n1491458133X30000Y30000D03*\n");
         Assert.Equal("G1 X0 Y0 Z2", lines[2]);
         Assert.Contains("G1 F300 X1 Y0", lines);
         Assert.Contains("G1 X1 Y2", lines);
@@ -103,7 +109,7 @@ public class ImporterTests
     [Fact]
     public void GerberBadCoordinateWritesNothing()
     {
-        Assert.Equal(string.Empty, Export("1491458133XY5D01*\n1491458133X10000Y0D03*\n"));
+        Assert.Empty(OpenGerber("1491458133XY5D01*\n1491458133X10000Y0D03*\n"));
     }
 
     // Tracing a black square on white (pen mode, the dialog's default fitting values): one outline
