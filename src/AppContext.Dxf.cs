@@ -1,7 +1,7 @@
 /// <summary>
 /// Registers the DXF and HP-GL drawings with the program loader when AppContext is first used.
 /// </summary>
-internal static partial class AppContext
+static partial class AppContext
 {
     private static readonly bool drawingFormatsRegistered = global::Document.RegisterFormats();
 }
