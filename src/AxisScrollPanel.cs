@@ -1,12 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using AxisMapper;
+using static AxisMapper;
 using System.Windows.Forms;
 using System.Drawing;
 using CncMachine;
 
-public sealed class AxisScrollPanel : UserControl
+public sealed partial class AxisScrollPanel : UserControl
 {
 	protected override void OnSizeChanged(EventArgs e)
 	{

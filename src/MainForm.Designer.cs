@@ -34,7 +34,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ListView infoList;
 	private ColumnHeader infoNameColumn;
 	private ColumnHeader infoValueColumn;
-	private Panel onv;
+	private AxisScrollPanel onv;
 	private FlowLayoutPanel optionsPanel;
 	private CheckBox checkAxisOffset;
 	private CheckBox checkOffsetActive;
@@ -43,6 +43,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private CheckBox jogCheckBox;
 	private CheckBox setOffsetCheckBox;
 	private HScrollBar speedScrollBar;
+	private HScrollBar spindleSpeedBar;
+	private ViewModeHost viewMode;
+	private MachineView MachineView;
+	private ValuePanel navigationBar;
+	private ValuePanel toolPanel;
+	private JoystickPad viewPanel;
+	private JoystickPad secondaryPanel;
 	private StatusStrip statusStrip;
 	private ToolStripStatusLabel statusLabel;
 	private ToolStripStatusLabel statusLabel2;
@@ -527,6 +534,23 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripMenuItem oeq;
 	private ToolStripButton odw;
 	private ToolStripButton oec;
+	private ToolStripMenuItem testDrillMenuItem;
+	private ToolStripMenuItem testFacingMenuItem;
+	private ToolStripMenuItem testFrameMenuItem;
+	private ToolStripMenuItem testCircleProgramMenuItem;
+	private ToolStripMenuItem testCornerMenuItem;
+	private ToolStripMenuItem testBoundsMenuItem;
+	private ToolStripMenuItem testMeshMenuItem;
+	private ToolStripMenuItem testTextMenuItem;
+	private ToolStripMenuItem testRandomMenuItem;
+	private ToolStripMenuItem outputSelfTestMenuItem;
+	private ToolStripMenuItem stlSliceTestMenuItem;
+	private ToolStripMenuItem scrollLineUpMenuItem;
+	private ToolStripMenuItem scrollLineDownMenuItem;
+	private ToolStripMenuItem scrollPageUpMenuItem;
+	private ToolStripMenuItem scrollPageDownMenuItem;
+	private ToolStripMenuItem historyUpMenuItem;
+	private ToolStripMenuItem historyDownMenuItem;
 
 	// Names that the handlers use for the same items as the fields above.
 	private ToolStripMenuItem zeroAxis1Item { get { return this.setAxisXMenuItem; } }
@@ -682,11 +706,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripMenuItem RenameMenu { get { return this.ChangeSettingsMenu; } }
 	private Control inputToolTipAnchor { get { return this.searchBox; } }
 
-	public MainForm()
-	{
-		this.InitializeComponent();
-	}
-
 	private void InitializeComponent()
 	{
 		this.components = new System.ComponentModel.Container();
@@ -722,6 +741,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.jogCheckBox = new CheckBox();
 		this.setOffsetCheckBox = new CheckBox();
 		this.speedScrollBar = new HScrollBar();
+		this.spindleSpeedBar = new HScrollBar();
+		this.viewMode = new ViewModeHost();
+		this.MachineView = new MachineView();
+		this.navigationBar = new ValuePanel("Feed");
+		this.toolPanel = new ValuePanel("Tool");
+		this.viewPanel = new JoystickPad();
 		this.statusStrip = new StatusStrip();
 		this.statusLabel = new ToolStripStatusLabel();
 		this.statusLabel2 = new ToolStripStatusLabel();
@@ -1206,6 +1231,23 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.oeq = new ToolStripMenuItem();
 		this.odw = new ToolStripButton();
 		this.oec = new ToolStripButton();
+		this.testDrillMenuItem = new ToolStripMenuItem();
+		this.testFacingMenuItem = new ToolStripMenuItem();
+		this.testFrameMenuItem = new ToolStripMenuItem();
+		this.testCircleProgramMenuItem = new ToolStripMenuItem();
+		this.testCornerMenuItem = new ToolStripMenuItem();
+		this.testBoundsMenuItem = new ToolStripMenuItem();
+		this.testMeshMenuItem = new ToolStripMenuItem();
+		this.testTextMenuItem = new ToolStripMenuItem();
+		this.testRandomMenuItem = new ToolStripMenuItem();
+		this.outputSelfTestMenuItem = new ToolStripMenuItem();
+		this.stlSliceTestMenuItem = new ToolStripMenuItem();
+		this.scrollLineUpMenuItem = new ToolStripMenuItem();
+		this.scrollLineDownMenuItem = new ToolStripMenuItem();
+		this.scrollPageUpMenuItem = new ToolStripMenuItem();
+		this.scrollPageDownMenuItem = new ToolStripMenuItem();
+		this.historyUpMenuItem = new ToolStripMenuItem();
+		this.historyDownMenuItem = new ToolStripMenuItem();
 		this.SuspendLayout();
 		this.fileMenu.Text = "&File";
 		this.openMenuItem.Text = "&Open...";
@@ -2017,6 +2059,40 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.oeq.Text = "Input 2";
 		this.odw.Text = "I1";
 		this.oec.Text = "I2";
+		this.testDrillMenuItem.Text = "Drill square";
+		this.testDrillMenuItem.Click += new EventHandler(this.GenerateDrillProgram);
+		this.testFacingMenuItem.Text = "Facing passes";
+		this.testFacingMenuItem.Click += new EventHandler(this.GenerateFacingProgram);
+		this.testFrameMenuItem.Text = "Frame";
+		this.testFrameMenuItem.Click += new EventHandler(this.GenerateFrameProgram);
+		this.testCircleProgramMenuItem.Text = "Circle";
+		this.testCircleProgramMenuItem.Click += new EventHandler(this.GenerateCircleProgram);
+		this.testCornerMenuItem.Text = "Corners";
+		this.testCornerMenuItem.Click += new EventHandler(this.GenerateCornerProgram);
+		this.testBoundsMenuItem.Text = "Bounds";
+		this.testBoundsMenuItem.Click += new EventHandler(this.GenerateBoundsProgram);
+		this.testMeshMenuItem.Text = "Mesh";
+		this.testMeshMenuItem.Click += new EventHandler(this.GenerateMeshProgram);
+		this.testTextMenuItem.Text = "Text";
+		this.testTextMenuItem.Click += new EventHandler(this.GenerateTextProgram);
+		this.testRandomMenuItem.Text = "Random layout";
+		this.testRandomMenuItem.Click += new EventHandler(this.SendHomeCommand);
+		this.outputSelfTestMenuItem.Text = "Output self-test";
+		this.outputSelfTestMenuItem.Click += new EventHandler(this.RunSpindleSelfTest);
+		this.stlSliceTestMenuItem.Text = "STL slice test";
+		this.stlSliceTestMenuItem.Click += new EventHandler(this.RunProbeCycle);
+		this.scrollLineUpMenuItem.Text = "Scroll line up";
+		this.scrollLineUpMenuItem.Click += new EventHandler(this.ScrollLineUp);
+		this.scrollLineDownMenuItem.Text = "Scroll line down";
+		this.scrollLineDownMenuItem.Click += new EventHandler(this.ScrollLineDown);
+		this.scrollPageUpMenuItem.Text = "Scroll page up";
+		this.scrollPageUpMenuItem.Click += new EventHandler(this.ScrollPageUp);
+		this.scrollPageDownMenuItem.Text = "Scroll page down";
+		this.scrollPageDownMenuItem.Click += new EventHandler(this.ScrollPageDown);
+		this.historyUpMenuItem.Text = "Previous command";
+		this.historyUpMenuItem.Click += new EventHandler(this.NavigateHistoryUp);
+		this.historyDownMenuItem.Text = "Next command";
+		this.historyDownMenuItem.Click += new EventHandler(this.NavigateHistoryDown);
 		this.toolStripContainer.Dock = DockStyle.Fill;
 		this.toolStripContainer.TopToolStripPanel.Controls.Add(this.topToolBarThird);
 		this.toolStripContainer.TopToolStripPanel.Controls.Add(this.topToolBarSecond);
@@ -2036,12 +2112,24 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.padPanelLeft.Width = 4;
 		this.padPanelRight.Dock = DockStyle.Right;
 		this.padPanelRight.Width = 260;
-		this.padPanelRight.Controls.Add(this.infoList);
-		this.padPanelRight.Controls.Add(this.summaryListView);
+		this.padPanelRight.Controls.Add(this.viewPanel);
 		this.padPanelRight.Controls.Add(this.optionsPanel);
+		this.padPanelRight.Controls.Add(this.toolPanel);
+		this.padPanelRight.Controls.Add(this.navigationBar);
 		this.padPanelRight.Controls.Add(this.onv);
+		this.viewPanel.Dock = DockStyle.Fill;
+		this.toolPanel.Dock = DockStyle.Top;
+		this.navigationBar.Dock = DockStyle.Top;
 		this.mainPanel.Dock = DockStyle.Fill;
-		this.mainPanel.Controls.Add(this.splitContainer);
+		this.mainPanel.Controls.Add(this.fillPanel);
+		this.mainPanel.Controls.Add(this.scriptPanel);
+		this.mainPanel.Controls.Add(this.helpPanel);
+		this.mainPanel.Controls.Add(this.viewMode);
+		this.viewMode.Dock = DockStyle.Bottom;
+		this.viewMode.ModeChanged += new ViewModeHost.ModeChangedHandler(this.ApplyViewMode);
+		this.fillPanel.Controls.Add(this.splitContainer);
+		this.scriptPanel.Controls.Add(this.infoList);
+		this.helpPanel.Controls.Add(this.summaryListView);
 		this.splitContainer.Dock = DockStyle.Fill;
 		this.splitContainer.Orientation = Orientation.Horizontal;
 		this.splitContainer.Panel1.Controls.Add(this.viewport);
@@ -2049,19 +2137,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.splitContainer.Panel2.Controls.Add(this.scrollBar);
 		this.splitContainer.Panel2.Controls.Add(this.searchBox);
 		this.viewport.Dock = DockStyle.Fill;
+		this.viewport.Controls.Add(this.MachineView);
 		this.viewport.Controls.Add(this.overlayPanel);
-		this.viewport.Controls.Add(this.scriptPanel);
-		this.viewport.Controls.Add(this.helpPanel);
-		this.viewport.Controls.Add(this.fillPanel);
+		this.MachineView.Dock = DockStyle.Fill;
 		this.overlayPanel.Dock = DockStyle.Top;
-		this.overlayPanel.Height = 24;
+		this.overlayPanel.Height = 34;
+		this.overlayPanel.Controls.Add(this.spindleSpeedBar);
 		this.overlayPanel.Controls.Add(this.speedScrollBar);
-		this.speedScrollBar.Dock = DockStyle.Fill;
+		this.speedScrollBar.Dock = DockStyle.Top;
 		this.speedScrollBar.Maximum = 200;
 		this.speedScrollBar.Value = 100;
+		this.spindleSpeedBar.Dock = DockStyle.Top;
+		this.spindleSpeedBar.Maximum = 100;
+		this.spindleSpeedBar.Value = 50;
 		this.scriptPanel.Visible = false;
 		this.helpPanel.Visible = false;
-		this.fillPanel.Visible = false;
 		this.fileList.Dock = DockStyle.Fill;
 		this.fileList.View = View.Details;
 		this.fileList.VirtualMode = true;
@@ -2082,6 +2172,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.scrollBar.Dock = DockStyle.Right;
 		this.scrollBar.Scroll += new ScrollEventHandler(this.OnScrollMoved);
 		this.scrollBar.ValueChanged += new EventHandler(this.OnScrollValueChanged);
+		this.scrollBar.MouseCaptureChanged += new EventHandler(this.SyncScrollPosition);
 		this.searchBox.Dock = DockStyle.Bottom;
 		this.searchBox.KeyPress += new KeyPressEventHandler(this.FilterDecimalKey);
 		this.searchBox.KeyDown += new KeyEventHandler(this.HandleCommandKey);
@@ -2109,8 +2200,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.jogCheckBox.Text = "Jog";
 		this.jogCheckBox.CheckedChanged += new EventHandler(this.OnJogCheckedChanged);
 		this.setOffsetCheckBox.Text = "Offset";
-		this.summaryListView.Dock = DockStyle.Top;
-		this.summaryListView.Height = 220;
+		this.summaryListView.Dock = DockStyle.Fill;
 		this.summaryListView.View = View.Details;
 		this.summaryListView.HeaderStyle = ColumnHeaderStyle.None;
 		this.summaryListView.Columns.AddRange(new ColumnHeader[] { this.summaryNameColumn, this.summaryValueColumn });
@@ -2203,7 +2293,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.newProgramMenuItem,
 					new ToolStripSeparator(),
 					this.editorMenuItem,
-					this.feedRatesMenuItem
+					this.feedRatesMenuItem,
+					this.historyUpMenuItem,
+					this.historyDownMenuItem
 				});
 		this.editorMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 					this.editGCodeMenuItem
@@ -2381,7 +2473,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.miWindowGcodePageUp,
 					this.miWindowGcodePageDown,
 					this.miWindowGcodeXNextLine,
-					this.miWindowGcodeXPrevLine
+					this.miWindowGcodeXPrevLine,
+					new ToolStripSeparator(),
+					this.scrollLineUpMenuItem,
+					this.scrollLineDownMenuItem,
+					this.scrollPageUpMenuItem,
+					this.scrollPageDownMenuItem
 				});
 		this.transformMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.ChangeSettingsMenu,
@@ -2572,7 +2669,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 				});
 		this.utilitiesMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.drawingMenu,
-					this.exportSamplesMenu
+					this.exportSamplesMenu,
+					this.outputSelfTestMenuItem,
+					this.stlSliceTestMenuItem
 				});
 		this.drawingMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.testSquareMenuItem,
@@ -2611,7 +2710,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.testRectangle30MenuItem,
 					this.testHLineMenuItem,
 					this.testVLineMenuItem,
-					this.testWheelMenuItem
+					this.testWheelMenuItem,
+					new ToolStripSeparator(),
+					this.testDrillMenuItem,
+					this.testFacingMenuItem,
+					this.testFrameMenuItem,
+					this.testCircleProgramMenuItem,
+					this.testCornerMenuItem,
+					this.testBoundsMenuItem,
+					this.testMeshMenuItem,
+					this.testTextMenuItem,
+					this.testRandomMenuItem
 				});
 		this.exportSamplesMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.sampleMenuItem1,

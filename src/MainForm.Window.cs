@@ -1,0 +1,265 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using CncMachine;
+
+public sealed partial class MainForm : Form
+{
+	private readonly Drive drive = Drive.GetInstance();
+	private SpeedProvider speedProvider;
+	private JogWindow jogWindow;
+	private object pgz;
+
+	public MainForm()
+	{
+		this.InitializeComponent();
+		this.speedProvider = new SpeedProvider(this.spindleSpeedBar);
+		this.jogWindow = new JogWindow();
+		this.secondaryPanel = this.jogWindow.GetPad();
+		AppContext.SetMainForm(this);
+	}
+
+	private void OpenFileClick(object sender, EventArgs e)
+	{
+		if (!string.IsNullOrEmpty(AppSettings.Current().LastFileOpen) && Directory.Exists(Path.GetDirectoryName(AppSettings.Current().LastFileOpen)))
+		{
+			this.openFileDialog.InitialDirectory = Path.GetDirectoryName(AppSettings.Current().LastFileOpen);
+		}
+		if (this.openFileDialog.ShowDialog(this) == DialogResult.OK)
+		{
+			this.OpenFile(this.openFileDialog.FileName, null, false, EncodingMode.Default);
+		}
+	}
+
+	private void OpenRecentFile(object sender, EventArgs e)
+	{
+		string path = ((ToolStripItem)sender).Tag as string;
+		if (path != null)
+		{
+			this.OpenFile(path, null, false, EncodingMode.Default);
+		}
+	}
+
+	/// <summary>
+	/// Looks for the board again: the connection is closed and opened anew.
+	/// </summary>
+	private void RunSetup()
+	{
+		AppContext.GetConnection().Close();
+		AppContext.GetConnection().Reopen();
+	}
+
+	private bool IsDeviceConnected()
+	{
+		return AppContext.GetDevice().IsConnected();
+	}
+
+	/// <summary>
+	/// Reads the board's state into the window; with reinitialize the board is set up again first.
+	/// </summary>
+	private void UpdateDeviceState(bool reinitialize)
+	{
+		if (reinitialize)
+		{
+			this.ReinitializeDevice();
+		}
+		this.RefreshMachineState();
+	}
+
+	private void phn(bool reinitialize) { UpdateDeviceState(reinitialize); }
+
+	/// <summary>
+	/// The answer of the pause dialog: continue resumes the job, abort stops it, pause keeps it
+	/// paused.
+	/// </summary>
+	private void phn(object sender, FormClosingEventArgs e)
+	{
+		if (this.pdy.IsDeclined())
+		{
+			AppContext.GetController().Resume();
+		}
+		else if (this.pdy.IsAborted())
+		{
+			AppContext.GetController().Halt(false, false);
+		}
+	}
+
+	/// <summary>
+	/// Whether the machine has a tool sensor to probe with.
+	/// </summary>
+	private bool ykz()
+	{
+		return AppSettings.Current().ToolSensor_Enabled;
+	}
+
+	/// <summary>
+	/// The board is registered for this program when its activation stamp is the one this build
+	/// expects. An unregistered board runs at most 25 moves.
+	/// </summary>
+	private bool IsRegistered()
+	{
+		return AppSettings.GetActivationDate() == AppSettings.GetExpectedActivationDate();
+	}
+
+	private bool IsTimingReliable() { return IsRegistered(); }
+
+	private bool IsProgramEndReached() { return IsRegistered(); }
+
+	/// <summary>
+	/// Tells that the board carries no activation for this program.
+	/// </summary>
+	private void ShowLicenseNotice(string detail)
+	{
+		string message = "The controller is not activated for this program. Runs are limited to 25 moves.";
+		if (!string.IsNullOrEmpty(detail))
+		{
+			message = message + Environment.NewLine + detail;
+		}
+		MessageDialog.Show(this, message, AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information, true);
+	}
+
+	private void ShowStopMessage(string text)
+	{
+		MessageDialog.Show(this, text ?? "The program stopped before its end.", AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information, true);
+	}
+
+	private void ShowMessage(string text)
+	{
+		MessageDialog.Show(this, text, AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information, true);
+	}
+
+	/// <summary>
+	/// The update check has no update source here: it only records when it ran.
+	/// </summary>
+	private void CheckForUpdates(object interactive)
+	{
+		AppSettings.Current().LastCheckUpdate = DateTime.Now;
+	}
+
+	/// <summary>
+	/// Reads the machine records kept beside the program, if there are any.
+	/// </summary>
+	private SecureRecordList LoadProject()
+	{
+		SecureRecordList records = new SecureRecordList();
+		string path = AppContext.GetAppDirectory() + AppContext.GetAppName() + StringTable.Get(1491352067);
+		if (File.Exists(path))
+		{
+			using (ArchiveReader reader = new ArchiveReader(path, ArchiveReader.ArchiveMode.Read, null))
+			{
+				foreach (byte[] data in reader.ReadAll().Values)
+				{
+					SecureRecord record = SecureRecord.FromBytes(data);
+					if (!record.IsNew && !records.ContainsRecord(record))
+					{
+						records.Add(record);
+					}
+				}
+			}
+		}
+		return records;
+	}
+
+	/// <summary>
+	/// Puts the window back where the settings saved it.
+	/// </summary>
+	private void RestoreWindowLayout()
+	{
+		Setting settings = AppSettings.Current();
+		if (settings.DisplayPosWidth > 0 && settings.DisplayPosHeight > 0)
+		{
+			this.StartPosition = FormStartPosition.Manual;
+			this.Bounds = new System.Drawing.Rectangle(settings.DisplayPosLeft, settings.DisplayPosTop, settings.DisplayPosWidth, settings.DisplayPosHeight);
+		}
+		if (settings.DisplayPosState == (int)FormWindowState.Maximized)
+		{
+			this.WindowState = FormWindowState.Maximized;
+		}
+		this.splitContainer.Orientation = settings.DisplayOrientation;
+	}
+
+	/// <summary>
+	/// Fills the menus that come from the settings: recent files, materials and tools.
+	/// </summary>
+	private void LoadStartupState()
+	{
+		this.UpdateRecentFilesMenu();
+		this.HandleSettingsChanged(null, EventArgs.Empty);
+	}
+
+	private void HandleSettingsChanged(object sender, EventArgs e)
+	{
+		this.UpdateMaterialMenu();
+		this.UpdateToolMenus();
+		this.UpdateMenuState();
+	}
+
+	private void JogWindowVisibleChanged(object sender, EventArgs e)
+	{
+		this.jogWindowMenuItem.Checked = this.jogWindow.GetWindow().Visible;
+		AppSettings.Current().DisplayWindowJogVisible = this.jogWindow.GetWindow().Visible;
+	}
+
+	private void JogWindowChanged(object sender, EventArgs e)
+	{
+		AppSettings.Current().DisplayWindowJogX = this.jogWindow.GetWindow().Left;
+		AppSettings.Current().DisplayWindowJogY = this.jogWindow.GetWindow().Top;
+	}
+
+	private void OnJogCheckedChanged(object sender, EventArgs e)
+	{
+		AppSettings.SetJogEnabled(this.jogCheckBox.Checked);
+		this.toolPanel.GetJogPanel().SetEnabled(!AppSettings.IsJogEnabled());
+	}
+
+	/// <summary>
+	/// The tool strips wrap anew for the window's new size.
+	/// </summary>
+	private void UpdateLayout()
+	{
+		this.LayoutToolStrips(false, false);
+	}
+
+	/// <summary>
+	/// A strip moved by hand keeps its place until the next resize lays the strips out again.
+	/// </summary>
+	private void OnToolStripLocationChanged(object sender, EventArgs e)
+	{
+		this.IsLayoutPending = true;
+	}
+
+	private RegistryKey OpenRegistryKey()
+	{
+		return Registry.CurrentUser.OpenSubKey("Software\\" + AppContext.GetAppName());
+	}
+
+	/// <summary>
+	/// One test move of the 1000-move program: 10 units along X and back at the given feed.
+	/// </summary>
+	private void WriteTestMove(StreamWriter writer, double feed)
+	{
+		writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "G1 X10 F{0:0.###}", feed));
+		writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "G1 X0 F{0:0.###}", feed));
+	}
+
+	/// <summary>
+	/// One facing pass over width by height in the given units: the unit word, then rows along X
+	/// one unit apart, alternating direction, at Z 0.
+	/// </summary>
+	private void WriteFacingPass(StreamWriter writer, double width, double height, AxisMapper.UNITS units)
+	{
+		writer.WriteLine(units == AxisMapper.UNITS.INCH ? "G20" : "G21");
+		writer.WriteLine("G0 X0 Y0 Z0");
+		for (int row = 0; row <= (int)height; row++)
+		{
+			double x = row % 2 == 0 ? width : 0.0;
+			writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "G1 X{0:0.###} Y{1:0.###}", x, (double)row));
+			if (row < (int)height)
+			{
+				writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "G1 Y{0:0.###}", (double)(row + 1)));
+			}
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// A captioned value box of the main window (the feed and the tool readouts). The box is reached
+/// through tap(), its normal colour through yui(); a jog pad placed inside the panel is reached
+/// through GetJogPanel().
+/// </summary>
+public sealed class ValuePanel : UserControl
+{
+	private readonly Label caption;
+	private readonly TextBox box;
+	private readonly Color normalBackColor;
+
+	public ValuePanel(string captionText)
+	{
+		this.caption = new Label();
+		this.box = new TextBox();
+		this.caption.Text = captionText;
+		this.caption.Dock = DockStyle.Left;
+		this.caption.Width = 60;
+		this.caption.TextAlign = ContentAlignment.MiddleLeft;
+		this.box.Dock = DockStyle.Fill;
+		this.Controls.Add(this.box);
+		this.Controls.Add(this.caption);
+		this.Height = this.box.Height + 4;
+		this.normalBackColor = this.box.BackColor;
+	}
+
+	public TextBox tap()
+	{
+		return this.box;
+	}
+
+	public Color yui()
+	{
+		return this.normalBackColor;
+	}
+
+	public override string Text
+	{
+		get { return this.box.Text; }
+		set { this.box.Text = value; }
+	}
+
+	/// <summary>
+	/// Shows the caption beside the box, or the box alone.
+	/// </summary>
+	public void SetExpanded(bool expanded)
+	{
+		this.caption.Visible = expanded;
+	}
+
+	public JoystickPad GetJogPanel()
+	{
+		foreach (Control control in this.Parent.Controls)
+		{
+			JoystickPad pad = control as JoystickPad;
+			if (pad != null)
+			{
+				return pad;
+			}
+		}
+		return null;
+	}
+}
