@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using CncMachine;
 
-public sealed class AxisScrollPanel : UserControl
+public sealed partial class AxisScrollPanel : UserControl
 {
 	protected override void OnSizeChanged(EventArgs e)
 	{
