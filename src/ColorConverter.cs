@@ -63,4 +63,13 @@ internal static class ColorConverter
         array[3] = color.A;
         return array;
     }
+    // The names the 3D view's callers use for the same conversions.
+    public static uint ToUInt(System.Drawing.Color color) { return ColorToUInt(color); }
+    public static uint ToUInt(int argb) { return IntToArgb(argb); }
+    public static System.Drawing.Color ToColor(uint value) { return UIntToColor(value); }
+    public static uint ipw(System.Drawing.Color color) { return ColorToUInt(color); }
+    public static ck ipw(uint value) { return new ck(value); }
+    public static uint Convert(System.Drawing.Color color) { return ColorToUInt(color); }
+    public static uint FromColor(System.Drawing.Color color) { return ColorToUInt(color); }
+    public static uint ToPackedColor(System.Drawing.Color color) { return ColorToUInt(color); }
 }

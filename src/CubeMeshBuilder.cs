@@ -6,7 +6,7 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
     }
     public void BuildBoxMesh(float halfWidth, float halfHeight, float halfDepth, CubeMeshBuilder.DetailLevel detail, float radius, System.Drawing.Color color, string name)
     {
-        grn();
+        Reset();
         grc = true;
         grd = ((FillMode)(2));
         gri = ((CullMode)(4));

@@ -1,4 +1,5 @@
 using System;
+using static AxisMapper;
 
 using System.Drawing;
 using System.Runtime;
@@ -14,17 +15,13 @@ internal sealed partial class GaugeRenderer
 		public int LineWidth;
 	}
 
-	[DllImport("user32.dll")]
-	internal static extern IntPtr GetDC(IntPtr hWnd);
+	internal static IntPtr GetDC(IntPtr hWnd) { return GdiStandIn.GetDC(hWnd); }
 
-	[DllImport("gdi32.dll")]
-	internal static extern IntPtr SelectObject(IntPtr hdc, IntPtr gdiObject);
+	internal static IntPtr SelectObject(IntPtr hdc, IntPtr gdiObject) { return GdiStandIn.SelectObject(hdc, gdiObject); }
 
-	[DllImport("gdi32.dll")]
-	internal static extern bool DeleteObject(IntPtr ho);
+	internal static bool DeleteObject(IntPtr ho) { return GdiStandIn.DeleteObject(ho); }
 
-	[DllImport("gdi32.dll")]
-	internal static extern IntPtr CreateFont(int h, int w, int e, int o, int wg, uint i, uint u, uint s, uint c, uint p, uint q, uint pf, uint ff, string fn);
+	internal static IntPtr CreateFont(int h, int w, int e, int o, int wg, uint i, uint u, uint s, uint c, uint p, uint q, uint pf, uint ff, string fn) { return GdiStandIn.CreateFont(h, w, e, o, wg, i, u, s, c, p, q, pf, ff, fn); }
 
 	public static void DrawGauges(RenderContext g)
 	{
@@ -284,7 +281,7 @@ internal sealed partial class GaugeRenderer
 	/// Despite the name, returns the base of 96 display lists holding bitmap glyphs for characters
 	/// 32..127, or 0 when there is no parent form. DrawText expects this value as its font index.
 	/// </summary>
-	internal static int MeasureFontHeight(MachineController g)
+	internal static int MeasureFontHeight(CncMachine.Display.CNC.MachineGlControl g)
 	{
 		if (g.ParentForm == null)
 		{

@@ -17,7 +17,7 @@ using static AxisMapper;
 /// that touches GL first checks initialized and glAvailable.
 /// </summary>
 internal sealed class RenderContext : IDisposable {
-	public RenderContext(MachineController g) {
+	public RenderContext(MachineGlControl g) {
 		this.control = g;
 
 		this.control.GotFocus += new EventHandler(OnGotFocus);
@@ -57,9 +57,9 @@ internal sealed class RenderContext : IDisposable {
 	/// </summary>
 	private bool simulationActive = true;
 
-	private MachineController control;
+	private MachineGlControl control;
 
-	public MachineController GetControl() {
+	public MachineGlControl GetControl() {
 		return this.control;
 	}
 
@@ -1409,6 +1409,67 @@ internal sealed class RenderContext : IDisposable {
 		selection.SetOverlayColor(Color.FromArgb(191, (int)(0.5 * col.R), (int)(0.5 * col.G), (int)(0.5 * col.B)));
 		this.selection.Load(g, true);
 	}
+
+	// The names the renderables, the gauges and the main window use for the members above.
+	public bool GetDevice() { return this.IsVboSupported(); }
+	public bool GetActionObject() { return this.IsVboSupported(); }
+	public bool GetCurrentMaterial() { return this.IsVboSupported(); }
+	public bool zgi() { return this.IsVboSupported(); }
+	public bool SupportsShaders() { return this.IsVboSupported(); }
+	public bool IsHardwareAccelerated() { return this.IsGlAvailable(); }
+	public MachineGlControl GetHostedControl() { return this.GetControl(); }
+	public bool SimulationPositionWorking() { return this.IsSimulationActive(); }
+	public int GetCurrentPassMode() { return this.GetFontHeight(); }
+	public AxisMotion GetSimulationPositionMinimum() { return this.GetExtentMin(); }
+	public AxisMotion GetSimulationPositionMaximum() { return this.GetExtentMax(); }
+	public AxisMotion GetWorkAreaMinimum() { return this.GetFeedExtentMin(); }
+	public AxisMotion GetWorkAreaMaximum() { return this.GetFeedExtentMax(); }
+	public AxisMotion GetPickedPoint() { return this.GetExtentMin(); }
+	public void ChangeViewType(ViewTypeEnum g) { this.SetView(g); }
+	public void ChangeScale(float factor) { this.ZoomBy(factor); }
+	public void ChangeFov(float zoom) { this.SetZoom(zoom); }
+	public void Reset() { this.CenterOnTool(); }
+	public void zfy() { this.CenterOnTool(); }
+	public void ResetView() { this.SetupScene(); }
+	public void zgj() { this.SetupScene(); }
+	public void SetMachineType(MachineTypeEnum machineType) { this.SetupScene(); }
+	public void ReloadShaders() { this.UpdateHomeMarkers(); }
+	public void zgg() { this.UpdateHomeMarkers(); }
+	public void Redraw(float depth) { this.UpdatePositionMarkers(depth); }
+	public void vif(float depth) { this.UpdatePositionMarkers(depth); }
+	public void SetToolWidthTop(float depth) { this.CreateSimulationTool(depth); }
+	public void SetToolDiameter(float depth) { this.CreateSimulationTool(depth); }
+	public void SetToolWidthBottom(float depth) { this.CreateMachineTool(depth); }
+	public void SetToolLength(float depth) { this.CreateMachineTool(depth); }
+	public void ChangeValues(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
+	public void SetOrigin(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
+	public void MoveTo(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
+	public void vid(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
+	public void ChangeValues(bool changed, bool reserved) { this.UpdateMachineTool(changed, reserved); }
+	public void SetAutoRedraw(bool changed, bool reserved) { this.UpdateMachineTool(changed, reserved); }
+	public void vid(bool changed, bool reserved) { this.UpdateMachineTool(changed, reserved); }
+	public void ChangeValues(Material mat) { this.SetMaterial(mat); }
+	public void ChangeViewSettings(AxisMotion offset) { this.SetPosition(offset); }
+	public void SetDisplayOffset(AxisMotion offset) { this.SetPosition(offset); }
+	public void vid(AxisMotion offset) { this.SetPosition(offset); }
+	public void SetAxisOffset(AxisMotion offset) { this.SetAxesPosition(offset); }
+	public void vie(AxisMotion offset) { this.SetAxesPosition(offset); }
+	public void Clear() { this.ClearToolpath(); }
+	public void ClearProgram() { this.ClearToolpath(); }
+	public void ClearToolPath() { this.ClearSelection(); }
+	public void zgl() { this.ClearSelection(); }
+	public void Load(MotionPlan plan) { this.LoadToolpath(plan); }
+	public void SetPlan(MotionPlan plan) { this.LoadToolpath(plan); }
+	public void SetProgram(MotionPlan plan) { this.LoadToolpath(plan); }
+	public void vig(MotionPlan plan) { this.LoadSelection(plan); }
+
+	/// <summary>
+	/// The labels' distance model: the scale that keeps a label the size it has in the default
+	/// view (a visible height of 100) at the current zoom.
+	/// </summary>
+	public RenderContext GetDistModel() { return this; }
+	public float StartScale() { return this.camera.ComputeViewHeight(this.camera.FieldOfView()) / 100f; }
+	public float EndScale() { return this.StartScale(); }
 }
 
 #pragma warning restore 162

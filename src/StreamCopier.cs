@@ -283,7 +283,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
     /// </summary>
     public void RebuildGizmos()
     {
-        grn();
+        Reset();
 
         float d;
         float w;

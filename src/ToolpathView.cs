@@ -742,6 +742,14 @@ internal sealed partial class ToolpathView
             this.count = 0;
             this.vertices = new NativeBorderInfo[capacity];
         }
+
+        /// <summary>
+        /// Appends a vertex after the ones written so far.
+        /// </summary>
+        public void hmq(NativeBorderInfo vertex)
+        {
+            this.vertices[this.count++] = vertex;
+        }
     }
     private sealed class OverlayBuffer
     {

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 [Serializable]
 [StructLayout(LayoutKind.Sequential)]
-internal struct Vector3 : IEquatable<Vector3>
+internal partial struct Vector3 : IEquatable<Vector3>
 {
 	public float X;
 	public float Y;

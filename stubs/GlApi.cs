@@ -57,6 +57,16 @@ internal static class GlApi
     public static void vof(Vector3 vertex) { }
     public static void vod(Color color) { SetColor(color); }
     public static void vog(float width) { }
+    public static void vod(ck color) { }
+
+    // glNormal3, glPushMatrix / glPopMatrix, glTranslate, glRotate, glScale, glDrawElements
+    public static void Normal(Vector3 normal) { }
+    public static void PushMatrix() { }
+    public static void PopMatrix() { }
+    public static void Translate(Vector3 offset) { }
+    public static void Rotate(float degrees, float x, float y, float z) { }
+    public static void Scale(float x, float y, float z) { }
+    public static void DrawElements(CullMode mode, int count, uint[] indices) { }
 
     // glEnable / glDisable, glClearColor, glClear, glShadeModel, glPolygonMode, glMaterial
     public static void vof(GlCapability cap) { Enable(cap); }
