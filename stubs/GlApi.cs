@@ -2,7 +2,8 @@
 // lists, buffer objects, client arrays, materials, glReadPixels...). OpenGL cannot run here, so every
 // call is accepted and draws nothing. Queries answer as a driver that reports no version: integers
 // and strings come back 0 / empty, pixels read back unchanged, and names asked for (display lists,
-// buffers) are handed out counting up from 1, so the view takes its ordinary path.
+// buffers) are handed out counting up from 1, and a buffer's size is the size of the data last
+// stored into it, so the view takes its ordinary path.
 // The short names (voc, vod, ...) are the names the view's callers use for the same calls.
 using System;
 using System.Drawing;
@@ -10,6 +11,8 @@ using System.Drawing;
 internal static class GlApi
 {
     private static int lastName;
+    private static int boundBuffer;
+    private static readonly System.Collections.Generic.Dictionary<int, int> bufferSizes = new System.Collections.Generic.Dictionary<int, int>();
 
     private static int NextNames(int count)
     {
@@ -88,9 +91,9 @@ internal static class GlApi
     // buffer objects: glGenBuffers, glDeleteBuffers, glBindBuffer, glBufferData, glGetBufferParameter
     public static void voi(int n, out int buffer) { GenBuffers(n, out buffer); }
     public static void voc(int n, ref int buffer) { DeleteBuffers(n, ref buffer); }
-    public static void voc(yc target, int buffer) { }
-    public static void voc<T>(yc target, IntPtr size, T[] data, kd usage) where T : struct { }
-    public static void voc(yc target, xx name, out int value) { value = 0; }
+    public static void voc(yc target, int buffer) { boundBuffer = buffer; }
+    public static void voc<T>(yc target, IntPtr size, T[] data, kd usage) where T : struct { bufferSizes[boundBuffer] = (int)size; }
+    public static void voc(yc target, xx name, out int value) { bufferSizes.TryGetValue(boundBuffer, out value); }
 
     // client arrays: glEnableClientState, glDisableClientState, glVertexPointer, glColorPointer,
     // glNormalPointer, glPushClientAttrib / glPopClientAttrib, glDrawArrays

@@ -27,6 +27,19 @@ public class ViewTests
         return all;
     }
 
+    // The main window's view, 400 x 200 pixels, shown and initialized as at the program's start.
+    private static Form Show()
+    {
+        Form form = new Form();
+        MachineView view = new MachineView();
+        view.Dock = DockStyle.Fill;
+        form.ClientSize = new System.Drawing.Size(400, 200);
+        form.Controls.Add(view);
+        form.Show();
+        Assert.True(view.Renderer.Initialize());
+        return form;
+    }
+
     // A line then a clockwise arc become one line strip: the line's two ends, then points on the
     // arc's circle up to its end, each vertex tagged with the index of its move.
     [Fact]
@@ -35,27 +48,37 @@ public class ViewTests
         EncodingMode mode = EncodingMode.Default;
         string program = "G17 G90 G21\nG1 X10 Y0 F100\nG2 X20 Y0 I5 J0\n";
         Assert.True(AppContext.GetLoader().Load("view.nc", new MemoryStream(Encoding.ASCII.GetBytes(program)), AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
-        MachineView view = new MachineView();
-        view.Renderer.Clear();
-        view.Renderer.Load(AppContext.GetProgram());
-
-        List<NativeBorderInfo> vertices = Vertices(view.Renderer.GetToolpath());
-        uint line = vertices[0].Style;
-        Assert.Equal(new Vector3(0f, 0f, 0f), vertices[0].Handle);
-        Assert.Equal(new Vector3(10f, 0f, 0f), vertices[1].Handle);
-        Assert.Equal(line, vertices[1].Style);
-        Assert.True(vertices.Count > 10);
-        for (int i = 2; i < vertices.Count; i++)
+        using (Form form = Show())
         {
-            Assert.Equal(line + 1, vertices[i].Style);
-            Vector3 p = vertices[i].Handle;
-            Assert.Equal(5.0, Math.Sqrt(Math.Pow(p.X - 15.0, 2.0) + Math.Pow(p.Y, 2.0)), 3);
-            Assert.True(p.Y >= -1e-4);
+            MachineView view = (MachineView)form.Controls[0];
+            view.Renderer.Clear();
+            view.Renderer.Load(AppContext.GetProgram());
+
+            List<NativeBorderInfo> vertices = Vertices(view.Renderer.GetToolpath());
+            uint line = vertices[0].Style;
+            Assert.Equal(new Vector3(0f, 0f, 0f), vertices[0].Handle);
+            Assert.Equal(new Vector3(10f, 0f, 0f), vertices[1].Handle);
+            Assert.Equal(line, vertices[1].Style);
+            Assert.True(vertices.Count > 10);
+            for (int i = 2; i < vertices.Count; i++)
+        {
+                Assert.Equal(line + 1, vertices[i].Style);
+                Vector3 p = vertices[i].Handle;
+                Assert.Equal(5.0, Math.Sqrt(Math.Pow(p.X - 15.0, 2.0) + Math.Pow(p.Y, 2.0)), 3);
+                Assert.True(p.Y >= -1e-4);
+            }
+            Assert.Equal(new Vector3(20f, 0f, 0f), vertices[vertices.Count - 1].Handle);
+            // The extents box follows the program: X 0..20, Y 0..5 over the top of the arc.
+            Assert.Equal(20.0, view.Renderer.GetExtentMax().GetX(), 3);
+            Assert.Equal(5.0, view.Renderer.GetExtentMax().GetY(), 3);
+
+            // A frame with the toolpath draws through the GL layer without an error.
+            Control control = view.Renderer.GetControl();
+            using (System.Drawing.Graphics graphics = control.CreateGraphics())
+            {
+                typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new PaintEventArgs(graphics, control.ClientRectangle) });
+            }
         }
-        Assert.Equal(new Vector3(20f, 0f, 0f), vertices[vertices.Count - 1].Handle);
-        // The extents box follows the program: X 0..20, Y 0..5 over the top of the arc.
-        Assert.Equal(20.0, view.Renderer.GetExtentMax().GetX(), 3);
-        Assert.Equal(5.0, view.Renderer.GetExtentMax().GetY(), 3);
     }
 
     // On a 400 x 200 view showing a height of 100, a double-click 100 px right of the centre moves
@@ -63,14 +86,9 @@ public class ViewTests
     [Fact]
     public void DoubleClickCentresTheClickedPixel()
     {
-        using (Form form = new Form())
+        using (Form form = Show())
         {
-            MachineView view = new MachineView();
-            view.Dock = DockStyle.Fill;
-            form.ClientSize = new System.Drawing.Size(400, 200);
-            form.Controls.Add(view);
-            form.Show();
-            Assert.True(view.Renderer.Initialize());
+            MachineView view = (MachineView)form.Controls[0];
             int width, height;
             view.GetSize(out width, out height);
             Assert.Equal(400, width);
