@@ -1431,7 +1431,6 @@ internal sealed class RenderContext : IDisposable {
 	public void Reset() { this.CenterOnTool(); }
 	public void zfy() { this.CenterOnTool(); }
 	public void ResetView() { this.SetupScene(); }
-	public void zgj() { this.SetupScene(); }
 	public void SetMachineType(MachineTypeEnum machineType) { this.SetupScene(); }
 	public void ReloadShaders() { this.UpdateHomeMarkers(); }
 	public void zgg() { this.UpdateHomeMarkers(); }
@@ -1457,10 +1456,12 @@ internal sealed class RenderContext : IDisposable {
 	public void Clear() { this.ClearToolpath(); }
 	public void ClearProgram() { this.ClearToolpath(); }
 	public void ClearToolPath() { this.ClearSelection(); }
+	public void zgj() { this.ClearToolpath(); }
 	public void zgl() { this.ClearSelection(); }
 	public void Load(MotionPlan plan) { this.LoadToolpath(plan); }
 	public void SetPlan(MotionPlan plan) { this.LoadToolpath(plan); }
 	public void SetProgram(MotionPlan plan) { this.LoadToolpath(plan); }
+	public void vif(MotionPlan plan) { this.LoadToolpath(plan); }
 	public void vig(MotionPlan plan) { this.LoadSelection(plan); }
 
 	/// <summary>
