@@ -194,6 +194,7 @@ public static partial class AppSettings
     public static void SetAxisSpeed(CncMachine.VALUE value) { axisSpeed = value; }
     public static CncMachine.VALUE xvv() { return testDepth; }
     public static void SetTestDepth(CncMachine.VALUE value) { testDepth = value; }
+    public static void joy(CncMachine.VALUE value) { SetTestDepth(value); }
 
     // Spindle and outputs.
     public static AxisMapper.RotationDirection GetSpindleRotation() { return spindleDirection; }
