@@ -97,6 +97,26 @@ static partial class AppContext
         return expertMode;
     }
 
+    /// <summary>Forms are put into a language only when language tables have been loaded.</summary>
+    public static bool IsLocalizationEnabled()
+    {
+        return GetResourceCatalog().GetCodes().Count > 0;
+    }
+
+    /// <summary>The catalogue forms take their texts from.</summary>
+    public static ResourceCatalog GetFormBinderSource()
+    {
+        return GetResourceCatalog();
+    }
+
+    /// <summary>Whether the chosen language is written right to left.</summary>
+    public static bool IsRightToLeft()
+    {
+        int language = AppSettings.Current().LanguageIdx;
+        System.Collections.Generic.List<string> codes = GetResourceCatalog().GetCodes();
+        return language >= 0 && language < codes.Count && !string.IsNullOrEmpty(codes[language]) && new System.Globalization.CultureInfo(codes[language]).TextInfo.IsRightToLeft;
+    }
+
     // Names used by other callers for the same members.
     public static MotionPlan GetPlan() { return GetProgram(); }
     public static MotionPlan Program() { return GetProgram(); }
@@ -119,4 +139,27 @@ static partial class AppContext
     public static bool vkw() { return IsDebug(); }
     public static bool vkv() { return IsDebug(); }
     public static void vkv(string text) { Log(text); }
+    public static bool vky() { return IsLocalizationEnabled(); }
+    public static bool HasFormBinder() { return IsLocalizationEnabled(); }
+    public static bool IsSamePlan() { return IsLocalizationEnabled(); }
+    public static bool IsThemingEnabled() { return IsLocalizationEnabled(); }
+    public static bool HasFormBinding() { return IsLocalizationEnabled(); }
+    public static bool UseFormBinder() { return IsLocalizationEnabled(); }
+    public static bool UseFormBinding() { return IsLocalizationEnabled(); }
+    public static bool HasLayout() { return IsLocalizationEnabled(); }
+    public static bool HasTranslation() { return IsLocalizationEnabled(); }
+    public static bool IsTranslationEnabled() { return IsLocalizationEnabled(); }
+    public static bool ValidateLicense() { return IsLocalizationEnabled(); }
+    public static ResourceCatalog zhj() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetSpacePlan() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetTheme() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetFormBinding() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetCulture() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetFormSettings() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetBindingData() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetLayout() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetLayoutSource() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetTranslation() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetTranslationSource() { return GetFormBinderSource(); }
+    public static ResourceCatalog GetLanguageType() { return GetFormBinderSource(); }
 }
