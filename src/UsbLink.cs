@@ -18,6 +18,7 @@ internal sealed class UsbLink
     private HidEndpoint reader;
     private HidEndpoint writer;
     private bool open;
+    private readonly object transfer = new object();
 
     public bool Open()
     {
@@ -40,6 +41,12 @@ internal sealed class UsbLink
     }
 
     public void Close()
+    {
+        lock (transfer)
+            Release();
+    }
+
+    private void Release()
     {
         if (reader != null)
         {
@@ -79,10 +86,15 @@ internal sealed class UsbLink
         byte[] packet = new byte[ReportSize];
         Array.Copy(report, packet, Math.Min(report.Length, ReportSize));
         int transferred;
-        IoResult result = writer.Transfer(packet, 0, ReportSize, options.Timeout, out transferred);
-        if (result != IoResult.Success)
-            Close();
-        return result;
+        lock (transfer)
+        {
+            if (!open)
+                return IoResult.NotConnected;
+            IoResult result = writer.Transfer(packet, 0, ReportSize, options.Timeout, out transferred);
+            if (result != IoResult.Success)
+                Close();
+            return result;
+        }
     }
 
     public IoResult uum(byte[] report) { return Write(report); }
@@ -94,10 +106,15 @@ internal sealed class UsbLink
             return null;
         byte[] report = new byte[ReportSize];
         int transferred;
-        if (reader.Transfer(report, 0, ReportSize, options.Timeout, out transferred) != IoResult.Success || transferred == 0)
+        lock (transfer)
         {
-            Close();
-            return null;
+            if (!open)
+                return null;
+            if (reader.Transfer(report, 0, ReportSize, options.Timeout, out transferred) != IoResult.Success || transferred == 0)
+            {
+                Close();
+                return null;
+            }
         }
         watchdog.Reset();
         watchdog.Start();
