@@ -50,4 +50,15 @@ public class DeviceTests
         Assert.Equal(5d, position.GetY(), 6);
         Assert.Equal(-2d, position.GetZ(), 6);
     }
+
+    // The simulated board is unregistered: its polled activation stamp is DateTime.MinValue, so
+    // the stamps the run guard compares differ and a run is refused.
+    [Fact]
+    public void PolledStampOfTheUnregisteredBoardDoesNotMatchTheExpectedOne()
+    {
+        Connect();
+        Assert.Equal(DateTime.MinValue, AppSettings.GetActivationDate());
+        Assert.NotEqual(AppSettings.GetExpectedActivationDate(), AppSettings.GetActivationDate());
+        Assert.Equal(DeviceMode.MK2, AppSettings.GetDeviceMode());
+    }
 }
