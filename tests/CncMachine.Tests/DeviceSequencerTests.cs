@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Text;
+using CncMachine;
+using Xunit;
+using UNITS = AxisMapper.UNITS;
+using AxisMotion = AxisMapper.AxisMotion;
+
+/// <summary>
+/// Programs streamed to the simulated board by MotionSequencer, started the way RunProgram starts
+/// it once the activation check has passed.
+/// </summary>
+public class DeviceSequencerTests
+{
+    private static void ConnectAndOpen(string program)
+    {
+        Setting s = AppSettings.Current();
+        s.Axis1 = AxisEnum.X;
+        s.Axis2 = AxisEnum.Y;
+        s.Axis3 = AxisEnum.Z;
+        s.SetAxisNames();
+        s.Axis1StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
+        s.Axis2StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
+        s.Axis3StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
+        Assert.True(AppContext.GetDevice().Connect());
+        AppContext.GetController().SetPosition(new AxisMotion(UNITS.Millimeters), AxisMotion.ZeroOffset, false);
+        AppContext.GetController().Refresh(0);
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(AppContext.GetLoader().Load("test.nc", new MemoryStream(Encoding.ASCII.GetBytes(program)), AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
+    }
+
+    private static AxisMotion RunAndPoll(int limit)
+    {
+        AppContext.GetSequencer().Start(false, AppContext.GetProgram(), MotionSequencer.RunMode.Normal, limit, 1, 0, null, false, true, null, null);
+        Assert.True(AppContext.GetSequencer().WaitForIdle(10000));
+        for (int i = 0; i < 20 && !AppContext.GetController().IsIdle(); i++)
+            AppContext.GetController().Refresh(10);
+        AppContext.GetController().Refresh(0);
+        return AppSettings.GetMachinePosition();
+    }
+
+    [Fact]
+    public void ShortProgramEndsWithTheBoardAtItsEndPoint()
+    {
+        ConnectAndOpen("G21 G90\nG0 X10 Y0 Z5\nG1 Z-1 F100\nG1 X20 Y10\n");
+        AxisMotion end = RunAndPoll(-10);
+        Assert.Equal(20d, end.GetX(), 3);
+        Assert.Equal(10d, end.GetY(), 3);
+        Assert.Equal(-1d, end.GetZ(), 3);
+    }
+
+    // RunProgram passes 25 as the limit when timing is not reliable (unregistered): moves after
+    // the 25th are walked but not sent.
+    [Fact]
+    public void DemoLimitStopsSendingAfterTwentyFiveMoves()
+    {
+        StringBuilder program = new StringBuilder("G21 G90 F600\n");
+        for (int i = 1; i <= 30; i++)
+            program.Append("G1 X").Append(i).Append('\n');
+        ConnectAndOpen(program.ToString());
+        Assert.Equal(25d, RunAndPoll(25).GetX(), 3);
+    }
+}
