@@ -15,4 +15,16 @@ public static partial class AppContext
     public static ResourceCatalog GetLanguage() { return GetResourceCatalog(); }
     public static ResourceCatalog GetLocalizer() { return GetResourceCatalog(); }
     public static ResourceCatalog Languages() { return GetResourceCatalog(); }
+
+    private static readonly MachineSetup machineSetup = new MachineSetup();
+
+    /// <summary>
+    /// Reference points, work offsets and the active tool of the machine.
+    /// </summary>
+    public static MachineSetup GetMachineSetup()
+    {
+        return machineSetup;
+    }
+
+    public static MachineSetup zhh() { return GetMachineSetup(); }
 }
