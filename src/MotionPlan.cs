@@ -98,23 +98,24 @@ public sealed class MotionPlan
         return byLine.TryGetValue(line, out found) ? new List<Segment3>(found) : new List<Segment3>();
     }
 
-    /// <summary>Blocks of the list rows in indices (0-based rows, shifted by offset).</summary>
+    /// <summary>Blocks of the lines numbered by the list rows in indices plus offset.</summary>
     public List<Segment3> CollectMovesAtOffsets(ArrayList indices, int offset)
     {
         List<Segment3> result = new List<Segment3>();
         foreach (object index in indices)
         {
-            result.AddRange(GetMovesForLine(Convert.ToInt32(index) + offset + 1));
+            result.AddRange(GetMovesForLine(Convert.ToInt32(index) + offset));
         }
         return result;
     }
 
+    /// <summary>Number of the first line that holds a move, 0 when there is none.</summary>
     public int GetFirstLineNumber()
     {
         int first = 0;
         foreach (Segment3 segment in moves)
         {
-            if (segment.LineNumber > 0 && (first == 0 || segment.LineNumber < first))
+            if (segment.GetLinearMove() != null && segment.LineNumber > 0 && (first == 0 || segment.LineNumber < first))
             {
                 first = segment.LineNumber;
             }
