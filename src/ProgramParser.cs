@@ -61,6 +61,8 @@ public sealed class ProgramParser
     private int activeTool;
     private int selectedTool;
     private int toolRadiusCompensation;
+    private VALUE toolLength;
+    private VALUE toolRadius;
     private int coordinateSystem;
     private AxisMapper.AxisMotion position;
     private string fileName;
@@ -92,6 +94,8 @@ public sealed class ProgramParser
         activeTool = 0;
         selectedTool = 0;
         toolRadiusCompensation = 40;
+        toolLength = new VALUE(0.0, AxisMapper.UNITS.Millimeters);
+        toolRadius = new VALUE(0.0, AxisMapper.UNITS.Millimeters);
         coordinateSystem = 0;
         position = MotionPlan.InUnits(AxisMapper.AxisMotion.ZeroOffset, units);
     }
@@ -287,6 +291,8 @@ public sealed class ProgramParser
         segment.ActiveTool = activeTool;
         segment.SelectedTool = selectedTool;
         segment.ToolRadiusCompensation = toolRadiusCompensation;
+        segment.ToolLength = toolLength;
+        segment.ToolRadius = toolRadius;
         segment.CoordinateSystem = coordinateSystem;
         segment.LineNumber = line.GetNumber();
         segment.SyncLine = line.GetNumber();
@@ -357,7 +363,16 @@ public sealed class ProgramParser
             }
             else if (g == 40 || g == 41 || g == 42)
             {
+                // D names the tool whose radius is used; the tool in the spindle without it.
                 toolRadiusCompensation = (int)g;
+                toolRadius = g == 40 ? new VALUE(0.0, AxisMapper.UNITS.Millimeters) : AppSettings.Current().Tools.GetTool(words.TryGetValue('D', out value) ? (int)value : activeTool).Diameter / 2.0;
+            }
+            else if (g == 43 || g == 49)
+            {
+                // H names the tool whose length offset is used; the tool in the spindle without it.
+                int lengthTool = g == 49 ? 0 : words.TryGetValue('H', out value) ? (int)value : activeTool;
+                toolLength = g == 49 ? new VALUE(0.0, AxisMapper.UNITS.Millimeters) : AppSettings.Current().Tools.GetTool(lengthTool).ZOffset;
+                Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_TOOL_LENGTH_OFFSET).Parameter = new VALUE(lengthTool, AxisMapper.UNITS.None);
             }
             else if (g >= 54 && g <= 59)
             {
@@ -650,6 +665,9 @@ public sealed class ProgramParser
                 break;
             case AxisMapper.MachineCommand.PROGRAM_END:
                 code = "M2";
+                break;
+            case AxisMapper.MachineCommand.SET_TOOL_LENGTH_OFFSET:
+                code = block.Parameter.Number > 0.0 ? "G43 H" + Number(block.Parameter.Number) : "G49";
                 break;
             case AxisMapper.MachineCommand.SET_ORIGIN_OFFSET:
                 code = "G92";
