@@ -255,7 +255,7 @@ public sealed class ProgramParser
     }
 
     private static readonly double[] KnownG = { 0, 1, 2, 3, 4, 17, 18, 19, 20, 21, 40, 41, 42, 43, 49, 54, 55, 56, 57, 58, 59, 90, 91, 90.1, 91.1, 92, 94 };
-    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30 };
+    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30, 62, 63, 64, 65 };
 
     private static string Check(Dictionary<char, double> words, List<double> gCodes, List<int> mCodes)
     {
@@ -344,6 +344,20 @@ public sealed class ProgramParser
         {
             Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FLOOD).Parameter = new VALUE(mCodes.Contains(8) ? 1.0 : 0.0, AxisMapper.UNITS.None);
         }
+        // M62/M63 switch output P on/off with the motion, M64/M65 at once; a Q value goes with it.
+        foreach (int m in mCodes)
+        {
+            if (m >= 62 && m <= 65)
+            {
+                Segment3 output = Add(plan, line, text, comment, m <= 63 ? AxisMapper.MachineCommand.SET_OUTPUT1 : AxisMapper.MachineCommand.SET_OUTPUT2);
+                output.OutputNumber = new VALUE(words.TryGetValue('P', out value) ? value : 0.0, AxisMapper.UNITS.None);
+                output.OutputValue = new VALUE(m == 62 || m == 64 ? 1.0 : 0.0, AxisMapper.UNITS.None);
+                if (words.TryGetValue('Q', out value))
+                {
+                    output.Data = new double[] { value };
+                }
+            }
+        }
         if (gCodes.Contains(4))
         {
             Add(plan, line, text, comment, AxisMapper.MachineCommand.DWELL).Parameter = new VALUE(words.TryGetValue('P', out value) ? value : 0.0, AxisMapper.UNITS.None);
@@ -402,16 +416,18 @@ public sealed class ProgramParser
             Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
         }
         bool hasAxis = false;
+        bool setPosition = gCodes.Contains(92);
         AxisMapper.AxisMotion target = position;
         for (int axis = 0; axis < AxisLetters.Length; axis++)
         {
             if (words.TryGetValue(AxisLetters[axis], out value))
             {
+                // G92 gives the position itself, whatever the distance mode.
                 hasAxis = true;
-                target = SetAxis(target, axis, positionMode == AxisMapper.PositionMode.Incremental ? GetAxis(target, axis) + value : value);
+                target = SetAxis(target, axis, positionMode == AxisMapper.PositionMode.Incremental && !setPosition ? GetAxis(target, axis) + value : value);
             }
         }
-        if (hasAxis && gCodes.Contains(92))
+        if (hasAxis && setPosition)
         {
             position = target;
             Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_ORIGIN_OFFSET);
@@ -665,6 +681,14 @@ public sealed class ProgramParser
                 break;
             case AxisMapper.MachineCommand.PROGRAM_END:
                 code = "M2";
+                break;
+            case AxisMapper.MachineCommand.SET_OUTPUT1:
+            case AxisMapper.MachineCommand.SET_OUTPUT2:
+                code = (block.GetCommand() == AxisMapper.MachineCommand.SET_OUTPUT1 ? (block.OutputValue.Number > 0.0 ? "M62" : "M63") : (block.OutputValue.Number > 0.0 ? "M64" : "M65")) + " P" + Number(block.OutputNumber.Number);
+                if (block.Data is double[])
+                {
+                    code += " Q" + Number(((double[])block.Data)[0]);
+                }
                 break;
             case AxisMapper.MachineCommand.SET_TOOL_LENGTH_OFFSET:
                 code = block.Parameter.Number > 0.0 ? "G43 H" + Number(block.Parameter.Number) : "G49";
