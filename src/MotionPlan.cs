@@ -23,6 +23,7 @@ public sealed class MotionPlan
     private double totalDistance;
     private double feedMinutes;
     private double rapidMinutes;
+    private double dwellMinutes;
 
     public MotionPlan()
     {
@@ -168,11 +169,16 @@ public sealed class MotionPlan
         double distance = 0.0;
         double feedTime = 0.0;
         double rapidTime = 0.0;
+        double dwellTime = 0.0;
         for (int index = 0; index < moves.Count; index++)
         {
             Segment3 segment = moves[index];
             segment.SegmentIndex = index;
             LinearMove move = segment.GetLinearMove();
+            if (segment.GetCommand() == AxisMapper.MachineCommand.DWELL)
+            {
+                dwellTime += segment.Length.Number / 60.0;
+            }
             if (move == null)
             {
                 continue;
@@ -218,6 +224,7 @@ public sealed class MotionPlan
         totalDistance = distance;
         feedMinutes = feedTime;
         rapidMinutes = rapidTime;
+        dwellMinutes = dwellTime;
     }
 
     /// <summary>
@@ -304,9 +311,10 @@ public sealed class MotionPlan
         return rapidMinutes;
     }
 
+    /// <summary>Minutes of the whole job: feed and rapid moves and dwells (P in seconds).</summary>
     public double GetJobMinutes()
     {
-        return feedMinutes + rapidMinutes;
+        return feedMinutes + rapidMinutes + dwellMinutes;
     }
 
     /// <summary>The move whose stretch of the path holds the given distance (mm) from the start.</summary>

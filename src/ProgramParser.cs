@@ -338,11 +338,11 @@ public sealed class ProgramParser
         }
         if (mCodes.Contains(7) || mCodes.Contains(9))
         {
-            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_MIST).Parameter = new VALUE(mCodes.Contains(7) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_MIST).OutputValue = new VALUE(mCodes.Contains(7) ? 1.0 : 0.0, AxisMapper.UNITS.None);
         }
         if (mCodes.Contains(8) || mCodes.Contains(9))
         {
-            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FLOOD).Parameter = new VALUE(mCodes.Contains(8) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FLOOD).OutputValue = new VALUE(mCodes.Contains(8) ? 1.0 : 0.0, AxisMapper.UNITS.None);
         }
         // M62/M63 switch output P on/off with the motion, M64/M65 at once; a Q value goes with it.
         foreach (int m in mCodes)
@@ -668,10 +668,10 @@ public sealed class ProgramParser
                 code = "M6";
                 break;
             case AxisMapper.MachineCommand.SET_MIST:
-                code = block.Parameter.Number != 0.0 ? "M7" : "M9";
+                code = block.OutputValue.Number != 0.0 ? "M7" : "M9";
                 break;
             case AxisMapper.MachineCommand.SET_FLOOD:
-                code = block.Parameter.Number != 0.0 ? "M8" : "M9";
+                code = block.OutputValue.Number != 0.0 ? "M8" : "M9";
                 break;
             case AxisMapper.MachineCommand.DWELL:
                 code = "G4 P" + Number(block.Parameter.Number);

@@ -149,10 +149,20 @@ public class Segment3
         return Source;
     }
 
-    /// <summary>Path length of the move (arc length for arcs), zero for other blocks.</summary>
+    /// <summary>
+    /// Path length of a move (arc length for arcs), the time (P) of a dwell, zero for other
+    /// blocks.
+    /// </summary>
     public VALUE Length
     {
-        get { return motion == null ? VALUE.Empty(AxisMapper.UNITS.Millimeters) : motion.GetTravel(); }
+        get
+        {
+            if (command == AxisMapper.MachineCommand.DWELL)
+            {
+                return Parameter;
+            }
+            return motion == null ? VALUE.Empty(AxisMapper.UNITS.Millimeters) : motion.GetTravel();
+        }
     }
 
     public VALUE FeedRate
