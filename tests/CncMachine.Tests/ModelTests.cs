@@ -231,4 +231,24 @@ public class ModelTests
         Assert.Equal(3.0, AppContext.GetProgram().GetMaximum().GetV(), 6);
         Assert.Equal(-1.0, AppContext.GetProgram().GetMinimum().GetW(), 6);
     }
+
+    // The step points of an arc (YZ plane here) stay on its circle and end at its end point.
+    [Fact]
+    public void ArcStepPointsFollowTheCircle()
+    {
+        EncodingMode mode = EncodingMode.Default;
+        Assert.True(Open("G19 G3 Y10 Z0 J5 K0\n", ref mode));
+        Segment3 arc = AppContext.GetProgram().GetMovesForLine(1).Find(segment => segment.GetArc() != null);
+        Assert.Equal(-5.0, AppContext.GetProgram().GetMinimum().GetZ(), 6);
+        PointCollection points = new PointCollection();
+        PointCollection.AddEdgePoints(arc, 100.0, points);
+        Assert.True(points.GetCount() > 100);
+        for (int index = 0; index < points.GetCount(); index++)
+        {
+            AxisMapper.AxisMotion point = points.GetPoint(index);
+            Assert.InRange(Math.Sqrt(Math.Pow(point.GetY() - 5.0, 2.0) + Math.Pow(point.GetZ(), 2.0)), 4.98, 5.02);
+        }
+        Assert.Equal(10.0, points.GetPoint(points.GetCount() - 1).GetY(), 6);
+        Assert.Equal(0.0, points.GetPoint(points.GetCount() - 1).GetZ(), 6);
+    }
 }
