@@ -19,6 +19,7 @@ internal sealed partial class MachineController
     private readonly object sync = new object();
     private readonly DeviceStatus status = new DeviceStatus();
     private System.Threading.Timer pollTimer;
+    private uint sentCount;
 
     public Delegate FinishedCallback;
     public Delegate ProgressCallback;
@@ -57,7 +58,8 @@ internal sealed partial class MachineController
             return;
         if (command.IsImmediate())
         {
-            AppContext.Connection().Write(packet);
+            if (AppContext.Connection().Write(packet) == IoResult.Success)
+                sentCount++;
             return;
         }
         lock (sync)
@@ -89,6 +91,7 @@ internal sealed partial class MachineController
                 if (AppContext.Connection().Write(pending.Peek()) != IoResult.Success)
                     return;
                 pending.Dequeue();
+                sentCount++;
                 status.FreeBuffer--;
             }
         }
@@ -130,11 +133,16 @@ internal sealed partial class MachineController
     {
         if (!IsConnected())
             return false;
-        byte[] report = AppContext.Connection().Read();
-        if (!status.Parse(report))
-            return false;
-        ApplyStatus(status);
-        Pump();
+        lock (sync)
+        {
+            byte[] report = AppContext.Connection().Read();
+            if (!status.Parse(report))
+                return false;
+            ApplyStatus(status);
+            // Packets still in the board's buffer are sent but not yet acknowledged.
+            AppSettings.SetPacketCounts(sentCount, sentCount - (uint)Math.Max(0, status.BufferSize - status.FreeBuffer));
+            Pump();
+        }
         AppContext.Events().RaiseRefresh(this);
         return true;
     }
