@@ -664,7 +664,9 @@ internal sealed class ContourTracer
 					edge = Edge.Bottom;
 					result.X = col + 1;
 					result.Y = bitmap.Height - row - 1;
+					return result;
 				}
+				edge = Edge.End;
 				return result;
 			case Edge.End:
 			default:
@@ -714,6 +716,9 @@ internal sealed class ContourTracer
 					row++;
 					result.X = col;
 					result.Y = bitmap.Height - row;
+				}
+				else {
+					edge = Edge.End;
 				}
 				break;
 			case Edge.Top:

@@ -161,4 +161,15 @@ public class ImporterTests
         }
         finally { File.Delete(path); }
     }
+    // An outline that ends on a pixel's left edge used to keep tracing that edge for ever.
+    [Fact]
+    public void ContourTracingEndsOnALeftEdge()
+    {
+        // White .## / ..# black.
+        var bitmap = new System.Drawing.Bitmap(3, 2, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+        foreach (var white in new[] { new System.Drawing.Point(0, 0), new System.Drawing.Point(0, 1), new System.Drawing.Point(1, 1) })
+            bitmap.SetPixel(white.X, white.Y, System.Drawing.Color.White);
+        var trace = System.Threading.Tasks.Task.Run(() => ContourTracer.TraceContours(new FitSettings(), bitmap, System.Drawing.Color.Empty));
+        Assert.True(trace.Wait(5000));
+    }
 }
