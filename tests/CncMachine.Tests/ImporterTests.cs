@@ -70,7 +70,7 @@ public class ImporterTests
     // Opens a Gerber file through the program loader (registered on AppContext's first use), in
     // engrave mode, and returns the lines listed. Own loader and documents: other tests use
     // AppContext's at the same time.
-    private static string[] OpenGerber(string gerber)
+    private static string[] OpenGerber(string gerber, RoutingModeEnum routingMode = RoutingModeEnum.Engrave)
     {
         string path = Path.GetTempFileName() + ".gbr";
         File.WriteAllText(path, gerber);
@@ -78,7 +78,7 @@ public class ImporterTests
         RoutingModeEnum routing = settings.GerberImport_RoutingMode;
         try
         {
-            settings.GerberImport_RoutingMode = RoutingModeEnum.Engrave;
+            settings.GerberImport_RoutingMode = routingMode;
             EncodingMode mode = EncodingMode.Default;
             AppContext.GetLoader();
             var lines = new LineDocument();
@@ -103,6 +103,15 @@ public class ImporterTests
         Assert.Contains("G1 X1 Y2", lines);
         Assert.Contains("G1 X3 Y3", lines);
         Assert.Equal("M2", lines[lines.Length - 1]);
+    }
+
+    // Isolation merges the copper outlines (Clipper2): with the stand-in no aperture can be defined,
+    // so the draws and the flash have no copper and only the program frame is written.
+    [Fact]
+    public void GerberIsolationWithoutAperturesCutsNothing()
+    {
+        string[] lines = OpenGerber("1491458133X0Y0D02*\n1491458133X10000Y0D01*\n1491458133X30000Y30000D03*\n", RoutingModeEnum.Isolation);
+        Assert.Equal(new[] { "(primary spindle speed)", "M447 P1000", "M2" }, lines);
     }
 
     // A coordinate that does not parse stops the import; with nothing parsed nothing is written.
