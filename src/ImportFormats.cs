@@ -6,7 +6,7 @@ using System.IO;
 /// Hands imported files to the program loader: each format's importer is registered by file
 /// extension in ProgramLoader.Importers and returns the G-code lines it writes.
 /// </summary>
-internal static class ImportFormats
+internal static partial class ImportFormats
 {
     public static bool Register()
     {
@@ -14,8 +14,12 @@ internal static class ImportFormats
         {
             ProgramLoader.Importers[extension] = ImportGerber;
         }
+        RegisterImages();
         return true;
     }
+
+    /// <summary>Registers the traced images (ImportFormats.Images.cs, with BitmapImportForm).</summary>
+    static partial void RegisterImages();
 
     /// <summary>A Gerber file becomes the isolation or engrave program GerberImporter writes.</summary>
     private static bool ImportGerber(ProgramLoader loader, string path, Stream stream, ref EncodingMode mode, List<string> lines)

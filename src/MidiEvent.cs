@@ -27,10 +27,6 @@ public class MidiEvent {
         tick = value;
     }
 
-    public long getTick() {
-        return tick;
-    }
-
     /// <summary>The status with the channel masked off for channel messages.</summary>
     public MidiStatus getEventType() {
         return status < 0xf0 ? (MidiStatus)(status & 0xf0) : (MidiStatus)status;
