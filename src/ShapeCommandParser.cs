@@ -207,8 +207,8 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
-            // The second polygon value is read as an integer and passed to the same setter as the
-            // first, and the third value is never scaled for inches.
+            // The second polygon value, the vertex count, is read as an integer (hst(int)), and the
+            // third, the rotation in degrees, is not scaled for inches.
             if (!MarkerScanner.oaq(line, position, ref intValue, ref position)) {
                 return 164;
             }
