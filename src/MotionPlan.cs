@@ -23,6 +23,7 @@ public sealed class MotionPlan
     private double totalDistance;
     private double feedMinutes;
     private double rapidMinutes;
+    private double dwellMinutes;
 
     public MotionPlan()
     {
@@ -98,23 +99,24 @@ public sealed class MotionPlan
         return byLine.TryGetValue(line, out found) ? new List<Segment3>(found) : new List<Segment3>();
     }
 
-    /// <summary>Blocks of the list rows in indices (0-based rows, shifted by offset).</summary>
+    /// <summary>Blocks of the lines numbered by the list rows in indices plus offset.</summary>
     public List<Segment3> CollectMovesAtOffsets(ArrayList indices, int offset)
     {
         List<Segment3> result = new List<Segment3>();
         foreach (object index in indices)
         {
-            result.AddRange(GetMovesForLine(Convert.ToInt32(index) + offset + 1));
+            result.AddRange(GetMovesForLine(Convert.ToInt32(index) + offset));
         }
         return result;
     }
 
+    /// <summary>Number of the first line that holds a move, 0 when there is none.</summary>
     public int GetFirstLineNumber()
     {
         int first = 0;
         foreach (Segment3 segment in moves)
         {
-            if (segment.LineNumber > 0 && (first == 0 || segment.LineNumber < first))
+            if (segment.GetLinearMove() != null && segment.LineNumber > 0 && (first == 0 || segment.LineNumber < first))
             {
                 first = segment.LineNumber;
             }
@@ -167,11 +169,16 @@ public sealed class MotionPlan
         double distance = 0.0;
         double feedTime = 0.0;
         double rapidTime = 0.0;
+        double dwellTime = 0.0;
         for (int index = 0; index < moves.Count; index++)
         {
             Segment3 segment = moves[index];
             segment.SegmentIndex = index;
             LinearMove move = segment.GetLinearMove();
+            if (segment.GetCommand() == AxisMapper.MachineCommand.DWELL)
+            {
+                dwellTime += segment.Length.Number / 60.0;
+            }
             if (move == null)
             {
                 continue;
@@ -217,6 +224,7 @@ public sealed class MotionPlan
         totalDistance = distance;
         feedMinutes = feedTime;
         rapidMinutes = rapidTime;
+        dwellMinutes = dwellTime;
     }
 
     /// <summary>
@@ -303,9 +311,10 @@ public sealed class MotionPlan
         return rapidMinutes;
     }
 
+    /// <summary>Minutes of the whole job: feed and rapid moves and dwells (P in seconds).</summary>
     public double GetJobMinutes()
     {
-        return feedMinutes + rapidMinutes;
+        return feedMinutes + rapidMinutes + dwellMinutes;
     }
 
     /// <summary>The move whose stretch of the path holds the given distance (mm) from the start.</summary>

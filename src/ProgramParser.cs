@@ -61,6 +61,8 @@ public sealed class ProgramParser
     private int activeTool;
     private int selectedTool;
     private int toolRadiusCompensation;
+    private VALUE toolLength;
+    private VALUE toolRadius;
     private int coordinateSystem;
     private AxisMapper.AxisMotion position;
     private string fileName;
@@ -92,6 +94,8 @@ public sealed class ProgramParser
         activeTool = 0;
         selectedTool = 0;
         toolRadiusCompensation = 40;
+        toolLength = new VALUE(0.0, AxisMapper.UNITS.Millimeters);
+        toolRadius = new VALUE(0.0, AxisMapper.UNITS.Millimeters);
         coordinateSystem = 0;
         position = MotionPlan.InUnits(AxisMapper.AxisMotion.ZeroOffset, units);
     }
@@ -251,7 +255,7 @@ public sealed class ProgramParser
     }
 
     private static readonly double[] KnownG = { 0, 1, 2, 3, 4, 17, 18, 19, 20, 21, 40, 41, 42, 43, 49, 54, 55, 56, 57, 58, 59, 90, 91, 90.1, 91.1, 92, 94 };
-    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30 };
+    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30, 62, 63, 64, 65 };
 
     private static string Check(Dictionary<char, double> words, List<double> gCodes, List<int> mCodes)
     {
@@ -287,6 +291,8 @@ public sealed class ProgramParser
         segment.ActiveTool = activeTool;
         segment.SelectedTool = selectedTool;
         segment.ToolRadiusCompensation = toolRadiusCompensation;
+        segment.ToolLength = toolLength;
+        segment.ToolRadius = toolRadius;
         segment.CoordinateSystem = coordinateSystem;
         segment.LineNumber = line.GetNumber();
         segment.SyncLine = line.GetNumber();
@@ -332,11 +338,25 @@ public sealed class ProgramParser
         }
         if (mCodes.Contains(7) || mCodes.Contains(9))
         {
-            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_MIST).Parameter = new VALUE(mCodes.Contains(7) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_MIST).OutputValue = new VALUE(mCodes.Contains(7) ? 1.0 : 0.0, AxisMapper.UNITS.None);
         }
         if (mCodes.Contains(8) || mCodes.Contains(9))
         {
-            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FLOOD).Parameter = new VALUE(mCodes.Contains(8) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+            Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FLOOD).OutputValue = new VALUE(mCodes.Contains(8) ? 1.0 : 0.0, AxisMapper.UNITS.None);
+        }
+        // M62/M63 switch output P on/off with the motion, M64/M65 at once; a Q value goes with it.
+        foreach (int m in mCodes)
+        {
+            if (m >= 62 && m <= 65)
+            {
+                Segment3 output = Add(plan, line, text, comment, m <= 63 ? AxisMapper.MachineCommand.SET_OUTPUT1 : AxisMapper.MachineCommand.SET_OUTPUT2);
+                output.OutputNumber = new VALUE(words.TryGetValue('P', out value) ? value : 0.0, AxisMapper.UNITS.None);
+                output.OutputValue = new VALUE(m == 62 || m == 64 ? 1.0 : 0.0, AxisMapper.UNITS.None);
+                if (words.TryGetValue('Q', out value))
+                {
+                    output.Data = new double[] { value };
+                }
+            }
         }
         if (gCodes.Contains(4))
         {
@@ -357,7 +377,16 @@ public sealed class ProgramParser
             }
             else if (g == 40 || g == 41 || g == 42)
             {
+                // D names the tool whose radius is used; the tool in the spindle without it.
                 toolRadiusCompensation = (int)g;
+                toolRadius = g == 40 ? new VALUE(0.0, AxisMapper.UNITS.Millimeters) : AppSettings.Current().Tools.GetTool(words.TryGetValue('D', out value) ? (int)value : activeTool).Diameter / 2.0;
+            }
+            else if (g == 43 || g == 49)
+            {
+                // H names the tool whose length offset is used; the tool in the spindle without it.
+                int lengthTool = g == 49 ? 0 : words.TryGetValue('H', out value) ? (int)value : activeTool;
+                toolLength = g == 49 ? new VALUE(0.0, AxisMapper.UNITS.Millimeters) : AppSettings.Current().Tools.GetTool(lengthTool).ZOffset;
+                Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_TOOL_LENGTH_OFFSET).Parameter = new VALUE(lengthTool, AxisMapper.UNITS.None);
             }
             else if (g >= 54 && g <= 59)
             {
@@ -387,16 +416,18 @@ public sealed class ProgramParser
             Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_FEED_RATE);
         }
         bool hasAxis = false;
+        bool setPosition = gCodes.Contains(92);
         AxisMapper.AxisMotion target = position;
         for (int axis = 0; axis < AxisLetters.Length; axis++)
         {
             if (words.TryGetValue(AxisLetters[axis], out value))
             {
+                // G92 gives the position itself, whatever the distance mode.
                 hasAxis = true;
-                target = SetAxis(target, axis, positionMode == AxisMapper.PositionMode.Incremental ? GetAxis(target, axis) + value : value);
+                target = SetAxis(target, axis, positionMode == AxisMapper.PositionMode.Incremental && !setPosition ? GetAxis(target, axis) + value : value);
             }
         }
-        if (hasAxis && gCodes.Contains(92))
+        if (hasAxis && setPosition)
         {
             position = target;
             Add(plan, line, text, comment, AxisMapper.MachineCommand.SET_ORIGIN_OFFSET);
@@ -637,10 +668,10 @@ public sealed class ProgramParser
                 code = "M6";
                 break;
             case AxisMapper.MachineCommand.SET_MIST:
-                code = block.Parameter.Number != 0.0 ? "M7" : "M9";
+                code = block.OutputValue.Number != 0.0 ? "M7" : "M9";
                 break;
             case AxisMapper.MachineCommand.SET_FLOOD:
-                code = block.Parameter.Number != 0.0 ? "M8" : "M9";
+                code = block.OutputValue.Number != 0.0 ? "M8" : "M9";
                 break;
             case AxisMapper.MachineCommand.DWELL:
                 code = "G4 P" + Number(block.Parameter.Number);
@@ -650,6 +681,17 @@ public sealed class ProgramParser
                 break;
             case AxisMapper.MachineCommand.PROGRAM_END:
                 code = "M2";
+                break;
+            case AxisMapper.MachineCommand.SET_OUTPUT1:
+            case AxisMapper.MachineCommand.SET_OUTPUT2:
+                code = (block.GetCommand() == AxisMapper.MachineCommand.SET_OUTPUT1 ? (block.OutputValue.Number > 0.0 ? "M62" : "M63") : (block.OutputValue.Number > 0.0 ? "M64" : "M65")) + " P" + Number(block.OutputNumber.Number);
+                if (block.Data is double[])
+                {
+                    code += " Q" + Number(((double[])block.Data)[0]);
+                }
+                break;
+            case AxisMapper.MachineCommand.SET_TOOL_LENGTH_OFFSET:
+                code = block.Parameter.Number > 0.0 ? "G43 H" + Number(block.Parameter.Number) : "G49";
                 break;
             case AxisMapper.MachineCommand.SET_ORIGIN_OFFSET:
                 code = "G92";
