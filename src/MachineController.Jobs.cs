@@ -63,4 +63,17 @@ internal sealed partial class MachineController
         outputs.GetSlots()[7] = enable ? OptionState.On : OptionState.Off;
         Send(outputs);
     }
+
+    /// <summary>Set while the movable tool sensor waits for its second touch.</summary>
+    public bool SensorArmed;
+
+    /// <summary>Set while a tool sensor cycle runs.</summary>
+    public bool SensorCycleActive;
+
+    /// <summary>After the transformation changed: the board gets the transformed jog vectors.</summary>
+    public void UpdateTransformation(bool send)
+    {
+        if (send)
+            Send(new TransformedJogPacket());
+    }
 }

@@ -51,6 +51,23 @@ public class DeviceTests
         Assert.Equal(-2d, position.GetZ(), 6);
     }
 
+    // A step jog on the X+ button: the project's jog packet carries the step count for the jog
+    // distance and the direction vector; the board moves X by that distance.
+    [Fact]
+    public void StepJogMovesTheBoardByTheJogDistance()
+    {
+        Connect();
+        AppContext.GetController().Jog(LayerMask.A2, new VALUE(600d, UNITS.Millimeters), new VALUE(2d, UNITS.Millimeters), true);
+
+        byte[] sent = SimulatedBoard.Instance.Received.Last(p => p[0] == (byte)CncCommand.CNCJog);
+        Assert.Equal(1, sent[5] & 1);
+        Assert.Equal(200, BitConverter.ToInt32(sent, 18));
+
+        AppContext.GetController().Refresh(0);
+        Assert.Equal(2d, AppSettings.GetMachinePosition().GetX(), 6);
+        Assert.Equal(0d, AppSettings.GetMachinePosition().GetY(), 6);
+    }
+
     // The simulated board is unregistered: its polled activation stamp is DateTime.MinValue, so
     // the stamps the run guard compares differ and a run is refused.
     [Fact]
