@@ -158,4 +158,24 @@ public class CoreTests
         Assert.Equal(0, rampSteps);
         Assert.Equal((uint)(0.676 * f * 0.01), delay);
     }
+
+    // Tool table lookups: an unknown number falls back to tool 0, or to a fresh tool when there is
+    // none; a cloned table has its own tools; the tool-change point is packed in millimetres.
+    [Fact]
+    public void ToolTableLookupAndClone()
+    {
+        var tools = new Tools();
+        Assert.NotNull(tools.GetTool(7));
+        Assert.Empty(tools);
+        var tool0 = new Tool { Number = 0, ToolChangeX = new VALUE(1, UNITS.Inches) };
+        tools.Add(tool0);
+        tools.Add(new Tool { Number = 2 });
+        Assert.Same(tool0, tools.GetTool(7));
+        Assert.Equal(2, tools.GetTool(2).Number);
+        Tools copy = tools.Clone();
+        copy[0].Number = 5;
+        Assert.Equal(0, tools[0].Number);
+        Assert.Equal(25.4, tool0.ToolChangePos.GetX(), 9);
+        Assert.Equal(UNITS.Millimeters, tool0.ToolChangePos.GetUnits());
+    }
 }
