@@ -303,6 +303,11 @@ public sealed partial class AxisMapper
 		public AxisScalar GetFirst() { return new AxisScalar(first.X, first.Y, first.Z, units); }
 		public AxisScalar GetSecond() { return new AxisScalar(second.X, second.Y, second.Z, units); }
 		public AxisScalar GetThird() { return new AxisScalar(third.X, third.Y, third.Z, units); }
+		/// <summary>
+		/// RenderContext's name for AddToFirstRow: the first row moved by an offset.
+		/// </summary>
+		public static AxisMotion TransformFirstAxisP(AxisMotion motion, AxisScalar offset) { return AddToFirstRow(motion, offset); }
+
 		public AxisScalar ToScalar() { return GetFirst(); }
 		public AxisScalar ToAxisScalar() { return GetFirst(); }
 		public AxisScalar XComponent() { return GetFirst(); }
