@@ -3,7 +3,7 @@
 // report is read, and answers with a 64-byte status report made from what it was sent: step
 // positions after moves, outputs, spindle/coolant, buffer room, last sync line. It is an
 // unregistered board: serial 0 and no activation stamp (DateTime.MinValue), so it passes no
-// licence check.
+// licence check. After the bootloader command (0xfd) it answers as the MK2 bootloader (mode 2).
 //
 // Status report: [0] 0x9e, [1] mode (0 MK1, 1 MK2, 2 MK2_boot), [2] flags (0x01 busy, 0x02 paused,
 // 0x04 e-stop, 0x08 spindle on, 0x10 flood, 0x20 mist), [3] control type, [4..5] free buffer,
@@ -37,6 +37,8 @@ internal sealed class SimulatedBoard
     public readonly Dictionary<byte, byte[]> SettingsBlocks = new Dictionary<byte, byte[]>();
 
     private readonly Queue<byte[]> queue = new Queue<byte[]>();
+    private byte[] bootReply;
+    private readonly Random keys = new Random(7);
     private readonly object sync = new object();
 
     public void Receive(byte[] packet)
@@ -44,8 +46,14 @@ internal sealed class SimulatedBoard
         lock (sync)
         {
             Received.Add(packet);
-            // Header byte 2 bit 0 marks an immediate command, run at once outside the buffer.
-            if ((packet[2] & 0x01) != 0)
+            if (Mode == 2)
+            {
+                BootCommand(packet);
+                return;
+            }
+            // Header byte 2 bit 0 marks an immediate command, run at once outside the buffer; the
+            // restart into the bootloader is always taken at once.
+            if ((packet[2] & 0x01) != 0 || packet[0] == 0xfd)
                 Run(packet);
             else
                 queue.Enqueue(packet);
@@ -56,6 +64,9 @@ internal sealed class SimulatedBoard
     {
         lock (sync)
         {
+            // In the bootloader the answer to the last command is read until the next command.
+            if (Mode == 2 && bootReply != null)
+                return (byte[])bootReply.Clone();
             while (queue.Count > 0 && !Paused && !EStop)
                 Run(queue.Dequeue());
             byte[] r = new byte[64];
@@ -137,6 +148,11 @@ internal sealed class SimulatedBoard
                 queue.Clear();
                 EStop = p[0] == 170;
                 break;
+            case 0xfd: // CNCFirmware: restart into the bootloader
+                queue.Clear();
+                Mode = 2;
+                bootReply = null;
+                break;
             case 0xfc: // CNCReset
                 queue.Clear();
                 Paused = false;
@@ -153,6 +169,46 @@ internal sealed class SimulatedBoard
         int line = Get32(p, 60);
         if (!settings && line != 0)
             SyncLine = line;
+    }
+
+    /// <summary>
+    /// Bootloader (MK2 boot): check (0xfe), key request (0xf7), reset back to the firmware (0xfc)
+    /// and image writes (0xf9, 0xfa), which are taken and answered with new keys; a read-back
+    /// (0xf8) answers "not available" with fresh keys, so the image is written with the request
+    /// flag.
+    /// </summary>
+    private void BootCommand(byte[] p)
+    {
+        byte[] r = new byte[64];
+        r[0] = 0x5a;
+        r[1] = p[0];
+        switch (p[0])
+        {
+            case 0xf7:
+                r[10] = Key(); r[15] = Key(); r[34] = Key(); r[47] = Key();
+                break;
+            case 0xf8:
+                r[0] = 0xab;
+                r[20] = Key(); r[25] = Key(); r[44] = Key(); r[57] = Key();
+                break;
+            case 0xf9:
+            case 0xfa:
+                r[1] = (byte)(p[0] + 1);
+                r[2] = p[63];
+                r[3] = 0x01;
+                r[15] = Key(); r[21] = Key(); r[26] = Key(); r[31] = Key(); r[45] = Key(); r[46] = Key(); r[51] = Key();
+                break;
+            case 0xfc:
+                Mode = 1;
+                r = null;
+                break;
+        }
+        bootReply = r;
+    }
+
+    private byte Key()
+    {
+        return (byte)keys.Next(1, 256);
     }
 
     private static int Get32(byte[] b, int o) { return BitConverter.ToInt32(b, o); }
