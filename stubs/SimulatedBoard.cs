@@ -46,6 +46,8 @@ internal sealed class SimulatedBoard
         lock (sync)
         {
             Received.Add(packet);
+            if (Received.Count > 4096)
+                Received.RemoveAt(0);
             if (Mode == 2)
             {
                 BootCommand(packet);
@@ -143,9 +145,10 @@ internal sealed class SimulatedBoard
                 Paused = false;
                 EStop = false;
                 break;
-            case 0xab: // CNCStop
+            case 0xab: // CNCStop: sent at once it drops the buffer; queued it only marks the end
             case 170: // CNCEStop
-                queue.Clear();
+                if ((p[2] & 0x01) != 0 || p[0] == 170)
+                    queue.Clear();
                 EStop = p[0] == 170;
                 break;
             case 0xfd: // CNCFirmware: restart into the bootloader
