@@ -27,4 +27,31 @@ public static partial class AppContext
     }
 
     public static MachineSetup zhh() { return GetMachineSetup(); }
+
+    public static ResourceCatalog Resources() { return GetResourceCatalog(); }
+
+    /// <summary>
+    /// The theme is applied once the flat tool-strip renderer is in place (MainForm.ApplyTheme).
+    /// </summary>
+    public static bool IsThemeApplied()
+    {
+        return System.Windows.Forms.ToolStripManager.Renderer is ToolStripFlatRenderer;
+    }
+
+    /// <summary>
+    /// The picture of the report dialog: the program's icon.
+    /// </summary>
+    public static System.Drawing.Image GetLogo()
+    {
+        return System.Drawing.SystemIcons.Application.ToBitmap();
+    }
+
+    /// <summary>
+    /// Programs are written through the program parser, whose header is the post-processing
+    /// template.
+    /// </summary>
+    public static ProgramParser GetPostProcessor()
+    {
+        return Parser();
+    }
 }

@@ -8,7 +8,7 @@ using CncMachine;
 /// Clickable jog pad. RebuildLayout draws the button graphics into BackgroundImage and sets the hit
 /// zones; mouse down and up report the zone to the listeners added through AddZoneHandler.
 /// </summary>
-public class JoystickPad : System.Windows.Forms.UserControl
+public partial class JoystickPad : System.Windows.Forms.UserControl
 {
     /// <summary>
     /// Listeners are added and removed only through the synchronized AddZoneHandler and

@@ -612,7 +612,7 @@ public sealed partial class MainForm : Form
                     // position along the path. For example, position 120 on a segment starting at
                     // 100 gives fx = 20.
                     double fx = NO - (double)li.lfk().GetFeedRate();
-                    AxisMapper.AxisMotion mt = null;
+                    AxisMapper.AxisMotion mt = default(AxisMapper.AxisMotion);
 
                     // When ldx is below 1, or fx is negative, or fx reaches the segment's travel,
                     // no interpolation is done and the tool is shown at leo.

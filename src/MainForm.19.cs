@@ -535,7 +535,7 @@ public sealed partial class MainForm : Form
 		return 2048 * ( second.Height - first.Height ) + ( second.Left - first.Left );
 	}
 
-	sealed class FileDropState
+	sealed partial class FileDropState
 	{
 		public string Message;
 		public MainForm Owner;

@@ -96,7 +96,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		viewGaugeUMenuItem.Checked = AppSettings.GetConfig().DisplayViewGaugeU; viewGaugeVMenuItem.Checked = AppSettings.GetConfig().DisplayViewGaugeV; viewGaugeWMenuItem.Checked = AppSettings.GetConfig().DisplayViewGaugeW;
 
 		// Any projection other than orthogonal shows as perspective.
-		viewPerspectiveMenuItem.Checked = (AppSettings.GetConfig().DisplayProjection == DrawProjection.Orthogonal ? false : true);
+		viewPerspectiveMenuItem.Checked = ((DrawProjection)AppSettings.GetConfig().DisplayProjection == DrawProjection.Orthogonal ? false : true);
 		// The tool size item is checked only for sizes above 1.
 		viewToolSizeMenuItem.Checked = AppSettings.GetConfig().DisplayViewToolSize > 1 ? true : false;
 		viewToolRadiusMenuItem.Checked = AppSettings.GetConfig().DisplayViewToolRadius;

@@ -62,6 +62,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private OpenFileDialog importFileDialog;
 	private SaveFileDialog exportFileDialog;
 	private ToolTip inputToolTip;
+	private ContextMenuStrip jogDistanceMenu;
+	private Button jogDistanceButton;
+	private ColumnHeader lineFlagColumn;
 	private MenuStrip mainMenu;
 	private ToolStrip topToolBarFirst;
 	private ToolStrip topToolBarSecond;
@@ -377,7 +380,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripMenuItem axisMask16MenuItem;
 	private ToolStripMenuItem axisMask32MenuItem;
 	private ToolStripMenuItem axisMask64MenuItem;
-	private ToolStripMenuItem jogDistanceMenu;
 	private ToolStripMenuItem jogDistanceBaseMenuItem;
 	private ToolStripMenuItem jogDistance1MenuItem;
 	private ToolStripMenuItem jogDistance2MenuItem;
@@ -500,7 +502,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripButton ModeThreeButton;
 	private ToolStripButton spindleCwButton;
 	private ToolStripButton spindleCcwButton;
-	private ToolStripButton jogDistanceButton;
 	private ToolStripButton option1Button;
 	private ToolStripButton option2Button;
 	private ToolStripButton option3Button;
@@ -759,6 +760,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.importFileDialog = new OpenFileDialog();
 		this.exportFileDialog = new SaveFileDialog();
 		this.inputToolTip = new ToolTip(this.components);
+		this.jogDistanceMenu = new ContextMenuStrip(this.components);
+		this.jogDistanceButton = new Button();
+		this.lineFlagColumn = new ColumnHeader();
 		this.mainMenu = new MenuStrip();
 		this.topToolBarFirst = new ToolStrip();
 		this.topToolBarSecond = new ToolStrip();
@@ -1074,7 +1078,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.axisMask16MenuItem = new ToolStripMenuItem();
 		this.axisMask32MenuItem = new ToolStripMenuItem();
 		this.axisMask64MenuItem = new ToolStripMenuItem();
-		this.jogDistanceMenu = new ToolStripMenuItem();
 		this.jogDistanceBaseMenuItem = new ToolStripMenuItem();
 		this.jogDistance1MenuItem = new ToolStripMenuItem();
 		this.jogDistance2MenuItem = new ToolStripMenuItem();
@@ -1197,7 +1200,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.ModeThreeButton = new ToolStripButton();
 		this.spindleCwButton = new ToolStripButton();
 		this.spindleCcwButton = new ToolStripButton();
-		this.jogDistanceButton = new ToolStripButton();
 		this.option1Button = new ToolStripButton();
 		this.option2Button = new ToolStripButton();
 		this.option3Button = new ToolStripButton();
@@ -1791,8 +1793,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.axisMask16MenuItem.Text = "Jog B";
 		this.axisMask32MenuItem.Text = "Jog C";
 		this.axisMask64MenuItem.Text = "Jog U";
-		this.jogDistanceMenu.Text = "Jog distance";
-		this.jogDistanceMenu.Click += new EventHandler(this.UpdateJogDistanceMenu);
 		this.jogDistanceBaseMenuItem.Text = "x0.1";
 		this.jogDistance1MenuItem.Text = "x1";
 		this.jogDistance2MenuItem.Text = "x2";
@@ -1995,8 +1995,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.spindleCwButton.Click += new EventHandler(this.SelectRotationCw);
 		this.spindleCcwButton.Text = "CCW";
 		this.spindleCcwButton.Click += new EventHandler(this.SelectRotationCcw);
-		this.jogDistanceButton.Text = "Jog";
-		this.jogDistanceButton.Click += new EventHandler(this.UpdateJogDistanceMenu);
 		this.option1Button.Text = "1";
 		this.option1Button.Click += new EventHandler(this.ToggleOption1);
 		this.option2Button.Text = "2";
@@ -2114,11 +2112,15 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.padPanelRight.Width = 260;
 		this.padPanelRight.Controls.Add(this.viewPanel);
 		this.padPanelRight.Controls.Add(this.optionsPanel);
+		this.padPanelRight.Controls.Add(this.jogDistanceButton);
 		this.padPanelRight.Controls.Add(this.toolPanel);
 		this.padPanelRight.Controls.Add(this.navigationBar);
 		this.padPanelRight.Controls.Add(this.onv);
 		this.viewPanel.Dock = DockStyle.Fill;
 		this.toolPanel.Dock = DockStyle.Top;
+		this.jogDistanceButton.Dock = DockStyle.Top;
+		this.jogDistanceButton.Text = "Jog distance";
+		this.jogDistanceButton.Click += new EventHandler(this.UpdateJogDistanceMenu);
 		this.navigationBar.Dock = DockStyle.Top;
 		this.mainPanel.Dock = DockStyle.Fill;
 		this.mainPanel.Controls.Add(this.fillPanel);
@@ -2158,7 +2160,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.fileList.OwnerDraw = true;
 		this.fileList.FullRowSelect = true;
 		this.fileList.HideSelection = false;
-		this.fileList.Columns.AddRange(new ColumnHeader[] { this.lineNumberColumn, this.lineTextColumn });
+		this.fileList.Columns.AddRange(new ColumnHeader[] { this.lineNumberColumn, this.lineTextColumn, this.lineFlagColumn });
+		this.lineFlagColumn.Width = 30;
 		this.lineNumberColumn.Text = "#";
 		this.lineNumberColumn.Width = 60;
 		this.lineTextColumn.Text = "Line";
@@ -2339,7 +2342,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.axisMask16MenuItem,
 					this.axisMask32MenuItem,
 					this.axisMask64MenuItem,
-					this.jogDistanceMenu,
 					this.singleJogMenuItem,
 					this.softLimitsMenuItem,
 					this.transformMenuItem,
@@ -2653,7 +2655,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.macroMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 					this.macroAnchorMenuItem
 				});
-		this.jogDistanceMenu.DropDownItems.AddRange(new ToolStripItem[] {
+		this.jogDistanceMenu.Items.AddRange(new ToolStripItem[] {
 					this.jogDistanceBaseMenuItem,
 					this.jogDistance1MenuItem,
 					this.jogDistance2MenuItem,
@@ -2784,8 +2786,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.ModeTwoButton,
 					this.ModeThreeButton,
 					this.spindleCwButton,
-					this.spindleCcwButton,
-					this.jogDistanceButton
+					this.spindleCcwButton
 				});
 		this.topToolBarThird.Items.AddRange(new ToolStripItem[] {
 					this.option1Button,

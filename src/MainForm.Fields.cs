@@ -14,9 +14,7 @@ public sealed partial class MainForm : Form
 	private bool deviceBusy;
 	private bool isDetailed;
 	private bool isFrozen;
-	private bool isProgramValid;
 	private bool hasWarnings;
-	private bool programLoaded;
 	private bool redrawRequested;
 	private bool redrawPending;
 	private bool needsRedraw;

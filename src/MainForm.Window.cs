@@ -10,7 +10,27 @@ public sealed partial class MainForm : Form
 	private readonly Drive drive = Drive.GetInstance();
 	private SpeedProvider speedProvider;
 	private JogWindow jogWindow;
-	private object pgz;
+	private VersionSuffix pgz;
+
+	/// <summary>
+	/// A program is loaded while the line list holds lines; it is valid unless loading failed.
+	/// </summary>
+	private bool programLoaded
+	{
+		get { return AppContext.GetLines() != null && AppContext.GetLines().Count > 0; }
+	}
+
+	private bool hasProgram { get { return programLoaded; } }
+
+	private bool isProgramValid
+	{
+		get { return this.loadResult != EncodingMode.Error; }
+	}
+
+	/// <summary>
+	/// Feed of the test-program generators that mill (MainForm.17), in mm/min.
+	/// </summary>
+	private static readonly VALUE hssfeed = new VALUE(600.0, AxisMapper.UNITS.Millimeters);
 
 	public MainForm()
 	{
@@ -18,6 +38,7 @@ public sealed partial class MainForm : Form
 		this.speedProvider = new SpeedProvider(this.spindleSpeedBar);
 		this.jogWindow = new JogWindow();
 		this.secondaryPanel = this.jogWindow.GetPad();
+		this.MachineView.Renderer.PathSelected += new SelectionHandler(this.SelectSegmentAt);
 		AppContext.SetMainForm(this);
 	}
 
@@ -261,5 +282,35 @@ public sealed partial class MainForm : Form
 				writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "G1 Y{0:0.###}", (double)(row + 1)));
 			}
 		}
+	}
+
+	sealed partial class FileDropState
+	{
+		/// <summary>
+		/// Opens the dropped file in the owner window; a failure leaves the window as it was.
+		/// </summary>
+		public void OpenDroppedFile()
+		{
+			try
+			{
+				this.Owner.OpenFile(this.Message, null, false, EncodingMode.Default);
+			}
+			catch
+			{
+			}
+		}
+	}
+
+	/// <summary>
+	/// A suffix for the hardware version text (RefreshMachineState); none is set in this program.
+	/// </summary>
+	private sealed class VersionSuffix
+	{
+		public string gvo;
+	}
+
+	internal void SelectLine(int line)
+	{
+		this.SelectSegmentAt(line);
 	}
 }

@@ -8,7 +8,7 @@ using CncMachine;
 /// read: extents of all moves and of feed moves only, total path length and the job time.
 /// Recalculate works them out again after the list has changed.
 /// </summary>
-public sealed class MotionPlan
+public sealed partial class MotionPlan
 {
     private List<Segment3> moves;
     /// <summary>The program as loaded while interpolation is on.</summary>

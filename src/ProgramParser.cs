@@ -46,7 +46,7 @@ public sealed class ParseErrorList : List<ParseError>
 /// A line with a word it does not know gives an error and no segments; the lines after it are
 /// read as usual.
 /// </summary>
-public sealed class ProgramParser
+public sealed partial class ProgramParser
 {
     private AxisMapper.UNITS units;
     private AxisMapper.PositionMode positionMode;

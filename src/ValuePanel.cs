@@ -3,19 +3,18 @@ using System.Windows.Forms;
 
 /// <summary>
 /// A captioned value box of the main window (the feed and the tool readouts). The box is reached
-/// through tap(), its normal colour through yui(); a jog pad placed inside the panel is reached
+/// through tap(); a jog pad placed inside the panel is reached
 /// through GetJogPanel().
 /// </summary>
 public sealed class ValuePanel : UserControl
 {
 	private readonly Label caption;
-	private readonly TextBox box;
-	private readonly Color normalBackColor;
+	private readonly ValueBox box;
 
 	public ValuePanel(string captionText)
 	{
 		this.caption = new Label();
-		this.box = new TextBox();
+		this.box = new ValueBox();
 		this.caption.Text = captionText;
 		this.caption.Dock = DockStyle.Left;
 		this.caption.Width = 60;
@@ -24,17 +23,11 @@ public sealed class ValuePanel : UserControl
 		this.Controls.Add(this.box);
 		this.Controls.Add(this.caption);
 		this.Height = this.box.Height + 4;
-		this.normalBackColor = this.box.BackColor;
-	}
+			}
 
-	public TextBox tap()
+	public ValueBox tap()
 	{
 		return this.box;
-	}
-
-	public Color yui()
-	{
-		return this.normalBackColor;
 	}
 
 	public override string Text
@@ -62,5 +55,23 @@ public sealed class ValuePanel : UserControl
 			}
 		}
 		return null;
+	}
+}
+
+/// <summary>
+/// The box of a value panel; yui() is its normal colour, which a highlight goes back to.
+/// </summary>
+public sealed class ValueBox : TextBox
+{
+	private readonly Color normalBackColor;
+
+	public ValueBox()
+	{
+		this.normalBackColor = this.BackColor;
+	}
+
+	public Color yui()
+	{
+		return this.normalBackColor;
 	}
 }

@@ -321,7 +321,7 @@ internal sealed class ResourceText
     /// Falls back from the catalog, to defVal, to a prefixed static field of this class, and
     /// finally to the key itself; any exception also yields the key.
     /// </summary>
-    public static string Localize(int index, string staticKey, string defVal, object[] objs)
+    public static string Localize(int index, string staticKey, string defVal, params object[] objs)
     {
         string val = null;
         try
