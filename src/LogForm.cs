@@ -54,6 +54,8 @@ public sealed class LogForm : Form
 		_Clear = false;
 	}
 
+	public void ShowFor(Form owner) { ShowLog(owner); }
+
 	/// <summary>
 	/// Other close reasons, such as application shutdown, are not cancelled and still dispose the
 	/// form.
