@@ -13,7 +13,7 @@ internal sealed class ClockSource : IKeyboardDevice, IMouseDevice, IInputDevice,
 	/// Picks the input driver for the host OS; Windows 5.1 and later get the raw input window,
 	/// older Windows gets the legacy driver.
 	/// </summary>
-	public ClockSource( IWindowInfo window )
+	public ClockSource( Geometry window )
 	{
 		if( window == null )
 		{
@@ -32,10 +32,10 @@ internal sealed class ClockSource : IKeyboardDevice, IMouseDevice, IInputDevice,
 				{
 					// The window must really be a WindowInfo and its adapter a CurveAdapter, or
 					// this cast throws InvalidCastException.
-					this._driver = new RawInputWindow( ( CurveAdapter )( ( WindowInfo )window ).GetAdapter() );
+					this._driver = new RawInputWindow( ( CurveAdapter )window );
 					return;
 				}
-				this._driver = new LegacyInputDriver( ( CurveAdapter )( ( WindowInfo )window ).GetAdapter() );
+				this._driver = new InputMessageWindow( ( CurveAdapter )window );
 				return;
 			case PlatformID.Unix:
 				// On Unix no driver is created, so Flush, the device lists and Dispose will throw

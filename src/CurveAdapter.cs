@@ -37,6 +37,8 @@ internal sealed class CurveAdapter : IDisposable, Geometry
         return this.handle;
     }
 
+    public IntPtr GetDevHandle() { return GetHandle(); }
+
     public void SetHandle(IntPtr value)
     {
         this.handle = value;

@@ -1,6 +1,10 @@
+using System;
+
 /// <summary>
-/// A source of keyboard and mouse input (minimal: the members belong to the input layer).
+/// An input driver: keyboards, mice and joysticks of one window; Flush reads the devices that are
+/// polled.
 /// </summary>
-internal interface IInputDevice
+internal interface IInputDevice : IKeyboardDevice, IMouseDevice, IInputHandler, IDisposable
 {
+    void Flush();
 }

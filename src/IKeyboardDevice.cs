@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// A source of keyboard input (minimal: the members belong to the input layer).
+/// A source of keyboard input: the keyboards it found.
 /// </summary>
 internal interface IKeyboardDevice
 {
+    IList<KeyboardState> Keyboards { get; }
 }

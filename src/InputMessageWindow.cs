@@ -215,6 +215,8 @@ internal sealed class InputMessageWindow : NativeWindow, IKeyboardDevice, IMouse
         this.joysticks.RefreshState();
     }
 
+    public void Flush() { FlushQueue(); }
+
     #region Properties
 
     /// <summary>
@@ -246,6 +248,10 @@ internal sealed class InputMessageWindow : NativeWindow, IKeyboardDevice, IMouse
     {
         return this.joysticks.GetDevices();
     }
+
+    public IList<KeyboardState> Keyboards { get { return GetKeyboards(); } }
+    public IList<MouseEntry> Mice { get { return GetMice(); } }
+    public IList<InputSlotBase> Devices { get { return GetEvents(); } }
     #endregion
 
     #region Functions

@@ -328,8 +328,6 @@ internal sealed partial class JoystickList : IInputHandler
         [System.Security.SuppressUnmanagedCodeSecurity()]
         public static extern uint joyGetPosEx(int joyid, ref JoyInfo jinfo);
 
-        [DllImport("Winmm.dll", EntryPoint = "joyGetNumDevs")]
-        [System.Security.SuppressUnmanagedCodeSecurity()]
-        public static extern int joyGetNumDevs();
+        public static int joyGetNumDevs() { return WinMM.joyGetNumDevs(); }
     }
 }

@@ -8,6 +8,8 @@ using CncMachine.Display.Input;
 /// </summary>
 internal sealed class KeyCodeMap : Dictionary<KeyCode, Key> 
 {
+	internal static readonly KeyCodeMap Table = new KeyCodeMap();
+
 	internal KeyCodeMap()
 	{
 		try

@@ -78,7 +78,7 @@ internal sealed class KeyboardReader : IKeyboardDevice, IDisposable
             {
                 KeyboardState kbd = new KeyboardState();
                 kbd.SetName(description);
-                DeviceInfo info = new DeviceInfo();
+                RawInputDeviceInfo info = new RawInputDeviceInfo();
                 int infoSize = BlockLimits.DeviceInfoSize;
                 NativeInput.GetRawInputDeviceInfo(devices[i].hDevice, RawInfoCommand.DEVICEINFO, info, ref infoSize);
                 kbd.SetRevision(info.data.keyboard.Revision);

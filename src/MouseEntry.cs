@@ -20,6 +20,14 @@ internal sealed class MouseEntry : InputDeviceBase
 		caption = value;
 	}
 
+	internal void SetName(string value) { SetCaption(value); }
+	internal void SetId(int value) { SetWheelDelta(value); }
+	internal void SetHorizontalWheel(int value) { SetHorizontalWheelDelta(value); }
+	internal void SetButton(MouseButton button, bool pressed) { SetButtonState(button, pressed); }
+	internal void SetPosition(Point point) { SetLocation(point); }
+	public int GetWheel() { return GetWheelRounded(); }
+	internal void SetWheel(int value) { SetWheelRounded(value); }
+
 	public InputIndex GetInputIndex()
 	{
 		return InputIndex.Absolute;

@@ -76,7 +76,7 @@ internal sealed class MouseReader : IMouseDevice, IDisposable
             {
                 MouseEntry mouse = new MouseEntry();
                 mouse.SetName(description);
-                DeviceInfo info = new DeviceInfo();
+                RawInputDeviceInfo info = new RawInputDeviceInfo();
                 int infoSize = BlockLimits.DeviceInfoSize;
                 NativeInput.GetRawInputDeviceInfo(devices[i].hDevice, RawInfoCommand.DEVICEINFO, info, ref infoSize);
                 mouse.SetId(info.data.mouse.dwId);

@@ -110,6 +110,14 @@ internal sealed class RawInputWindow : NativeWindow, IKeyboardDevice, IMouseDevi
     {
         get { return _mouse.Mice; }
     }
+
+    /// <summary>
+    /// Raw input reads no joysticks.
+    /// </summary>
+    public System.Collections.Generic.IList<InputSlotBase> Devices
+    {
+        get { return new List<InputSlotBase>(0); }
+    }
     #endregion
 
 

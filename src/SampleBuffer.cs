@@ -50,5 +50,7 @@ internal sealed class SampleBuffer
 		return this.values.Length;
 	}
 
+	public int Count() { return GetLength(); }
+
 	private float[] values;
 }
