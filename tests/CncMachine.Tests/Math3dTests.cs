@@ -92,4 +92,38 @@ public class Math3dTests
         Vector3 turned = Vector3.RotateZ(Vector3.UnitX, -90.0);
         Assert.Equal(Vector3.Transform(Vector3.UnitX, AxisAngle.yfd((float)(Math.PI / 2))).Y, turned.Y, 5);
     }
+
+    // The point (row vector, w = 1) through view and projection, divided by w: -1..1 across the view.
+    private static float[] ToScreen(AxisAngle m, Vector3 p)
+    {
+        float w = p.X * m.M14 + p.Y * m.M24 + p.Z * m.M34 + m.M44;
+        return new[] { (p.X * m.M11 + p.Y * m.M21 + p.Z * m.M31 + m.M41) / w, (p.X * m.M12 + p.Y * m.M22 + p.Z * m.M32 + m.M42) / w };
+    }
+
+    // Panning and double-click centring take ComputeViewHeight(FieldOfView) as the visible height at the
+    // eye distance and height * aspect as the width: both projections must show exactly that, centred
+    // on the camera offset.
+    [Fact]
+    public void BothProjectionsShowTheComputedViewAroundTheOffset()
+    {
+        var camera = new Camera(null);
+        camera.AspectRatio(2f);
+        camera.FieldOfView(camera.ComputeFieldOfView(100f));
+        camera.Offset(new Vector3(10f, 20f, 0f));
+        foreach (Projection projection in new[] { Projection.Perspective, Projection.Orthogonal })
+        {
+            camera.Projection(projection);
+            AxisAngle m = camera.ViewMatrix() * camera.ProjectionMatrix();
+            float[] centre = ToScreen(m, new Vector3(10f, 20f, 0f));
+            float[] corner = ToScreen(m, new Vector3(10f + 100f, 20f + 50f, 0f));
+            Assert.Equal(0f, centre[0], 4);
+            Assert.Equal(0f, centre[1], 4);
+            Assert.Equal(1f, corner[0], 4);
+            Assert.Equal(1f, corner[1], 4);
+        }
+        // Mirroring X comes before the offset, so the offset stays in screen terms: x = -110 now lies
+        // on the right edge.
+        camera.PixelScaleX(-1f);
+        Assert.Equal(1f, ToScreen(camera.ViewMatrix() * camera.ProjectionMatrix(), new Vector3(-110f, 20f, 0f))[0], 4);
+    }
 }
