@@ -38,6 +38,11 @@ internal sealed class SimulatedBoard
 
     private readonly Queue<byte[]> queue = new Queue<byte[]>();
     private byte[] bootReply;
+    private readonly byte[] key = new byte[4];
+    private bool flashWritten;
+
+    /// <summary>The firmware flash from 0x10000 to 0x40000.</summary>
+    public readonly byte[] Flash = new byte[0x30000];
     private readonly Random keys = new Random(7);
     private readonly object sync = new object();
 
@@ -175,10 +180,11 @@ internal sealed class SimulatedBoard
     }
 
     /// <summary>
-    /// Bootloader (MK2 boot): check (0xfe), key request (0xf7), reset back to the firmware (0xfc)
-    /// and image writes (0xf9, 0xfa), which are taken and answered with new keys; a read-back
-    /// (0xf8) answers "not available" with fresh keys, so the image is written with the request
-    /// flag.
+    /// Bootloader (MK2 boot): check (0xfe), key request (0xf7), reset back to the firmware (0xfc),
+    /// image writes (0xf9, 0xfa: 32 bytes masked with the keys last handed out, stored in the
+    /// flash from 0x10000, answered with the checksum and new keys) and read-back (0xf8: 52 bytes
+    /// masked the way the reader unmasks them, or "not available" with fresh keys while nothing
+    /// has been written).
     /// </summary>
     private void BootCommand(byte[] p)
     {
@@ -189,24 +195,67 @@ internal sealed class SimulatedBoard
         {
             case 0xf7:
                 r[10] = Key(); r[15] = Key(); r[34] = Key(); r[47] = Key();
+                SetKeys(r[10], r[15], r[34], r[47]);
                 break;
             case 0xf8:
-                r[0] = 0xab;
-                r[20] = Key(); r[25] = Key(); r[44] = Key(); r[57] = Key();
-                break;
+                {
+                    if (!flashWritten)
+                    {
+                        r[0] = 0xab;
+                        r[20] = Key(); r[25] = Key(); r[44] = Key(); r[57] = Key();
+                        SetKeys(r[20], r[25], r[44], r[57]);
+                        break;
+                    }
+                    int address = Get32(p, 2) - 0x10000;
+                    byte size = p[6];
+                    Array.Copy(p, 2, r, 2, 5);
+                    byte mask = (byte)(r[2] ^ r[3] ^ r[8] ^ p[p[9] + 2]);
+                    byte sum = 0;
+                    for (int i = 0; i < size; i++)
+                    {
+                        byte b = address + i >= 0 && address + i < Flash.Length ? Flash[address + i] : (byte)0xff;
+                        sum ^= b;
+                        r[10 + i] = (byte)(b ^ mask);
+                    }
+                    r[63] = sum;
+                    break;
+                }
             case 0xf9:
             case 0xfa:
-                r[1] = (byte)(p[0] + 1);
-                r[2] = p[63];
-                r[3] = 0x01;
-                r[15] = Key(); r[21] = Key(); r[26] = Key(); r[31] = Key(); r[45] = Key(); r[46] = Key(); r[51] = Key();
-                break;
+                {
+                    int address = Get32(p, 2) - 0x10000;
+                    byte mask = (p[9] & 0x01) != 0 ? (byte)(p[2] ^ p[3] ^ p[9] ^ key[0] ^ key[1]) : (byte)(p[2] ^ p[4] ^ p[9] ^ key[2] ^ key[3]);
+                    for (int i = 0; i < p[6]; i++)
+                        if (address + i >= 0 && address + i < Flash.Length)
+                            Flash[address + i] = (byte)(p[10 + i] ^ mask);
+                    flashWritten = true;
+                    r[1] = (byte)(p[0] + 1);
+                    r[2] = p[63];
+                    r[3] = 0x01;
+                    r[15] = Key(); r[21] = Key(); r[26] = Key(); r[31] = Key(); r[45] = Key(); r[46] = Key(); r[51] = Key();
+                    if (p[0] == 0xf9)
+                        SetKeys(r[31], r[26], r[45], r[51]);
+                    else
+                        SetKeys(r[31], r[46], r[15], r[21]);
+                    break;
+                }
             case 0xfc:
                 Mode = 1;
                 r = null;
                 break;
         }
         bootReply = r;
+    }
+
+    public SimulatedBoard()
+    {
+        for (int i = 0; i < Flash.Length; i++)
+            Flash[i] = 0xff;
+    }
+
+    private void SetKeys(byte k1, byte k2, byte k3, byte k4)
+    {
+        key[0] = k1; key[1] = k2; key[2] = k3; key[3] = k4;
     }
 
     private byte Key()
