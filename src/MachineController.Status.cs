@@ -24,6 +24,9 @@ internal sealed partial class MachineController
         AppSettings.SetOutputOneState((report.Flags & DeviceStatus.FlagFlood) != 0 ? SwitchState.On : SwitchState.Off);
         AppSettings.SetOutputTwoState((report.Flags & DeviceStatus.FlagMist) != 0 ? SwitchState.On : SwitchState.Off);
         AppSettings.SetCurrentLine(report.SyncLine);
+        AppSettings.SetJobRunning(report.IsBusy() || GetQueuedCount() > 0);
+        AppSettings.SetConnectionState(true);
+        AppSettings.SetDisconnected(false);
         AppSettings.SetMachinePosition(StepsToPosition(report.Steps));
     }
 

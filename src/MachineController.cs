@@ -137,7 +137,11 @@ internal sealed partial class MachineController
         {
             byte[] report = AppContext.Connection().Read();
             if (!status.Parse(report))
+            {
+                AppSettings.SetConnectionState(IsConnected());
+                AppSettings.SetDisconnected(!IsConnected());
                 return false;
+            }
             ApplyStatus(status);
             // Packets still in the board's buffer are sent but not yet acknowledged.
             AppSettings.SetPacketCounts(sentCount, sentCount - (uint)Math.Max(0, status.BufferSize - status.FreeBuffer));
@@ -173,6 +177,8 @@ internal sealed partial class MachineController
             pollTimer.Dispose();
         pollTimer = null;
         ClearPending();
+        AppSettings.SetConnectionState(false);
+        AppSettings.SetDisconnected(true);
     }
 
     public bool IsConnected()
