@@ -361,8 +361,8 @@ internal sealed class ContourTracer
 	}
 
 	/// <summary>
-	/// A step is allowed only if this link is unmarked and the neighbour has the same colour.
-	/// Neighbours in row 0 or column 0 are never accepted because the bounds test uses &gt; 0.
+	/// A step is allowed only if this link is unmarked and the neighbour, inside the image, has the
+	/// same colour.
 	/// </summary>
 	private static bool CanStep(int row, int col, Direction direction, Bitmap bitmap, Bitmap visited)
 	{
@@ -370,7 +370,7 @@ internal sealed class ContourTracer
 			return false;
 		int nextRow = Offset(Axis.Row, direction) + row;
 		int nextCol = Offset(Axis.Column, direction) + col;
-		if (nextRow > 0 && nextCol > 0 && nextRow < bitmap.Height && nextCol < bitmap.Width)
+		if (nextRow >= 0 && nextCol >= 0 && nextRow < bitmap.Height && nextCol < bitmap.Width)
 			return GetColor(bitmap, nextRow, nextCol) == GetColor(bitmap, row, col);
 		return false;
 	}

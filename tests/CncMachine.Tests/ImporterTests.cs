@@ -181,4 +181,15 @@ public class ImporterTests
         var trace = System.Threading.Tasks.Task.Run(() => ContourTracer.TraceContours(new FitSettings(), bitmap, System.Drawing.Color.Empty));
         Assert.True(trace.Wait(5000));
     }
+    // Laser mode traces the centre line of a one-pixel line, here along the image's top row.
+    [Fact]
+    public void LineOnTheTopRowIsTracedFromEndToEnd()
+    {
+        var bitmap = new System.Drawing.Bitmap(8, 3, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+        for (int y = 0; y < 3; y++)
+            for (int x = 0; x < 8; x++)
+                bitmap.SetPixel(x, y, y == 0 ? System.Drawing.Color.Black : System.Drawing.Color.White);
+        var contours = ContourTracer.TraceRegions(new FitSettings(), bitmap, System.Drawing.Color.White);
+        Assert.Equal("1 8", contours.Count + " " + (contours.Count > 0 ? contours[0].Points.Count : 0));
+    }
 }
