@@ -14,6 +14,11 @@ internal abstract partial class FirmwareImage : IDisposable
     public abstract UpdateResult GetDeviceInfo();
     public abstract UpdateResult ParseStatus(Stream firmware);
     public abstract UpdateResult ParseStatusChecked(Stream firmware);
+    public abstract UpdateResult CheckConnection();
+    protected abstract Stream OpenImageStream();
+
+    public UpdateResult Verify() { return CheckConnection(); }
+    public Stream GetDataStream() { return OpenImageStream(); }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void AddProgressCallback(ProgressCallback value) { _updateProgress += value; }

@@ -3,7 +3,8 @@
 // report is read, and answers with a 64-byte status report made from what it was sent: step
 // positions after moves, outputs, spindle/coolant, buffer room, last sync line. It is an
 // unregistered board: serial 0 and no activation stamp (DateTime.MinValue), so it passes no
-// licence check. After the bootloader command (0xfd) it answers as the MK2 bootloader (mode 2).
+// licence check. After the bootloader command (0xfd) it answers as the MK2 bootloader (mode 2), keeping
+// the image written to it in its flash and reading it back.
 //
 // Status report: [0] 0x9e, [1] mode (0 MK1, 1 MK2, 2 MK2_boot), [2] flags (0x01 busy, 0x02 paused,
 // 0x04 e-stop, 0x08 spindle on, 0x10 flood, 0x20 mist), [3] control type, [4..5] free buffer,
@@ -39,6 +40,9 @@ internal sealed class SimulatedBoard
     private readonly Queue<byte[]> queue = new Queue<byte[]>();
     private byte[] bootReply;
     private readonly Random keys = new Random(7);
+    private readonly byte[] sessionKey = new byte[4];
+    private readonly byte[] flash = new byte[0x30000];
+    private bool flashWritten;
     private readonly object sync = new object();
 
     public void Receive(byte[] packet)
@@ -175,31 +179,75 @@ internal sealed class SimulatedBoard
     }
 
     /// <summary>
-    /// Bootloader (MK2 boot): check (0xfe), key request (0xf7), reset back to the firmware (0xfc)
-    /// and image writes (0xf9, 0xfa), which are taken and answered with new keys; a read-back
-    /// (0xf8) answers "not available" with fresh keys, so the image is written with the request
-    /// flag.
+    /// Bootloader (MK2 boot): check (0xfe), key request (0xf7), reset back to the firmware (0xfc),
+    /// image writes (0xf9, 0xfa) and read-back (0xf8). Each answer that issues keys makes them the
+    /// session keys; a write is unmasked with them, checked against its checksum and stored in the
+    /// flash (0x10000..0x40000), and a read-back answers the stored bytes masked the way the
+    /// request asks. While nothing has been written a read-back answers "not available" with fresh
+    /// keys, so the image is written with the request flag.
     /// </summary>
     private void BootCommand(byte[] p)
     {
         byte[] r = new byte[64];
         r[0] = 0x5a;
         r[1] = p[0];
+        uint addr = BitConverter.ToUInt32(p, 2);
         switch (p[0])
         {
             case 0xf7:
                 r[10] = Key(); r[15] = Key(); r[34] = Key(); r[47] = Key();
+                SetKeys(r[10], r[15], r[34], r[47]);
                 break;
             case 0xf8:
-                r[0] = 0xab;
-                r[20] = Key(); r[25] = Key(); r[44] = Key(); r[57] = Key();
+                if (!flashWritten)
+                {
+                    r[0] = 0xab;
+                    r[20] = Key(); r[25] = Key(); r[44] = Key(); r[57] = Key();
+                    SetKeys(r[20], r[25], r[44], r[57]);
+                    break;
+                }
+                Array.Copy(p, 2, r, 2, 5);
+                r[7] = (byte)(keys.Next(256) & 0x02);
+                r[8] = (byte)keys.Next(256);
+                byte readMask = (r[7] & 0x02) != 0 ? (byte)(r[2] ^ r[4] ^ r[7] ^ p[p[9]]) : (byte)(r[2] ^ r[3] ^ r[8] ^ p[p[9] + 2]);
+                for (int i = 0; i < p[6]; i++)
+                {
+                    long at = addr + i - 0x10000;
+                    byte b = at >= 0 && at < flash.Length ? flash[at] : (byte)0xff;
+                    r[63] ^= b;
+                    r[10 + i] = (byte)(b ^ readMask);
+                }
                 break;
             case 0xf9:
             case 0xfa:
+                byte writeMask = (p[9] & 0x01) != 0 ? (byte)(p[2] ^ p[3] ^ p[9] ^ sessionKey[0] ^ sessionKey[1]) : (byte)(p[2] ^ p[4] ^ p[9] ^ sessionKey[2] ^ sessionKey[3]);
+                byte[] plain = new byte[p[6]];
+                byte sum = 0;
+                for (int i = 0; i < plain.Length; i++)
+                {
+                    plain[i] = (byte)(p[10 + i] ^ writeMask);
+                    sum ^= plain[i];
+                }
+                if (sum != p[63] || sessionKey[0] == 0)
+                {
+                    r[0] = 0xaa;
+                    break;
+                }
+                for (int i = 0; i < plain.Length; i++)
+                {
+                    long at = addr + i - 0x10000;
+                    if (at >= 0 && at < flash.Length)
+                        flash[at] = plain[i];
+                }
+                flashWritten = true;
                 r[1] = (byte)(p[0] + 1);
                 r[2] = p[63];
                 r[3] = 0x01;
                 r[15] = Key(); r[21] = Key(); r[26] = Key(); r[31] = Key(); r[45] = Key(); r[46] = Key(); r[51] = Key();
+                if (p[0] == 0xf9)
+                    SetKeys(r[31], r[26], r[45], r[51]);
+                else
+                    SetKeys(r[31], r[46], r[15], r[21]);
                 break;
             case 0xfc:
                 Mode = 1;
@@ -207,6 +255,11 @@ internal sealed class SimulatedBoard
                 break;
         }
         bootReply = r;
+    }
+
+    private void SetKeys(byte k0, byte k1, byte k2, byte k3)
+    {
+        sessionKey[0] = k0; sessionKey[1] = k1; sessionKey[2] = k2; sessionKey[3] = k3;
     }
 
     private byte Key()
