@@ -54,4 +54,16 @@ public static partial class AppContext
     {
         return Parser();
     }
+
+    private static readonly FormPlacementStore formStore = new FormPlacementStore();
+
+    public static FormPlacementStore GetDatabase()
+    {
+        return formStore;
+    }
+
+    public static FormPlacement GetFormSizeLocation()
+    {
+        return FormPlacement.Location | FormPlacement.Size;
+    }
 }

@@ -28,6 +28,16 @@ public static partial class AppContext
         return infoWindow;
     }
 
+    /// <summary>
+    /// Clears the program drawing of the main window's view.
+    /// </summary>
+    public static void ClearDisplay()
+    {
+        GetMainForm().ClearView();
+    }
+
+    public static void zgv() { ClearDisplay(); }
+
     private static readonly ProgramRecords records = new ProgramRecords();
 
     /// <summary>

@@ -64,8 +64,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		// to inches.
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_CENTERX", "Center X"), segment.lee.ToVALUE(segment.ldz).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_CENTERY", "Center Y"), segment.led.ToVALUE(segment.ldz).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_ARCRADIUS", "Arc radius"), (useDefaults ? AppSettings.xvj() : segment.ler), 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_ARCANGLE", "Arc Angle"), (useDefaults ? AppSettings.xvu() : segment.les), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_ARCRADIUS", "Arc radius"), (useDefaults ? (object)AppSettings.xvj() : segment.ler), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_ARCANGLE", "Arc Angle"), (useDefaults ? (object)AppSettings.xvu() : segment.les), 0);
 		text = segment.lew.ToString();
 		switch (segment.lew) {
 		case AxisMapper.RotationDirection.Stopped:

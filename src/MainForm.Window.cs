@@ -313,4 +313,10 @@ public sealed partial class MainForm : Form
 	{
 		this.SelectSegmentAt(line);
 	}
+
+	internal void ClearView()
+	{
+		this.MachineView.Renderer.Clear();
+		this.MachineView.Refresh();
+	}
 }

@@ -218,6 +218,7 @@ public sealed partial class MainForm : Form
             if (tsi == sender && tsi.Enabled)
             {
                 (tsi as ToolStripMenuItem).Checked = true;
+                AppSettings.SetActiveAxis(iSelected);
                 MachineView.Renderer.ChangeViewSettings(GetAxisOffsetForIndex(iSelected));
                 // The world origin is reset after the axis change so the view does not keep a
                 // shift that belonged to the previous axis layout.
