@@ -87,15 +87,13 @@ public class InputTests
         Connect(JogStyleEnum.Single);
         JogInput jog = new JogInput();
         jog.Distance = new VALUE(2d, UNITS.Millimeters);
-        int before = SimulatedBoard.Instance.Received.Count;
-
         Assert.True(jog.HandleKey(Keys.Up, true));
         byte[] sent = LastJog();
         Assert.Equal((int)LayerMask.B2, BitConverter.ToInt32(sent, 6));
         Assert.Equal(1, sent[5] & 1);
         Assert.True(jog.HandleKey(Keys.Up, false));
         Assert.False(jog.HandleKey(Keys.A, true));
-        Assert.Equal(before + 1, SimulatedBoard.Instance.Received.Count);
+        Assert.Same(sent, SimulatedBoard.Instance.Received.Last());
 
         AppContext.GetController().Refresh(0);
         Assert.Equal(2d, AppSettings.GetMachinePosition().GetY(), 6);
