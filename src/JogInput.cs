@@ -38,11 +38,14 @@ internal sealed class JogInput
     }
 
     /// <summary>
-    /// The main window's KeyDown (down true) and KeyUp (down false). True when the key is a jog
-    /// key; the window then marks the key handled.
+    /// The main window's KeyDown (down true) and KeyUp (down false), while keyboard jogging is on
+    /// (the Jog check box, AppSettings.IsJogEnabled). True when the key is a jog key; the window
+    /// then marks the key handled.
     /// </summary>
     public bool HandleKey(Keys keyData, bool down)
     {
+        if (!AppSettings.IsJogEnabled())
+            return false;
         KeyCode code = (KeyCode)(int)(keyData & Keys.KeyCode);
         Key key;
         if (!KeyCodeMap.Table.TryGetValue(code, out key) || KeyDirection(key) == CompareFlags.None)

@@ -79,7 +79,7 @@ public class InputTests
         Assert.Equal(0, BitConverter.ToInt32(LastJog(), 6));
     }
 
-    // Single step style: the Up key jogs Y+ (hardware axis B) once by the jog distance; the key's
+    // Keyboard jogging on, single step style: the Up key jogs Y+ (hardware axis B) once by the jog distance; the key's
     // release sends nothing, and a key that is not a jog key is left to the window.
     [Fact]
     public void JogKeyStepsTheMappedAxisOnce()
@@ -87,6 +87,10 @@ public class InputTests
         Connect(JogStyleEnum.Single);
         JogInput jog = new JogInput();
         jog.Distance = new VALUE(2d, UNITS.Millimeters);
+        AppSettings.SetJogEnabled(false);
+        Assert.False(jog.HandleKey(Keys.Up, true));
+        AppSettings.SetJogEnabled(true);
+
         Assert.True(jog.HandleKey(Keys.Up, true));
         byte[] sent = LastJog();
         Assert.Equal((int)LayerMask.B2, BitConverter.ToInt32(sent, 6));
@@ -98,6 +102,7 @@ public class InputTests
         AppContext.GetController().Refresh(0);
         Assert.Equal(2d, AppSettings.GetMachinePosition().GetY(), 6);
         Assert.Equal(0d, AppSettings.GetMachinePosition().GetX(), 6);
+        AppSettings.SetJogEnabled(false);
     }
 
     // WinForms key codes are the virtual-key codes: the map's blocks (F keys, digits, letters,
