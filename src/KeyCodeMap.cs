@@ -8,7 +8,7 @@ using CncMachine.Display.Input;
 /// </summary>
 internal sealed class KeyCodeMap : Dictionary<KeyCode, Key> 
 {
-	internal static readonly KeyCodeMap Table = new KeyCodeMap();
+	internal static KeyCodeMap Table { get { return InputMessageWindow.keyMap; } }
 
 	internal KeyCodeMap()
 	{

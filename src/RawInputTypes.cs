@@ -36,8 +36,7 @@ internal enum RawInfoCommand
 /// </summary>
 internal enum GETDATA
 {
-    INPUT = 0x10000003,
-    HEADER = 0x10000005
+    INPUT = 0x10000003
 }
 
 /// <summary>
