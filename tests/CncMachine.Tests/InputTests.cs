@@ -105,6 +105,24 @@ public class InputTests
         AppSettings.SetJogEnabled(false);
     }
 
+    // A joystick pushed right and pulled back (axis 1 low) past half way jogs X+ and Y- on the
+    // mapped hardware axes; no joystick is attached here, so polling sends no jog.
+    [Fact]
+    public void JoystickDeflectionGivesTheJogDirections()
+    {
+        Connect(JogStyleEnum.Multi);
+        InputSlot<int> stick = new InputSlot<int>(0, 3, 0);
+        stick.SetAxis(AxisId.Axis0, 0.8f);
+        stick.SetAxis(AxisId.Axis1, -0.6f);
+        stick.SetAxis(AxisId.Axis2, 0.3f);
+        LayerMask zone = AxisMotion.ToButtons(JogInput.StickDirections(new InputSlotBase[] { stick }));
+        Assert.Equal(LayerMask.A2 | LayerMask.B1, zone);
+
+        byte[] last = SimulatedBoard.Instance.Received.LastOrDefault();
+        new JogInput().PollJoysticks();
+        Assert.Same(last, SimulatedBoard.Instance.Received.LastOrDefault());
+    }
+
     // WinForms key codes are the virtual-key codes: the map's blocks (F keys, digits, letters,
     // keypad) line up, both print keys give PrintScreen, and the generic Shift is not in the map
     // (the message window splits it into left and right itself).
