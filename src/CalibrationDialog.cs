@@ -147,6 +147,8 @@ public sealed class CalibrationDialog:Form {
 
   /// <summary>Apresenta o componente na tela.</summary>
   /// <param name="windowParent">Referência para a janela pai.</param>
+  public DialogResult ShowFor(Form windowParent) { return ShowPreview(windowParent); }
+
   public DialogResult ShowPreview(Form windowParent) {
     // Arrows are placed before showing, since ResizeEnd fires only after a user drag or resize.
     PositionArrows(null, EventArgs.Empty);
@@ -271,7 +273,7 @@ public sealed class CalibrationDialog:Form {
     try {
       moniker.BindToObject(null, null, ref iid, out comObj);
       sourceFilter = (IBaseFilter)comObj; comObj = null;
-      filterGraphType = Type.GetTypeFromCLSID(ClassIds.FilterGraph);
+      filterGraphType = ComClassRegistry.GetTypeFromCLSID(ClassIds.FilterGraph);
       if(filterGraphType == null)
         throw new InvalidOperationException("Unable to obtain the Filter Graph object class.");
       comObj = Activator.CreateInstance(filterGraphType);
@@ -280,7 +282,7 @@ public sealed class CalibrationDialog:Form {
       Guid riid = typeof(ICaptureGraphBuilder2).GUID;
       comObj = DxHelp.CreateDsInstance(ref clsid, ref riid);
       captureBuilder = (ICaptureGraphBuilder2)comObj; comObj = null;
-      filterGraphType = Type.GetTypeFromCLSID(ClassIds.SampleGrabber);
+      filterGraphType = ComClassRegistry.GetTypeFromCLSID(ClassIds.SampleGrabber);
       if(filterGraphType == null)
         throw new InvalidOperationException("Unable to obtain the Sample Grabber object class.");
       comObj = Activator.CreateInstance(filterGraphType);

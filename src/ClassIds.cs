@@ -14,4 +14,10 @@ internal sealed class ClassIds
 	public static readonly Guid ComGuidC = new Guid(0xBF87B6E1u, 0x8C27, 0x11D0, 0xB3, 0xF0, 0x00, 0xAA, 0x00, 0x37, 0x61, 0xC5);
 	public static readonly Guid ComGuidD = new Guid(0xC1F400A0u, 0x3F08, 0x11D3, 0x9F, 0x0B, 0x00, 0x60, 0x08, 0x03, 0x9E, 0x37);
 	public static readonly Guid ComGuidE = new Guid(0xFCC152B7u, 0xF372, 0x11D0, 0x8E, 0x00, 0x00, 0xC0, 0x4F, 0xD7, 0xC0, 0x8B);
+
+	public static Guid SystemDeviceEnum { get { return ComGuidA; } }
+	public static Guid hpv { get { return SystemDeviceEnum; } }
+	public static Guid FilterGraph { get { return ComGuidB; } }
+	public static Guid CaptureGraphBuilder2 { get { return ComGuidC; } }
+	public static Guid SampleGrabber { get { return ComGuidD; } }
 }

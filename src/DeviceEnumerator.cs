@@ -31,7 +31,7 @@ sealed class DeviceEnumerator
         try
         {
             //Get a CLSID_SystemDeviceEnum type
-            Type _type = Type.GetTypeFromCLSID(ClassIds.hpv);
+            Type _type = ComClassRegistry.GetTypeFromCLSID(ClassIds.hpv);
 
             //Check it
             if (_type == null)

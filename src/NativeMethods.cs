@@ -6,7 +6,7 @@ using System.Text;
 using Microsoft.Win32.SafeHandles;
 
 [SuppressUnmanagedCodeSecurity]
-internal static class NativeMethods
+internal static partial class NativeMethods
 {
     private const int FORMAT_MESSAGE_FROM_SYSTEM = 0x00001000;
 

@@ -41,4 +41,14 @@ public class FirmwareTests
             File.Delete(path);
         }
     }
+
+    // The camera list of the calibration dialog: with no DirectShow and no camera here the
+    // enumerator reports none (and does not take the process down).
+    [Fact]
+    public void CameraEnumerationFindsNoCaptureDevice()
+    {
+        System.Collections.Generic.List<DeviceInfo2> devices;
+        Assert.False(DeviceEnumerator.TryEnumerateDevices(CncMachine.DirectShow.DeviceCategories.VideoInputDevice, out devices));
+        Assert.Null(devices);
+    }
 }
