@@ -1,0 +1,9 @@
+/// <summary>
+/// ScriptControlStates: Initialized lets added objects be called but not fire events; Connected
+/// also connects their events.
+/// </summary>
+public enum iu
+{
+    Initialized = 0,
+    Connected = 1
+}
