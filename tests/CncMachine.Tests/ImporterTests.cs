@@ -121,8 +121,8 @@ public class ImporterTests
         Assert.Empty(OpenGerber("1491458133XY5D01*\n1491458133X10000Y0D03*\n"));
     }
 
-    // Tracing a black square on white (pen mode, the dialog's default fitting values): one outline
-    // whose curve ends run round the square.
+    // Tracing a black square on white paper (pen mode, paper colour ignored, the dialog's default
+    // fitting values): one outline whose curve ends run round the square.
     [Fact]
     public void BitmapSquareIsTracedIntoClosedCurves()
     {
@@ -139,6 +139,7 @@ public class ImporterTests
         try
         {
             var settings = new FitSettings();
+            settings.rwp = System.Drawing.Color.FromArgb(255, 255, 255);
             settings.rwq = 6; settings.rwr = 4; settings.rws = 60; settings.rwt = 100; settings.rwv = 4;
             settings.rww = 0.01f; settings.rwx = 2; settings.rwy = 3; settings.rwz = 1;
             System.Collections.Generic.List<CurveResampler.ShapeGroup> groups;
@@ -170,7 +171,7 @@ public class ImporterTests
         }
         finally { File.Delete(path); }
     }
-    // An outline that ends on a pixel's left edge used to keep tracing that edge for ever.
+    // An outline that ends on a pixel's left edge used to be traced for ever.
     [Fact]
     public void ContourTracingEndsOnALeftEdge()
     {
@@ -181,6 +182,7 @@ public class ImporterTests
         var trace = System.Threading.Tasks.Task.Run(() => ContourTracer.TraceContours(new FitSettings(), bitmap, System.Drawing.Color.Empty));
         Assert.True(trace.Wait(5000));
     }
+
     // Laser mode traces the centre line of a one-pixel line, here along the image's top row.
     [Fact]
     public void LineOnTheTopRowIsTracedFromEndToEnd()
@@ -189,7 +191,7 @@ public class ImporterTests
         for (int y = 0; y < 3; y++)
             for (int x = 0; x < 8; x++)
                 bitmap.SetPixel(x, y, y == 0 ? System.Drawing.Color.Black : System.Drawing.Color.White);
-        var contours = ContourTracer.TraceRegions(new FitSettings(), bitmap, System.Drawing.Color.White);
+        var contours = ContourTracer.TraceRegions(new FitSettings(), bitmap, System.Drawing.Color.FromArgb(255, 255, 255));
         Assert.Equal("1 8", contours.Count + " " + (contours.Count > 0 ? contours[0].Points.Count : 0));
     }
 }
