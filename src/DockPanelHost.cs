@@ -1,0 +1,100 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// The sides of the owner form a JogWindowHost may dock to (floating is always allowed).
+/// </summary>
+[Flags]
+public enum DockSideFlags
+{
+    WindowTop = 1,
+    WindowBottom = 2,
+    WindowLeft = 4,
+    WindowRight = 8,
+    All = WindowTop | WindowBottom | WindowLeft | WindowRight
+}
+
+/// <summary>
+/// One docking strip along a side of the owner form, holding JogWindowHost bars.
+/// </summary>
+public sealed class DockLayout : Panel
+{
+    public DockLayout(DockStyle side)
+    {
+        Dock = side;
+        AutoSize = true;
+        AutoSizeMode = AutoSizeMode.GrowAndShrink;
+    }
+}
+
+/// <summary>
+/// Owner of the dockable bars: the owner form (yuu) and its four docking strips, left (yuv), right (tct),
+/// bottom (tcv) and top (tcu); tcw shows the bars' menu at a screen point.
+/// </summary>
+public sealed class DockPanelHost
+{
+    private Form form;
+    private DockLayout left;
+    private DockLayout right;
+    private DockLayout bottom;
+    private DockLayout top;
+
+    public DockPanelHost(Form form)
+    {
+        this.form = form;
+        left = new DockLayout(DockStyle.Left);
+        right = new DockLayout(DockStyle.Right);
+        bottom = new DockLayout(DockStyle.Bottom);
+        top = new DockLayout(DockStyle.Top);
+        form.Controls.AddRange(new Control[] { left, right, bottom, top });
+    }
+
+    public Form yuu()
+    {
+        return form;
+    }
+
+    public DockLayout yuv()
+    {
+        return left;
+    }
+
+    public DockLayout tct()
+    {
+        return right;
+    }
+
+    public DockLayout tcv()
+    {
+        return bottom;
+    }
+
+    public DockLayout tcu()
+    {
+        return top;
+    }
+
+    /// <summary>
+    /// A menu of the bars docked in the four strips, each checked while shown; choosing one shows or hides it.
+    /// </summary>
+    public void tcw(Point screenPoint)
+    {
+        ContextMenuStrip menu = new ContextMenuStrip();
+        foreach (DockLayout area in new DockLayout[] { top, bottom, left, right })
+        {
+            foreach (Control control in area.Controls)
+            {
+                JogWindowHost bar = control as JogWindowHost;
+                if (bar != null)
+                {
+                    ToolStripMenuItem item = new ToolStripMenuItem(bar.GetCaption());
+                    item.Checked = bar.Visible;
+                    item.Click += delegate { bar.Visible = !bar.Visible; };
+                    menu.Items.Add(item);
+                }
+            }
+        }
+        menu.Show(screenPoint);
+    }
+}
