@@ -16,6 +16,14 @@ public static partial class AppContext
         mainForm = form;
     }
 
+    /// <summary>
+    /// The 3D view of the main window.
+    /// </summary>
+    internal static RenderContext GetMainView()
+    {
+        return GetMainForm().pei.Renderer;
+    }
+
     public static MainForm MainForm() { return GetMainForm(); }
     public static MainForm zgz() { return GetMainForm(); }
 

@@ -9,4 +9,13 @@ public partial class JoystickPad
     }
 
     public void UpdateLayout() { RebuildLayout(); }
+
+    /// <summary>
+    /// The size of one axis column and one row of the zone grid, which RebuildLayout needs.
+    /// </summary>
+    public void SetCellSize(int columnWidth, int rowHeight)
+    {
+        this.ColumnWidth = columnWidth;
+        this.RowHeight = rowHeight;
+    }
 }

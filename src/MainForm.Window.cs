@@ -10,6 +10,7 @@ public sealed partial class MainForm : Form
 	private readonly Drive drive = Drive.GetInstance();
 	private SpeedProvider speedProvider;
 	private JogWindow jogWindow;
+	private readonly JogInput jogInput = new JogInput();
 	private VersionSuffix pgz;
 
 	/// <summary>
@@ -38,6 +39,14 @@ public sealed partial class MainForm : Form
 		this.speedProvider = new SpeedProvider(this.spindleSpeedBar);
 		this.jogWindow = new JogWindow();
 		this.secondaryPanel = this.jogWindow.GetPad();
+		SetUpJogPad(this.viewPanel);
+		SetUpJogPad(this.secondaryPanel);
+		this.viewPanel.AddZoneHandler(this.jogInput.OnZoneChanged);
+		this.secondaryPanel.AddZoneHandler(this.jogInput.OnZoneChanged);
+		this.KeyPreview = true;
+		this.KeyDown += delegate(object sender, KeyEventArgs e) { if (this.jogInput.HandleKey(e.KeyData, true)) e.Handled = true; };
+		this.KeyUp += delegate(object sender, KeyEventArgs e) { if (this.jogInput.HandleKey(e.KeyData, false)) e.Handled = true; };
+		this.refreshTimer.Tick += delegate(object sender, EventArgs e) { this.jogInput.PollJoysticks(); };
 		this.MachineView.Renderer.PathSelected += new SelectionHandler(this.SelectSegmentAt);
 		AppContext.SetMainForm(this);
 	}
@@ -319,4 +328,40 @@ public sealed partial class MainForm : Form
 		this.MachineView.Renderer.Clear();
 		this.MachineView.Refresh();
 	}
+
+	/// <summary>
+	/// The jog pad's pictures in their plainest form: a cross of arrows for the first two axes
+	/// and an up/down column for each further axis, one cell 60 pixels square.
+	/// </summary>
+	private static void SetUpJogPad(JoystickPad pad)
+	{
+		const int cell = 60;
+		pad.SetCellSize(cell, cell);
+		System.Drawing.Bitmap start = new System.Drawing.Bitmap(2 * cell, 2 * cell);
+		using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(start))
+		{
+			g.Clear(System.Drawing.Color.Gainsboro);
+			g.DrawLine(System.Drawing.Pens.DimGray, cell, 4, cell, 2 * cell - 4);
+			g.DrawLine(System.Drawing.Pens.DimGray, 4, cell, 2 * cell - 4, cell);
+			g.DrawString("X-", System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.Black, 6, cell + 4);
+			g.DrawString("X+", System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.Black, 2 * cell - 24, cell + 4);
+			g.DrawString("Y+", System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.Black, cell + 4, 6);
+			g.DrawString("Y-", System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.Black, cell + 4, 2 * cell - 20);
+		}
+		System.Drawing.Bitmap middle = new System.Drawing.Bitmap(cell, 2 * cell);
+		using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(middle))
+		{
+			g.Clear(System.Drawing.Color.Gainsboro);
+			g.DrawLine(System.Drawing.Pens.DimGray, 4, cell, cell - 4, cell);
+			g.DrawString("+", System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.Black, cell / 2 - 4, 6);
+			g.DrawString("-", System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.Black, cell / 2 - 4, 2 * cell - 20);
+		}
+		pad.SetStartImage(start);
+		pad.SetMiddleImage(middle);
+	}
+
+	// The view and its size as the diagnostics window reads them.
+	internal MachineView pei { get { return this.MachineView; } }
+	internal int pej { get { return this.MachineWidth; } }
+	internal int pek { get { return this.MachineHeight; } }
 }
