@@ -10,8 +10,16 @@ using AxisMotion = AxisMapper.AxisMotion;
 /// Programs streamed to the simulated board by MotionSequencer, started the way RunProgram starts
 /// it once the activation check has passed.
 /// </summary>
-public class DeviceSequencerTests
+public class DeviceSequencerTests : IDisposable
 {
+    // The board connection polls on a timer; it is closed after each test so that it does not
+    // write the device state while other tests run.
+    public void Dispose()
+    {
+        AppContext.GetDevice().Disconnect();
+        AppContext.Connection().Close();
+    }
+
     private static void ConnectAndOpen(string program)
     {
         Setting s = AppSettings.Current();

@@ -9,8 +9,16 @@ using AxisMotion = AxisMapper.AxisMotion;
 // them must not run side by side.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class DeviceTests
+public class DeviceTests : IDisposable
 {
+    // The board connection polls on a timer; it is closed after each test so that it does not
+    // write the device state while other tests run.
+    public void Dispose()
+    {
+        AppContext.GetDevice().Disconnect();
+        AppContext.Connection().Close();
+    }
+
     private static AxisMotion Mm(double x, double y, double z)
     {
         return new AxisMotion(x, y, z, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters);
