@@ -853,6 +853,8 @@ public sealed class ColorSettingsForm : Form
 		RefreshGCodeColors();
 	}
 
+	public void Init() { ApplyColors(); }
+
 	/// <summary>
 	/// Resets only the display tab. The G-code tab has its own two reset buttons.
 	/// </summary>

@@ -3,7 +3,7 @@
 /// from the current position, the table of work offsets chosen in the axis-offset menu (index 0
 /// is no offset), and the active tool.
 /// </summary>
-public sealed class MachineSetup
+public sealed partial class MachineSetup
 {
 	private AxisMapper.AxisMotion refPoint1 = AxisMapper.AxisMotion.ZeroOffset;
 	private AxisMapper.AxisMotion refPoint2 = AxisMapper.AxisMotion.ZeroOffset;
