@@ -1,6 +1,6 @@
 using System;
 
-public sealed class ExportDialog : System.Windows.Forms.Form
+public sealed class ExportSettingsForm : System.Windows.Forms.Form
 {
     /// <summary>
     /// Required designer variable.
@@ -35,7 +35,7 @@ public sealed class ExportDialog : System.Windows.Forms.Form
 
     private System.IO.Stream outputStream;
 
-    public ExportDialog()
+    public ExportSettingsForm()
     {
         InitializeComponent();
         if (AppContext.vky())
@@ -584,6 +584,8 @@ public sealed class ExportDialog : System.Windows.Forms.Form
         this.btnClose.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "btnClose", this.btnClose.Text);
         return this.ShowDialog(owner);
     }
+
+    public System.Windows.Forms.DialogResult ShowForOutput(System.Windows.Forms.Form owner, System.IO.Stream stream) { return ShowFor(owner, stream); }
 
     private void OnSaveClick(object sender, System.EventArgs e)
     {

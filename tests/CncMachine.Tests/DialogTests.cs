@@ -38,4 +38,45 @@ public class DialogTests
             Assert.Equal(3, edited.NumberOfAxes);
         }
     }
+
+    // The position prompt shows the position it is given and OK returns the edited axes in the
+    // same units.
+    [Fact]
+    public void PositionDialogReturnsTheEditedPosition()
+    {
+        using (PositionDialog dialog = new PositionDialog())
+        {
+            dialog.SetPosition(new AxisMapper.AxisMotion(1d, 2d, 3d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Inches));
+            dialog.Shown += delegate
+            {
+                Assert.Equal(2m, Find<NumericUpDown>(dialog, "nudAxisY").Value);
+                Find<NumericUpDown>(dialog, "nudAxisZ").Value = -4.5m;
+                Find<Button>(dialog, "btnOK").PerformClick();
+            };
+            Assert.Equal(DialogResult.OK, dialog.Prompt(null, "Go to"));
+            AxisMapper.AxisMotion position = dialog.GetPosition();
+            Assert.Equal(AxisMapper.UNITS.Inches, position.GetUnits());
+            Assert.Equal(1d, position.GetX(AxisMapper.UNITS.Inches), 6);
+            Assert.Equal(-4.5, position.GetZ(AxisMapper.UNITS.Inches), 6);
+        }
+    }
+
+    // The spiral generator writes a program that plunges at the start radius and spirals out to
+    // the end radius around the centre.
+    [Fact]
+    public void SpiralExportWritesASpiralProgram()
+    {
+        using (SpiralExportDialog dialog = new SpiralExportDialog())
+        using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+        {
+            dialog.Shown += delegate { Find<Button>(dialog, "btnOK").PerformClick(); };
+            Assert.Equal(DialogResult.OK, dialog.ShowExportDialog(null, stream));
+            string[] lines = System.Text.Encoding.UTF8.GetString(stream.ToArray()).Trim().Split('\n');
+            Assert.Equal("G00 X0 Y0", lines[2].Trim());
+            Assert.Equal("G01 Z-1 F100", lines[3].Trim());
+            // 10 turns of 36 segments reach the end radius 10 at angle 0 again.
+            Assert.Equal("G01 X10 Y0", lines[lines.Length - 2].Trim());
+            Assert.Equal(5 + 360 + 1, lines.Length);
+        }
+    }
 }
