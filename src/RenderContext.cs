@@ -16,7 +16,7 @@ using static AxisMapper;
 /// mirrored into AppSettings. The handlers are attached before Initialize runs, so every handler
 /// that touches GL first checks initialized and glAvailable.
 /// </summary>
-internal sealed class RenderContext : IDisposable {
+internal sealed partial class RenderContext : IDisposable {
 	public RenderContext(MachineGlControl g) {
 		this.control = g;
 
