@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CncMachine;
 using Xunit;
 
+[Collection("AppSettings")]
 public class DialogTests
 {
     private static T Find<T>(Control form, string name) where T : Control
@@ -77,6 +78,47 @@ public class DialogTests
             // 10 turns of 36 segments reach the end radius 10 at angle 0 again.
             Assert.Equal("G01 X10 Y0", lines[lines.Length - 2].Trim());
             Assert.Equal(5 + 360 + 1, lines.Length);
+        }
+    }
+
+    // Transformation A: the probed left and bottom edges of a part give its corner, and a transform
+    // is fitted from the reference rectangle onto the measured one.
+    [Fact]
+    public void BoundsEditorFitsTheProbedEdges()
+    {
+        AppSettings.Load(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialog-test-" + Guid.NewGuid().ToString("N") + ".xml"));
+        AppSettings.Current().Axis1 = AxisEnum.X;
+        AppSettings.Current().Axis2 = AxisEnum.Y;
+        AppSettings.Current().SetAxisNames();
+        MachineController machine = AppContext.GetMachine();
+        machine.ClearProbePoints();
+        try
+        {
+            LayerMask left = AxisMapper.AxisMotion.ToButtons(AxisMapper.CompareFlags.Left);
+            LayerMask bottom = AxisMapper.AxisMotion.ToButtons(AxisMapper.CompareFlags.Bottom);
+            // The part is turned slightly: its left edge runs along (0.01, 1), its bottom edge along
+            // (1, -0.01), both through the corner (10, 20).
+            machine.AddProbePoint(left, new AxisMapper.AxisMotion(9.1d, 30d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
+            machine.AddProbePoint(left, new AxisMapper.AxisMotion(9.4d, 60d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
+            machine.AddProbePoint(bottom, new AxisMapper.AxisMotion(40d, 18.7d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
+            machine.AddProbePoint(bottom, new AxisMapper.AxisMotion(80d, 18.3d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters));
+            using (BoundsEditorForm editor = new BoundsEditorForm())
+            {
+                // A 2 mm probe touches 1 mm before the edge.
+                editor.DistanceValue = new VALUE(2d, AxisMapper.UNITS.Millimeters);
+                editor.TargetDimensions = new AxisMapper.AxisScalar(0d, 0d, 0d, AxisMapper.UNITS.Millimeters);
+                editor.ReferencePosition = new AxisMapper.AxisScalar(0d, 0d, 0d, AxisMapper.UNITS.Millimeters);
+                editor.ReferenceSize = new AxisMapper.AxisScalar(100d, 50d, 0d, AxisMapper.UNITS.Millimeters);
+                editor.Shown += delegate { editor.DialogResult = DialogResult.OK; };
+                Assert.Equal(DialogResult.OK, editor.ShowEditor(null));
+                Assert.Equal(10d, editor.PrimaryPoint.X, 3);
+                Assert.Equal(20d, editor.PrimaryPoint.Y, 3);
+                Assert.True(editor.HasSolution);
+            }
+        }
+        finally
+        {
+            machine.ClearProbePoints();
         }
     }
 }
