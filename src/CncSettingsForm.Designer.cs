@@ -1821,7 +1821,10 @@ public sealed partial class CncSettingsForm : Form
         if (sender == this.colorsButton)
         {
             this.controllerLink.Init();
-            this.controllerLink.ShowDialog(this);
+            if (this.controllerLink.ShowDialog(this) == DialogResult.OK)
+            {
+                this.controllerLink.StoreColors(this.setting);
+            }
         }
         else if (sender == this.statusFlagsButton)
         {

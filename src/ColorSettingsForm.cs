@@ -856,6 +856,54 @@ public sealed class ColorSettingsForm : Form
 	public void Init() { ApplyColors(); }
 
 	/// <summary>
+	/// Reads the buttons and check boxes back into the settings, the way Refresh*Colors shows them.
+	/// </summary>
+	public void StoreColors(CncMachine.Setting setting)
+	{
+		setting.ColorMain = mainColorButton.BackColor.ToArgb();
+		setting.ColorDisplayBackground = backgroundButton.BackColor.ToArgb();
+		setting.ColorDisplayAxes = axesButton.BackColor.ToArgb();
+		setting.ColorDisplayGrid = gridButton.BackColor.ToArgb();
+		setting.ColorDisplayLimits = limitsButton.BackColor.ToArgb();
+		setting.ColorDisplayToolpathTraverse = toolpathTraverseButton.BackColor.ToArgb();
+		setting.ColorDisplayToolpathFeed = toolpathFeedButton.BackColor.ToArgb();
+		setting.ColorDisplayToolpathSelected = toolpathSelectedButton.BackColor.ToArgb();
+		setting.ColorDisplayToolpathCompleted = toolpathCompletedButton.BackColor.ToArgb();
+		setting.ColorDisplayToolpathHoover = toolpathHooverButton.BackColor.ToArgb();
+		setting.ColorDisplayToolpathDirection = toolpathDirectionButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionTool = positionToolButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionSimulation = positionSimulationButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionG28 = positionG28Button.BackColor.ToArgb();
+		setting.ColorDisplayPositionG30 = positionG30Button.BackColor.ToArgb();
+		setting.ColorDisplayPositionPark1 = park1Button.BackColor.ToArgb();
+		setting.ColorDisplayPositionPark2 = park2Button.BackColor.ToArgb();
+		setting.ColorDisplayPositionToolLength = toolLengthButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionToolChange = toolChangeButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionStoredPos = storedPosButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionWire = positionWireButton.BackColor.ToArgb();
+		setting.ColorDisplayPositionWireSkin = positionWireSkinButton.BackColor.ToArgb();
+		setting.ColorDisplayMaterial = materialButton.BackColor.ToArgb();
+		setting.ColorDisplayExtents = extentsButton.BackColor.ToArgb();
+		setting.ColorDisplayExtentsFeed = extentsFeedButton.BackColor.ToArgb();
+		setting.ColorDisplayGauges = gaugesButton.BackColor.ToArgb();
+		setting.ColorGCodeLineNo = lineNoButton.BackColor.ToArgb();
+		setting.ColorGCodeOther = otherButton.BackColor.ToArgb();
+		setting.ColorGCodeGWord = gWordButton.BackColor.ToArgb();
+		setting.ColorGCodeMWord = mWordButton.BackColor.ToArgb();
+		setting.ColorGCodeAxisWords = axisWordsButton.BackColor.ToArgb();
+		setting.ColorGCodeIJKRWord = ijkrWordButton.BackColor.ToArgb();
+		setting.ColorGCodeNWord = nWordButton.BackColor.ToArgb();
+		setting.ColorGCodeOWord = oWordButton.BackColor.ToArgb();
+		setting.ColorGCodeSWord = sWordButton.BackColor.ToArgb();
+		setting.ColorGCodeTWord = tWordButton.BackColor.ToArgb();
+		setting.ColorGCodeFWord = fWordButton.BackColor.ToArgb();
+		setting.ColorGCodeComment = commentButton.BackColor.ToArgb();
+		setting.ColorGCodeNumbers = numbersButton.BackColor.ToArgb();
+		setting.ColorGCodeEnabled = gCodeEnabledCheckBox.Checked;
+		setting.ColorGCodeNumbersEnabled = numbersEnabledCheckBox.Checked;
+	}
+
+	/// <summary>
 	/// Resets only the display tab. The G-code tab has its own two reset buttons.
 	/// </summary>
 	private void ResetDisplayButton_Click(object sender, EventArgs e)

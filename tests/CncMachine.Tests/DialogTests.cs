@@ -121,4 +121,26 @@ public class DialogTests
             machine.ClearProbePoints();
         }
     }
+
+    // The tool sensor corner block dialog shows the sizes in the machine units and OK stores them
+    // in millimetres.
+    [Fact]
+    public void SensorSettingsOkStoresTheCornerBlockInMillimetres()
+    {
+        AppSettings.Load(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialog-test-" + Guid.NewGuid().ToString("N") + ".xml"));
+        AppSettings.Current().Units = UnitsEnum.Inches;
+        AppSettings.Current().ToolSensor_Corner_Length = new VALUE(50.8d, AxisMapper.UNITS.Millimeters);
+        using (SensorSettingsForm form = new SensorSettingsForm())
+        {
+            form.Shown += delegate
+            {
+                Assert.Equal(2m, Find<NumericUpDown>(form, "numericUpDown5").Value);
+                Find<NumericUpDown>(form, "numericUpDown1").Value = 1m;
+                Find<Button>(form, "okBtn").PerformClick();
+            };
+            Assert.Equal(DialogResult.OK, form.ShowLocalizedDialog(null));
+        }
+        Assert.Equal(25.4, AppSettings.Current().ToolSensor_Corner_Size.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
+        Assert.Equal(50.8, AppSettings.Current().ToolSensor_Corner_Length.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
+    }
 }
