@@ -4692,18 +4692,6 @@ public sealed partial class CncSettingsForm : Form
         this.generalPanel.Controls.Add(this.colorsButton);
         this.generalPanel.Controls.Add(this.statusFlagsButton);
         this.generalPanel.Controls.Add(this.calibrationButton);
-        this.generalPanel.Controls.Add(this.optionControl1);
-        this.generalPanel.Controls.Add(this.optionControl2);
-        this.generalPanel.Controls.Add(this.optionControl3);
-        this.generalPanel.Controls.Add(this.optionControl4);
-        this.generalPanel.Controls.Add(this.optionControl5);
-        this.generalPanel.Controls.Add(this.optionControl6);
-        this.generalPanel.Controls.Add(this.optionControl7);
-        this.generalPanel.Controls.Add(this.optionControl8);
-        this.generalPanel.Controls.Add(this.optionControl9);
-        this.generalPanel.Controls.Add(this.optionControl10);
-        this.generalPanel.Controls.Add(this.optionControl11);
-        this.generalPanel.Controls.Add(this.optionControl12);
         this.tbpg_ControlPanel.Controls.Add(this.generalPanel);
         this.tbpg_Axes.Controls.Add(new Label { Text = "Axis", Location = new Point(4, 8), AutoSize = true });
         this.axisBox1.Location = new Point(160, 4);
