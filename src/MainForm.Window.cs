@@ -37,6 +37,7 @@ public sealed partial class MainForm : Form
 	{
 		this.InitializeComponent();
 		this.speedProvider = new SpeedProvider(this.spindleSpeedBar);
+		this.settingsDialog = new CncSettingsForm();
 		this.jogWindow = new JogWindow();
 		this.secondaryPanel = this.jogWindow.GetPad();
 		SetUpJogPad(this.viewPanel);
