@@ -11,8 +11,6 @@ using CncMachine;
 /// </summary>
 internal sealed partial class MachineController
 {
-    private readonly Dictionary<LayerMask, List<Element>> pointSets = new Dictionary<LayerMask, List<Element>>();
-
     /// <summary>Record point A..D keep the current position as a point of the left, bottom, right and top edge.</summary>
     private static readonly CompareFlags[] RecordEdges = { CompareFlags.Left, CompareFlags.Bottom, CompareFlags.Right, CompareFlags.Top };
 
@@ -21,30 +19,6 @@ internal sealed partial class MachineController
     private static readonly CompareFlags[] MoveDirections = { CompareFlags.X1, CompareFlags.X2, CompareFlags.Y1, CompareFlags.Y2, CompareFlags.Z1, CompareFlags.Z2, CompareFlags.A1, CompareFlags.A2, CompareFlags.B1, CompareFlags.B2, CompareFlags.C1, CompareFlags.C2 };
 
     // ---- point sets ----
-
-    public Dictionary<LayerMask, List<Element>> GetPointSets()
-    {
-        return pointSets;
-    }
-
-    /// <summary>Adds a point to the set of one direction (jog buttons).</summary>
-    public void AddPoint(LayerMask direction, AxisMotion position, int number)
-    {
-        List<Element> set;
-        if (!pointSets.TryGetValue(direction, out set))
-        {
-            set = new List<Element>();
-            pointSets[direction] = set;
-        }
-        set.Add(new Element(position.ToUnits(UNITS.Millimeters), number));
-    }
-
-    /// <summary>Number of points kept for exactly this direction.</summary>
-    public int CountPoints(LayerMask direction)
-    {
-        List<Element> set;
-        return pointSets.TryGetValue(direction, out set) ? set.Count : 0;
-    }
 
     public int CountLayer(LayerMask direction) { return CountPoints(direction); }
 
@@ -63,15 +37,10 @@ internal sealed partial class MachineController
         return count;
     }
 
-    public void ClearPoints()
-    {
-        pointSets.Clear();
-    }
-
-    public void RecordPointA(AxisMotion position) { AddPoint(AxisMotion.ToButtons(RecordEdges[0]), position, 0); }
-    public void RecordPointB(AxisMotion position) { AddPoint(AxisMotion.ToButtons(RecordEdges[1]), position, 0); }
-    public void RecordPointC(AxisMotion position) { AddPoint(AxisMotion.ToButtons(RecordEdges[2]), position, 0); }
-    public void RecordPointD(AxisMotion position) { AddPoint(AxisMotion.ToButtons(RecordEdges[3]), position, 0); }
+    public void RecordPointA(AxisMotion position) { AddProbePoint(AxisMotion.ToButtons(RecordEdges[0]), position); }
+    public void RecordPointB(AxisMotion position) { AddProbePoint(AxisMotion.ToButtons(RecordEdges[1]), position); }
+    public void RecordPointC(AxisMotion position) { AddProbePoint(AxisMotion.ToButtons(RecordEdges[2]), position); }
+    public void RecordPointD(AxisMotion position) { AddProbePoint(AxisMotion.ToButtons(RecordEdges[3]), position); }
 
     /// <summary>
     /// Angle in degrees of the line from the last point A to the last point B (one edge of the
@@ -85,25 +54,6 @@ internal sealed partial class MachineController
         AxisScalar from = a[a.Count - 1].Position, to = b[b.Count - 1].Position;
         return Math.Atan2(to.Y - from.Y, to.X - from.X) * 180d / Math.PI;
     }
-
-    /// <summary>
-    /// Appends the points of one direction in millimetres, each moved on along that direction by
-    /// half the probe size: the probe centre touches half a size before the edge.
-    /// </summary>
-    public void AddSectionPoints(LayerMask direction, List<AxisScalar> list, VALUE size, AxisScalar section)
-    {
-        List<Element> set;
-        if (!pointSets.TryGetValue(direction, out set))
-            return;
-        AxisScalar shift = AxisMotion.FromButtons(direction, (size * 0.5).ToVALUE(UNITS.Millimeters)).ToScalar();
-        foreach (Element element in set)
-        {
-            AxisScalar point = element.Position.ToUnits(UNITS.Millimeters);
-            list.Add(new AxisScalar(point.X + shift.X, point.Y + shift.Y, point.Z + shift.Z, UNITS.Millimeters));
-        }
-    }
-
-    public void CollectProbePoints(LayerMask direction, List<AxisScalar> list, VALUE size, AxisScalar section) { AddSectionPoints(direction, list, size, section); }
 
     /// <summary>
     /// Loads a program file and keeps its points in place of the old ones: the end of every move
@@ -120,7 +70,7 @@ internal sealed partial class MachineController
 
     public void Submit(MotionPlan plan)
     {
-        ClearPoints();
+        ClearProbePoints();
         AxisMotion previous = new AxisMotion(UNITS.Millimeters);
         for (int i = 0; i < plan.Count(); i++)
         {
@@ -128,7 +78,7 @@ internal sealed partial class MachineController
             if (!move.HasMotion())
                 continue;
             AxisMotion end = move.Position.ToUnits(UNITS.Millimeters);
-            AddPoint(MoveDirection(previous, end), end, move.LineNumber);
+            AddProbePoint(MoveDirection(previous, end), end);
             previous = end;
         }
     }
@@ -243,11 +193,6 @@ internal sealed partial class MachineController
 
     /// <summary>Number of lines of the loaded program.</summary>
     public int GetLinesActual() { return AppContext.GetLines().Count; }
-
-    /// <summary>The number of the board the settings are for: its serial number.</summary>
-    public int GetMachineNumber() { return AppSettings.GetDeviceSerial(); }
-
-    public int GetProfileIndex() { return GetMachineNumber(); }
 
     /// <summary>Debug status figure: commands waiting to be sent.</summary>
     public int twc() { return GetQueuedCount(); }

@@ -13,7 +13,7 @@ public class MachineTests : IDisposable
     {
         AppContext.GetController().Disconnect();
         AppContext.Connection().Close();
-        AppContext.GetController().ClearPoints();
+        AppContext.GetController().ClearProbePoints();
     }
 
     private static void MapAxes()
