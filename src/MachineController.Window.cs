@@ -99,8 +99,9 @@ internal sealed partial class MachineController
     /// The tool sensor move: optionally up to the safe height, over the sensor and down to the
     /// sensor approach height, then the touch (the board drives toward the sensor until it
     /// switches and backs off by the return distance), then optionally back over the start. With
-    /// setPosition the board takes the sensor height as the Z position at the touch; with measure
-    /// the sensor cycle stays active until the caller reads the touch position.
+    /// setPosition the board takes the sensor height as the Z position at the touch; a measuring
+    /// touch (measure) leaves the position as it is, and the caller reads the tool length from the
+    /// machine position after it.
     /// </summary>
     public List<Command> BuildSensorMove(AxisMotion start, AxisMotion end, bool returnToStart, bool raise, bool moveOver, bool lower, bool setPosition, bool measure, int syncLine, out AxisMotion endPosition)
     {
@@ -127,8 +128,13 @@ internal sealed partial class MachineController
         AxisMotion touch = position;
         touch.SetZ(s.ToolSensor_Movable_Height.ToVALUE(UNITS.Millimeters).Number);
         LayerMask toward = AxisMotion.ToButtons(s.ToolSensor_Dir < 0 ? CompareFlags.Z1 : CompareFlags.Z2);
-        commands.Add(new HomeCommand(toward, s.ToolSensor_Speed, s.ToolSensor_ReturnDistance, new VALUE(0d, UNITS.Millimeters), touch, setPosition));
-        SensorCycleActive = measure;
+        HomeCommand probe = new HomeCommand(toward, s.ToolSensor_Speed, s.ToolSensor_ReturnDistance, new VALUE(0d, UNITS.Millimeters), touch, setPosition);
+        probe.SetSyncLine(syncLine);
+        commands.Add(probe);
+        // With the position set at the touch the board stands the return distance off the sensor
+        // height; otherwise the return is planned from the approach position.
+        if (setPosition)
+            position.SetZ(touch.GetZ(UNITS.Millimeters) - s.ToolSensor_Dir * s.ToolSensor_ReturnDistance.ToVALUE(UNITS.Millimeters).Number);
         if (returnToStart)
         {
             AxisMotion back = end.ToUnits(UNITS.Millimeters);
@@ -149,6 +155,7 @@ internal sealed partial class MachineController
         CommandBase move = CommandBase.Create(AxisDirection.Linear, from, to, AppSettings.Current().ToolSensor_Speed);
         move.SetStart();
         move.SetEnd();
+        move.SetSyncLine(syncLine);
         commands.Add(move);
         return to;
     }
