@@ -172,17 +172,18 @@ internal sealed partial class MachineController
     }
 
     /// <summary>
-    /// Homes every axis that has a home direction: one home packet with the home direction
+    /// Homes every axis in use that has a home direction: one home packet with the home direction
     /// buttons, the first axis' home speed and the home return distance.
     /// </summary>
     public Command CreateClearCommand()
     {
         Setting s = AppSettings.Current();
+        AxisEnum[] used = { s.Axis1, s.Axis2, s.Axis3, s.Axis4, s.Axis5, s.Axis6, s.Axis7, s.Axis8, s.Axis9 };
         int[] directions = { s.Axis1HomeDir, s.Axis2HomeDir, s.Axis3HomeDir, s.Axis4HomeDir, s.Axis5HomeDir, s.Axis6HomeDir, s.Axis7HomeDir, s.Axis8HomeDir, s.Axis9HomeDir };
         LayerMask axes = LayerMask.None;
         for (int i = 0; i < directions.Length; i++)
         {
-            if (directions[i] != 0)
+            if (used[i] != AxisEnum.None && directions[i] != 0)
                 axes |= AxisMotion.FromHwAxes((HWAxis)(1 << i), directions[i]);
         }
         return new HomeCommand(axes, s.Axis1HomeSpeed, s.AxisHomeReturnDistance, new VALUE(0d, UNITS.Millimeters), AxisMotion.ZeroOffset, false);

@@ -65,4 +65,19 @@ public class MachineTests : IDisposable
         Assert.Equal((int)AxisMotion.ToButtons(CompareFlags.Z1), BitConverter.ToInt32(sent, 46));
         Assert.Equal(1000, BitConverter.ToInt32(sent, 14));
     }
+
+    // Clear all (home sequence): one home packet for the axes in use, each toward its home
+    // direction (minus by default).
+    [Fact]
+    public void HomeAllReachesTheBoardForTheAxesInUse()
+    {
+        MapAxes();
+        for (int i = 4; i <= 9; i++)
+            typeof(Setting).GetProperty("Axis" + i).SetValue(AppSettings.Current(), AxisEnum.None);
+        Assert.True(AppContext.GetController().Connect());
+        AppContext.GetController().Execute(AppContext.GetController().CreateClearCommand());
+
+        byte[] sent = SimulatedBoard.Instance.Received.Last(p => p[0] == (byte)CncCommand.CNCHome);
+        Assert.Equal((int)(LayerMask.A1 | LayerMask.B1 | LayerMask.C1), BitConverter.ToInt32(sent, 46));
+    }
 }
