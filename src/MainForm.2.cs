@@ -437,7 +437,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             if (dxfPanel == null)
                 dxfPanel = new ItemListForm();
-            dxfPanel.ShowItemsFor(this, AppSettings.GetSetting().LastFileOpen, AppContext.GetDocument().GetEntities());
+            dxfPanel.ShowItemsFor(this, AppSettings.GetSetting().LastFileOpen, (System.Collections.Generic.List<DrawableEntity>)AppContext.GetDocument().GetEntities());
         }
     }
 

@@ -38,6 +38,10 @@ public sealed partial class MainForm : Form
 		this.InitializeComponent();
 		this.speedProvider = new SpeedProvider(this.spindleSpeedBar);
 		this.settingsDialog = new CncSettingsForm();
+		AllowTransparentBackColor(this.toolStripContainer.TopToolStripPanel);
+		AllowTransparentBackColor(this.toolStripContainer.LeftToolStripPanel);
+		AllowTransparentBackColor(this.toolStripContainer.RightToolStripPanel);
+		AllowTransparentBackColor(this.toolStripContainer.BottomToolStripPanel);
 		this.jogWindow = new JogWindow();
 		this.secondaryPanel = this.jogWindow.GetPad();
 		SetUpJogPad(this.viewPanel);
@@ -365,4 +369,14 @@ public sealed partial class MainForm : Form
 	internal MachineView pei { get { return this.MachineView; } }
 	internal int pej { get { return this.MachineWidth; } }
 	internal int pek { get { return this.MachineHeight; } }
+
+	/// <summary>
+	/// The theme gives the tool-strip panels a transparent colour (ApplyTheme). .NET's panels allow
+	/// that; Mono's lack the control style, so it is set on them here.
+	/// </summary>
+	private static void AllowTransparentBackColor(Control control)
+	{
+		System.Reflection.MethodInfo setStyle = typeof(Control).GetMethod("SetStyle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		setStyle.Invoke(control, new object[] { ControlStyles.SupportsTransparentBackColor, true });
+	}
 }
