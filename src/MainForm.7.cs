@@ -429,9 +429,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		sensorMeasureButton.Enabled = menuSensorMeasure.Enabled;
 
 		// When the program has no lines but the virtual list still has items, the list is scrolled
-		// to the top before it is cleared and its virtual size is set to 0. This keeps it from
-		// asking for rows that no longer exist.
-		if(AppContext.GetLines().Count == 0 && fileList.Items.Count > 0) { fileList.EnsureVisible(0); fileList.Items.Clear(); fileList.VirtualListSize = 0; }
+		// to the top before its virtual size is set to 0, which empties it (a virtual list's
+		// Items.Clear() throws under Mono). This keeps it from asking for rows that no longer exist.
+		if(AppContext.GetLines().Count == 0 && fileList.Items.Count > 0) { fileList.EnsureVisible(0); fileList.VirtualListSize = 0; }
 		// Scrolling needs lines, segments and a positive program length, and is off while asleep.
 		scrollBar.Enabled = AppContext.GetProgram().GetLineCount() > 0 && AppContext.GetProgram().GetSegmentCount() > 0 && (double)AppContext.GetProgram().GetLength() > 0 && !asleep;
 		
