@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using CncMachine;
 using Xunit;
@@ -67,5 +69,25 @@ public class DeviceSequencerTests : IDisposable
             program.Append("G1 X").Append(i).Append('\n');
         ConnectAndOpen(program.ToString());
         Assert.Equal(25d, RunAndPoll(25).GetX(), 3);
+    }
+
+    // The main window's run: the unregistered board's activation stamp (DateTime.MinValue, read
+    // by the status poll) differs from the expected one, so RunProgram refuses and no move
+    // reaches the board.
+    [Fact]
+    public void RunIsRefusedWhenTheActivationStampsDiffer()
+    {
+        ConnectAndOpen("G21 G90\nG1 X10 Y10 F600\n");
+        Assert.NotEqual(AppSettings.GetExpectedActivationDate(), AppSettings.GetActivationDate());
+        int moves = SimulatedBoard.Instance.Received.Count(p => p[0] == (byte)CncCommand.CNCMove);
+        using (MainForm form = new MainForm())
+        {
+            MethodInfo run = typeof(MainForm).GetMethod("RunProgram", BindingFlags.NonPublic | BindingFlags.Instance);
+            run.Invoke(form, new object[] { AppContext.GetProgram(), MotionSequencer.RunMode.Normal, 1, 0, false, null, null });
+        }
+        Assert.True(AppContext.GetSequencer().WaitForIdle(5000));
+        AppContext.GetController().Refresh(50);
+        Assert.Equal(moves, SimulatedBoard.Instance.Received.Count(p => p[0] == (byte)CncCommand.CNCMove));
+        Assert.Equal(0d, AppSettings.GetMachinePosition().GetX(), 6);
     }
 }

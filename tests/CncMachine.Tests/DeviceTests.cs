@@ -75,15 +75,4 @@ public class DeviceTests : IDisposable
         Assert.Equal(2d, AppSettings.GetMachinePosition().GetX(), 6);
         Assert.Equal(0d, AppSettings.GetMachinePosition().GetY(), 6);
     }
-
-    // The simulated board is unregistered: its polled activation stamp is DateTime.MinValue, so
-    // the stamps the run guard compares differ and a run is refused.
-    [Fact]
-    public void PolledStampOfTheUnregisteredBoardDoesNotMatchTheExpectedOne()
-    {
-        Connect();
-        Assert.Equal(DateTime.MinValue, AppSettings.GetActivationDate());
-        Assert.NotEqual(AppSettings.GetExpectedActivationDate(), AppSettings.GetActivationDate());
-        Assert.Equal(DeviceMode.MK2, AppSettings.GetDeviceMode());
-    }
 }
