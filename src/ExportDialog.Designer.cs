@@ -619,8 +619,8 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
         {
             file.WriteLine("( GEOSTAR v1.67 )");
             file.WriteLine("( RUN TOOLPATH.NC FILE TO EXECUTE )");
-            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 Z{0:#.#####} ; Rapid to clearance height", thickness));
-            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 X{0:#.#####} Y{1:#.#####} ; Rapid to start of hole", inside, outside));
+            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 Z{0:0.#####} ; Rapid to clearance height", thickness));
+            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 X{0:0.#####} Y{1:0.#####} ; Rapid to start of hole", inside, outside));
 
             // true until the first depth pass has been written
             var firstPass = true;
@@ -634,7 +634,7 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
             // current offset of the square pass
             var offset = 0.0M;
 
-            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:#.#####} F{1}", startZ, toolDiameter));
+            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:0.#####} F{1}", startZ, toolDiameter));
 
             while (currentZ > endZ && !lastPass)
             {
@@ -644,9 +644,9 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
                 // return to the start only after the first pass
                 if (!firstPass)
                 {
-                    file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:#.#####}", thickness));
-                    file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 X{0:#.#####} Y{1:#.#####} ; Reset to origin", startX, currentY));
-                    file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:#.#####}", startZ));
+                    file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:0.#####}", thickness));
+                    file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 X{0:0.#####} Y{1:0.#####} ; Reset to origin", startX, currentY));
+                    file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:0.#####}", startZ));
                 }
 
                 firstPass = false;
@@ -660,7 +660,7 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
                 }
 
                 // pass height
-                file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:#.#####} F{1}", currentZ, cutDistance));
+                file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:0.#####} F{1}", currentZ, cutDistance));
                 var firstStep = true;
                 var lastStep = false;
                 while (!lastStep)
@@ -683,7 +683,7 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
                     if (!firstStep)
                     {
                         file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                                                     "; +x{0:#.#####} -y{1:#.#####} -z{2:#.#####}",
+                                                     "; +x{0:0.#####} -y{1:0.#####} -z{2:0.#####}",
                                                      startX,
                                                      currentY,
                                                      toolDiameter));
@@ -705,11 +705,11 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
             }
 
             // start height
-            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:#.#####} F{1}", startZ, toolDiameter));
+            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 Z{0:0.#####} F{1}", startZ, toolDiameter));
             // clearance height
-            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 Z{0:#.#####} ; Rapid to clearance height", thickness));
+            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 Z{0:0.#####} ; Rapid to clearance height", thickness));
             // back to the start of the hole
-            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 X{0:#.#####} Y{1:#.#####} ; Rapid to start of hole", inside, outside));
+            file.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G00 X{0:0.#####} Y{1:0.#####} ; Rapid to start of hole", inside, outside));
 
             file.WriteLine("( GEOSTAR v1.67 END OF)");
             file.WriteLine("( GEOSTAR v1.67 )");
@@ -732,25 +732,25 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
         // start of operation
         x += -offset;
         y += -offset;
-        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:#.#####} Y{1:#.#####} Z{2:#.#####} I{3:#.#####} J{4:#.#####}", x, y, z, arcI, arcJ));
+        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:0.#####} Y{1:0.#####} Z{2:0.#####} I{3:0.#####} J{4:0.#####}", x, y, z, arcI, arcJ));
 
         arcI = offset;
         arcJ = 0.0M;
         x += offset;
         y += -offset;
-        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:#.#####} Y{1:#.#####} Z{2:#.#####} I{3:#.#####} J{4:#.#####}", x, y, z, arcI, arcJ));
+        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:0.#####} Y{1:0.#####} Z{2:0.#####} I{3:0.#####} J{4:0.#####}", x, y, z, arcI, arcJ));
 
         arcI = 0.0M;
         arcJ = offset;
         x += offset;
         y += offset;
-        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:#.#####} Y{1:#.#####} Z{2:#.#####} I{3:#.#####} J{4:#.#####}", x, y, z, arcI, arcJ));
+        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:0.#####} Y{1:0.#####} Z{2:0.#####} I{3:0.#####} J{4:0.#####}", x, y, z, arcI, arcJ));
 
         arcI = -offset;
         arcJ = 0.0M;
         x += -offset;
         y += offset;
-        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:#.#####} Y{1:#.#####} Z{2:#.#####} I{3:#.#####} J{4:#.#####}", x, y, z, arcI, arcJ));
+        writer.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "G01 X{0:0.#####} Y{1:0.#####} Z{2:0.#####} I{3:0.#####} J{4:0.#####}", x, y, z, arcI, arcJ));
     }
 
     private void OnResetOffsetsClick(object sender, System.EventArgs e)

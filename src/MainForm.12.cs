@@ -493,8 +493,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         fileList.VirtualListSize = AppContext.GetLines().Count;
         fileList.Columns[0].Width = 60;
         // A width of -2 sizes the column to its header first. It is then widened to fill the rest
-        // of the client width, less 7 px.
-        fileList.Columns[1].Width = -2;
+        // of the client width, less 7 px. An emptied virtual list is not sized to its header (Mono
+        // enumerates a virtual list's items for that, which throws).
+        if (fileList.VirtualListSize > 0) fileList.Columns[1].Width = -2;
         fileList.Columns[2].Width = 30;
         if (fileList.Columns.Count == 3) {
             if (fileList.Columns[1].Width != fileList.ClientRectangle.Width - fileList.Columns[0].Width - fileList.Columns[2].Width - 7) {

@@ -550,6 +550,11 @@ public sealed partial class ProgramParser
             List<string> words = new List<string>();
             foreach (Segment3 block in blocks)
             {
+                // A feed move writes its own F word; the line's feed block would give F twice.
+                if (block.GetCommand() == AxisMapper.MachineCommand.SET_FEED_RATE && blocks.Exists(b => b.IsFeed()))
+                {
+                    continue;
+                }
                 string code = ToCode(block, false);
                 if (code.Length > 0)
                 {
