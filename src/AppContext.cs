@@ -74,9 +74,11 @@ static partial class AppContext
         return GetAppName();
     }
 
+    /// <summary>Writes a line to the trace and to the diagnostics window.</summary>
     public static void Log(string text)
     {
         Trace.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " " + text);
+        InfoWindow().AppendMessage(text);
     }
 
     /// <summary>Logs text with the exception and returns the message to show.</summary>

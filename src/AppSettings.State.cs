@@ -163,7 +163,11 @@ public static partial class AppSettings
     public static bool IsSimulation() { return simulation; }
     public static bool Simulation() { return IsSimulation(); }
     public static void Simulation(bool value) { simulation = value; }
-    public static bool GetSimulationState() { return IsSimulation(); }
+    /// <summary>
+    /// The state the menus compare with the connection state (UpdateMenuState): the board runs live,
+    /// connected and not in simulation; motion items are on only while the two agree.
+    /// </summary>
+    public static bool GetSimulationState() { return connectionState && !simulation; }
     public static bool GetConnectionState() { return connectionState; }
     public static void SetConnectionState(bool value) { connectionState = value; }
     public static bool IsDisconnected() { return disconnected; }

@@ -25,6 +25,7 @@ internal sealed class EventHub
 
     private BusyState state = BusyState.Device;
     private ProgressHandler refreshHandlers;
+    private EventHandler<DeviceMessage> messageHandlers;
 
     public TextWriter LogWriter;
     public StreamWriter TextOutput;
@@ -57,6 +58,19 @@ internal sealed class EventHub
         ProgressHandler handlers = refreshHandlers;
         if (handlers != null)
             handlers(sender, new RefreshEventArgs(sender));
+    }
+
+    /// <summary>The main window hears of the board attached, ready or detached (OnDeviceMessage).</summary>
+    public void AddMessageHandler(EventHandler<DeviceMessage> handler)
+    {
+        messageHandlers += handler;
+    }
+
+    public void RaiseMessage(object sender, MessageKind kind, string text)
+    {
+        EventHandler<DeviceMessage> handlers = messageHandlers;
+        if (handlers != null)
+            handlers(sender, new DeviceMessage(kind, text));
     }
 
     /// <summary>

@@ -167,14 +167,20 @@ internal sealed partial class MachineController
             return false;
         Poll();
         if (pollTimer == null)
+        {
             pollTimer = new System.Threading.Timer(delegate { Poll(); }, null, 100, 100);
+            AppContext.Events().RaiseMessage(this, MessageKind.Attached, "Board attached: " + AppSettings.GetDeviceMode());
+        }
         return true;
     }
 
     public void Disconnect()
     {
         if (pollTimer != null)
+        {
             pollTimer.Dispose();
+            AppContext.Events().RaiseMessage(this, MessageKind.Detached, "Board detached");
+        }
         pollTimer = null;
         ClearPending();
         AppSettings.SetConnectionState(false);

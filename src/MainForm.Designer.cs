@@ -707,6 +707,15 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripMenuItem RenameMenu { get { return this.ChangeSettingsMenu; } }
 	private Control inputToolTipAnchor { get { return this.searchBox; } }
 
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
 	private void InitializeComponent()
 	{
 		this.components = new System.ComponentModel.Container();

@@ -53,6 +53,7 @@ public sealed partial class MainForm : Form
 		this.KeyUp += delegate(object sender, KeyEventArgs e) { if (this.jogInput.HandleKey(e.KeyData, false)) e.Handled = true; };
 		this.refreshTimer.Tick += delegate(object sender, EventArgs e) { this.jogInput.PollJoysticks(); };
 		this.MachineView.Renderer.PathSelected += new SelectionHandler(this.SelectSegmentAt);
+		AppContext.GetEventHub().AddMessageHandler(this.OnDeviceMessage);
 		AppContext.SetMainForm(this);
 	}
 
