@@ -125,6 +125,7 @@ public class MainFormMachineTests : IDisposable
             AppSettings.Current().Spindle_I2C = true;
             AppSettings.SetWorkOffset(new AxisMotion(UNITS.Millimeters));
             AppContext.GetController().SetPosition(new AxisMotion(UNITS.Millimeters), AxisMotion.ZeroOffset, false);
+            AppContext.GetController().Refresh(0);
             AppContext.GetController().MoveTo(new AxisMotion(12d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters), AxisMotion.ZeroOffset, false);
             AppContext.GetController().Refresh(0);
             Assert.True(Field<bool>(form, "isBusy"));
@@ -138,6 +139,28 @@ public class MainFormMachineTests : IDisposable
             Click(form, "InsertMoveClick");
             Assert.False(Field<bool>(form, "isFrozen"));
             Assert.Equal(moves, Sent(CncCommand.CNCMove));
+        });
+    }
+
+    // Job 8: the diagnostics window shows the log, the board's attach message among it.
+    [Fact]
+    public void DiagnosticsWindowShowsTheAttachMessage()
+    {
+        Test((form, boxes) =>
+        {
+            Click(form, "ShowInfoDialog");
+            LogForm log = AppContext.InfoWindow();
+            try
+            {
+                Assert.True(log.Visible);
+                Assert.Contains("Board attached: MK2", log.LogTextBox.Text);
+            }
+            finally
+            {
+                // Hidden without a window, so later log lines from other threads need no Invoke.
+                log.Hide();
+                typeof(Control).GetMethod("DestroyHandle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(log, null);
+            }
         });
     }
 
