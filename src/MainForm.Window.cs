@@ -131,12 +131,12 @@ public sealed partial class MainForm : Form
 	}
 
 	/// <summary>
-	/// The board is registered for this program when its activation stamp is the one this build
-	/// expects. An unregistered board runs at most 25 moves.
+	/// The installation is registered when the program's registry key holds the encrypted
+	/// registration flag (ReadRegistryFlag). Unregistered, a program runs at most 25 moves.
 	/// </summary>
 	private bool IsRegistered()
 	{
-		return AppSettings.GetActivationDate() == AppSettings.GetExpectedActivationDate();
+		return this.ReadRegistryFlag();
 	}
 
 	private bool IsTimingReliable() { return IsRegistered(); }

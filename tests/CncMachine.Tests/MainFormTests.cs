@@ -58,15 +58,23 @@ public class MainFormTests
         {
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { stuck.Add(dialog.GetType().Name); dialog.Close(); }
         };
+        // With the unregistered simulated board the window offers to program the board shortly
+        // after start (ResetOutputsAndConfirm); that prompt is answered Cancel.
+        Timer prompt = new Timer { Interval = 100 };
+        prompt.Tick += delegate
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList()) { box.DialogResult = DialogResult.Cancel; }
+        };
         try
         {
+            prompt.Start();
             closer.Start();
             form.Show();
             Application.DoEvents();
             body(form);
             Assert.Empty(stuck);
         }
-        finally { closer.Dispose(); form.Dispose(); }
+        finally { closer.Dispose(); prompt.Dispose(); form.Dispose(); }
     }
 
     // Job 1: the window starts with its menus and tool strips, and the timer's refresh runs.
@@ -147,7 +155,7 @@ public class MainFormTests
                 Call(form, "OpenGCodeInEditor", null, EventArgs.Empty);
                 for (int i = 0; i < 30 && !Field<bool>(form, "reloadPending"); i++) { System.Threading.Thread.Sleep(100); Application.DoEvents(); }
                 GiveInputFocus(form);
-                Call(form, "OnTimerTick", null, EventArgs.Empty);
+                Call(form, "RefreshMachineState");
                 Assert.Equal(77.0, AppContext.GetPlan().GetMaxFeedBound().GetX(AxisMapper.UNITS.Millimeters), 6);
 
                 Call(form, "ResetDocument");
