@@ -27,12 +27,21 @@ public static class ProcessHost
 	}
 
 	/// <summary>
-	/// Ends the process at once with the given code.
+	/// Ends the process at once with the given code. Under Mono on Linux the process ends through
+	/// libc's _exit: Environment.Exit there runs the finalizers of the window's double buffers,
+	/// which fail once the window is gone and turn a clean exit into a crash.
 	/// </summary>
 	public static void Terminate(ExitCode code)
 	{
+		if (Environment.OSVersion.Platform == PlatformID.Unix)
+		{
+			_exit((int)code);
+		}
 		Environment.Exit((int)code);
 	}
+
+	[DllImport("libc")]
+	private static extern void _exit(int status);
 
 	[DllImport("user32.dll", CharSet = CharSet.Auto)]
 	public static extern int GetWindowText(IntPtr hWnd, StringBuilder text, int maxCount);
