@@ -1,7 +1,3 @@
-using System.Runtime.CompilerServices;
-
-[assembly: InternalsVisibleTo("CncMachine.Tests")]
-
 /// <summary>
 /// The device services: the motion controller, the event hub, the HID connection to the board
 /// and the job sequencer.

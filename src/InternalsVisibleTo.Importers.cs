@@ -1,2 +1,0 @@
-// Lets the tests reach the internal importer classes (StlReader, ModelSlicer).
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CncMachine.Tests")]
