@@ -168,10 +168,23 @@ internal sealed partial class MachineController
         Poll();
         if (pollTimer == null)
         {
-            pollTimer = new System.Threading.Timer(delegate { Poll(); }, null, 100, 100);
+            pollTimer = new System.Threading.Timer(delegate { PollOrReattach(); }, null, 100, 100);
             AppContext.Events().RaiseMessage(this, MessageKind.Attached, "Board attached: " + AppSettings.GetDeviceMode());
         }
         return true;
+    }
+
+    /// <summary>
+    /// A board that restarts (into its bootloader, or back) drops the link and comes back under the
+    /// same vendor/product id: while the status poll runs, the link is opened again and the board is
+    /// reported attached in the mode it now answers in.
+    /// </summary>
+    private void PollOrReattach()
+    {
+        if (IsConnected() || pollTimer == null || !AppContext.Connection().Open())
+            Poll();
+        else if (Poll())
+            AppContext.Events().RaiseMessage(this, MessageKind.Attached, "Board attached: " + AppSettings.GetDeviceMode());
     }
 
     public void Disconnect()

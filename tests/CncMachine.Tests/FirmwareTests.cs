@@ -42,6 +42,27 @@ public class FirmwareTests
         }
     }
 
+    // The Device menu's route: the bootloader command goes through the controller and the link
+    // is closed; the restarted board is attached again by the status poll and found in its
+    // bootloader mode.
+    [Fact]
+    public void BoardRestartedByTheDeviceMenuIsFoundInItsBootloader()
+    {
+        Assert.True(AppContext.GetDevice().Connect());
+        AppContext.Machine().Enqueue(new Command(CncCommand.Bootloader));
+        AppContext.Connection().Close();
+        for (int i = 0; i < 100 && !AppContext.Connection().IsOpen(); i++)
+            System.Threading.Thread.Sleep(20);
+        System.Threading.Thread.Sleep(300);
+        Assert.Equal(DeviceMode.MK2_boot, AppSettings.GetDeviceMode());
+        using (FirmwareImage df = FirmwareImage.OpenDevice(null))
+        {
+            Assert.IsType<BootFirmwareImage>(df);
+            Assert.Equal(FirmwareImage.UpdateResult.Success, df.Verify());
+            Assert.Equal(FirmwareImage.UpdateResult.Success, df.GetStatus());
+        }
+    }
+
     // The camera list of the calibration dialog: with no DirectShow and no camera here the
     // enumerator reports none (and does not take the process down).
     [Fact]
