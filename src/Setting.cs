@@ -24,8 +24,8 @@ namespace CncMachine
         public VALUE Axis1HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis1InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis1Invert { get; set; }
-        public VALUE Axis1Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis1Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis1Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis1Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis1LimitSwitch1 { get; set; }
         public bool Axis1LimitSwitch2 { get; set; }
         public VALUE Axis1MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -46,8 +46,8 @@ namespace CncMachine
         public VALUE Axis2HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis2InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis2Invert { get; set; }
-        public VALUE Axis2Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis2Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis2Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis2Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis2LimitSwitch1 { get; set; }
         public bool Axis2LimitSwitch2 { get; set; }
         public VALUE Axis2MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -68,8 +68,8 @@ namespace CncMachine
         public VALUE Axis3HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis3InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis3Invert { get; set; }
-        public VALUE Axis3Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis3Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis3Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis3Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis3LimitSwitch1 { get; set; }
         public bool Axis3LimitSwitch2 { get; set; }
         public VALUE Axis3MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -90,8 +90,8 @@ namespace CncMachine
         public VALUE Axis4HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis4InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis4Invert { get; set; }
-        public VALUE Axis4Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis4Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis4Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis4Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis4LimitSwitch1 { get; set; }
         public bool Axis4LimitSwitch2 { get; set; }
         public VALUE Axis4MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -112,8 +112,8 @@ namespace CncMachine
         public VALUE Axis5HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis5InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis5Invert { get; set; }
-        public VALUE Axis5Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis5Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis5Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis5Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis5LimitSwitch1 { get; set; }
         public bool Axis5LimitSwitch2 { get; set; }
         public VALUE Axis5MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -134,8 +134,8 @@ namespace CncMachine
         public VALUE Axis6HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis6InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis6Invert { get; set; }
-        public VALUE Axis6Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis6Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis6Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis6Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis6LimitSwitch1 { get; set; }
         public bool Axis6LimitSwitch2 { get; set; }
         public VALUE Axis6MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -156,8 +156,8 @@ namespace CncMachine
         public VALUE Axis7HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis7InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis7Invert { get; set; }
-        public VALUE Axis7Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis7Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis7Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis7Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis7LimitSwitch1 { get; set; }
         public bool Axis7LimitSwitch2 { get; set; }
         public VALUE Axis7MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -178,8 +178,8 @@ namespace CncMachine
         public VALUE Axis8HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis8InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis8Invert { get; set; }
-        public VALUE Axis8Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis8Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis8Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis8Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis8LimitSwitch1 { get; set; }
         public bool Axis8LimitSwitch2 { get; set; }
         public VALUE Axis8MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
@@ -200,8 +200,8 @@ namespace CncMachine
         public VALUE Axis9HomeSpeed { get; set; } = new VALUE(600, AxisMapper.UNITS.Millimeters);
         public VALUE Axis9InitSpeed { get; set; } = new VALUE(60, AxisMapper.UNITS.Millimeters);
         public bool Axis9Invert { get; set; }
-        public VALUE Axis9Limit1 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
-        public VALUE Axis9Limit2 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis9Limit1 { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
+        public VALUE Axis9Limit2 { get; set; } = new VALUE(300, AxisMapper.UNITS.Millimeters);
         public bool Axis9LimitSwitch1 { get; set; }
         public bool Axis9LimitSwitch2 { get; set; }
         public VALUE Axis9MaxSpeed { get; set; } = new VALUE(3000, AxisMapper.UNITS.Millimeters);
