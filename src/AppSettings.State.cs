@@ -18,6 +18,7 @@ public static partial class AppSettings
     private static ushort deviceVersion;
     private static int machineState;
     private static bool jobRunning;
+    private static bool jobMode;
     private static bool jobPaused;
     private static bool controlLocked;
     private static bool locked;
@@ -151,10 +152,20 @@ public static partial class AppSettings
     public static void SetMachineState(int state) { machineState = state; }
     public static int GetIdleState() { return 0; }
     public static int GetReadyState() { return GetIdleState(); }
-    public static bool IsJobRunning() { return jobRunning; }
-    public static void SetJobRunning(bool running) { jobRunning = running; }
-    public static bool IsProgramRunning() { return IsJobRunning(); }
-    public static bool IsRunning() { return IsJobRunning(); }
+    /// <summary>A program runs: the board is busy or commands wait to be sent (status poll).</summary>
+    public static bool IsProgramRunning() { return jobRunning; }
+    public static void SetProgramRunning(bool running) { jobRunning = running; }
+    /// <summary>
+    /// The Job toggle's mode (startStopMenuItem shows it): while it is on, the menus hold back every
+    /// machine item (UpdateMenuState). The toggle has no handler yet, so it stays off.
+    /// </summary>
+    public static bool IsJobRunning() { return jobMode; }
+    public static void SetJobMode(bool value) { jobMode = value; }
+    /// <summary>
+    /// The simulation state as the machine handlers of MainForm.2 read it: Simulation(!IsRunning())
+    /// toggles it, and the handlers stand back while it is on, as the menus do (GetSimulationState).
+    /// </summary>
+    public static bool IsRunning() { return IsSimulation(); }
     public static bool IsJobPaused() { return jobPaused; }
     public static void SetJobPaused(bool paused) { jobPaused = paused; }
     public static bool IsPaused() { return IsJobPaused(); }

@@ -48,7 +48,7 @@ public sealed class RotateCommand : Command
 }
 
 /// <summary>
-/// Coolant packet (CNCCoolant): byte 5 flood (M7/M8 output one), byte 6 mist (output two); 0
+/// Coolant packet (CNCCoolant): byte 5 flood (M8, output two), byte 6 mist (M7, output one); 0
 /// unchanged, 1 on, 2 off.
 /// </summary>
 public sealed class AxisCommand : Command

@@ -15,6 +15,7 @@ internal sealed class DeviceStatus
     public const byte FlagSpindle = 0x08;
     public const byte FlagFlood = 0x10;
     public const byte FlagMist = 0x20;
+    public const byte FlagSpindleCcw = 0x40;
 
     public byte Mode;
     public byte Flags;

@@ -7,7 +7,8 @@ internal sealed partial class MachineController
 
     /// <summary>
     /// Stores a status report in the AppSettings device state: identity and activation stamp,
-    /// buffer room, run flags, spindle and coolant, and the machine position from the step counts.
+    /// buffer room, run flags, spindle, coolant and outputs, and the machine position from the
+    /// step counts.
     /// </summary>
     private void ApplyStatus(DeviceStatus report)
     {
@@ -21,10 +22,14 @@ internal sealed partial class MachineController
         AppSettings.SetJobPaused(report.IsPaused());
         if ((report.Flags & DeviceStatus.FlagSpindle) == 0)
             AppSettings.SetSpindleRotation(RotationDirection.Stopped);
-        AppSettings.SetOutputOneState((report.Flags & DeviceStatus.FlagFlood) != 0 ? SwitchState.On : SwitchState.Off);
-        AppSettings.SetOutputTwoState((report.Flags & DeviceStatus.FlagMist) != 0 ? SwitchState.On : SwitchState.Off);
+        else
+            AppSettings.SetSpindleRotation((report.Flags & DeviceStatus.FlagSpindleCcw) != 0 ? RotationDirection.CCW : RotationDirection.CW);
+        // Output one is M7 (mist), output two M8 (flood), as the M7/M8 handlers send them.
+        AppSettings.SetOutputOneState((report.Flags & DeviceStatus.FlagMist) != 0 ? SwitchState.On : SwitchState.Off);
+        AppSettings.SetOutputTwoState((report.Flags & DeviceStatus.FlagFlood) != 0 ? SwitchState.On : SwitchState.Off);
+        AppSettings.SetAuxMask((int)report.Outputs);
         AppSettings.SetCurrentLine(report.SyncLine);
-        AppSettings.SetJobRunning(report.IsBusy() || GetQueuedCount() > 0);
+        AppSettings.SetProgramRunning(report.IsBusy() || GetQueuedCount() > 0);
         AppSettings.SetConnectionState(true);
         AppSettings.SetDisconnected(false);
         AppSettings.SetMachinePosition(StepsToPosition(report.Steps));

@@ -210,16 +210,20 @@ internal sealed partial class MachineController
     public void Pause() { Send(new Command(CncCommand.CNCPause, true)); }
     public void Resume() { Send(new Command(CncCommand.CNCResume, true)); }
 
-    /// <summary>Drops what is still pending; when stop is set the board stops at once as well.</summary>
-    public void Halt(bool stop, bool emergency)
+    /// <summary>
+    /// Ends the streaming of a running program, drops what is still pending and stops the board:
+    /// at once, dropping its buffer (Stop, abort, closing the program), or queued behind what it
+    /// still holds (switching simulation).
+    /// </summary>
+    public void Halt(bool queued, bool emergency)
     {
+        AppContext.GetSequencer().Stop();
         ClearPending();
-        if (stop)
-            Send(new ToggleCommand(true, emergency));
+        Send(new ToggleCommand(!queued, emergency));
     }
 
-    public void Reset(bool stop, bool emergency) { Halt(stop, emergency); }
-    public void jsr(bool stop, bool emergency) { Halt(stop, emergency); }
+    public void Reset(bool queued, bool emergency) { Halt(queued, emergency); }
+    public void jsr(bool queued, bool emergency) { Halt(queued, emergency); }
 
     public void Reset()
     {

@@ -762,6 +762,16 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
+    /// A jog distance item: the jogs move the distance its label shows, the base distance (the
+    /// override, or the settings' when it is 0) times the item's multiplier (its Tag).
+    /// </summary>
+    private void SelectJogDistance(object sender, EventArgs e)
+    {
+        VALUE distance = this.jogDistanceOverride.Number != 0d ? this.jogDistanceOverride : AppSettings.Current().JogDistance;
+        this.jogInput.Distance = distance * (double)((ToolStripItem)sender).Tag;
+    }
+
+    /// <summary>
     /// Moves the style from default to Multi, then from Multi to Single. Single is left unchanged
     /// by this method.
     /// </summary>

@@ -7,7 +7,7 @@
 // the image written to it in its flash and reading it back.
 //
 // Status report: [0] 0x9e, [1] mode (0 MK1, 1 MK2, 2 MK2_boot), [2] flags (0x01 busy, 0x02 paused,
-// 0x04 e-stop, 0x08 spindle on, 0x10 flood, 0x20 mist), [3] control type, [4..5] free buffer,
+// 0x04 e-stop, 0x08 spindle on, 0x10 flood, 0x20 mist, 0x40 spindle turns CCW), [3] control type, [4..5] free buffer,
 // [6..7] buffer size, [8..43] nine int32 step positions (A..I), [44..47] outputs, [48..51] sync
 // line, [52..55] serial, [56..63] activation stamp (DateTime.ToBinary).
 using System;
@@ -33,6 +33,7 @@ internal sealed class SimulatedBoard
     public bool Paused;
     public bool EStop;
     public bool Spindle;
+    public bool SpindleCcw;
     public bool Flood;
     public bool Mist;
     public readonly Dictionary<byte, byte[]> SettingsBlocks = new Dictionary<byte, byte[]>();
@@ -78,7 +79,7 @@ internal sealed class SimulatedBoard
             byte[] r = new byte[64];
             r[0] = 0x9e;
             r[1] = Mode;
-            r[2] = (byte)((queue.Count > 0 ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0));
+            r[2] = (byte)((queue.Count > 0 ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0) | (SpindleCcw ? 0x40 : 0));
             r[3] = ControlType;
             Put16(r, 4, BufferSize - queue.Count);
             Put16(r, 6, BufferSize);
@@ -135,8 +136,9 @@ internal sealed class SimulatedBoard
                     }
                     break;
                 }
-            case 0xb5: // CNCSpindle: [5] direction, 0 stops
+            case 0xb5: // CNCSpindle: [5] direction (1 CW, 2 CCW), 0 stops
                 Spindle = p[5] != 0;
+                SpindleCcw = p[5] == 2;
                 break;
             case 0xb6: // CNCCoolant: [5] flood, [6] mist; 1 on, 2 off, 0 unchanged
                 if (p[5] == 1) Flood = true; else if (p[5] == 2) Flood = false;
@@ -149,10 +151,13 @@ internal sealed class SimulatedBoard
                 Paused = false;
                 EStop = false;
                 break;
-            case 0xab: // CNCStop: sent at once it drops the buffer; queued it only marks the end
+            case 0xab: // CNCStop: sent at once it drops the buffer and ends a pause; queued it only marks the end
             case 170: // CNCEStop
                 if ((p[2] & 0x01) != 0 || p[0] == 170)
+                {
                     queue.Clear();
+                    Paused = false;
+                }
                 EStop = p[0] == 170;
                 break;
             case 0xfd: // CNCFirmware: restart into the bootloader

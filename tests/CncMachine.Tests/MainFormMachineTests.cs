@@ -23,7 +23,7 @@ public class MainFormMachineTests : IDisposable
         AppContext.Connection().Close();
     }
 
-    private static object Call(MainForm form, string name, params object[] args)
+    internal static object Call(MainForm form, string name, params object[] args)
     {
         MethodInfo method = typeof(MainForm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
             .First(m => m.Name == name && m.GetParameters().Length == args.Length);
@@ -31,12 +31,12 @@ public class MainFormMachineTests : IDisposable
         catch (TargetInvocationException e) { throw e.InnerException; }
     }
 
-    private static T Field<T>(object owner, string name)
+    internal static T Field<T>(object owner, string name)
     {
         return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
 
-    private static void Click(MainForm form, string handler)
+    internal static void Click(MainForm form, string handler)
     {
         Call(form, handler, null, EventArgs.Empty);
     }
@@ -46,7 +46,7 @@ public class MainFormMachineTests : IDisposable
         return SimulatedBoard.Instance.Received.Count(p => p[0] == (byte)command);
     }
 
-    private static void Test(Action<MainForm, List<string>> body)
+    internal static void Test(Action<MainForm, List<string>> body)
     {
         AppSettings.Load(Path.Combine(Path.GetTempPath(), "machine-test-" + Guid.NewGuid().ToString("N") + ".xml"));
         Setting s = AppSettings.Current();
