@@ -255,13 +255,17 @@ public sealed partial class ProgramParser
     }
 
     private static readonly double[] KnownG = { 0, 1, 2, 3, 4, 17, 18, 19, 20, 21, 40, 41, 42, 43, 49, 54, 55, 56, 57, 58, 59, 90, 91, 90.1, 91.1, 92, 94 };
-    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30, 62, 63, 64, 65 };
+    // M35 (Linear series test program) and M447 (Gerber import, spindle speed in P) are written by
+    // the program itself; they are read and give no block.
+    private static readonly int[] KnownM = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30, 35, 62, 63, 64, 65, 447 };
 
     private static string Check(Dictionary<char, double> words, List<double> gCodes, List<int> mCodes)
     {
         foreach (double g in gCodes)
         {
-            if (Array.IndexOf(KnownG, g) < 0)
+            // A G word with a fraction other than the known ones (the Sine wave test program writes
+            // a ring's time there) is read and left without effect; whole codes must be known.
+            if (Array.IndexOf(KnownG, g) < 0 && g == Math.Floor(g))
             {
                 return "Unsupported code G" + g.ToString(CultureInfo.InvariantCulture);
             }
@@ -418,12 +422,15 @@ public sealed partial class ProgramParser
         bool hasAxis = false;
         bool setPosition = gCodes.Contains(92);
         AxisMapper.AxisMotion target = position;
+        // The move drives the axes written on the line, whether or not their value changes.
+        AxisMapper.AxisFlags written = AxisMapper.AxisFlags.None;
         for (int axis = 0; axis < AxisLetters.Length; axis++)
         {
             if (words.TryGetValue(AxisLetters[axis], out value))
             {
                 // G92 gives the position itself, whatever the distance mode.
                 hasAxis = true;
+                written |= (AxisMapper.AxisFlags)(1 << axis);
                 target = SetAxis(target, axis, positionMode == AxisMapper.PositionMode.Incremental && !setPosition ? GetAxis(target, axis) + value : value);
             }
         }
@@ -434,7 +441,7 @@ public sealed partial class ProgramParser
         }
         else if (hasAxis || ((motionMode == 2 || motionMode == 3) && (words.ContainsKey('I') || words.ContainsKey('J') || words.ContainsKey('K'))))
         {
-            AddMove(line, text, comment, words, plan, target);
+            AddMove(line, text, comment, words, plan, target, written);
             line.HasMove = true;
         }
         if (mCodes.Contains(0) || mCodes.Contains(1))
@@ -447,10 +454,9 @@ public sealed partial class ProgramParser
         }
     }
 
-    private void AddMove(LineEntry line, string text, string comment, Dictionary<char, double> words, MotionPlan plan, AxisMapper.AxisMotion target)
+    private void AddMove(LineEntry line, string text, string comment, Dictionary<char, double> words, MotionPlan plan, AxisMapper.AxisMotion target, AxisMapper.AxisFlags axes)
     {
         AxisMapper.AxisMotion start = position;
-        AxisMapper.AxisFlags axes = AxisMapper.AxisMotion.ChangedAxes(start, target);
         if (motionMode == 0 || motionMode == 1)
         {
             Segment3 move = Add(plan, line, text, comment, motionMode == 0 ? AxisMapper.MachineCommand.TRAVERSE_STRAIGHT : AxisMapper.MachineCommand.FEED_STRAIGHT);
@@ -463,6 +469,8 @@ public sealed partial class ProgramParser
         int v = plane == AxisMapper.Plane.XY ? 1 : plane == AxisMapper.Plane.YZ ? 2 : 0;
         char uOffset = "IJK"[u];
         char vOffset = "IJK"[v];
+        // An arc drives both axes of its plane, written or not.
+        axes |= (AxisMapper.AxisFlags)((1 << u) | (1 << v));
         double su = GetAxis(start, u), sv = GetAxis(start, v);
         double eu = GetAxis(target, u), ev = GetAxis(target, v);
         double direction = motionMode == 2 ? -1.0 : 1.0;
@@ -473,7 +481,16 @@ public sealed partial class ProgramParser
             double du = eu - su, dv = ev - sv;
             double chord = Math.Sqrt(du * du + dv * dv);
             double half = chord / 2.0;
-            if (chord == 0.0 || Math.Abs(value) < half - 1e-6)
+            if (chord == 0.0)
+            {
+                // An R arc that ends where it starts in its plane is an arc of 0 degrees (the Angles
+                // test program): the plane's axes stay and the other axes written move straight.
+                Segment3 straight = Add(plan, line, text, comment, AxisMapper.MachineCommand.FEED_STRAIGHT);
+                straight.SetMove(new LinearMove(), start, target, axes);
+                position = target;
+                return;
+            }
+            if (Math.Abs(value) < half - 1e-6)
             {
                 ParseError error = new ParseError(line.GetNumber(), text, "Arc radius does not fit the end point");
                 lastError = error;
@@ -548,6 +565,7 @@ public sealed partial class ProgramParser
         {
             List<Segment3> blocks = plan.GetMovesForLine(document[index].GetNumber());
             List<string> words = new List<string>();
+            bool hasMotion = false;
             foreach (Segment3 block in blocks)
             {
                 // A feed move writes its own F word; the line's feed block would give F twice.
@@ -556,8 +574,16 @@ public sealed partial class ProgramParser
                     continue;
                 }
                 string code = ToCode(block, false);
+                // Each motion block goes on a line of its own (an interpolated arc gives many): two
+                // on one line would give each axis word twice.
+                if (code.Length > 0 && block.HasMotion() && hasMotion)
+                {
+                    writer.WriteLine(string.Join(" ", words.ToArray()));
+                    words.Clear();
+                }
                 if (code.Length > 0)
                 {
+                    hasMotion |= block.HasMotion();
                     words.Add(code);
                 }
             }

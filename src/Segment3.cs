@@ -88,8 +88,10 @@ public class Segment3
     /// </summary>
     public void SetMove(LinearMove move, AxisMapper.AxisMotion start, AxisMapper.AxisMotion end, AxisMapper.AxisFlags axes)
     {
+        // The given axes (the words written) and any axis whose value changes, e.g. after a rotation.
+        axes |= AxisMapper.AxisMotion.ChangedAxes(start, end);
         motion = move;
-        Axes = AxisMapper.AxisMotion.ChangedAxes(start, end);
+        Axes = axes;
         Position = end;
         if (move != null)
         {

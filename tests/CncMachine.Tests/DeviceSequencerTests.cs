@@ -22,7 +22,7 @@ public class DeviceSequencerTests : IDisposable
         AppContext.Connection().Close();
     }
 
-    private static void ConnectAndOpen(string program)
+    internal static void ConnectAndOpen(string program)
     {
         Setting s = AppSettings.Current();
         s.Axis1 = AxisEnum.X;
@@ -39,7 +39,7 @@ public class DeviceSequencerTests : IDisposable
         Assert.True(AppContext.GetLoader().Load("test.nc", new MemoryStream(Encoding.ASCII.GetBytes(program)), AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
     }
 
-    private static AxisMotion RunAndPoll(int limit)
+    internal static AxisMotion RunAndPoll(int limit)
     {
         AppContext.GetSequencer().Start(false, AppContext.GetProgram(), MotionSequencer.RunMode.Normal, limit, 1, 0, null, false, true, null, null);
         Assert.True(AppContext.GetSequencer().WaitForIdle(10000));

@@ -16,7 +16,7 @@ public class MainFormTests
 {
     private const string Program = "G21\nG90\nG0 X0 Y0 Z5\nG1 Z-1 F100\nG1 X40 Y0 F300\nG2 X40 Y30 I0 J15\nG1 X0 Y30\nG1 X0 Y0\nG0 Z5\nM30\n";
 
-    private static object Call(MainForm form, string name, params object[] args)
+    internal static object Call(MainForm form, string name, params object[] args)
     {
         MethodInfo method = typeof(MainForm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
             .First(m => m.Name == name && m.GetParameters().Length == args.Length);
@@ -24,12 +24,12 @@ public class MainFormTests
         catch (TargetInvocationException e) { throw e.InnerException; }
     }
 
-    private static T Field<T>(MainForm form, string name)
+    internal static T Field<T>(MainForm form, string name)
     {
         return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
     }
 
-    private static string TempFile(string name, string text)
+    internal static string TempFile(string name, string text)
     {
         string path = Path.Combine(Path.GetTempPath(), "mainform-" + Guid.NewGuid().ToString("N") + "-" + name);
         File.WriteAllText(path, text);
@@ -48,7 +48,7 @@ public class MainFormTests
         Assert.Same(form, Form.ActiveForm);
     }
 
-    private static void Test(Action<MainForm> body)
+    internal static void Test(Action<MainForm> body)
     {
         MainForm form = new MainForm();
         // A message box left open would block the test: it is closed and the test fails.

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using CncMachine;
+using Xunit;
+using AxisMotion = AxisMapper.AxisMotion;
+using UNITS = AxisMapper.UNITS;
+
+/// <summary>
+/// The program model and its code writer as the main window and the sequencer use them: axis
+/// words, written code, the program's own codes, feed rates, new program, select all marked.
+/// </summary>
+[Collection("AppSettings")]
+public class ProgramModelTests : IDisposable
+{
+    private const string Program = "G21\nG90\nG0 X0 Y0 Z5\nG1 Z-1 F100\nG1 X40 Y0 F300\nG2 X40 Y30 I0 J15\nG1 X0 Y30\nG1 X0 Y0\nG0 Z5\nM30\n";
+
+    public void Dispose()
+    {
+        AppContext.GetDevice().Disconnect();
+        AppContext.Connection().Close();
+    }
+
+    private static System.Collections.Generic.IEnumerable<Segment3> Moves()
+    {
+        return Enumerable.Range(0, AppContext.GetProgram().Count()).Select(AppContext.GetProgram().GetMove);
+    }
+
+    private static void Open(MainForm form, string text)
+    {
+        string path = MainFormTests.TempFile("part.nc", text);
+        try { MainFormTests.Call(form, "OpenFile", path, null, false, EncodingMode.Default); }
+        finally { System.IO.File.Delete(path); }
+    }
+
+    // A move drives the axes written on its line: from (5, 5, -1), G0 X0 Y0 Z5 goes to X0 Y0
+    // although the program's own X and Y were 0 already.
+    [Fact]
+    public void RunFromANonZeroPositionReachesTheWrittenCoordinates()
+    {
+        DeviceSequencerTests.ConnectAndOpen("G21 G90\nG0 X0 Y0 Z5\nG1 Z-1 F100\n");
+        AppContext.GetController().SetPosition(new AxisMotion(5, 5, -1, 0, 0, 0, 0, 0, 0, UNITS.Millimeters), AxisMotion.ZeroOffset, false);
+        AppContext.GetController().Refresh(0);
+        Assert.Equal(5d, AppSettings.GetMachinePosition().GetY(), 3);
+        AxisMotion end = DeviceSequencerTests.RunAndPoll(-10);
+        Assert.Equal(0d, end.GetX(), 3);
+        Assert.Equal(0d, end.GetY(), 3);
+        Assert.Equal(-1d, end.GetZ(), 3);
+    }
+
+    // After Interpolate the arc is many straight moves of one line; copied and pasted back, the
+    // program has the same moves and length.
+    [Fact]
+    public void CopiedInterpolatedProgramLoadsBackToTheSameMoves()
+    {
+        MainFormTests.Test(form =>
+        {
+            Open(form, Program);
+            MainFormTests.Call(form, "StartInterpolationClick", null, EventArgs.Empty);
+            int moves = Moves().Count(s => s.HasMotion());
+            double length = AppContext.GetProgram().GetTotalDistance();
+            Assert.True(moves > 20);
+            MainFormTests.Call(form, "CopyProgramToClipboardClick", null, EventArgs.Empty);
+            MainFormTests.Call(form, "PasteProgramFromClipboardClick", null, EventArgs.Empty);
+            Assert.Empty(AppContext.GetLoader().GetErrors());
+            Assert.Equal(moves, Moves().Count(s => s.HasMotion()));
+            Assert.Equal(length, AppContext.GetProgram().GetTotalDistance(), 6);
+        });
+    }
+
+    // The codes the program writes itself load without errors: M447 of a Gerber import, M35 of
+    // the Linear series, the Angles arc of 0 degrees, the Sine wave's G words with fractions.
+    [Fact]
+    public void GerberImportAndTestProgramsLoadWithoutErrors()
+    {
+        MainFormTests.Test(form =>
+        {
+            string gerber = MainFormTests.TempFile("board.gbr", "1491458133X0Y0D02*\n");
+            try { MainFormTests.Call(form, "OpenFile", gerber, null, false, EncodingMode.Default); }
+            finally { System.IO.File.Delete(gerber); }
+            Assert.Contains(AppContext.GetLines(), line => line.GetText() == "M447 P1000");
+            Assert.Empty(AppContext.GetLoader().GetErrors());
+            foreach (string generator in new[] { "ExportLinearSeries", "ExportAngleSpec", "ExportSineWave" })
+            {
+                MainFormTests.Call(form, generator, null, EventArgs.Empty);
+                Assert.Empty(AppContext.GetLoader().GetErrors());
+            }
+            Assert.Equal(360d, AppContext.GetProgram().GetMaximum().GetA(), 6);
+        });
+    }
+}
