@@ -169,8 +169,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                     // if GetSegment returns a copy.
                     AppContext.GetProgram().SetSegment(index, segment);
                 }
+                // The job time is worked out again from the new rates, as the other transforms do.
+                AppContext.GetProgram().Recalculate();
                 this.Cursor = System.Windows.Forms.Cursors.Default;
 
+                PopulateSummaryList();
                 UpdateMenuState();
             }
         }

@@ -212,7 +212,10 @@ public sealed partial class MainForm : Form
             if (i > this.fileList.Items.Count)
                 break;
 
-            this.fileList.Items[i].Selected = line.IsMarked();
+            // Only rows whose selection changes are set: Mono refuses to deselect a row of a
+            // virtual list that is not selected (ArgumentOutOfRangeException).
+            if (this.fileList.Items[i].Selected != line.IsMarked())
+                this.fileList.Items[i].Selected = line.IsMarked();
             if (line.IsMarked() && first == -1)
                 first = i;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using CncMachine;
 using Xunit;
 using AxisMotion = AxisMapper.AxisMotion;
@@ -85,6 +86,64 @@ public class ProgramModelTests : IDisposable
                 Assert.Empty(AppContext.GetLoader().GetErrors());
             }
             Assert.Equal(360d, AppContext.GetProgram().GetMaximum().GetA(), 6);
+        });
+    }
+
+    // Feed rates: the dialog's OK sets every feed to 300 and the job time follows at once.
+    [Fact]
+    public void FeedRatesUpdateTheJobTime()
+    {
+        MainFormTests.Test(form =>
+        {
+            Open(form, Program);
+            double before = AppContext.GetProgram().GetTotalFeedTime();
+            Timer ok = new Timer { Interval = 200 };
+            ok.Tick += delegate
+            {
+                foreach (TwoNumberDialog dialog in Application.OpenForms.OfType<TwoNumberDialog>().ToList())
+                {
+                    ((NumericUpDown)typeof(TwoNumberDialog).GetField("nudValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog)).Value = 300;
+                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                }
+            };
+            try
+            {
+                ok.Start();
+                MainFormTests.Call(form, "ShowFeedRatesDialog", null, EventArgs.Empty);
+            }
+            finally { ok.Dispose(); }
+            double feedLength = Moves().Where(s => s.IsFeed()).Sum(s => s.GetLinearMove().GetTravel().ToVALUE(UNITS.Millimeters).Number);
+            Assert.NotEqual(before, AppContext.GetProgram().GetTotalFeedTime(), 6);
+            Assert.Equal(feedLength / 300, AppContext.GetProgram().GetTotalFeedTime(), 6);
+        });
+    }
+
+    // Edit > New program empties the list and the summary.
+    [Fact]
+    public void NewProgramEmptiesTheList()
+    {
+        MainFormTests.Test(form =>
+        {
+            Open(form, Program);
+            int summary = MainFormTests.Field<ListView>(form, "summaryListView").Items.Count;
+            MainFormTests.Call(form, "CreateWorkspace", null, EventArgs.Empty);
+            Assert.Equal(0, MainFormTests.Field<ListView>(form, "fileList").VirtualListSize);
+            Assert.True(MainFormTests.Field<ListView>(form, "summaryListView").Items.Count < summary);
+        });
+    }
+
+    // Program > Select > All marked selects the marked lines (Mono refuses deselecting a row of
+    // the virtual list that is not selected).
+    [Fact]
+    public void SelectAllMarkedSelectsTheMarkedLines()
+    {
+        MainFormTests.Test(form =>
+        {
+            Open(form, Program);
+            AppContext.GetLines()[2].SetMarked(true);
+            AppContext.GetLines()[4].SetMarked(true);
+            MainFormTests.Call(form, "OnSelectAllMarkedClick", null, EventArgs.Empty);
+            Assert.Equal(new[] { 2, 4 }, MainFormTests.Field<ListView>(form, "fileList").SelectedIndices.Cast<int>().OrderBy(i => i));
         });
     }
 }
