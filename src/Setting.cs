@@ -13,7 +13,7 @@ namespace CncMachine
     /// </summary>
     public partial class Setting
     {
-        public AxisEnum Axis1 { get; set; } = AxisEnum.None;
+        public AxisEnum Axis1 { get; set; } = AxisEnum.X;
         public VALUE Axis1Acceleration { get; set; } = new VALUE(500, AxisMapper.UNITS.Millimeters);
         public VALUE Axis1Backlash { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
         public AxisFuncEnum Axis1Func { get; set; }
@@ -35,7 +35,7 @@ namespace CncMachine
         public bool Axis1Reverse { get; set; }
         public bool Axis1SoftLimit { get; set; }
         public VALUE Axis1StepsPerUnit { get; set; } = new VALUE(200, AxisMapper.UNITS.Millimeters);
-        public AxisEnum Axis2 { get; set; } = AxisEnum.None;
+        public AxisEnum Axis2 { get; set; } = AxisEnum.Y;
         public VALUE Axis2Acceleration { get; set; } = new VALUE(500, AxisMapper.UNITS.Millimeters);
         public VALUE Axis2Backlash { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
         public AxisFuncEnum Axis2Func { get; set; }
@@ -57,7 +57,7 @@ namespace CncMachine
         public bool Axis2Reverse { get; set; }
         public bool Axis2SoftLimit { get; set; }
         public VALUE Axis2StepsPerUnit { get; set; } = new VALUE(200, AxisMapper.UNITS.Millimeters);
-        public AxisEnum Axis3 { get; set; } = AxisEnum.None;
+        public AxisEnum Axis3 { get; set; } = AxisEnum.Z;
         public VALUE Axis3Acceleration { get; set; } = new VALUE(500, AxisMapper.UNITS.Millimeters);
         public VALUE Axis3Backlash { get; set; } = new VALUE(0, AxisMapper.UNITS.Millimeters);
         public AxisFuncEnum Axis3Func { get; set; }

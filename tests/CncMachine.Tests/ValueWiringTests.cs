@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CncMachine;
+using Xunit;
+using AxisMotion = AxisMapper.AxisMotion;
+using UNITS = AxisMapper.UNITS;
+
+/// <summary>
+/// Values the window reads that must be set somewhere: the axis defaults of a fresh start, the
+/// status report's checksum that brings the menus back after a motion click, and the
+/// transformation the editor fits. The form is shown on fresh settings and disposed, never closed.
+/// </summary>
+[Collection("AppSettings")]
+public class ValueWiringTests : IDisposable
+{
+    public void Dispose()
+    {
+        AppContext.GetDevice().Disconnect();
+        AppContext.Connection().Close();
+    }
+
+    private static object Call(MainForm form, string name, params object[] args)
+    {
+        MethodInfo method = typeof(MainForm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+        try { return method.Invoke(form, args); }
+        catch (TargetInvocationException e) { throw e.InnerException; }
+    }
+
+    private static T Field<T>(MainForm form, string name)
+    {
+        return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    // Fresh settings (no file); message boxes are answered Cancel, the transformation editor OK.
+    private static void Test(Action<MainForm> body)
+    {
+        AppSettings.Load(Path.Combine(Path.GetTempPath(), "wiring-test-" + Guid.NewGuid().ToString("N") + ".xml"));
+        Timer answer = new Timer { Interval = 50 };
+        answer.Tick += delegate
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                box.DialogResult = DialogResult.Cancel;
+            foreach (Form editor in Application.OpenForms.OfType<BoundsEditorForm>().Where(f => f.Visible).ToList())
+                editor.DialogResult = DialogResult.OK;
+        };
+        answer.Start();
+        MainForm form = new MainForm();
+        try
+        {
+            form.Show();
+            Application.DoEvents();
+            body(form);
+        }
+        finally
+        {
+            answer.Dispose();
+            form.Dispose();
+        }
+    }
+
+    // A fresh start maps the three axes to X, Y, Z: the summary shows a 40 x 30 mm program's extents.
+    [Fact]
+    public void FreshStartShowsTheProgramExtents()
+    {
+        Test(form =>
+        {
+            form.OpenFile("part.nc", new MemoryStream(System.Text.Encoding.ASCII.GetBytes("G21\nG0 X0 Y0\nG1 X40 F100\nG1 Y30\n")), false, EncodingMode.Default);
+            string[] values = Field<ListView>(form, "summaryListView").Items.Cast<ListViewItem>()
+                .Where(i => i.SubItems.Count > 1).Select(i => i.SubItems[1].Text).ToArray();
+            Assert.Contains("40.0000", values);
+            Assert.Contains("30.0000", values);
+        });
+    }
+}
