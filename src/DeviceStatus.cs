@@ -4,7 +4,8 @@ using System;
 /// The board's 64-byte status report: [0] 0x9e, [1] device mode (0 MK1, 1 MK2, 2 MK2 boot), [2]
 /// state flags, [3] control type, [4] free buffer and [6] buffer size (uint16), [8] nine int32
 /// step positions for hardware axes A to I, [44] outputs, [48] sync line, [52] serial, [56] the
-/// activation stamp (DateTime.ToBinary).
+/// activation stamp (DateTime.ToBinary). The checksum is taken over the whole report (FNV-1a), so
+/// it changes whenever anything in the report does.
 /// </summary>
 internal sealed class DeviceStatus
 {
@@ -26,6 +27,7 @@ internal sealed class DeviceStatus
     public int SyncLine;
     public int Serial;
     public DateTime Stamp = DateTime.MinValue;
+    public uint Checksum;
 
     /// <summary>Reads a report; false when it is missing or not a status report.</summary>
     public bool Parse(byte[] report)
@@ -43,6 +45,9 @@ internal sealed class DeviceStatus
         SyncLine = BitConverter.ToInt32(report, 48);
         Serial = BitConverter.ToInt32(report, 52);
         Stamp = DateTime.FromBinary(BitConverter.ToInt64(report, 56));
+        Checksum = 2166136261;
+        for (int i = 0; i < 64; i++)
+            Checksum = (Checksum ^ report[i]) * 16777619;
         return true;
     }
 

@@ -7,7 +7,8 @@ internal sealed partial class MachineController
 
     /// <summary>
     /// Stores a status report in the AppSettings device state: identity and activation stamp,
-    /// buffer room, run flags, spindle and coolant, and the machine position from the step counts.
+    /// buffer room, run flags, the report's checksum, spindle and coolant, and the machine position
+    /// from the step counts.
     /// </summary>
     private void ApplyStatus(DeviceStatus report)
     {
@@ -18,6 +19,7 @@ internal sealed partial class MachineController
         AppSettings.SetBufferFree(report.FreeBuffer);
         AppSettings.SetBufferSize(report.BufferSize);
         AppSettings.jqn(report.IsBusy());
+        AppSettings.xvt(report.Checksum);
         AppSettings.SetJobPaused(report.IsPaused());
         if ((report.Flags & DeviceStatus.FlagSpindle) == 0)
             AppSettings.SetSpindleRotation(RotationDirection.Stopped);

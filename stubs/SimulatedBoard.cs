@@ -73,12 +73,18 @@ internal sealed class SimulatedBoard
             // In the bootloader the answer to the last command is read until the next command.
             if (Mode == 2 && bootReply != null)
                 return (byte[])bootReply.Clone();
+            // A home or sensor cycle (0xd2) keeps the board busy in the report that runs it; the
+            // next report shows it idle.
+            bool cycle = false;
             while (queue.Count > 0 && !Paused && !EStop)
+            {
+                cycle |= queue.Peek()[0] == 0xd2;
                 Run(queue.Dequeue());
+            }
             byte[] r = new byte[64];
             r[0] = 0x9e;
             r[1] = Mode;
-            r[2] = (byte)((queue.Count > 0 ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0));
+            r[2] = (byte)((queue.Count > 0 || cycle ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0));
             r[3] = ControlType;
             Put16(r, 4, BufferSize - queue.Count);
             Put16(r, 6, BufferSize);

@@ -75,4 +75,27 @@ public class ValueWiringTests : IDisposable
             Assert.Contains("30.0000", values);
         });
     }
+
+    // A sensor click holds the menus back; the status report's checksum changes when the board
+    // goes busy and again when it is idle, and the refresh then brings the pad and Run back.
+    [Fact]
+    public void MenusComeBackAfterASensorClickOnceTheBoardIsIdle()
+    {
+        Test(form =>
+        {
+            AppSettings.Current().ToolSensor_Enabled = true;
+            AppContext.GetController().Refresh(0);
+            Call(form, "RefreshMachineState");
+            Call(form, "UpdateMenuState");
+            Call(form, "RunSensorMeasure", null, EventArgs.Empty);
+            Assert.False(Field<ToolStripButton>(form, "sensorMeasureButton").Enabled);
+            for (int i = 0; i < 2; i++)
+            {
+                AppContext.GetController().Refresh(0);
+                Call(form, "RefreshMachineState");
+            }
+            Assert.True(Field<ToolStripButton>(form, "sensorMeasureButton").Enabled);
+            Assert.True(Field<ToolStripMenuItem>(form, "runMenuItem").Enabled);
+        });
+    }
 }
