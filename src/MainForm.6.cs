@@ -100,6 +100,7 @@ public sealed partial class MainForm : Form
 				AppSettings.Current().Transformation_ParamA1 = df.SolveX2;
 				AppSettings.Current().Transformation_ParamB1 = df.SolveY2;
 				AppSettings.Current().Transformation_ParamC1 = df.SolveZ2;
+				AppSettings.Current().Transformation_Valid = df.HasSolution;
 				// The transformation is turned on only when the new parameters are valid, so the
 				// check box shown matches that state.
 				AppSettings.Current().Transformation_Enabled = AppSettings.Current().Transformation_Valid;
@@ -163,6 +164,7 @@ public sealed partial class MainForm : Form
 				AppSettings.Current().Transformation_ParamA1 = df.SecondX;
 				AppSettings.Current().Transformation_ParamB1 = df.SecondY;
 				AppSettings.Current().Transformation_ParamC1 = df.SecondZ;
+				AppSettings.Current().Transformation_Valid = df.HasSolution;
 				AppSettings.Current().Transformation_Enabled = AppSettings.Current().Transformation_Valid;
 
 				AppContext.Machine().UpdateTransformation(true);

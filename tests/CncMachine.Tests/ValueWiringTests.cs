@@ -98,4 +98,33 @@ public class ValueWiringTests : IDisposable
             Assert.True(Field<ToolStripMenuItem>(form, "runMenuItem").Enabled);
         });
     }
+
+    // Transformation A: probed edges of a turned part are fitted; the transformation turns on
+    // and moves a point.
+    [Fact]
+    public void FittedTransformationTurnsOnAndMovesAPoint()
+    {
+        MachineController machine = AppContext.GetMachine();
+        machine.ClearProbePoints();
+        try
+        {
+            Test(form =>
+            {
+                LayerMask left = AxisMotion.ToButtons(AxisMapper.CompareFlags.Left);
+                LayerMask bottom = AxisMotion.ToButtons(AxisMapper.CompareFlags.Bottom);
+                machine.AddProbePoint(left, new AxisMotion(9.1d, 30d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+                machine.AddProbePoint(left, new AxisMotion(9.4d, 60d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+                machine.AddProbePoint(bottom, new AxisMotion(40d, 18.7d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+                machine.AddProbePoint(bottom, new AxisMotion(80d, 18.3d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+                Call(form, "EditTransformationA", null, EventArgs.Empty);
+                Assert.True(Field<CheckBox>(form, "transformCheckBox").Checked);
+                AxisMotion point = new AxisMotion(50d, 50d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters);
+                Assert.NotEqual(50d, AppSettings.ToMachinePosition(point).GetX(), 3);
+            });
+        }
+        finally
+        {
+            machine.ClearProbePoints();
+        }
+    }
 }
