@@ -21,7 +21,6 @@ public sealed partial class MainForm : Form
 	private bool reloadPending;
 	private bool runRequested;
 	private bool stopRequested;
-	private bool exportEnabled;
 	private bool ShowSplash;
 	private bool IsLayoutPending;
 	private bool IsMaximizing;
@@ -47,6 +46,9 @@ public sealed partial class MainForm : Form
 	private string reloadPath;
 	private string pendingRepeat;
 	private string deviceText;
+	// The exports write only for a board with a key: deviceText is derived from the board's serial
+	// when its activation stamp matches this build's (RefreshMachineState), cleared on attach.
+	private bool exportEnabled { get { return !string.IsNullOrEmpty(deviceText); } }
 	private string profileHash;
 	private byte[] fileHash;
 	private byte[] deviceData;
