@@ -7,8 +7,8 @@ internal sealed partial class MachineController
 
     /// <summary>
     /// Stores a status report in the AppSettings device state: identity and activation stamp,
-    /// buffer room, run flags, spindle, coolant and outputs, and the machine position from the
-    /// step counts.
+    /// buffer room, run flags, the report's checksum, spindle, coolant and outputs, and the machine
+    /// position from the step counts.
     /// </summary>
     private void ApplyStatus(DeviceStatus report)
     {
@@ -19,6 +19,7 @@ internal sealed partial class MachineController
         AppSettings.SetBufferFree(report.FreeBuffer);
         AppSettings.SetBufferSize(report.BufferSize);
         AppSettings.jqn(report.IsBusy());
+        AppSettings.xvt(report.Checksum);
         AppSettings.SetJobPaused(report.IsPaused());
         if ((report.Flags & DeviceStatus.FlagSpindle) == 0)
             AppSettings.SetSpindleRotation(RotationDirection.Stopped);
