@@ -1264,6 +1264,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.openMenuItem.Text = "&Open...";
 		this.openMenuItem.Click += new EventHandler(this.OpenFileClick);
 		this.reloadMenuItem.Text = "&Reload";
+		this.reloadMenuItem.Click += new EventHandler(this.ReloadProgram);
 		this.recentFilesMenu.Text = "Recent files";
 		this.importMenuItem.Text = "&Import";
 		this.openProgramMenuItem.Text = "Controller command file...";
@@ -1284,8 +1285,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.saveProjectMenuItem.Text = "Machine records...";
 		this.saveProjectMenuItem.Click += new EventHandler(this.SaveProject);
 		this.saveMenuItem.Text = "&Save";
+		this.saveMenuItem.Click += new EventHandler(this.SaveProgram);
 		this.saveAsMenuItem.Text = "Save &as...";
-		this.exportProgramMenuItem.Text = "Export program";
+		this.saveAsMenuItem.Click += new EventHandler(this.SaveProgramAs);
+		this.exportProgramMenuItem.Text = "Export program...";
+		this.exportProgramMenuItem.Click += new EventHandler(this.RunPieCommand);
 		this.printProgramMenuItem.Text = "Print program";
 		this.settingsFileMenuItem.Text = "Settings file";
 		this.miActionSettingsLoad.Text = "Load settings...";
@@ -1313,9 +1317,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.copyMenuItem.Click += new EventHandler(this.CopyProgramToClipboardClick);
 		this.pasteMenuItem.Text = "&Paste program";
 		this.pasteMenuItem.Click += new EventHandler(this.PasteProgramFromClipboardClick);
-		this.clearProgramMenuItem.Text = "Clear program";
+		this.clearProgramMenuItem.Text = "Copy XYZ path to UVW";
 		this.clearProgramMenuItem.Click += new EventHandler(this.ClearProgramClick);
-		this.clearTableMenuItem.Text = "Clear line table";
+		this.clearTableMenuItem.Text = "Copy UVW path to XYZ";
 		this.clearTableMenuItem.Click += new EventHandler(this.ClearTableClick);
 		this.newProgramMenuItem.Text = "New program";
 		this.newProgramMenuItem.Click += new EventHandler(this.CreateWorkspace);
@@ -1372,56 +1376,81 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.displayOptionsMenu.Text = "Show";
 		this.viewGridMenuItem.Text = "Grid";
 		this.viewGridMenuItem.Click += new EventHandler(this.ToggleViewGrid);
+		this.viewGridMenuItem.CheckOnClick = true;
 		this.viewAxesMenuItem.Text = "Axes";
 		this.viewAxesMenuItem.Click += new EventHandler(this.ToggleViewAxesAndArrows);
+		this.viewAxesMenuItem.CheckOnClick = true;
 		this.viewBoxMenuItem.Text = "Box";
 		this.viewBoxMenuItem.Click += new EventHandler(this.ToggleViewBox);
+		this.viewBoxMenuItem.CheckOnClick = true;
 		this.viewToolMenuItem.Text = "Tool";
 		this.viewToolMenuItem.Click += new EventHandler(this.ToggleViewTool);
+		this.viewToolMenuItem.CheckOnClick = true;
 		this.viewToolHandleMenuItem.Text = "Tool holder";
 		this.viewToolHandleMenuItem.Click += new EventHandler(this.ToggleViewToolHandle);
+		this.viewToolHandleMenuItem.CheckOnClick = true;
 		this.viewHomeMenuItem.Text = "Home";
 		this.viewHomeMenuItem.Click += new EventHandler(this.ToggleViewHome);
+		this.viewHomeMenuItem.CheckOnClick = true;
 		this.viewParkMenuItem.Text = "Park";
 		this.viewParkMenuItem.Click += new EventHandler(this.ToggleViewPark);
+		this.viewParkMenuItem.CheckOnClick = true;
 		this.viewToolChangeMenuItem.Text = "Tool change position";
 		this.viewToolChangeMenuItem.Click += new EventHandler(this.ToggleViewToolChange);
+		this.viewToolChangeMenuItem.CheckOnClick = true;
 		this.viewToolLengthMenuItem.Text = "Tool length";
 		this.viewToolLengthMenuItem.Click += new EventHandler(this.ToggleViewToolLength);
+		this.viewToolLengthMenuItem.CheckOnClick = true;
 		this.viewStoredPosMenuItem.Text = "Stored positions";
 		this.viewStoredPosMenuItem.Click += new EventHandler(this.ToggleViewStoredPos);
+		this.viewStoredPosMenuItem.CheckOnClick = true;
 		this.viewLabelsMenuItem.Text = "Labels";
 		this.viewLabelsMenuItem.Click += new EventHandler(this.ToggleViewLabels);
+		this.viewLabelsMenuItem.CheckOnClick = true;
 		this.viewExtentsMenuItem.Text = "Extents";
 		this.viewExtentsMenuItem.Click += new EventHandler(this.ToggleViewExtents);
+		this.viewExtentsMenuItem.CheckOnClick = true;
 		this.viewDirectionMenuItem.Text = "Direction";
 		this.viewDirectionMenuItem.Click += new EventHandler(this.ToggleViewDirection);
+		this.viewDirectionMenuItem.CheckOnClick = true;
 		this.viewCompletedMenuItem.Text = "Completed path";
 		this.viewCompletedMenuItem.Click += new EventHandler(this.ToggleViewCompleted);
+		this.viewCompletedMenuItem.CheckOnClick = true;
 		this.viewGaugeXMenuItem.Text = "Gauge X";
 		this.viewGaugeXMenuItem.Click += new EventHandler(this.ToggleViewGaugeX);
+		this.viewGaugeXMenuItem.CheckOnClick = true;
 		this.viewGaugeYMenuItem.Text = "Gauge Y";
 		this.viewGaugeYMenuItem.Click += new EventHandler(this.ToggleViewGaugeY);
+		this.viewGaugeYMenuItem.CheckOnClick = true;
 		this.viewGaugeZMenuItem.Text = "Gauge Z";
 		this.viewGaugeZMenuItem.Click += new EventHandler(this.ToggleViewGaugeZ);
+		this.viewGaugeZMenuItem.CheckOnClick = true;
 		this.viewGaugeAMenuItem.Text = "Gauge A";
 		this.viewGaugeAMenuItem.Click += new EventHandler(this.ToggleViewGaugeA);
+		this.viewGaugeAMenuItem.CheckOnClick = true;
 		this.viewGaugeBMenuItem.Text = "Gauge B";
 		this.viewGaugeBMenuItem.Click += new EventHandler(this.ToggleViewGaugeB);
+		this.viewGaugeBMenuItem.CheckOnClick = true;
 		this.viewGaugeCMenuItem.Text = "Gauge C";
 		this.viewGaugeCMenuItem.Click += new EventHandler(this.ToggleViewGaugeC);
+		this.viewGaugeCMenuItem.CheckOnClick = true;
 		this.viewGaugeUMenuItem.Text = "Gauge U";
 		this.viewGaugeUMenuItem.Click += new EventHandler(this.ToggleViewGaugeU);
+		this.viewGaugeUMenuItem.CheckOnClick = true;
 		this.viewGaugeVMenuItem.Text = "Gauge V";
 		this.viewGaugeVMenuItem.Click += new EventHandler(this.ToggleViewGaugeV);
+		this.viewGaugeVMenuItem.CheckOnClick = true;
 		this.viewGaugeWMenuItem.Text = "Gauge W";
 		this.viewGaugeWMenuItem.Click += new EventHandler(this.ToggleViewGaugeW);
+		this.viewGaugeWMenuItem.CheckOnClick = true;
 		this.viewToolSizeMenuItem.Text = "Large tool";
 		this.viewToolSizeMenuItem.Click += new EventHandler(this.ToggleViewToolSize);
 		this.viewToolRadiusMenuItem.Text = "Tool radius";
 		this.viewToolRadiusMenuItem.Click += new EventHandler(this.ToggleViewToolRadius);
+		this.viewToolRadiusMenuItem.CheckOnClick = true;
 		this.viewFollowToolMenuItem.Text = "Follow tool";
 		this.viewFollowToolMenuItem.Click += new EventHandler(this.ToggleViewFollowTool);
+		this.viewFollowToolMenuItem.CheckOnClick = true;
 		this.viewPerspectiveMenuItem.Text = "Perspective";
 		this.viewPerspectiveMenuItem.Click += new EventHandler(this.ToggleProjection);
 		this.axisMenuItem.Text = "Axis offset";
@@ -1439,8 +1468,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.showWireMenuItem.Text = "Wire";
 		this.pathNavigatorMenuItem.Text = "Path navigator";
 		this.wireNavigatorMenuItem.Text = "Wire navigator";
-		this.editProgramMenuItem.Text = "Edit";
+		this.editProgramMenuItem.Text = "Edit in external editor";
+		this.editProgramMenuItem.Click += new EventHandler(this.OpenGCodeInEditor);
 		this.saveProgramMenuItem.Text = "Save";
+		this.saveProgramMenuItem.Click += new EventHandler(this.SaveProgram);
 		this.FindNextMenu.Text = "Find next flagged line";
 		this.FindNextMenu.Click += new EventHandler(this.OnFindNextClick);
 		this.FindPrevMenu.Text = "Find previous flagged line";
@@ -1514,7 +1545,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.miGenerateThird.Text = "Spiral...";
 		this.miGenerateThird.Click += new EventHandler(this.ExportWithThirdExporter);
 		this.postprocessMenuItem.Text = "Postprocess";
-		this.exportCodeMenuItem.Text = "Export code";
+		this.exportCodeMenuItem.Text = "Export code...";
+		this.exportCodeMenuItem.Click += new EventHandler(this.RunPifCommand);
 		this.machineMenu.Text = "&Machine";
 		this.startStopMenuItem.Text = "Job";
 		this.runMenuItem.Text = "&Run";
@@ -1535,8 +1567,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.machineReportMenuItem.Click += new EventHandler(this.ShowMachineReportClick);
 		this.homeMenu.Text = "Home";
 		this.homeMenuItem.Text = "Home all";
+		this.homeMenuItem.Click += new EventHandler(this.ClearAllOffsets);
 		this.homeAxisMenuItem.Text = "Home axis";
-		this.parkMenuItem.Text = "Park";
+		this.parkMenuItem.Text = "Park 1";
+		this.parkMenuItem.Click += new EventHandler(this.MoveToPark1);
 		this.toolChangeMenuItem.Text = "Tool change";
 		this.goToMenu.Text = "Go to";
 		this.homingSequenceMenuItem.Text = "Use homing sequence";
@@ -1683,7 +1717,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.menuClearOffset.Text = "Clear";
 		this.menuClearOffset.Click += new EventHandler(this.ResetAxisSelection);
 		this.menuSetOffset.Text = "Set from position";
+		this.menuSetOffset.Click += new EventHandler(this.ApplyToolOffset);
 		this.menuResetOffset.Text = "Set Z from sensor";
+		this.menuResetOffset.Click += new EventHandler(this.ApplyCurrentAxisOffset);
 		this.menuApplyToolOffset.Text = "Edit...";
 		this.menuApplyToolOffset.Click += new EventHandler(this.ApplyToolOffset);
 		this.menuSelectAxisMask1.Text = "Set X";
@@ -1781,6 +1817,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.menuUserCommands.Text = "User commands";
 		this.macroMenuItem.Text = "Macros";
 		this.macroAnchorMenuItem.Text = "-";
+		this.macroAnchorMenuItem.Visible = false;
 		this.ModeOneMenuItem.Text = "Coolant M7";
 		this.ModeOneMenuItem.Click += new EventHandler(this.ToggleSpindleClick);
 		this.ModeTwoMenuItem.Text = "Coolant M8";
@@ -1933,6 +1970,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.sampleMenuItem11.Click += new EventHandler(this.OnExportFooterClicked);
 		this.windowsMenu.Text = "&Window";
 		this.jogWindowMenuItem.Text = "Jog window";
+		this.jogWindowMenuItem.Click += new EventHandler(this.ToggleJogWindow);
 		this.toolbarMenu.Text = "Toolbars";
 		this.toolbarLargeMenuItem.Text = "Large icons";
 		this.toolbarLargeMenuItem.Click += new EventHandler(this.ToggleToolbarSize);
@@ -2263,7 +2301,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.saveMenuItem,
 					this.saveAsMenuItem,
 					this.exportProgramMenuItem,
-					this.printProgramMenuItem,
 					new ToolStripSeparator(),
 					this.settingsFileMenuItem,
 					this.optionsMenuItem,
@@ -2295,9 +2332,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.expertItem4
 				});
 		this.editMenu.DropDownItems.AddRange(new ToolStripItem[] {
-					this.undoMenuItem,
-					this.redoMenuItem,
-					new ToolStripSeparator(),
 					this.copyMenuItem,
 					this.pasteMenuItem,
 					this.clearProgramMenuItem,
@@ -2314,13 +2348,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 				});
 		this.machineMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.insertMenuItem,
-					this.startStopMenuItem,
 					new ToolStripSeparator(),
 					this.runMenuItem,
-					this.runFromLineMenuItem,
-					this.runSelectedMenuItem,
-					this.runLineMenuItem,
-					this.runFromCursorMenuItem,
 					this.stopMenuItem,
 					this.pauseMenuItem,
 					this.simulationMenuItem,
@@ -2344,38 +2373,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.spindleModeMenuItem,
 					this.speedUpMenuItem,
 					this.speedDownMenuItem,
-					this.axisMask1MenuItem,
-					this.axisMask2MenuItem,
-					this.axisMask4MenuItem,
-					this.axisMask8MenuItem,
-					this.axisMask16MenuItem,
-					this.axisMask32MenuItem,
-					this.axisMask64MenuItem,
 					this.singleJogMenuItem,
 					this.softLimitsMenuItem,
-					this.transformMenuItem,
-					new ToolStripSeparator(),
-					this.xValueMenuItem1,
-					this.yValueMenuItem1,
-					this.zValueMenuItem1,
-					this.aValueMenuItem1,
-					this.bValueMenuItem1,
-					this.cValueMenuItem1,
-					this.feedValueMenuItem1,
-					this.xValueMenuItem2,
-					this.yValueMenuItem2,
-					this.yValueMenuItem3,
-					this.zValueMenuItem2,
-					this.zValueMenuItem3,
-					this.aValueMenuItem2,
-					this.aValueMenuItem3,
-					this.bValueMenuItem2,
-					this.bValueMenuItem3,
-					this.cValueMenuItem2,
-					this.feedValueMenuItem2,
-					this.angleValueMenuItem,
-					this.oem,
-					this.oeq
+					this.transformMenuItem
 				});
 		this.insertMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 					this.insertLinearMenuItem,
@@ -2448,10 +2448,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					new ToolStripSeparator()
 				});
 		this.programMenu.DropDownItems.AddRange(new ToolStripItem[] {
-					this.showPathMenuItem,
-					this.showWireMenuItem,
-					this.pathNavigatorMenuItem,
-					this.wireNavigatorMenuItem,
 					this.editProgramMenuItem,
 					this.saveProgramMenuItem,
 					new ToolStripSeparator(),
@@ -2463,13 +2459,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.transformMenu,
 					this.startInterpolationMenuItem,
 					this.stopInterpolationMenuItem,
-					this.optimizeMenuItem,
-					this.foamWarpMenuItem,
-					this.foamSyncMenuItem,
-					this.statisticsMenuItem,
-					this.boundsMenuItem,
 					this.generateMenuItem,
-					this.postprocessMenuItem,
 					this.exportCodeMenuItem
 				});
 		this.selectMenu.DropDownItems.AddRange(new ToolStripItem[] {
@@ -2512,9 +2502,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 				});
 		this.homeMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.homeMenuItem,
-					this.homeAxisMenuItem,
-					this.parkMenuItem,
-					this.toolChangeMenuItem
+					this.parkMenuItem
 				});
 		this.goToMenu.DropDownItems.AddRange(new ToolStripItem[] {
 					this.homingSequenceMenuItem,
@@ -2597,7 +2585,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.menuClearOffset,
 					this.menuSetOffset,
 					this.menuResetOffset,
-					this.menuApplyToolOffset,
 					this.menuSelectAxisMask1,
 					this.menuSelectAxisMask2,
 					this.menuSelectAxisMask4,
@@ -2662,7 +2649,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.macroMenuItem
 				});
 		this.macroMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-					this.macroAnchorMenuItem
+					this.macroAnchorMenuItem,
+					new ToolStripSeparator { Visible = false }
 				});
 		this.jogDistanceMenu.Items.AddRange(new ToolStripItem[] {
 					this.jogDistanceBaseMenuItem,
@@ -2785,7 +2773,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.topToolBarFirst.Items.AddRange(new ToolStripItem[] {
 					this.openButton,
 					this.openRecentButton,
-					this.startStopButton,
 					this.runButton,
 					this.stopButton,
 					this.pauseButton

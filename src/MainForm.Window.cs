@@ -222,6 +222,7 @@ public sealed partial class MainForm : Form
 	private void LoadStartupState()
 	{
 		this.UpdateRecentFilesMenu();
+		this.UpdateLanguageMenu();
 		this.HandleSettingsChanged(null, EventArgs.Empty);
 	}
 
@@ -230,6 +231,87 @@ public sealed partial class MainForm : Form
 		this.UpdateMaterialMenu();
 		this.UpdateToolMenus();
 		this.UpdateMenuState();
+	}
+
+	/// <summary>
+	/// One item for each language of the loaded language tables; with none loaded the item stays
+	/// hidden, as there is nothing to choose.
+	/// </summary>
+	private void UpdateLanguageMenu()
+	{
+		this.languageMenuItem.DropDownItems.Clear();
+		System.Collections.Generic.List<string> names = AppContext.Languages().GetDisplayNames();
+		for (int index = 0; index < names.Count; index++)
+		{
+			ToolStripMenuItem item = new ToolStripMenuItem(names[index]);
+			item.Tag = index;
+			item.Checked = index == AppSettings.Current().LanguageIdx;
+			item.Click += new EventHandler(this.SelectLanguage);
+			this.languageMenuItem.DropDownItems.Add(item);
+		}
+		this.languageMenuItem.Visible = names.Count > 0;
+	}
+
+	/// <summary>
+	/// Opens the current program file again, so changes made to it outside are read.
+	/// </summary>
+	private void ReloadProgram(object sender, EventArgs e)
+	{
+		if (File.Exists(this.currentFilePath))
+		{
+			this.OpenFile(this.currentFilePath, null, false, EncodingMode.Default);
+		}
+	}
+
+	/// <summary>
+	/// Writes the listed program over its file; a program that has no file yet asks for one.
+	/// </summary>
+	private void SaveProgram(object sender, EventArgs e)
+	{
+		if (!File.Exists(this.currentFilePath))
+		{
+			this.SaveProgramAs(sender, e);
+			return;
+		}
+		this.WriteProgramFile(this.currentFilePath);
+	}
+
+	/// <summary>
+	/// Writes the listed program to a file the user picks, which then becomes the open program.
+	/// </summary>
+	private void SaveProgramAs(object sender, EventArgs e)
+	{
+		using (SaveFileDialog dialog = new SaveFileDialog())
+		{
+			dialog.Filter = "G-code (*.nc;*.ngc;*.tap;*.gcode)|*.nc;*.ngc;*.tap;*.gcode|All files (*.*)|*.*";
+			if (File.Exists(this.currentFilePath))
+			{
+				dialog.InitialDirectory = Path.GetDirectoryName(this.currentFilePath);
+				dialog.FileName = Path.GetFileName(this.currentFilePath);
+			}
+			if (dialog.ShowDialog(this) != DialogResult.OK)
+			{
+				return;
+			}
+			this.WriteProgramFile(dialog.FileName);
+			this.OpenFile(dialog.FileName, null, false, EncodingMode.Default);
+		}
+	}
+
+	/// <summary>
+	/// The program as the external editor and the export get it, every listed line kept.
+	/// </summary>
+	private void WriteProgramFile(string path)
+	{
+		using (StreamWriter writer = new StreamWriter(path, false))
+		{
+			this.WriteProgramOutput(writer, AppContext.GetProgram(), AppContext.GetLines(), true);
+		}
+	}
+
+	private void ToggleJogWindow(object sender, EventArgs e)
+	{
+		this.jogWindow.GetWindow().Visible = !this.jogWindow.GetWindow().Visible;
 	}
 
 	private void JogWindowVisibleChanged(object sender, EventArgs e)

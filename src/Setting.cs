@@ -429,7 +429,8 @@ namespace CncMachine
         public JogStyleEnum JogStyle { get; set; }
         public bool JogSwap { get; set; }
         public string Language { get; set; } = string.Empty;
-        public int LanguageIdx { get; set; }
+        /// <summary>The position of Language among the loaded language tables; -1 when it is none of them.</summary>
+        public int LanguageIdx { get { return AppContext.Languages().FindCodeIndex(Language); } }
         public DateTime LastApplicatonStart { get; set; } = DateTime.MinValue;
         public DateTime LastCheckUpdate { get; set; } = DateTime.MinValue;
         public string LastFileOpen { get; set; } = string.Empty;

@@ -46,7 +46,7 @@ public class MainFormMachineTests : IDisposable
         return SimulatedBoard.Instance.Received.Count(p => p[0] == (byte)command);
     }
 
-    private static void Test(Action<MainForm, List<string>> body)
+    internal static void Test(Action<MainForm, List<string>> body)
     {
         AppSettings.Load(Path.Combine(Path.GetTempPath(), "machine-test-" + Guid.NewGuid().ToString("N") + ".xml"));
         Setting s = AppSettings.Current();
