@@ -157,7 +157,7 @@ public static partial class AppSettings
     public static void SetProgramRunning(bool running) { jobRunning = running; }
     /// <summary>
     /// The Job toggle's mode (startStopMenuItem shows it): while it is on, the menus hold back every
-    /// machine item (UpdateMenuState). The toggle has no handler yet, so it stays off.
+    /// machine item (UpdateMenuState). The toggle is left out of the menus (README), so it stays off.
     /// </summary>
     public static bool IsJobRunning() { return jobMode; }
     public static void SetJobMode(bool value) { jobMode = value; }
