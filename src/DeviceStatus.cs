@@ -3,9 +3,10 @@ using System;
 /// <summary>
 /// The board's 64-byte status report: [0] 0x9e, [1] device mode (0 MK1, 1 MK2, 2 MK2 boot), [2]
 /// state flags, [3] control type, [4] free buffer and [6] buffer size (uint16), [8] nine int32
-/// step positions for hardware axes A to I, [44] outputs, [48] sync line, [52] serial, [56] the
-/// activation stamp (DateTime.ToBinary). The checksum is taken over the whole report (FNV-1a), so
-/// it changes whenever anything in the report does.
+/// step positions for hardware axes A to I, [44] outputs and [46] the count of commands received
+/// (uint16), [48] sync line, [52] serial, [56] the activation stamp (DateTime.ToBinary). The
+/// checksum is taken over the whole report (FNV-1a), so it changes with every command the board
+/// takes and whenever anything else in the report does.
 /// </summary>
 internal sealed class DeviceStatus
 {
@@ -42,7 +43,7 @@ internal sealed class DeviceStatus
         BufferSize = BitConverter.ToUInt16(report, 6);
         for (int i = 0; i < 9; i++)
             Steps[i] = BitConverter.ToInt32(report, 8 + 4 * i);
-        Outputs = BitConverter.ToUInt32(report, 44);
+        Outputs = BitConverter.ToUInt16(report, 44);
         SyncLine = BitConverter.ToInt32(report, 48);
         Serial = BitConverter.ToInt32(report, 52);
         Stamp = DateTime.FromBinary(BitConverter.ToInt64(report, 56));

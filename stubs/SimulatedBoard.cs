@@ -8,8 +8,8 @@
 //
 // Status report: [0] 0x9e, [1] mode (0 MK1, 1 MK2, 2 MK2_boot), [2] flags (0x01 busy, 0x02 paused,
 // 0x04 e-stop, 0x08 spindle on, 0x10 flood, 0x20 mist, 0x40 spindle turns CCW), [3] control type, [4..5] free buffer,
-// [6..7] buffer size, [8..43] nine int32 step positions (A..I), [44..47] outputs, [48..51] sync
-// line, [52..55] serial, [56..63] activation stamp (DateTime.ToBinary).
+// [6..7] buffer size, [8..43] nine int32 step positions (A..I), [44..45] outputs, [46..47] count of
+// commands received (wraps), [48..51] sync line, [52..55] serial, [56..63] activation stamp (DateTime.ToBinary).
 using System;
 using System.Collections.Generic;
 
@@ -39,6 +39,7 @@ internal sealed class SimulatedBoard
     public readonly Dictionary<byte, byte[]> SettingsBlocks = new Dictionary<byte, byte[]>();
 
     private readonly Queue<byte[]> queue = new Queue<byte[]>();
+    private int commandCount;
     private byte[] bootReply;
     private readonly Random keys = new Random(7);
     private readonly byte[] sessionKey = new byte[4];
@@ -58,6 +59,7 @@ internal sealed class SimulatedBoard
                 BootCommand(packet);
                 return;
             }
+            commandCount++;
             // Header byte 2 bit 0 marks an immediate command, run at once outside the buffer; the
             // restart into the bootloader is always taken at once.
             if ((packet[2] & 0x01) != 0 || packet[0] == 0xfd)
@@ -74,24 +76,19 @@ internal sealed class SimulatedBoard
             // In the bootloader the answer to the last command is read until the next command.
             if (Mode == 2 && bootReply != null)
                 return (byte[])bootReply.Clone();
-            // A home or sensor cycle (0xd2) keeps the board busy in the report that runs it; the
-            // next report shows it idle.
-            bool cycle = false;
             while (queue.Count > 0 && !Paused && !EStop)
-            {
-                cycle |= queue.Peek()[0] == 0xd2;
                 Run(queue.Dequeue());
-            }
             byte[] r = new byte[64];
             r[0] = 0x9e;
             r[1] = Mode;
-            r[2] = (byte)((queue.Count > 0 || cycle ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0) | (SpindleCcw ? 0x40 : 0));
+            r[2] = (byte)((queue.Count > 0 ? 0x01 : 0) | (Paused ? 0x02 : 0) | (EStop ? 0x04 : 0) | (Spindle ? 0x08 : 0) | (Flood ? 0x10 : 0) | (Mist ? 0x20 : 0) | (SpindleCcw ? 0x40 : 0));
             r[3] = ControlType;
             Put16(r, 4, BufferSize - queue.Count);
             Put16(r, 6, BufferSize);
             for (int i = 0; i < 9; i++)
                 Put32(r, 8 + 4 * i, Position[i]);
-            Put32(r, 44, (int)Outputs);
+            Put16(r, 44, (int)Outputs);
+            Put16(r, 46, commandCount);
             Put32(r, 48, SyncLine);
             Put32(r, 52, Serial);
             Array.Copy(BitConverter.GetBytes(ActivationStamp.ToBinary()), 0, r, 56, 8);

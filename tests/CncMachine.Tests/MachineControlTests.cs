@@ -110,8 +110,14 @@ public class MachineControlTests : IDisposable
         {
             Click(form, "ToggleSimulationClick");
             Assert.True(AppSettings.IsSimulation());
+            AppContext.GetController().Refresh(0);
+            Call(form, "RefreshMachineState");
             Click(form, "ToggleSimulationClick");
             Assert.False(AppSettings.IsSimulation());
+            // The board's report changes with the stop it was sent, and the next poll brings Run back.
+            AppContext.GetController().Refresh(0);
+            Call(form, "RefreshMachineState");
+            Assert.True(Field<ToolStripMenuItem>(form, "runMenuItem").Enabled);
         });
     }
 
