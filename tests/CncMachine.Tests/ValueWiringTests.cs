@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CncMachine;
 using Xunit;
 using AxisMotion = AxisMapper.AxisMotion;
 using UNITS = AxisMapper.UNITS;
+using static MainFormMachineTests;
 
 /// <summary>
 /// Values the window reads that must be set somewhere: the axis defaults of a fresh start, the
@@ -20,19 +20,6 @@ public class ValueWiringTests : IDisposable
     {
         AppContext.GetDevice().Disconnect();
         AppContext.Connection().Close();
-    }
-
-    private static object Call(MainForm form, string name, params object[] args)
-    {
-        MethodInfo method = typeof(MainForm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-        try { return method.Invoke(form, args); }
-        catch (TargetInvocationException e) { throw e.InnerException; }
-    }
-
-    private static T Field<T>(MainForm form, string name)
-    {
-        return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
     }
 
     // Fresh settings (no file); message boxes are answered Cancel, the transformation editor OK.
