@@ -18,7 +18,6 @@ public static partial class AppSettings
     private static ushort deviceVersion;
     private static int machineState;
     private static bool jobRunning;
-    private static bool jobMode;
     private static bool jobPaused;
     private static bool controlLocked;
     private static bool locked;
@@ -157,10 +156,9 @@ public static partial class AppSettings
     public static void SetProgramRunning(bool running) { jobRunning = running; }
     /// <summary>
     /// The Job toggle's mode (startStopMenuItem shows it): while it is on, the menus hold back every
-    /// machine item (UpdateMenuState). The toggle is left out of the menus (README), so it stays off.
+    /// machine item (UpdateMenuState). The toggle is left out of the menus (README): nothing switches it on.
     /// </summary>
-    public static bool IsJobRunning() { return jobMode; }
-    public static void SetJobMode(bool value) { jobMode = value; }
+    public static bool IsJobRunning() { return false; }
     /// <summary>
     /// The simulation state as the machine handlers of MainForm.2 read it: Simulation(!IsRunning())
     /// toggles it, and the handlers stand back while it is on, as the menus do (GetSimulationState).
