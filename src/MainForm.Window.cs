@@ -46,15 +46,25 @@ public sealed partial class MainForm : Form
 		this.secondaryPanel = this.jogWindow.GetPad();
 		SetUpJogPad(this.viewPanel);
 		SetUpJogPad(this.secondaryPanel);
-		this.viewPanel.AddZoneHandler(this.jogInput.OnZoneChanged);
-		this.secondaryPanel.AddZoneHandler(this.jogInput.OnZoneChanged);
+		// The pad, the jog keys and the joysticks jog only while the window's rule allows jogging
+		// (jogMenuItem.Enabled), as each motion item's handler tests its own item.
+		this.viewPanel.AddZoneHandler(this.OnJogZoneChanged);
+		this.secondaryPanel.AddZoneHandler(this.OnJogZoneChanged);
 		this.KeyPreview = true;
-		this.KeyDown += delegate(object sender, KeyEventArgs e) { if (this.jogInput.HandleKey(e.KeyData, true)) e.Handled = true; };
-		this.KeyUp += delegate(object sender, KeyEventArgs e) { if (this.jogInput.HandleKey(e.KeyData, false)) e.Handled = true; };
-		this.refreshTimer.Tick += delegate(object sender, EventArgs e) { this.jogInput.PollJoysticks(); };
+		this.KeyDown += delegate(object sender, KeyEventArgs e) { if (this.jogMenuItem.Enabled && this.jogInput.HandleKey(e.KeyData, true)) e.Handled = true; };
+		this.KeyUp += delegate(object sender, KeyEventArgs e) { if (this.jogMenuItem.Enabled && this.jogInput.HandleKey(e.KeyData, false)) e.Handled = true; };
+		this.refreshTimer.Tick += delegate(object sender, EventArgs e) { if (this.jogMenuItem.Enabled) this.jogInput.PollJoysticks(); };
 		this.MachineView.Renderer.PathSelected += new SelectionHandler(this.SelectSegmentAt);
 		AppContext.GetEventHub().AddMessageHandler(this.OnDeviceMessage);
 		AppContext.SetMainForm(this);
+	}
+
+	private void OnJogZoneChanged(object sender, ViewChangedEventArgs e)
+	{
+		if (this.jogMenuItem.Enabled)
+		{
+			this.jogInput.OnZoneChanged(sender, e);
+		}
 	}
 
 	private void OpenFileClick(object sender, EventArgs e)

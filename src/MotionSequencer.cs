@@ -443,9 +443,14 @@ internal sealed partial class MotionSequencer
                 }
                 // Once more than limit moves have been counted, the rest of the run is still
                 // walked but nothing further is sent. For example, with limit 10 the 11th counted
-                // move and everything after it run as dry.
+                // move and everything after it run as dry. The moves batched up to the limit are
+                // sent first.
                 if ((limit > 0) && (processed > limit))
                 {
+                    if (!dryRun)
+                    {
+                        this.batcher.Flush();
+                    }
                     dryRun = true;
                 }
                 if (current.Motion() == null || !current.Motion().IsActive)

@@ -126,7 +126,7 @@ internal sealed class SimulatedBoard
                         max = Math.Max(max, Math.Abs((double)Get32(p, 26 + 4 * i)));
                     if (max > 0)
                         for (int i = 0; i < 9; i++)
-                            Position[i] += (int)Math.Round(Get32(p, 26 + 4 * i) * steps / max);
+                            Position[i] += (int)Math.Round((double)Get32(p, 26 + 4 * i) * steps / max);
                     break;
                 }
             case 180: // CNCOut: two bits per output, on then off

@@ -60,15 +60,22 @@ public class DeviceSequencerTests : IDisposable
     }
 
     // RunProgram passes 25 as the limit when timing is not reliable (unregistered): moves after
-    // the 25th are walked but not sent.
+    // the 25th are walked but not sent. Moves go to the board in batches whose phase carries over
+    // from the run before, so a run of one to four moves comes first: the moves batched up to the
+    // limit are sent whatever the phase.
     [Fact]
     public void DemoLimitStopsSendingAfterTwentyFiveMoves()
     {
         StringBuilder program = new StringBuilder("G21 G90 F600\n");
         for (int i = 1; i <= 30; i++)
             program.Append("G1 X").Append(i).Append('\n');
-        ConnectAndOpen(program.ToString());
-        Assert.Equal(25d, RunAndPoll(25).GetX(), 3);
+        for (int before = 1; before <= CommandBatch.Capacity; before++)
+        {
+            ConnectAndOpen("G21 G90 F600\n" + string.Concat(Enumerable.Range(1, before).Select(i => "G1 X" + i + "\n")));
+            RunAndPoll(-10);
+            ConnectAndOpen(program.ToString());
+            Assert.Equal(25d, RunAndPoll(25).GetX(), 3);
+        }
     }
 
     // The main window's run: the unregistered board's activation stamp (DateTime.MinValue, read

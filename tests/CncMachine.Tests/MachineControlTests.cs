@@ -88,18 +88,37 @@ public class MachineControlTests : IDisposable
     }
 
     [Fact]
-    public void JogAfterTimesTenMovesTenTimesTheDistance()
+    public void JogAfterTimesHundredMovesHundredTimesTheDistance()
     {
         Test((form, boxes) =>
         {
+            AppSettings.Current().Axis1StepsPerUnit = new VALUE(200d, AxisMapper.UNITS.Millimeters);
             Field<CheckBox>(form, "jogCheckBox").Checked = true;
-            Field<ToolStripMenuItem>(form, "jogDistance10MenuItem").PerformClick();
+            Field<ToolStripMenuItem>(form, "jogDistance100MenuItem").PerformClick();
             Poll(form);
             double x = AppSettings.GetMachinePosition().GetX();
             MethodInfo key = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
             key.Invoke(form, new object[] { new KeyEventArgs(Keys.Right) });
             Poll(form);
-            Assert.Equal(x + 10d * AppSettings.Current().JogDistance.Number, AppSettings.GetMachinePosition().GetX(), 3);
+            Assert.Equal(x + 100d * AppSettings.Current().JogDistance.Number, AppSettings.GetMachinePosition().GetX(), 3);
+        });
+    }
+
+    // With Simulation on the window holds jogging back, and a press on the pad's X+ zone sends no jog.
+    [Fact]
+    public void PadZoneSendsNoJogWhileSimulationIsOn()
+    {
+        Test((form, boxes) =>
+        {
+            Click(form, "ToggleSimulationClick");
+            Poll(form);
+            int jogs = Board.Received.Count(p => p[0] == (byte)CncCommand.CNCJog);
+            JoystickPad pad = Field<JoystickPad>(form, "viewPanel");
+            System.Drawing.RectangleF zone = Field<System.Drawing.RectangleF>(pad, "ZoneA2Bounds");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(pad, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)(zone.X + zone.Width / 2), (int)(zone.Y + zone.Height / 2), 0) });
+            Assert.Equal(jogs, Board.Received.Count(p => p[0] == (byte)CncCommand.CNCJog));
+            Click(form, "ToggleSimulationClick");
         });
     }
 
