@@ -73,41 +73,34 @@ public static partial class AppSettings
     public static void SetToolOffset(AxisMapper.AxisMotion offset) { toolOffset = offset; }
 
     /// <summary>
-    /// Transformation A/B: turns the first axis row (X Y Z) by A0 B0 C0 and the third (U V W) by
-    /// A1 B1 C1 about the X, Y and Z axes, in that order.
+    /// Transformation A/B: the plane map the editors fit from the program's reference points onto
+    /// the measured ones, x' = A0 x + B0 y + C0 and y' = A1 x + B1 y + C1 (the shift in millimetres).
+    /// Z and the other axes are kept.
     /// </summary>
     public static AxisMapper.AxisMotion Transform(AxisMapper.AxisMotion point, bool enabled)
     {
         if (!enabled)
             return point;
         Setting s = GetSettings();
-        AxisMapper.AxisScalar first = Turn(point.GetFirst(), s.Transformation_ParamA0, s.Transformation_ParamB0, s.Transformation_ParamC0);
-        AxisMapper.AxisScalar third = Turn(point.GetThird(), s.Transformation_ParamA1, s.Transformation_ParamB1, s.Transformation_ParamC1);
-        return new AxisMapper.AxisMotion(first, point.GetSecond(), third, point.GetUnits());
-    }
-
-    private static AxisMapper.AxisScalar Turn(AxisMapper.AxisScalar row, double p, double q, double r)
-    {
-        return AxisMapper.AxisScalar.TransformR(AxisMapper.AxisScalar.TransformQ(AxisMapper.AxisScalar.TransformP(row, p), q), r);
-    }
-
-    private static AxisMapper.AxisScalar TurnBack(AxisMapper.AxisScalar row, double p, double q, double r)
-    {
-        return AxisMapper.AxisScalar.TransformP(AxisMapper.AxisScalar.TransformQ(AxisMapper.AxisScalar.TransformR(row, -r), -q), -p);
+        AxisMapper.AxisScalar p = point.GetFirst();
+        AxisMapper.AxisScalar first = new AxisMapper.AxisScalar(s.Transformation_ParamA0 * p.X + s.Transformation_ParamB0 * p.Y, s.Transformation_ParamA1 * p.X + s.Transformation_ParamB1 * p.Y, p.Z, p.GetUnits())
+            + new AxisMapper.AxisScalar(s.Transformation_ParamC0, s.Transformation_ParamC1, 0d, AxisMapper.UNITS.Millimeters);
+        return new AxisMapper.AxisMotion(first, point.GetSecond(), point.GetThird(), point.GetUnits());
     }
 
     public static AxisMapper.AxisMotion Transform(AxisMapper.AxisMotion point) { return Transform(point, GetSettings().Transformation_Enabled); }
     public static AxisMapper.AxisMotion joy(AxisMapper.AxisMotion point) { return Transform(point); }
 
-    /// <summary>Undoes Transform: the same turns in reverse order by the opposite amounts.</summary>
+    /// <summary>Undoes Transform: the shift is taken off and the 2 x 2 part inverted.</summary>
     public static AxisMapper.AxisMotion InverseTransform(AxisMapper.AxisMotion point)
     {
         Setting s = GetSettings();
         if (!s.Transformation_Enabled)
             return point;
-        AxisMapper.AxisScalar first = TurnBack(point.GetFirst(), s.Transformation_ParamA0, s.Transformation_ParamB0, s.Transformation_ParamC0);
-        AxisMapper.AxisScalar third = TurnBack(point.GetThird(), s.Transformation_ParamA1, s.Transformation_ParamB1, s.Transformation_ParamC1);
-        return new AxisMapper.AxisMotion(first, point.GetSecond(), third, point.GetUnits());
+        AxisMapper.AxisScalar p = point.GetFirst() - new AxisMapper.AxisScalar(s.Transformation_ParamC0, s.Transformation_ParamC1, 0d, AxisMapper.UNITS.Millimeters);
+        double det = s.Transformation_ParamA0 * s.Transformation_ParamB1 - s.Transformation_ParamB0 * s.Transformation_ParamA1;
+        AxisMapper.AxisScalar first = new AxisMapper.AxisScalar((s.Transformation_ParamB1 * p.X - s.Transformation_ParamB0 * p.Y) / det, (s.Transformation_ParamA0 * p.Y - s.Transformation_ParamA1 * p.X) / det, p.Z, p.GetUnits());
+        return new AxisMapper.AxisMotion(first, point.GetSecond(), point.GetThird(), point.GetUnits());
     }
 
     public static AxisMapper.AxisMotion joz(AxisMapper.AxisMotion point) { return InverseTransform(point); }

@@ -143,31 +143,4 @@ public class SettingsTests
             File.Delete(path);
         }
     }
-
-    // Transformation A/B: a point turned into machine coordinates comes back unchanged.
-    [Fact]
-    public void TransformedPointConvertsBackToPartCoordinates()
-    {
-        string path = TempFile();
-        try
-        {
-            AppSettings.Load(path);
-            Setting setting = AppSettings.joy();
-            setting.Transformation_Enabled = true;
-            setting.Transformation_ParamA0 = 0.1;
-            setting.Transformation_ParamC0 = 0.3;
-            AxisMapper.AxisMotion part = new AxisMapper.AxisMotion(10d, 20d, 5d, 0d, 0d, 0d, 0d, 0d, 0d, AxisMapper.UNITS.Millimeters);
-
-            AxisMapper.AxisMotion machine = AppSettings.ToMachinePosition(part);
-            Assert.NotEqual(part.GetX(), machine.GetX(), 3);
-            AxisMapper.AxisMotion back = AppSettings.ToPartPosition(machine);
-            Assert.Equal(10d, back.GetX(), 6);
-            Assert.Equal(20d, back.GetY(), 6);
-            Assert.Equal(5d, back.GetZ(), 6);
-        }
-        finally
-        {
-            File.Delete(path);
-        }
-    }
 }

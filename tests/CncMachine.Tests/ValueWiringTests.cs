@@ -86,27 +86,34 @@ public class ValueWiringTests : IDisposable
         });
     }
 
-    // Transformation A: probed edges of a turned part are fitted; the transformation turns on
-    // and moves a point.
+    // Transformation A: the edges of a 100 x 50 part turned by 5 degrees and shifted by (10, 20)
+    // are probed; the fitted transformation takes a program point to that place and back.
     [Fact]
-    public void FittedTransformationTurnsOnAndMovesAPoint()
+    public void FittedTransformationTakesAProgramPointToThePartAndBack()
     {
         MachineController machine = AppContext.GetMachine();
         machine.ClearProbePoints();
+        double c = Math.Cos(5d * Math.PI / 180d), s = Math.Sin(5d * Math.PI / 180d);
+        Func<double, double, AxisMotion> part = (x, y) => new AxisMotion(10d + c * x - s * y, 20d + s * x + c * y, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters);
         try
         {
             Test(form =>
             {
-                LayerMask left = AxisMotion.ToButtons(AxisMapper.CompareFlags.Left);
-                LayerMask bottom = AxisMotion.ToButtons(AxisMapper.CompareFlags.Bottom);
-                machine.AddProbePoint(left, new AxisMotion(9.1d, 30d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
-                machine.AddProbePoint(left, new AxisMotion(9.4d, 60d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
-                machine.AddProbePoint(bottom, new AxisMotion(40d, 18.7d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
-                machine.AddProbePoint(bottom, new AxisMotion(80d, 18.3d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+                foreach (double t in new[] { 10d, 40d })
+                {
+                    machine.AddProbePoint(AxisMotion.ToButtons(AxisMapper.CompareFlags.Left), part(0d, t));
+                    machine.AddProbePoint(AxisMotion.ToButtons(AxisMapper.CompareFlags.Right), part(100d, t));
+                    machine.AddProbePoint(AxisMotion.ToButtons(AxisMapper.CompareFlags.Bottom), part(3d * t, 0d));
+                    machine.AddProbePoint(AxisMotion.ToButtons(AxisMapper.CompareFlags.Top), part(3d * t, 50d));
+                }
                 Call(form, "EditTransformationA", null, EventArgs.Empty);
                 Assert.True(Field<CheckBox>(form, "transformCheckBox").Checked);
-                AxisMotion point = new AxisMotion(50d, 50d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters);
-                Assert.NotEqual(50d, AppSettings.ToMachinePosition(point).GetX(), 3);
+                AxisMotion machinePoint = AppSettings.ToMachinePosition(new AxisMotion(100d, 50d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+                Assert.InRange(machinePoint.GetX() - part(100d, 50d).GetX(), -0.05d, 0.05d);
+                Assert.InRange(machinePoint.GetY() - part(100d, 50d).GetY(), -0.05d, 0.05d);
+                AxisMotion back = AppSettings.ToPartPosition(machinePoint);
+                Assert.Equal(100d, back.GetX(), 6);
+                Assert.Equal(50d, back.GetY(), 6);
             });
         }
         finally
