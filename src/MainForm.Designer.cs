@@ -2291,6 +2291,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.refreshTimer.Interval = 100;
 		this.refreshTimer.Tick += new EventHandler(this.OnTimerTick);
 		this.AllowDrop = true;
+		this.ClientSize = new System.Drawing.Size(1024, 720);
+		this.MainMenuStrip = this.mainMenu;
+		this.Controls.Add(this.toolStripContainer);
+		this.Controls.Add(this.statusStrip);
+		this.Controls.Add(this.mainMenu);
+		this.Text = "CncMachine";
 		this.DragEnter += new DragEventHandler(this.OnFileDragEnter);
 		this.DragDrop += new DragEventHandler(this.OnFileDrop);
 		this.Load += new EventHandler(this.HandleLoad);
@@ -2298,12 +2304,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.FormClosing += new FormClosingEventHandler(this.HandleFormClosing);
 		this.Resize += new EventHandler(this.HandleResize);
 		this.ResizeEnd += new EventHandler(this.HandleResizeEnd);
-		this.ClientSize = new System.Drawing.Size(1024, 720);
-		this.MainMenuStrip = this.mainMenu;
-		this.Controls.Add(this.toolStripContainer);
-		this.Controls.Add(this.statusStrip);
-		this.Controls.Add(this.mainMenu);
-		this.Text = "CncMachine";
 		this.mainMenu.Items.AddRange(new ToolStripItem[] {
 					this.fileMenu,
 					this.editMenu,

@@ -90,6 +90,16 @@ public class MainFormTests
         });
     }
 
+    // Job 13: the window opens where the settings kept it; building the form does not overwrite
+    // them.
+    [Fact]
+    public void WindowOpensWhereTheSettingsKeptIt()
+    {
+        CncMachine.Setting settings = AppSettings.Current();
+        settings.DisplayPosLeft = 60; settings.DisplayPosTop = 40; settings.DisplayPosWidth = 966; settings.DisplayPosHeight = 734;
+        Test(form => Assert.Equal(new System.Drawing.Rectangle(60, 40, 966, 734), form.Bounds));
+    }
+
     // Job 2: a file named by another process through WM_COPYDATA is opened: lines listed, summary
     // filled, the path kept in the recent files.
     [Fact]
@@ -134,7 +144,8 @@ public class MainFormTests
     }
 
     // Job 4: centre moves the program's extents around zero; find-next on an empty program does
-    // nothing; an edit in the external editor is loaded again on the timer's tick.
+    // nothing; an edit in the external editor is loaded again on the timer's tick, measured as
+    // File > Open of the same text measures it.
     [Fact]
     public void CentreFindAndEditorReload()
     {
@@ -157,6 +168,9 @@ public class MainFormTests
                 GiveInputFocus(form);
                 Call(form, "RefreshMachineState");
                 Assert.Equal(77.0, AppContext.GetPlan().GetMaxFeedBound().GetX(AxisMapper.UNITS.Millimeters), 6);
+                double reloaded = AppContext.GetProgram().GetTotalDistance();
+                Call(form, "OpenFile", Field<string>(form, "reloadPath"), null, false, EncodingMode.Default);
+                Assert.Equal(AppContext.GetProgram().GetTotalDistance(), reloaded, 6);
 
                 Call(form, "ResetDocument");
                 Call(form, "OnFindNextClick", null, EventArgs.Empty);
