@@ -48,8 +48,9 @@ public sealed class ProgramLoader
         {
             lines.Clear();
             program.Reset();
-            parser.Begin(path);
         }
+        // The parser starts afresh on an append too: OpenFile (the reload) empties the document first.
+        parser.Begin(path);
         List<string> text = new List<string>();
         string extension = string.IsNullOrEmpty(path) ? string.Empty : Path.GetExtension(path).ToLowerInvariant();
         FormatImporter importer;
