@@ -24,14 +24,7 @@ public class DeviceSequencerTests : IDisposable
 
     internal static void ConnectAndOpen(string program)
     {
-        Setting s = AppSettings.Current();
-        s.Axis1 = AxisEnum.X;
-        s.Axis2 = AxisEnum.Y;
-        s.Axis3 = AxisEnum.Z;
-        s.SetAxisNames();
-        s.Axis1StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
-        s.Axis2StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
-        s.Axis3StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
+        MachineTests.MapAxes();
         Assert.True(AppContext.GetDevice().Connect());
         AppContext.GetController().SetPosition(new AxisMotion(UNITS.Millimeters), AxisMotion.ZeroOffset, false);
         AppContext.GetController().Refresh(0);

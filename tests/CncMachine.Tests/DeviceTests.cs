@@ -24,7 +24,7 @@ public class DeviceTests : IDisposable
         return new AxisMotion(x, y, z, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters);
     }
 
-    private static void Connect()
+    internal static void Connect()
     {
         Setting s = AppSettings.Current();
         s.Axis1 = AxisEnum.X;

@@ -35,18 +35,8 @@ public class InputTests
 
     private static void Connect(JogStyleEnum style)
     {
-        Setting s = AppSettings.Current();
-        s.Axis1 = AxisEnum.X;
-        s.Axis2 = AxisEnum.Y;
-        s.Axis3 = AxisEnum.Z;
-        s.SetAxisNames();
-        s.Axis1StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
-        s.Axis2StepsPerUnit = new VALUE(200d, UNITS.Millimeters);
-        s.Axis3StepsPerUnit = new VALUE(400d, UNITS.Millimeters);
-        s.JogStyle = style;
-        Assert.True(AppContext.GetDevice().Connect());
-        AppContext.GetController().SetPosition(new AxisMotion(0d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters), AxisMotion.ZeroOffset, false);
-        AppContext.GetController().Refresh(0);
+        AppSettings.Current().JogStyle = style;
+        DeviceTests.Connect();
     }
 
     private static byte[] LastJog()

@@ -16,7 +16,7 @@ public class MachineTests : IDisposable
         AppContext.GetController().ClearProbePoints();
     }
 
-    private static void MapAxes()
+    internal static void MapAxes()
     {
         Setting s = AppSettings.Current();
         s.Axis1 = AxisEnum.X;

@@ -49,14 +49,7 @@ public class MainFormMachineTests : IDisposable
     internal static void Test(Action<MainForm, List<string>> body)
     {
         AppSettings.Load(Path.Combine(Path.GetTempPath(), "machine-test-" + Guid.NewGuid().ToString("N") + ".xml"));
-        Setting s = AppSettings.Current();
-        s.Axis1 = AxisEnum.X;
-        s.Axis2 = AxisEnum.Y;
-        s.Axis3 = AxisEnum.Z;
-        s.SetAxisNames();
-        s.Axis1StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
-        s.Axis2StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
-        s.Axis3StepsPerUnit = new VALUE(100d, UNITS.Millimeters);
+        MachineTests.MapAxes();
         List<string> boxes = new List<string>();
         Timer dismisser = new Timer { Interval = 50 };
         dismisser.Tick += delegate
