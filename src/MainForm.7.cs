@@ -243,20 +243,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		// transformation off in the shared config, which keeps the checkbox disabled and
 		// unchecked. This is a config write, not only a display change.
 		if(AppSettings.GetDeviceMode() == DeviceMode.MK1) AppSettings.GetConfig().Transformation_Enabled = false;
-		checkAxisOffset.Enabled = AppSettings.GetConfig().AxisOffset != AxisMotion.ZeroOffset;
-		checkOffsetActive.Enabled = AppSettings.GetActiveOffset() != AxisMotion.ZeroOffset;
-		transformCheckBox.Enabled = (AppSettings.GetConfig().Transformation_Valid && AppSettings.GetConfig().Transformation_Enabled==true);
+		bool axisOffsetUsable = AppSettings.GetConfig().AxisOffset != AxisMotion.ZeroOffset, workOffsetUsable = AppSettings.GetActiveOffset() != AxisMotion.ZeroOffset, transformUsable = (AppSettings.GetConfig().Transformation_Valid && AppSettings.GetConfig().Transformation_Enabled==true);
+		checkAxisOffset.Enabled = axisOffsetUsable;
+		checkOffsetActive.Enabled = workOffsetUsable;
+		transformCheckBox.Enabled = transformUsable;
 		// A disabled box is forced unchecked before the "all" box is worked out, so a hidden
 		// checked state cannot count towards it.
-		if(!checkAxisOffset.Enabled) checkAxisOffset.Checked = false;
-		if(!checkOffsetActive.Enabled) checkOffsetActive.Checked = false;
-		if(!transformCheckBox.Enabled) transformCheckBox.Checked = false; 
+		if(!axisOffsetUsable) checkAxisOffset.Checked = false;
+		if(!workOffsetUsable) checkOffsetActive.Checked = false;
+		if(!transformUsable) transformCheckBox.Checked = false; 
 		// The "all" box is tri-state. It is Checked when all three boxes are checked, Unchecked
 		// when none are, and Indeterminate for a mix. For example, only the axis offset checked
 		// gives Indeterminate. It is disabled and unchecked only when none of the three can be
 		// used.
-		transformAllCheckBox.Enabled = checkAxisOffset.Enabled || checkOffsetActive.Enabled || transformCheckBox.Enabled;
-		if(!transformAllCheckBox.Enabled) transformAllCheckBox.Checked = false; 
+		transformAllCheckBox.Enabled = axisOffsetUsable || workOffsetUsable || transformUsable;
+		if(!(axisOffsetUsable || workOffsetUsable || transformUsable)) transformAllCheckBox.Checked = false; 
 		else if(checkAxisOffset.Checked && checkOffsetActive.Checked && transformCheckBox.Checked) transformAllCheckBox.CheckState = CheckState.Checked;
 		else if(!checkAxisOffset.Checked && !checkOffsetActive.Checked && !transformCheckBox.Checked) transformAllCheckBox.CheckState = CheckState.Unchecked;
 		else transformAllCheckBox.CheckState = CheckState.Indeterminate;

@@ -335,13 +335,14 @@ public sealed partial class MainForm : Form
 			odw.Checked = oem.Checked;
 			oeq.Checked = AppSettings.jqo();
 			oec.Checked = oeq.Checked;
-			checkAxisOffset.Enabled = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-			checkOffsetActive.Enabled = AppSettings.xvw() != AxisMotion.ZeroOffset;
-			transformCheckBox.Enabled = AppSettings.joy().Transformation_Valid && AppSettings.joy().Transformation_Enabled;
+			bool axisOffsetUsable = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset, workOffsetUsable = AppSettings.xvw() != AxisMotion.ZeroOffset, transformUsable = AppSettings.joy().Transformation_Valid && AppSettings.joy().Transformation_Enabled;
+			checkAxisOffset.Enabled = axisOffsetUsable;
+			checkOffsetActive.Enabled = workOffsetUsable;
+			transformCheckBox.Enabled = transformUsable;
 			// When the previous-tick snapshots pfn/pfo/pfp show that a value changed, the
 			// checkboxes are resynced from current settings. On an unchanged tick the user's
 			// manual check state is kept.
-			if (!checkAxisOffset.Enabled)
+			if (!axisOffsetUsable)
 			{
 				checkAxisOffset.Checked = false;
 			}
@@ -351,7 +352,7 @@ public sealed partial class MainForm : Form
 				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
 			}
 
-			if (!checkOffsetActive.Enabled)
+			if (!workOffsetUsable)
 			{
 				checkOffsetActive.Checked = false;
 			}
@@ -361,7 +362,7 @@ public sealed partial class MainForm : Form
 				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
 			}
 
-			if (!transformCheckBox.Enabled)
+			if (!transformUsable)
 			{
 				transformCheckBox.Checked = false;
 			}
@@ -372,8 +373,8 @@ public sealed partial class MainForm : Form
 
 			// The master checkbox shows Checked only when all three sub-boxes are checked,
 			// Unchecked when none are, and Indeterminate for a mix.
-			oiv.Enabled = checkAxisOffset.Enabled || checkOffsetActive.Enabled || transformCheckBox.Enabled;
-			if (!oiv.Enabled)
+			oiv.Enabled = axisOffsetUsable || workOffsetUsable || transformUsable;
+			if (!(axisOffsetUsable || workOffsetUsable || transformUsable))
 				oiv.Checked = false;
 			else if (checkAxisOffset.Checked && checkOffsetActive.Checked && transformCheckBox.Checked)
 				oiv.CheckState = CheckState.Checked;

@@ -11,7 +11,7 @@ using static MainFormMachineTests;
 /// <summary>
 /// Values the window reads that must be set somewhere: the axis defaults of a fresh start, the
 /// status report's checksum that brings the menus back after a motion click, and the
-/// transformation the editor fits. The form is shown on fresh settings and disposed, never closed.
+/// transformation the editor fits, and the offset box through a refresh while a dialog is open. The form is shown on fresh settings and disposed, never closed.
 /// </summary>
 [Collection("AppSettings")]
 public class ValueWiringTests : IDisposable
@@ -83,6 +83,26 @@ public class ValueWiringTests : IDisposable
             }
             Assert.True(Field<ToolStripButton>(form, "sensorMeasureButton").Enabled);
             Assert.True(Field<ToolStripMenuItem>(form, "runMenuItem").Enabled);
+        });
+    }
+
+    // Under Mono every control reads disabled while a modal dialog is open on the window; a
+    // refresh then must not uncheck the axis offset, or it is no longer used after the dialog.
+    [Fact]
+    public void AxisOffsetStaysCheckedThroughARefreshWhileADialogIsOpen()
+    {
+        Test(form =>
+        {
+            AppSettings.Current().SetAxisOffset(new AxisMotion(1d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, 0d, UNITS.Millimeters));
+            Call(form, "RefreshMachineState");
+            CheckBox box = Field<CheckBox>(form, "checkAxisOffset");
+            Assert.True(box.Checked);
+            form.Enabled = false;
+            Call(form, "RefreshMachineState");
+            Call(form, "UpdateMenuState");
+            form.Enabled = true;
+            Call(form, "RefreshMachineState");
+            Assert.True(box.Checked);
         });
     }
 
