@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
+using static MainFormMachineTests;
 
 /// <summary>
 /// The main window driven the way its menus drive it: handlers called on the shown form. The
@@ -15,19 +16,6 @@ using Xunit;
 public class MainFormTests
 {
     private const string Program = "G21\nG90\nG0 X0 Y0 Z5\nG1 Z-1 F100\nG1 X40 Y0 F300\nG2 X40 Y30 I0 J15\nG1 X0 Y30\nG1 X0 Y0\nG0 Z5\nM30\n";
-
-    internal static object Call(MainForm form, string name, params object[] args)
-    {
-        MethodInfo method = typeof(MainForm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-        try { return method.Invoke(form, args); }
-        catch (TargetInvocationException e) { throw e.InnerException; }
-    }
-
-    internal static T Field<T>(MainForm form, string name)
-    {
-        return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-    }
 
     internal static string TempFile(string name, string text)
     {

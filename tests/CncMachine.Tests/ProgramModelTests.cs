@@ -29,7 +29,7 @@ public class ProgramModelTests : IDisposable
     private static void Open(MainForm form, string text)
     {
         string path = MainFormTests.TempFile("part.nc", text);
-        try { MainFormTests.Call(form, "OpenFile", path, null, false, EncodingMode.Default); }
+        try { MainFormMachineTests.Call(form, "OpenFile", path, null, false, EncodingMode.Default); }
         finally { System.IO.File.Delete(path); }
     }
 
@@ -56,12 +56,12 @@ public class ProgramModelTests : IDisposable
         MainFormTests.Test(form =>
         {
             Open(form, Program);
-            MainFormTests.Call(form, "StartInterpolationClick", null, EventArgs.Empty);
+            MainFormMachineTests.Call(form, "StartInterpolationClick", null, EventArgs.Empty);
             int moves = Moves().Count(s => s.HasMotion());
             double length = AppContext.GetProgram().GetTotalDistance();
             Assert.True(moves > 20);
-            MainFormTests.Call(form, "CopyProgramToClipboardClick", null, EventArgs.Empty);
-            MainFormTests.Call(form, "PasteProgramFromClipboardClick", null, EventArgs.Empty);
+            MainFormMachineTests.Call(form, "CopyProgramToClipboardClick", null, EventArgs.Empty);
+            MainFormMachineTests.Call(form, "PasteProgramFromClipboardClick", null, EventArgs.Empty);
             Assert.Empty(AppContext.GetLoader().GetErrors());
             Assert.Equal(moves, Moves().Count(s => s.HasMotion()));
             Assert.Equal(length, AppContext.GetProgram().GetTotalDistance(), 6);
@@ -76,13 +76,13 @@ public class ProgramModelTests : IDisposable
         MainFormTests.Test(form =>
         {
             string gerber = MainFormTests.TempFile("board.gbr", "1491458133X0Y0D02*\n");
-            try { MainFormTests.Call(form, "OpenFile", gerber, null, false, EncodingMode.Default); }
+            try { MainFormMachineTests.Call(form, "OpenFile", gerber, null, false, EncodingMode.Default); }
             finally { System.IO.File.Delete(gerber); }
             Assert.Contains(AppContext.GetLines(), line => line.GetText() == "M447 P1000");
             Assert.Empty(AppContext.GetLoader().GetErrors());
             foreach (string generator in new[] { "ExportLinearSeries", "ExportAngleSpec", "ExportSineWave" })
             {
-                MainFormTests.Call(form, generator, null, EventArgs.Empty);
+                MainFormMachineTests.Call(form, generator, null, EventArgs.Empty);
                 Assert.Empty(AppContext.GetLoader().GetErrors());
             }
             Assert.Equal(360d, AppContext.GetProgram().GetMaximum().GetA(), 6);
@@ -109,7 +109,7 @@ public class ProgramModelTests : IDisposable
             try
             {
                 ok.Start();
-                MainFormTests.Call(form, "ShowFeedRatesDialog", null, EventArgs.Empty);
+                MainFormMachineTests.Call(form, "ShowFeedRatesDialog", null, EventArgs.Empty);
             }
             finally { ok.Dispose(); }
             double feedLength = Moves().Where(s => s.IsFeed()).Sum(s => s.GetLinearMove().GetTravel().ToVALUE(UNITS.Millimeters).Number);
@@ -125,10 +125,10 @@ public class ProgramModelTests : IDisposable
         MainFormTests.Test(form =>
         {
             Open(form, Program);
-            int summary = MainFormTests.Field<ListView>(form, "summaryListView").Items.Count;
-            MainFormTests.Call(form, "CreateWorkspace", null, EventArgs.Empty);
-            Assert.Equal(0, MainFormTests.Field<ListView>(form, "fileList").VirtualListSize);
-            Assert.True(MainFormTests.Field<ListView>(form, "summaryListView").Items.Count < summary);
+            int summary = MainFormMachineTests.Field<ListView>(form, "summaryListView").Items.Count;
+            MainFormMachineTests.Call(form, "CreateWorkspace", null, EventArgs.Empty);
+            Assert.Equal(0, MainFormMachineTests.Field<ListView>(form, "fileList").VirtualListSize);
+            Assert.True(MainFormMachineTests.Field<ListView>(form, "summaryListView").Items.Count < summary);
         });
     }
 
@@ -142,8 +142,8 @@ public class ProgramModelTests : IDisposable
             Open(form, Program);
             AppContext.GetLines()[2].SetMarked(true);
             AppContext.GetLines()[4].SetMarked(true);
-            MainFormTests.Call(form, "OnSelectAllMarkedClick", null, EventArgs.Empty);
-            Assert.Equal(new[] { 2, 4 }, MainFormTests.Field<ListView>(form, "fileList").SelectedIndices.Cast<int>().OrderBy(i => i));
+            MainFormMachineTests.Call(form, "OnSelectAllMarkedClick", null, EventArgs.Empty);
+            Assert.Equal(new[] { 2, 4 }, MainFormMachineTests.Field<ListView>(form, "fileList").SelectedIndices.Cast<int>().OrderBy(i => i));
         });
     }
 }
