@@ -625,7 +625,7 @@ public sealed class ArcPath : LinearMove
                 }
                 // The W axis can need more steps than the arc. The count is raised to the W step
                 // change when that is larger.
-                int cl = endZSteps - startZSteps;
+                int cl = Math.Abs(endZSteps - startZSteps);
                 if (cl > this.stepCount)
                     this.stepCount = cl;
             }
