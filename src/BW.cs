@@ -157,11 +157,11 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	}
 	public static DoubleQuaternion Negate(DoubleQuaternion quaternion)
 	{
-		return new DoubleQuaternion(-quaternion.Vector(), quaternion.Scalar());
+		return new DoubleQuaternion(-quaternion.Vector(), -quaternion.Scalar());
 	}
 	public static void Negate(ref DoubleQuaternion quaternion, out DoubleQuaternion result)
 	{
-		result = new DoubleQuaternion(-quaternion.Vector(), quaternion.Scalar());
+		result = new DoubleQuaternion(-quaternion.Vector(), -quaternion.Scalar());
 	}
 	public static DoubleQuaternion Inverse(DoubleQuaternion quaternion)
 	{
