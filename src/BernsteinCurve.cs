@@ -103,8 +103,8 @@ internal struct BernsteinCurve {
     }
 
     /// <summary>
-    /// Degree is n-2, so the last point gets C(n-2, n-1), an index past the degree. Its weight
-    /// depends on how MathUtil.Combinations treats that case.
+    /// Degree is n-2, so only the first n-1 points take part. The last point, whose index is
+    /// past the degree, is skipped.
     /// </summary>
     private static TexCoord LowerOrderPoint(IList<TexCoord> points, float t) {
         TexCoord result = default(TexCoord);
@@ -112,6 +112,9 @@ internal struct BernsteinCurve {
         float weight;
         int index = 0;
         foreach (TexCoord point in points) {
+            if (index > points.Count - 2) {
+                break;
+            }
             weight = MathUtil.Combinations(points.Count - 2, index) * (float)(System.Math.Pow(t, index) * System.Math.Pow(inverse, points.Count - 2 - index));
             result.X = result.X + weight * point.X;
             result.Y = result.Y + weight * point.Y;
