@@ -560,8 +560,8 @@ public sealed class BoundsEditorForm : System.Windows.Forms.Form
 
 	private void menuItemSelection_Click(object sender, System.EventArgs e)
 	{
-		// This menu item checks for a workpiece but then reads the program's selection.
-		if (AppSettings.Workpiece() != null)
+		// This menu item checks for a program and then reads the program's selection.
+		if (AppContext.GetProgram() != null)
 		{
 			this.ReferencePosition = AppContext.GetProgram().GetSelectionMinimum().ToScalar().ConvertTo(AxisMapper.UNITS.Millimeters);
 			this.ReferenceSize = (AppContext.GetProgram().GetSelectionMaximum() - AppContext.GetProgram().GetSelectionMinimum()).ToScalar().ConvertTo(AxisMapper.UNITS.Millimeters);
