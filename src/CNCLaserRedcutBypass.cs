@@ -20,26 +20,34 @@ internal sealed class ImageRegionProcessor
             // Works on a managed copy of the locked pixels. Pass n sees the output of pass n-1,
             // and the result is only written back after the last pass.
             BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, bitmap.PixelFormat);
-            byte[] pixels = new byte[data.Stride * data.Height];
-            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            byte[] pixels = new byte[bitmap.Width * 3 * data.Height];
+            for (int row = 0; row < data.Height; row++) {
+                Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)row * data.Stride), pixels, row * bitmap.Width * 3, bitmap.Width * 3);
+            }
             // Pass 0 never changes pixels: its minimum region size stays 1, so no region is small
             // enough to merge.
             for (int pass = 0; pass < passes; pass++) {
                 MergeSmallRegionsRgb(pass, strength, bitmap.Width, bitmap.Height, pixels, settings.rxb());
             }
             // The copy back must happen before UnlockBits, or the edits are lost.
-            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            for (int row = 0; row < data.Height; row++) {
+                Marshal.Copy(pixels, row * bitmap.Width * 3, new IntPtr(data.Scan0.ToInt64() + (long)row * data.Stride), bitmap.Width * 3);
+            }
             bitmap.UnlockBits(data);
             return;
         }
         if (bitmap.PixelFormat == PixelFormat.Format8bppIndexed) {
             BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, bitmap.PixelFormat);
-            byte[] pixels = new byte[data.Stride * data.Height];
-            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            byte[] pixels = new byte[bitmap.Width * data.Height];
+            for (int row = 0; row < data.Height; row++) {
+                Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)row * data.Stride), pixels, row * bitmap.Width, bitmap.Width);
+            }
             for (int pass = 0; pass < passes; pass++) {
                 MergeSmallRegionsGray(pass, strength, bitmap.Width, bitmap.Height, pixels, settings.rxb());
             }
-            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            for (int row = 0; row < data.Height; row++) {
+                Marshal.Copy(pixels, row * bitmap.Width, new IntPtr(data.Scan0.ToInt64() + (long)row * data.Stride), bitmap.Width);
+            }
             bitmap.UnlockBits(data);
         }
     }
@@ -475,9 +483,10 @@ internal sealed class DistanceTransform
         int offset = 0;
         if (bitmap.PixelFormat == PixelFormat.Format24bppRgb) {
             for (y = 0; y < bitmap.Height; y++) {
+                offset = y * data.Stride;
                 x = 0;
                 while (x < bitmap.Width) {
-                    int gray = ToGray((int)pixels[offset], (int)pixels[offset + 1], (int)pixels[offset + 2]);
+                    int gray = ToGray((int)pixels[offset + 2], (int)pixels[offset + 1], (int)pixels[offset]);
                     map.Distance[y][x] = gray == level ? 0f : 1e+10f;
                     // 0.0039215684 is 1/255.
                     float brightness = gray * 0.0039215684f;
@@ -488,6 +497,7 @@ internal sealed class DistanceTransform
             }
         } else if (bitmap.PixelFormat == PixelFormat.Format8bppIndexed) {
             for (y = 0; y < bitmap.Height; y++) {
+                offset = y * data.Stride;
                 x = 0;
                 while (x < bitmap.Width) {
                     int gray = pixels[offset];
@@ -547,25 +557,30 @@ internal sealed class DistanceTransform
                 }
             }
         }
-        // Backward pass propagates from the lower-right neighbours. It starts one row and one
-        // column in, so the last row and the last column keep their forward-pass values. Row 0 and
-        // column 0 are reached only here.
-        for (y = bitmap.Height - 2; y >= 0; y--) {
-            for (x = bitmap.Width - 2; x >= 0; x--) {
+        // Backward pass propagates from the lower-right neighbours. It covers every pixel and
+        // skips neighbours outside the image. Row 0 and column 0 are reached only here.
+        for (y = bitmap.Height - 1; y >= 0; y--) {
+            for (x = bitmap.Width - 1; x >= 0; x--) {
                 current = map.Distance[y][x];
-                candidate = map.Distance[y + 1][x + 1] + 1.4142135f * map.Penalty[y][x];
-                if (candidate < current) {
-                    current = map.Distance[y][x] = candidate;
+                if (y + 1 < bitmap.Height && x + 1 < bitmap.Width) {
+                    candidate = map.Distance[y + 1][x + 1] + 1.4142135f * map.Penalty[y][x];
+                    if (candidate < current) {
+                        current = map.Distance[y][x] = candidate;
+                    }
                 }
-                candidate = map.Distance[y + 1][x] + map.Penalty[y][x];
-                if (candidate < current) {
-                    current = map.Distance[y][x] = candidate;
+                if (y + 1 < bitmap.Height) {
+                    candidate = map.Distance[y + 1][x] + map.Penalty[y][x];
+                    if (candidate < current) {
+                        current = map.Distance[y][x] = candidate;
+                    }
                 }
-                candidate = map.Distance[y][x + 1] + map.Penalty[y][x];
-                if (candidate < current) {
-                    current = map.Distance[y][x] = candidate;
+                if (x + 1 < bitmap.Width) {
+                    candidate = map.Distance[y][x + 1] + map.Penalty[y][x];
+                    if (candidate < current) {
+                        current = map.Distance[y][x] = candidate;
+                    }
                 }
-                if (x - 1 >= 0) {
+                if (x - 1 >= 0 && y + 1 < bitmap.Height) {
                     candidate = map.Distance[y + 1][x - 1] + 1.4142135f * map.Penalty[y][x];
                     if (candidate < current) {
                         current = map.Distance[y][x] = candidate;
