@@ -200,8 +200,11 @@ public sealed class CalibrationDialog:Form {
     if(selectedSource == null) {
       selectedSource = sourceList.SelectedItem as DeviceInfo2;
       if(selectedSource != null)
-        if(!OpenSource(selectedSource.Moniker))
+        if(!OpenSource(selectedSource.Moniker)) {
           MessageDialog.Show(this, "Unable to open the device source.", "CNC Control", MessageBoxButtons.OK, MessageBoxIcon.Error, true);
+          ReleaseGraph();
+          selectedSource = null;
+        }
     }
     sourceList.Enabled = (selectedSource == null);
     // Property pages need both the capture builder and the source filter, which stay null if
