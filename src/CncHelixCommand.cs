@@ -90,9 +90,9 @@ public sealed class CncHelixCommand : CommandBase {
     protected override AxisMapper.AxisFlags GetPrimaryAxis(out int axisIndex, out double speed) {
         axisIndex = 0;
         speed = feed;
-        // When Z travel exceeds the arc step count, the axis outside the plane leads. Only
-        // positive deltaZ can win here.
-        if (deltaZ > steps) {
+        // When Z travel exceeds the arc step count, the axis outside the plane leads. Travel in
+        // either direction counts.
+        if (System.Math.Abs(deltaZ) > steps) {
             switch (GetPlane()) {
             case AxisMapper.Plane.XY:
                 return AxisMapper.AxisFlags.Z;
