@@ -26,6 +26,10 @@ internal sealed class ComObjectFactory
 		// after wrapping. Reversing these two calls could free the object first.
 		object ob = EnterpriseServicesHelper.WrapIUnknownWithComObject(pUnknown);
 		Marshal.Release(pUnknown);
+		if (pUnknownInner != IntPtr.Zero)
+		{
+			Marshal.Release(pUnknownInner);
+		}
 		return ob;
 	}
 }
