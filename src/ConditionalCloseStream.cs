@@ -41,6 +41,7 @@ public sealed class ConditionalCloseStream : Stream
 		// path.
 		if (ShouldCloseBase())
 		{
+			innerStream.Close();
 			base.Close();
 		}
 	}
