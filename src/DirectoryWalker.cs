@@ -149,6 +149,10 @@ public sealed class DirectoryWalker
                             // directory error.
                             throw;
                         }
+                        if (!alive)
+                        {
+                            break;
+                        }
                     }
                 }
             }
