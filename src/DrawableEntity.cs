@@ -264,7 +264,7 @@ public abstract class DrawableEntity : Entity2
             case 420:
                 // Group 420 overrides the palette color set by group 62 whenever it comes later in
                 // the pair stream.
-                Color = Color.FromArgb(int.Parse(value));
+                Color = Color.FromArgb(255, Color.FromArgb(int.Parse(value)));
                 handled = true;
                 break;
             case 430:
@@ -306,7 +306,7 @@ public abstract class DrawableEntity : Entity2
         }
         if (Color != Color.Empty)
         {
-            Document.WritePair(writer, 420, Color.ToArgb());
+            Document.WritePair(writer, 420, Color.ToArgb() & 0xFFFFFF);
         }
         if (!string.IsNullOrEmpty(ColorName))
         {
