@@ -59,12 +59,11 @@ public sealed class EllipseShape : DrawableEntity
     }
 
     /// <summary>
-    /// Move also shifts End, even though End is used as a direction from the centre.
+    /// Move shifts only the centre, since End is used as a direction from the centre.
     /// </summary>
     public override void Move(AxisMapper.AxisScalar reset)
     {
         Start = Start + reset;
-        End = End + reset;
     }
 
     /// <summary>
@@ -175,11 +174,20 @@ public sealed class EllipseShape : DrawableEntity
         double sin = Math.Sin(rotation);
         double cos = Math.Cos(rotation);
         double t = StartAngle;
+        double end = EndAngle;
+        if (end <= StartAngle)
+            end += 2d * Math.PI;
+        bool last = false;
 
-        // The loop stops before EndAngle, so that point is not added; an end below the start gives
-        // no points, and a zero-length ellipse makes the step infinite.
-        while (t < EndAngle)
+        // The loop ends with a point at the end parameter; an end at or below the start wraps
+        // round a full turn, and a zero-length ellipse makes the step infinite.
+        while (!last)
         {
+            if (!(t < end))
+            {
+                t = end;
+                last = true;
+            }
             double tr = Math.Sin(t);
             double tc = Math.Cos(t);
             double valueX = x.X + (ls * tc * cos - ss * tr * sin);
