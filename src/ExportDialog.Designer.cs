@@ -653,7 +653,7 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
 
                 // step down, limited to the end height
                 currentZ -= finishPass;
-                if (currentZ <= endZ)
+                if (currentZ <= endZ || finishPass <= 0.0M)
                 {
                     currentZ = endZ;
                     lastPass = true;
@@ -672,7 +672,7 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
                     }
 
                     // limit the offset to the tool radius
-                    if (offset >= (toolRadius - stepDown))
+                    if (offset >= (toolRadius - stepDown) || stepDown <= 0.0M)
                     {
                         offset = toolRadius - stepDown;
                         lastStep = true;
