@@ -263,8 +263,8 @@ internal abstract partial class FirmwareImage : IDisposable
                         s.Close();
                     }
                 }
-                // Closing is enabled only after decryption has finished.
-                cs.SetCloseBase(true);
+                // Closing stays disabled so the caller's output stream remains open after decryption.
+                cs.SetCloseBase(false);
             }
             // The caller reads the output from the start. This throws if the output stream cannot
             // seek.
