@@ -810,7 +810,7 @@ public sealed partial class Geometry2
 			}
 			else
 			{
-				items.Insert(items.Count - index - 1, obj);
+				items.Insert(items.Count - index, obj);
 			}
 			positions.Add(obj, items.Count - index - 1);
 			if (addHandlers != null)
