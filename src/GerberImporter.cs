@@ -156,6 +156,19 @@ public sealed class GerberImporter
                             // at the point where paths become tool path vertices.
                             allBoardPaths[(allBoardPaths.Count - 1)].Add(new ScaledPoint((long)(100000f * point.X), (long)(100000f * point.Y)));
                         }
+
+                        // Nonzero filling adds overlapping regions only when they turn the same
+                        // way, so each region outline is turned counter-clockwise.
+                        List<ScaledPoint> region = allBoardPaths[(allBoardPaths.Count - 1)];
+                        double area = 0d;
+                        for (int vi = 0, vj = region.Count - 1; vi < region.Count; vj = vi++)
+                        {
+                            area += (double)region[vj].GetX() * region[vi].GetY() - (double)region[vi].GetX() * region[vj].GetY();
+                        }
+                        if (area < 0d)
+                        {
+                            region.Reverse();
+                        }
                     }
                 }
             }
@@ -186,9 +199,9 @@ public sealed class GerberImporter
                         cleaner.reset();
                         cleaner.addPaths(allBoardPaths, PolygonRole.Subject);
                         cleaner.addPath(trackPath, PolygonRole.Clip);
-                        // With even-odd filling, overlapping regions that are not merged into one
-                        // outline can cancel each other out instead of adding together.
-                        cleaner.execute(ClipOperation.Union, allBoardPaths, FillType.EvenOdd, FillType.EvenOdd);
+                        // With nonzero filling, overlapping regions that are not merged into one
+                        // outline add together instead of cancelling each other out.
+                        cleaner.execute(ClipOperation.Union, allBoardPaths, FillType.NonZero, FillType.NonZero);
                     }
                 }
             }
@@ -218,7 +231,7 @@ public sealed class GerberImporter
                         cleaner.reset();
                         cleaner.addPaths(allBoardPaths, PolygonRole.Subject);
                         cleaner.addPath(path, PolygonRole.Clip);
-                        cleaner.execute(ClipOperation.Union, allBoardPaths, FillType.EvenOdd, FillType.EvenOdd);
+                        cleaner.execute(ClipOperation.Union, allBoardPaths, FillType.NonZero, FillType.NonZero);
                     }
                 }
             }
