@@ -528,10 +528,10 @@ public sealed partial class HpglParser {
             this.parameters = this.ReadNumbers();
             count = this.SplitParameters(this.parameters, true);
             if (count == 2 && this.values.Count == 2) {
-                // Dividing by 1016 converts plotter units to whole inches when 1016 units make an
-                // inch. For example, 48768 gives 48. A portrait size switches rotation to 90.
-                this.plotSize.X = (int)System.Math.Round(this.values[0] / 1016.0);
-                this.plotSize.Y = (int)System.Math.Round(this.values[1] / 1016.0);
+                // The size is kept in plotter units, like the default plot area. A portrait size
+                // switches rotation to 90.
+                this.plotSize.X = (int)System.Math.Round(this.values[0]);
+                this.plotSize.Y = (int)System.Math.Round(this.values[1]);
                 this.pageSize = this.plotSize;
                 if (this.plotSize.Y > this.plotSize.X) {
                     this.rotation = 90;
@@ -856,6 +856,8 @@ public sealed partial class HpglParser {
                     }
                 }
                 expectY = !expectY;
+            } else if (index == 0) {
+                text = text.Remove(0, 1);
             }
         } while (index >= 0);
         if (text.Length > 0 && expectY) {
@@ -965,10 +967,11 @@ public sealed partial class HpglParser {
         AxisMapper.AxisScalar start = this.position;
         if (this.polygonMode) {
             startAngle = startAngle * 3.141592653589793 / 180.0;
+            double step = System.Math.Sign(sweep) * 0.08726646259971647;
             sweep = startAngle + sweep * 3.141592653589793 / 180.0;
             this.TransformPoint(this.position);
-            while (startAngle <= sweep) {
-                startAngle += 0.08726646259971647;
+            while (step > 0.0 ? startAngle <= sweep : startAngle >= sweep) {
+                startAngle += step;
                 this.position.X = centerX + radius * System.Math.Cos(startAngle);
                 this.position.Y = centerY + radius * System.Math.Sin(startAngle);
                 this.TransformPoint(this.position);
@@ -991,8 +994,8 @@ public sealed partial class HpglParser {
         this.polygonMode = true;
         this.parameters = this.ReadNumbers();
         int count = this.SplitParameters(this.parameters, true);
-        // The saved polygon mode is restored only inside this branch, so fewer than two values
-        // leave polygon mode on.
+        // The saved polygon mode is restored after this branch, so fewer than two values draw
+        // nothing and leave polygon mode as it was.
         if (count >= 2) {
             double cornerX = this.values[0];
             double cornerY = this.values[1];
@@ -1010,8 +1013,8 @@ public sealed partial class HpglParser {
             PolylineElement polyline = new PolylineElement(this.currentCommand + this.parameters);
             polyline.SetPoints(this.polygonPoints, this.scale);
             this.output.Add(polyline);
-            this.polygonMode = savedPolygonMode;
         }
+        this.polygonMode = savedPolygonMode;
     }
     /// <summary>
     /// The parameters are read only so the stream advances past them; no element is produced.
@@ -1024,7 +1027,12 @@ public sealed partial class HpglParser {
     private void FillType() {
     }
     private void Label(byte terminator) {
-        this.ReadToTerminator();
+        while (true) {
+            byte value = this.ReadByte();
+            if (value == terminator || value == 59 || value == 10 || value == 13 || this.endOfStream) {
+                break;
+            }
+        }
     }
     private void InputWindow() {
     }
