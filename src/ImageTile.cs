@@ -87,7 +87,7 @@ public sealed class ImageTile : IDisposable
         // name; the lookup always uses the executing assembly.
         using (System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + StringTable.uvj(1491421952) + resourceName))
             if (stream != null)
-                bitmap = (Bitmap)Image.FromStream(stream);
+                using (Image loaded = Image.FromStream(stream)) bitmap = new Bitmap(loaded);
 
         return bitmap;
     }
