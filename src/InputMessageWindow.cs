@@ -140,8 +140,8 @@ internal sealed class InputMessageWindow : NativeWindow, IKeyboardDevice, IMouse
                 this.mouse.SetButtonState(MouseButton.Right, true);
                 return;
             case Identifier.XBUTTONDOWN:
-                // Any high word other than 32 is reported as Button1.
-                this.mouse.SetButtonState(((wParam.ToUInt32() & 0xffff0000) >> 16) != 32 ? MouseButton.Button1 : MouseButton.Button2, true);
+                // Any high word other than 2 is reported as Button1.
+                this.mouse.SetButtonState(((wParam.ToUInt32() & 0xffff0000) >> 16) != 2 ? MouseButton.Button1 : MouseButton.Button2, true);
                 return;
             case Identifier.LBUTTONUP:
                 this.mouse.SetButtonState(MouseButton.Left, false);
@@ -153,7 +153,7 @@ internal sealed class InputMessageWindow : NativeWindow, IKeyboardDevice, IMouse
                 this.mouse.SetButtonState(MouseButton.Right, false);
                 return;
             case Identifier.XBUTTONUP:
-                this.mouse.SetButtonState(((wParam.ToUInt32() & 0xffff0000) >> 16) != 32 ? MouseButton.Button1 : MouseButton.Button2, false);
+                this.mouse.SetButtonState(((wParam.ToUInt32() & 0xffff0000) >> 16) != 2 ? MouseButton.Button1 : MouseButton.Button2, false);
                 return;
             case Identifier.KEYDOWN:
             case Identifier.SYSKEYDOWN:
