@@ -119,8 +119,8 @@ internal sealed partial class JoystickList : IInputHandler
     }
 
     /// <summary>
-    /// Reads every device once and refreshes axes and buttons. The joyGetPosEx return code is
-    /// ignored, so a failed read still sets values from the zeroed struct.
+    /// Reads every device once and refreshes axes and buttons. A device whose joyGetPosEx call
+    /// fails, e.g. unplugged, reads centred with no button down, so a running jog stops.
     /// </summary>
     public void RefreshState()
     {
@@ -129,7 +129,14 @@ internal sealed partial class JoystickList : IInputHandler
             JoyInfo joystickStatus = new JoyInfo();
             joystickStatus.Size = JoyInfo.StructSize;
             joystickStatus.Flags = JoyFlags.JOY_RETURNALL;
-            JoyNative.joyGetPosEx(jCaps.GetId(), ref joystickStatus);
+            if (JoyNative.joyGetPosEx(jCaps.GetId(), ref joystickStatus) != (uint)MmResult.JOYERR_NOERROR)
+            {
+                for (int a = 0; a < jCaps.GetAxes().Count(); ++a)
+                    jCaps.SetAxis((AxisId)a, 0f);
+                for (int b = 0; b < jCaps.GetButtons().Count(); ++b)
+                    jCaps.SetButton((ButtonId)b, false);
+                continue;
+            }
             int axisCount = jCaps.GetAxes().Count();
             if ((jCaps.Data.Flags & AxisFlags.HasPov) != 0)
             {
