@@ -669,6 +669,11 @@ public partial class JoystickPad : System.Windows.Forms.UserControl
                 // by half its width.
                 numofaxis = 3.5f;
             }
+            else if (AppSettings.Joystick().NumberOfAxes == 1)
+            {
+                // A single axis still uses the full pad, which needs two columns of width.
+                numofaxis = 2;
+            }
         }
 
         // Example: MarginLeft 10 and ColumnWidth 100 give 220 for two axes, 370 for three and 420
