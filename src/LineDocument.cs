@@ -29,7 +29,7 @@ public sealed class LineDocument : List<LineEntry>
             // rewound again afterwards so the caller can reread it.
             if (stream.CanSeek) { stream.Position = 0; }
 
-            reader = new StreamReader(stream);
+            reader = new StreamReader(stream, Encoding.GetEncoding(1250));
             using (reader)
             {
                 try
@@ -57,7 +57,7 @@ public sealed class LineDocument : List<LineEntry>
 
     public void Save(Stream str)
     {
-        // Saves in code page 1250, while Load reads with the reader's default encoding.
+        // Saves in code page 1250, the same encoding Load reads with.
         using (StreamWriter stream = new StreamWriter(str, Encoding.GetEncoding(1250)))
         {
             try
