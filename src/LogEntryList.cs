@@ -54,7 +54,6 @@ public sealed class LogEntryList : List<LogEntry>
 			{
 				str.AppendLine("[F1] " + item.GetDetail());
 			}
-			break;
 		}
 		str.AppendLine();
 
