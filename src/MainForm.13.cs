@@ -533,8 +533,10 @@ public sealed partial class MainForm : Form
                     this.Cursor = Cursors.Default;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                MessageDialog.Show(this, ex.Message, AppContext.Title(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
     }
