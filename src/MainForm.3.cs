@@ -448,6 +448,7 @@ public sealed partial class MainForm : Form
         if (!moveToSelectedItem.Enabled) return;
         if (AppSettings.IsControlLocked()) return;
         if (AppSettings.GetMachineState() != AppSettings.GetIdleState()) return;
+        if (IsDeviceBusy()) return;
 
         int index = -1;
         if (fileList.SelectedIndices.Count > 0)
