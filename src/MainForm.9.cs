@@ -543,7 +543,7 @@ public sealed partial class MainForm : Form
 			{
 				Segment3 segment = AppSettings.xvp();
 				// ldv is 1-based. The bounds check keeps ldv - 1 a valid list index.
-				if (segment.ldv > 0 && segment.ldv < fileList.Items.Count && AppSettings.jpc() > 0 && segment.yav() && segment.ldv > 0)
+				if (segment.ldv > 0 && segment.ldv <= fileList.Items.Count && AppSettings.jpc() > 0 && segment.yav() && segment.ldv > 0)
 				{
 					// A lower index than the one seen last time means the program went back, and
 					// this raises segmentCount at most to elementCount + 1.
@@ -677,7 +677,9 @@ public sealed partial class MainForm : Form
 			bool changed = false;
 			byte[] array = null;
 			// FileShare.None is used so the hash is taken while no other writer has the file open.
-			// If the file is locked, the FileStream constructor throws out of this method.
+			// If the file is locked, the check is skipped on this tick and tried on the next.
+			try
+			{
 			using (FileStream fileStream = new FileStream(reloadPath, FileMode.Open, FileAccess.Read, FileShare.None))
 			{
 				using (SHA1Managed sHA1Managed = new SHA1Managed())
@@ -700,6 +702,12 @@ public sealed partial class MainForm : Form
 				}
 
 				fileStream.Close();
+			}
+			}
+			catch (IOException)
+			{
+				changed = false;
+				peq = File.Exists(reloadPath);
 			}
 
 			if (changed)
