@@ -758,7 +758,7 @@ internal sealed partial class MotionSequencer
             }
             if ((!segment.UseAxisMask) && segment.UseOffset)
             {
-                end = PointCollection.ApplyOffset(end, AxisMotion.ZeroOffset.CopyAxes(segment.Motion().GetEndAxis(), offset), applyOffset, false);
+                end = PointCollection.ApplyOffset(end, offset, applyOffset, transform);
             }
             else if (segment.UseAxisMask && segment.UseOffset)
             {
@@ -1216,12 +1216,12 @@ internal sealed partial class MotionSequencer
                 }
             case MachineCommand.SET_FLOOD:
                 {
-                    result = AppSettings.Current().CoolantM7_OutputPin > 0 || AppSettings.Current().CoolantM7_OutputPin > 0 || AppSettings.Current().Coolant_I2C;
+                    result = AppSettings.Current().CoolantM7_OutputPin > 0 || AppSettings.Current().CoolantM8_OutputPin > 0 || AppSettings.Current().Coolant_I2C;
                     break;
                 }
             case MachineCommand.SET_MIST:
                 {
-                    result = AppSettings.Current().CoolantM8_OutputPin > 0 || AppSettings.Current().CoolantM8_OutputPin > 0 || AppSettings.Current().Coolant_I2C;
+                    result = AppSettings.Current().CoolantM7_OutputPin > 0 || AppSettings.Current().CoolantM8_OutputPin > 0 || AppSettings.Current().Coolant_I2C;
                     break;
                 }
             case MachineCommand.SET_OUTPUT1:
@@ -1381,7 +1381,7 @@ internal sealed partial class MotionSequencer
                             commands.Add(outputs);
                         }
                     }
-                    if (AppSettings.Current().OutM62M63_I2C || AppSettings.Current().OutM64M65_I2C)
+                    if (((segment.GetCommand() == MachineCommand.SET_OUTPUT1) && AppSettings.Current().OutM62M63_I2C) || ((segment.GetCommand() == MachineCommand.SET_OUTPUT2) && AppSettings.Current().OutM64M65_I2C))
                     {
                         List<byte> data = new List<byte>();
                         byte address = (byte)Math.Round(segment.OutputNumber.Number);
