@@ -198,8 +198,8 @@ internal sealed class MouseEntry : InputDeviceBase
 
 	public override int GetHashCode()
 	{
-		// A null caption makes this throw NullReferenceException.
-		return wheelDelta ^ horizontalWheelDelta ^ handle.GetHashCode() ^ caption.GetHashCode();
+		// A null caption contributes zero.
+		return wheelDelta ^ horizontalWheelDelta ^ handle.GetHashCode() ^ (caption == null ? 0 : caption.GetHashCode());
 	}
 
 	public override string ToString()
@@ -215,9 +215,10 @@ internal sealed class MouseEntry : InputDeviceBase
 	public int TakeWheelDelta()
 	{
 		// Movement since the previous take, rounded half away from zero; from 0, a position of 2.5
-		// returns 3. The stored mark is the position truncated toward zero.
-		int result = (int)Math.Round((double)(wheelPosition - takenWheelPosition), MidpointRounding.AwayFromZero);
-		takenWheelPosition = (int)wheelPosition;
+		// returns 3. The stored mark is the rounded position.
+		int rounded = GetWheelRounded();
+		int result = rounded - takenWheelPosition;
+		takenWheelPosition = rounded;
 		return result;
 	}
 
