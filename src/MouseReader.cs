@@ -66,7 +66,9 @@ internal sealed class MouseReader : IMouseDevice, IDisposable
             string protocolCode = parts[2];
             string keyPath = string.Format(StringTable.Get(1491417459), classCode, subClassCode, protocolCode);
             RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPath);
-            string description = (string)key.GetValue(StringTable.Get(1491453571));
+            if (key == null)
+                continue;
+            string description = key.GetValue(StringTable.Get(1491453571)) as string ?? string.Empty;
             // Keeps only the text after the last ';'. If there is no ';', LastIndexOf returns -1
             // and the whole string is kept.
             description = description.Substring(description.LastIndexOf(';') + 1);
