@@ -12,7 +12,7 @@ internal abstract class NativeFunctionLoader {
     protected abstract IntPtr GetFunctionPointer(string name);
     protected abstract object GetLock();
     protected readonly SortedList<string, MethodInfo> exportMethods = new SortedList<string, MethodInfo>();
-    private bool ready = true;
+    private bool ready = false;
 
     public NativeFunctionLoader() {
         // If no nested type of that name exists, functionTable is null and LoadAll and TryLoad
