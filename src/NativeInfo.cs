@@ -27,11 +27,10 @@ internal struct NativeInfo
 		object[] args = new object[6];
 		args[0] = (int)this.Identifier;
 		args[1] = this.Identifier.ToString();
-		// ToInt32 throws OverflowException in a 64-bit process when the pointer value is outside
-		// the int range.
-		args[2] = this.Address.ToInt32();
-		args[3] = this.Offset.ToInt32();
-		args[4] = this.Length.ToInt32();
+		// ToInt64 keeps pointer values outside the int range intact in a 64-bit process.
+		args[2] = this.Address.ToInt64();
+		args[3] = this.Offset.ToInt64();
+		args[4] = this.Length.ToInt64();
 		args[5] = this.Details;
 		return string.Format(format, args);
 	}
