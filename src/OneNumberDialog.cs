@@ -118,11 +118,8 @@ public sealed class OneNumberDialog : Form
 		btnCancel.Text = AppContext.GetTranslator().Translate(AppSettings.GetInstance().LanguageIdx, StringTable.Get(1491424824), btnCancel.Text);
 		lblDescription.Text = sDescription;
 		nudValue.DecimalPlaces = nDecimalPlaces;
-		// Value is set before the new limits are applied, so it is checked against the limits
-		// already in place, which start as the designer's -100000..100000. For example, with
-		// nMaxValue 50, a dValue of -3 is accepted here and then raised to 0 when Minimum becomes
-		// 0.
-		nudValue.Value = Convert.ToDecimal(dValue);
+		// Value is set after the new limits are applied and is kept within them. For example, with
+		// nMaxValue 50, a dValue of -3 is raised to 0.
 		// A positive nMaxValue limits input to 0..nMaxValue. Zero or a negative value restores the
 		// default range of -100000..100000.
 		if (nMaxValue > 0)
@@ -135,6 +132,7 @@ public sealed class OneNumberDialog : Form
 			nudValue.Maximum = new decimal(100000);
 			nudValue.Minimum = new decimal(-100000);
 		}
+		nudValue.Value = Math.Max(nudValue.Minimum, Math.Min(nudValue.Maximum, Convert.ToDecimal(dValue)));
 		TopMost = true;
 		return ShowDialog(owner);
 	}
