@@ -101,14 +101,14 @@ internal struct PackedVector3 : IEquatable<PackedVector3>, ISerializable
     }
 
     /// <summary>
-    /// The keys must match those in GetObjectData. Values are written as float but read back as
-    /// FixedNumber.
+    /// The keys must match those in GetObjectData. Values are written as float and read back as
+    /// float, then converted to FixedNumber.
     /// </summary>
     public PackedVector3(SerializationInfo info, StreamingContext context)
     {
-        X = (FixedNumber)info.GetValue(StringTable.Get(1491406872), typeof(FixedNumber));
-        Y = (FixedNumber)info.GetValue(StringTable.Get(1491406848), typeof(FixedNumber));
-        Z = (FixedNumber)info.GetValue(StringTable.Get(1491406856), typeof(FixedNumber));
+        X = new FixedNumber(info.GetSingle(StringTable.Get(1491406872)));
+        Y = new FixedNumber(info.GetSingle(StringTable.Get(1491406848)));
+        Z = new FixedNumber(info.GetSingle(StringTable.Get(1491406856)));
     }
 
     public static readonly int ByteSize = 6;
