@@ -127,9 +127,9 @@ public sealed class PointCollection {
             return;
         }
         // Count is the total number of points including both ends, so spacing is
-        // distance/(count-1), a little under the resolution. Example: 10 mm at 3 mm resolution
-        // gives count 4, so the step is 10/3 ≈ 3.33 mm.
-        int count = (int)System.Math.Ceiling((double)(distance / resolution));
+        // distance/(count-1), no more than the resolution. Example: 10 mm at 3 mm resolution
+        // gives count 5, so the step is 10/4 = 2.5 mm.
+        int count = (int)System.Math.Ceiling((double)(distance / resolution)) + 1;
         AxisMapper.AxisMotion step = (end - start) / (double)(count - 1);
         points.Add(start);
         for (int index = 1; index < count - 1; index++) {
