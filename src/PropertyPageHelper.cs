@@ -203,7 +203,7 @@ internal sealed class PropertyPageHelper
 				break;
 			PinDirection dir= (PinDirection)3; // just a number not in the enum
 			hr = p[0].QueryDirection( out dir );
-			if( hr==0 && dir==dirrequired )
+			if( hr==0 && dir==dirrequired && !IsPinConnected( p[0] ) )
 			{
 				if( num==0 )
 				{
@@ -223,5 +223,15 @@ internal sealed class PropertyPageHelper
 		epins= null;
 
 		return hr;
+	}
+
+	private static bool IsPinConnected( IPin pin )
+	{
+		IPin other= null;
+		pin.ConnectedTo( out other );
+		if( other==null )
+			return false;
+		Marshal.ReleaseComObject( other );
+		return true;
 	}
 }
