@@ -1372,8 +1372,8 @@ internal sealed partial class RenderContext : IDisposable {
 			this.toolpath.AddProgressHandler(new ProgressCallback(this.control.ReportProgress));
 		}
 		toolpath.SetLineWidth(1f);
-		toolpath.SetCutStyleA(ColorConverter.ToUInt(AppSettings.Current().ColorDisplayToolpathTraverse));
-		toolpath.SetRapidStyleA(ColorConverter.ToUInt(AppSettings.Current().ColorDisplayToolpathFeed));
+		toolpath.SetCutStyleA(ColorConverter.ToUInt(AppSettings.Current().ColorDisplayToolpathFeed));
+		toolpath.SetRapidStyleA(ColorConverter.ToUInt(AppSettings.Current().ColorDisplayToolpathTraverse));
 		// The B styles are the A colours darkened with a factor of 0.8.
 		toolpath.SetCutStyleB(ColorConverter.ToUInt(ColorUtil.Darken(ColorConverter.ToColor(toolpath.CutStyleA()), 0.8)));
 		toolpath.SetRapidStyleB(ColorConverter.ToUInt(ColorUtil.Darken(ColorConverter.ToColor(toolpath.RapidStyleA()), 0.8)));
