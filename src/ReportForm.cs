@@ -76,12 +76,18 @@ public sealed class ReportForm : System.Windows.Forms.Form
     #region Private Method
     private void LoadContent() //Load the content
     {
-        if (program == null)
+        // A missing or empty plan clears the trees and leaves the debug log untouched.
+        if (program == null || program.Count() == 0)
+        {
+            outlineTree.AfterSelect -= new TreeViewEventHandler(HandleAfterSelect);
+            flatTree.AfterSelect -= new TreeViewEventHandler(HandleAfterSelect);
+            outlineTree.Nodes.Clear();
+            flatTree.Nodes.Clear();
+            detailsTextBox.Clear();
+            outlineTree.AfterSelect += new TreeViewEventHandler(HandleAfterSelect);
+            flatTree.AfterSelect += new TreeViewEventHandler(HandleAfterSelect);
             return;
-
-        // An empty plan leaves the previous trees and the debug log untouched.
-        if (program.Count() == 0)
-            return;
+        }
 
         // Detached so that clearing and refilling the trees raises no AfterSelect against
         // half-built node lists; they are attached again after both trees are filled.
