@@ -32,11 +32,11 @@ internal sealed class RunningObjectRegistry
 			}
 			int processId = GetCurrentProcessId();
 			IntPtr unknown = Marshal.GetIUnknownForObject(target);
-			int address = (int)unknown;
+			IFormattable address = (IntPtr.Size == 4) ? (IFormattable)unknown.ToInt32() : unknown.ToInt64();
 			// GetIUnknownForObject adds a reference; only the address is needed, so it is released
 			// at once.
 			Marshal.Release(unknown);
-			string item = string.Format(StringTable.Get(1491413393), address.ToString(StringTable.Get(1491413427)), processId.ToString(StringTable.Get(1491413427)));
+			string item = string.Format(StringTable.Get(1491413393), address.ToString(StringTable.Get(1491413427), null), processId.ToString(StringTable.Get(1491413427)));
 			hr = CreateItemMoniker(StringTable.Get(1491413434), item, out moniker);
 			if (hr < 0)
 			{
