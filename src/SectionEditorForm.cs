@@ -692,12 +692,15 @@ public sealed class SectionEditorForm : Form
                         }
                     }
 
-                    // Write errors are swallowed, and the remembered path changes only after a
-                    // successful save.
+                    // Write errors are reported to the user, and the remembered path changes only
+                    // after a successful save.
                     document.Save(saveFileDialog.FileName);
                     AppSettings.Current().LastFileOtherOpen = saveFileDialog.FileName;
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
             }
         }
@@ -742,7 +745,10 @@ public sealed class SectionEditorForm : Form
                     document.Save(saveFileDialog.FileName);
                     AppSettings.Current().LastFileOtherOpen = saveFileDialog.FileName;
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
             }
         }
