@@ -165,9 +165,9 @@ public sealed class TexturedPanel : Panel
         {
             this.m_backgroundImagePadding = drawOffset;
 
-            // The size subtracts the origin from each dimension, so with insideRect at (0,0) it
-            // equals insideRect's own width and height. Every edge length below depends on this.
-            Size isize = new Size(insideRect.Width - insideRect.X, insideRect.Height - insideRect.Y);
+            // The size equals insideRect's own width and height, wherever its origin lies. Every
+            // edge length below depends on this.
+            Size isize = new Size(insideRect.Width, insideRect.Height);
 
             // Each piece is cut from the source image around the inner area, with drawOffset
             // giving the frame thickness. For example, insideRect (0,0,30,30) with a padding of 5
@@ -264,7 +264,8 @@ public sealed class TexturedPanel : Panel
                 // has an area again.
                 if (this.Width > 0 && this.Height > 0)
                 {
-                    this.m_buffer = this.m_context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+                    using (Graphics target = this.CreateGraphics())
+                        this.m_buffer = this.m_context.Allocate(target, new Rectangle(0, 0, this.Width, this.Height));
                 }
             }
             catch { }
@@ -348,21 +349,24 @@ public sealed class TexturedPanel : Panel
             // side. Its thickness stays equal to the padding.
             destination = new Rectangle(this.Margin.Left, this.m_backgroundImagePadding.Top + this.Margin.Top,
                 this.m_backgroundImagePadding.Left, this.Height - this.m_backgroundImagePadding.Bottom - this.m_backgroundImagePadding.Top - this.Margin.Top - this.Margin.Bottom);
-            graphics.DrawImage(this.m_leftBrush.Image, destination, 0, 0, this.m_leftBrush.Image.Width, this.m_leftBrush.Image.Height, GraphicsUnit.Pixel, attributes);
+            using (Image image = this.m_leftBrush.Image)
+                graphics.DrawImage(image, destination, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
         }
 
         if (this.m_rightBrush != null)
         {
             destination = new Rectangle(this.Width - this.m_backgroundImagePadding.Right - this.Margin.Right, this.m_backgroundImagePadding.Top + this.Margin.Top,
                 this.m_backgroundImagePadding.Right, this.Height - this.m_backgroundImagePadding.Bottom - this.m_backgroundImagePadding.Top - this.Margin.Top - this.Margin.Bottom);
-            graphics.DrawImage(this.m_rightBrush.Image, destination, 0, 0, this.m_rightBrush.Image.Width, this.m_rightBrush.Image.Height, GraphicsUnit.Pixel, attributes);
+            using (Image image = this.m_rightBrush.Image)
+                graphics.DrawImage(image, destination, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
         }
 
         if (this.m_topBrush != null)
         {
             destination = new Rectangle(this.m_backgroundImagePadding.Left + this.Margin.Left, this.Margin.Top,
                 this.Width - this.m_backgroundImagePadding.Right - this.m_backgroundImagePadding.Left - this.Margin.Right - this.Margin.Left, this.m_backgroundImagePadding.Top);
-            graphics.DrawImage(this.m_topBrush.Image, destination, 0, 0, this.m_topBrush.Image.Width, this.m_topBrush.Image.Height, GraphicsUnit.Pixel, attributes);
+            using (Image image = this.m_topBrush.Image)
+                graphics.DrawImage(image, destination, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
         }
 
         // Bottom of client rect
@@ -370,26 +374,31 @@ public sealed class TexturedPanel : Panel
         {
             destination = new Rectangle(this.m_backgroundImagePadding.Left + this.Margin.Left, this.Height - this.m_backgroundImagePadding.Bottom - this.Margin.Bottom,
                 this.Width - this.m_backgroundImagePadding.Right - this.m_backgroundImagePadding.Left - this.Margin.Right - this.Margin.Left, this.m_backgroundImagePadding.Bottom);
-            graphics.DrawImage(this.m_bottomBrush.Image, destination, 0, 0, this.m_bottomBrush.Image.Width, this.m_bottomBrush.Image.Height, GraphicsUnit.Pixel, attributes);
+            using (Image image = this.m_bottomBrush.Image)
+                graphics.DrawImage(image, destination, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
         }
 
         // Corners are drawn after the edges at their natural size, so they cover any overlap where
         // edges meet.
         if (this.m_topLeftBrush != null)
-            graphics.DrawImage(this.m_topLeftBrush.Image, new Rectangle(new Point(this.Margin.Left, this.Margin.Top), this.m_topLeftBrush.Image.Size),
-                new Rectangle(Point.Empty, this.m_topLeftBrush.Image.Size), GraphicsUnit.Pixel);
+            using (Image image = this.m_topLeftBrush.Image)
+                graphics.DrawImage(image, new Rectangle(new Point(this.Margin.Left, this.Margin.Top), image.Size),
+                    new Rectangle(Point.Empty, image.Size), GraphicsUnit.Pixel);
 
         if (this.m_topRightBrush != null)
-            graphics.DrawImage(this.m_topRightBrush.Image, new Rectangle(new Point(this.Width - this.m_backgroundImagePadding.Right - this.Margin.Right, this.Margin.Top),
-                 this.m_topRightBrush.Image.Size), new Rectangle(Point.Empty, this.m_topRightBrush.Image.Size), GraphicsUnit.Pixel);
+            using (Image image = this.m_topRightBrush.Image)
+                graphics.DrawImage(image, new Rectangle(new Point(this.Width - this.m_backgroundImagePadding.Right - this.Margin.Right, this.Margin.Top),
+                     image.Size), new Rectangle(Point.Empty, image.Size), GraphicsUnit.Pixel);
 
         if (this.m_bottomLeftBrush != null)
-            graphics.DrawImage(this.m_bottomLeftBrush.Image, new Rectangle(new Point(this.Margin.Left, this.Height - this.m_backgroundImagePadding.Bottom - this.Margin.Bottom),
-                 this.m_bottomLeftBrush.Image.Size), new Rectangle(Point.Empty, this.m_bottomLeftBrush.Image.Size), GraphicsUnit.Pixel);
+            using (Image image = this.m_bottomLeftBrush.Image)
+                graphics.DrawImage(image, new Rectangle(new Point(this.Margin.Left, this.Height - this.m_backgroundImagePadding.Bottom - this.Margin.Bottom),
+                     image.Size), new Rectangle(Point.Empty, image.Size), GraphicsUnit.Pixel);
 
         if (this.m_bottomRightBrush != null)
-            graphics.DrawImage(this.m_bottomRightBrush.Image, new Rectangle(new Point(this.Width - this.m_backgroundImagePadding.Right - this.Margin.Right, this.Height
-                - this.m_backgroundImagePadding.Bottom - this.Margin.Bottom), this.m_bottomRightBrush.Image.Size), new Rectangle(Point.Empty, this.m_bottomRightBrush.Image.Size), GraphicsUnit.Pixel);
+            using (Image image = this.m_bottomRightBrush.Image)
+                graphics.DrawImage(image, new Rectangle(new Point(this.Width - this.m_backgroundImagePadding.Right - this.Margin.Right, this.Height
+                    - this.m_backgroundImagePadding.Bottom - this.Margin.Bottom), image.Size), new Rectangle(Point.Empty, image.Size), GraphicsUnit.Pixel);
 
         // Draw border
         if (this.GetBorderColor() != Color.Transparent)
