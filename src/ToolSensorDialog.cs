@@ -143,13 +143,13 @@ public sealed class ToolSensorDialog : Form
 		this.labelDistance.TabIndex = 53;
 		this.labelDistance.Text = "Return Distance";
 		this.labelOutside.AutoSize = true;
-		this.labelOutside.Location = new Point(7, 58);
+		this.labelOutside.Location = new Point(113, 58);
 		this.labelOutside.Name = "labelOutside";
 		this.labelOutside.Size = new Size(56, 13);
 		this.labelOutside.TabIndex = 8;
 		this.labelOutside.Text = "Outside";
 		this.labelThickness.AutoSize = true;
-		this.labelThickness.Location = new Point(113, 19);
+		this.labelThickness.Location = new Point(7, 58);
 		this.labelThickness.Name = "labelThickness";
 		this.labelThickness.Size = new Size(40, 13);
 		this.labelThickness.TabIndex = 13;
@@ -162,7 +162,7 @@ public sealed class ToolSensorDialog : Form
 		this.numericUpDownRadius.TabIndex = 14;
 		this.numericUpDownRadius.Tag = "CNC.UnitNumber";
 		this.labelRadius.AutoSize = true;
-		this.labelRadius.Location = new Point(113, 58);
+		this.labelRadius.Location = new Point(113, 19);
 		this.labelRadius.Name = "labelRadius";
 		this.labelRadius.Size = new Size(43, 13);
 		this.labelRadius.TabIndex = 13;
