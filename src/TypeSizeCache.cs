@@ -10,7 +10,11 @@ internal static class TypeSizeCache<T> {
         type = typeof(T);
         if (type.IsValueType) {
             if (!type.IsGenericType) {
-                size = System.Runtime.InteropServices.Marshal.SizeOf(typeof(T));
+                try {
+                    size = System.Runtime.InteropServices.Marshal.SizeOf(typeof(T));
+                } catch (System.ArgumentException) {
+                    size = 0;
+                }
             }
         }
     }
