@@ -58,7 +58,11 @@ public sealed class SingleInstance {
             if (m.Id != i.Id) {
                 // A matching process name alone could belong to a different executable, so the
                 // full path must also match.
-                if (m.MainModule.FileName == i.MainModule.FileName) {
+                string k;
+                try { k = m.MainModule.FileName; }
+                catch (System.ComponentModel.Win32Exception) { continue; }
+                catch (InvalidOperationException) { continue; }
+                if (k == i.MainModule.FileName) {
                     // Copies without a main window are skipped; the first copy that has one wins.
                     if (m.MainWindowHandle != IntPtr.Zero) {
                         g = m.MainWindowHandle;
