@@ -114,12 +114,12 @@ internal struct Vector4 : IEquatable<Vector4>, ISerializable
 
     public Vector4(SerializationInfo info, StreamingContext context)
     {
-        // These keys must match those in GetObjectData. The writer stores floats but this reader
-        // asks for FixedNumber, so both sides rely on the conversion between those types.
-        X = (FixedNumber)info.GetValue(StringTable.Get(1491406872), typeof(FixedNumber));
-        Y = (FixedNumber)info.GetValue(StringTable.Get(1491406848), typeof(FixedNumber));
-        Z = (FixedNumber)info.GetValue(StringTable.Get(1491406856), typeof(FixedNumber));
-        W = (FixedNumber)info.GetValue(StringTable.Get(1491406936), typeof(FixedNumber));
+        // These keys must match those in GetObjectData. The writer stores floats, so this reader
+        // reads floats and builds each FixedNumber from them.
+        X = new FixedNumber(info.GetSingle(StringTable.Get(1491406872)));
+        Y = new FixedNumber(info.GetSingle(StringTable.Get(1491406848)));
+        Z = new FixedNumber(info.GetSingle(StringTable.Get(1491406856)));
+        W = new FixedNumber(info.GetSingle(StringTable.Get(1491406936)));
     }
 
     public static readonly int ByteLength = 8;
