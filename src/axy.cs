@@ -48,7 +48,7 @@ public sealed partial class ResourceCatalog
             RegControl(control);
         // A control whose Tag equals this marker is registered itself but its children are
         // skipped.
-        if ((string)control.Tag != StringTable.Get(1491420720))
+        if (control.Tag as string != StringTable.Get(1491420720))
         {
             IEnumerator ie = control.Controls.GetEnumerator();
             Control tmpCtrl;
