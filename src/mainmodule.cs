@@ -96,8 +96,8 @@ internal sealed class SlerpMeshBuilder
             case CubeFace.ArcZ2:
                 vFrom = -Vector3.UnitX;
                 vTo = -Vector3.UnitY;
-                fTexStart = 0.25f;
-                fTexEnd = 0.5f;
+                fTexStart = 0.75f;
+                fTexEnd = 1f;
                 break;
             case CubeFace.ArcZ3:
                 vFrom = Vector3.UnitY;
@@ -108,8 +108,8 @@ internal sealed class SlerpMeshBuilder
             case CubeFace.ArcZ4:
                 vFrom = Vector3.UnitX;
                 vTo = Vector3.UnitY;
-                fTexStart = 0.75f;
-                fTexEnd = 1f;
+                fTexStart = 0.25f;
+                fTexEnd = 0.5f;
                 break;
             default:
                 break;
@@ -124,10 +124,10 @@ internal sealed class SlerpMeshBuilder
         for (int i = 0; i < arcPoints.Length; i++)
         {
             float fAmount = i * fStep;
-            // The texture weights run opposite to the Slerp weights. The first point, which lies
-            // at vFrom, gets fTexEnd, and the last gets fTexStart. For ArcX1, U goes from 0.25 at
-            // i = 0 down to 0 at the end.
-            arcPoints[i].TexCoord.U = fTexStart * fAmount + fTexEnd * (1f - fAmount);
+            // The texture weights follow the Slerp weights. The first point, which lies
+            // at vFrom, gets fTexStart, and the last gets fTexEnd. For ArcX1, U goes from 0 at
+            // i = 0 up to 0.25 at the end.
+            arcPoints[i].TexCoord.U = fTexStart * (1f - fAmount) + fTexEnd * fAmount;
             Slerp(ref vFrom, ref vTo, fAmount, out arcPoints[i].Normal);
             arcPoints[i].Normal.Normalize();
             // The point is a unit direction, so it serves as both the normal and, after scaling by
@@ -145,7 +145,7 @@ internal sealed class SlerpMeshBuilder
         // the odd slot sits at vEnd with V = 1. The index pattern below depends on this order.
         for (int i = 0; i < arcPoints.Length; i++)
         {
-            // U is stored negated, so the ArcX1 start becomes -0.25.
+            // U is stored negated, so the ArcX1 end becomes -0.25.
             Vertices[vertexIndex].TexCoord.U = -arcPoints[i].TexCoord.U;
             Vertices[vertexIndex].TexCoord.V = 0f;
             Vertices[vertexIndex].Normal = arcPoints[i].Normal;
