@@ -76,7 +76,7 @@ public sealed class PointCollection {
             start = ApplyOffset(start, offset, applyOffset, applyTransformation);
         }
         if (!segment.lel && segment.lej) {
-            end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetEndAxis(), offset), applyOffset, false);
+            end = ApplyOffset(end, offset, applyOffset, applyTransformation);
         } else if (segment.lel && segment.lej) {
             end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetEndAxis(), offset), applyOffset, false);
         } else if (segment.lel && !segment.lej) {
