@@ -139,6 +139,7 @@ public class ValueWiringTests : IDisposable
         finally
         {
             machine.ClearProbePoints();
+            AppSettings.Current().Transformation_Enabled = false;
         }
     }
 }
