@@ -263,17 +263,16 @@ internal partial struct Quaternion
 	}
 
 	/// <summary>
-	/// This negates only the vector, the same as Conjugate, and does not negate all four
-	/// components.
+	/// This negates all four components.
 	/// </summary>
 	public static Quaternion Negate(Quaternion value)
 	{
-		return new Quaternion(-value.GetVector(), value.GetScalar());
+		return new Quaternion(-value.GetVector(), -value.GetScalar());
 	}
 
 	public static void NegateTo(ref Quaternion value, out Quaternion result)
 	{
-		result = new Quaternion(-value.GetVector(), value.GetScalar());
+		result = new Quaternion(-value.GetVector(), -value.GetScalar());
 	}
 
 	public static Quaternion Inverse(Quaternion value)
