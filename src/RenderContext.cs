@@ -560,7 +560,8 @@ internal sealed partial class RenderContext : IDisposable {
 				bufferContext.MaximumBuffer = new Size(control.Width + 1, control.Height + 1);
 			}
 			if(buffer == null) {
-				buffer = bufferContext.Allocate(control.CreateGraphics(), control.ClientRectangle);
+				using (Graphics target = control.CreateGraphics())
+					buffer = bufferContext.Allocate(target, control.ClientRectangle);
 			}
 			buffer.Graphics.FillRectangle(new SolidBrush(this.GetBackColor()), 0, 0, control.ClientSize.Width, control.ClientSize.Height);
 			buffer.Graphics.DrawLine(Pens.Red, 0, 0, control.ClientSize.Width, control.ClientSize.Height);
@@ -727,7 +728,8 @@ internal sealed partial class RenderContext : IDisposable {
 			}
 			bufferContext = BufferedGraphicsManager.Current;
 			bufferContext.MaximumBuffer = new Size(control.Width + 1, control.Height + 1);
-			buffer = bufferContext.Allocate(control.CreateGraphics(), control.ClientRectangle);
+			using (Graphics target = control.CreateGraphics())
+				buffer = bufferContext.Allocate(target, control.ClientRectangle);
 			control.Invalidate();
 			return;
 		}

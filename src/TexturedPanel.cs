@@ -219,7 +219,8 @@ public sealed class TexturedPanel : Panel
                 // The maximum is one pixel larger than the control, so a buffer of exactly Width
                 // by Height fits inside it.
                 this.m_context.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
-                this.m_buffer = this.m_context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+                using (Graphics target = this.CreateGraphics())
+                    this.m_buffer = this.m_context.Allocate(target, new Rectangle(0, 0, this.Width, this.Height));
             }
         }
         else
