@@ -69,8 +69,9 @@ internal sealed class KeyboardReader : IKeyboardDevice, IDisposable
             string subClassCode = parts[1];
             string protocolCode = parts[2];
             string keyPath = string.Format(StringTable.Get(1491417459), classCode, subClassCode, protocolCode);
-            // key is null when the subkey is missing, and then GetValue throws.
             RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPath);
+            if (key == null)
+                continue;
             string description = (string)key.GetValue(StringTable.Get(1491453571));
             string deviceClass = (string)key.GetValue(StringTable.Get(1491453618));
 

@@ -152,8 +152,8 @@ internal sealed class KeyboardState : InputDeviceBase
 
     public override int GetHashCode()
     {
-        // Throws if no name has been set.
-        return major ^ minor ^ revision ^ handle.GetHashCode() ^ name.GetHashCode();
+        // A null name contributes zero.
+        return major ^ minor ^ revision ^ handle.GetHashCode() ^ (name == null ? 0 : name.GetHashCode());
     }
 
     public override string ToString()
