@@ -101,7 +101,7 @@ public sealed class ImageTile : IDisposable
         {
             imageInfo.SetTransparent(vertical);
             imageInfo.SetTileSize(cellSize);
-            imageInfo.SetBitmap((Bitmap)Image.FromStream(stream));
+            using (Image loaded = Image.FromStream(stream)) imageInfo.SetBitmap(new Bitmap(loaded));
             return imageInfo;
         }
     }
