@@ -90,4 +90,42 @@ public class DeviceSequencerTests : IDisposable
         Assert.Equal(moves, SimulatedBoard.Instance.Received.Count(p => p[0] == (byte)CncCommand.CNCMove));
         Assert.Equal(0d, AppSettings.GetMachinePosition().GetX(), 6);
     }
+
+    // With the transformation on, a move ends at the mapped point: a shift of (10, 20) takes the
+    // program's X10 Y0 to X20 Y20.
+    [Fact]
+    public void MoveWithTheTransformationOnEndsAtTheMappedPoint()
+    {
+        var settings = AppSettings.Current();
+        settings.Transformation_ParamA0 = settings.Transformation_ParamB1 = 1d;
+        settings.Transformation_ParamB0 = settings.Transformation_ParamA1 = 0d;
+        settings.Transformation_ParamC0 = 10d;
+        settings.Transformation_ParamC1 = 20d;
+        settings.Transformation_Enabled = true;
+        try
+        {
+            ConnectAndOpen("G21 G90\nG0 X0 Y0 Z5\nG1 X10 Y0 F100\n");
+            AxisMotion end = RunAndPoll(-10);
+            Assert.Equal(20d, end.GetX(), 3);
+            Assert.Equal(20d, end.GetY(), 3);
+        }
+        finally { settings.Transformation_Enabled = false; }
+    }
+
+    // M8 in a program reaches the board when only the M8 output pin is set.
+    [Fact]
+    public void M8TurnsFloodOnWithOnlyTheM8PinSet()
+    {
+        var settings = AppSettings.Current();
+        settings.CoolantM7_OutputPin = 0;
+        settings.CoolantM8_OutputPin = 1;
+        SimulatedBoard.Instance.Flood = false;
+        try
+        {
+            ConnectAndOpen("G21 G90\nG0 X1\nM8\nG0 X2\n");
+            RunAndPoll(-10);
+            Assert.True(SimulatedBoard.Instance.Flood);
+        }
+        finally { settings.CoolantM8_OutputPin = 0; }
+    }
 }

@@ -143,4 +143,36 @@ public class DialogTests
         Assert.Equal(25.4, AppSettings.Current().ToolSensor_Corner_Size.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
         Assert.Equal(50.8, AppSettings.Current().ToolSensor_Corner_Length.ToVALUE(AxisMapper.UNITS.Millimeters).Number, 6);
     }
+
+    // Each caption of the tool sensor dialog stands right above the box it names.
+    [Fact]
+    public void ToolSensorCaptionsStandAboveTheirOwnBoxes()
+    {
+        using (ToolSensorDialog dialog = new ToolSensorDialog())
+        {
+            foreach (string name in new[] { "Size", "Distance", "Thickness", "Radius", "Outside" })
+            {
+                Control label = Find<Control>(dialog, "label" + name), box = Find<Control>(dialog, "numericUpDown" + name);
+                Assert.InRange(box.Left - label.Left, 0, 5);
+                Assert.InRange(box.Top - label.Top, 10, 20);
+            }
+        }
+    }
+
+    // A finish pass or a step down of 0, which the boxes allow, still ends the hole export.
+    [Fact]
+    public void HoleExportEndsWithAZeroFinishPassOrStepDown()
+    {
+        foreach (string box in new[] { "numFinishPass", "numStepDown" })
+        {
+            using (ExportSettingsForm dialog = new ExportSettingsForm())
+            {
+                Find<NumericUpDown>(dialog, box).Value = 0;
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(ExportSettingsForm).GetField("outputStream", flags).SetValue(dialog, System.IO.Stream.Null);
+                System.Reflection.MethodInfo save = typeof(ExportSettingsForm).GetMethod("OnSaveClick", flags);
+                Assert.True(System.Threading.Tasks.Task.Run(() => save.Invoke(dialog, new object[] { null, EventArgs.Empty })).Wait(5000));
+            }
+        }
+    }
 }

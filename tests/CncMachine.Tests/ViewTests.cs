@@ -58,6 +58,7 @@ public class ViewTests
             uint line = vertices[0].Style;
             Assert.Equal(new Vector3(0f, 0f, 0f), vertices[0].Handle);
             Assert.Equal(new Vector3(10f, 0f, 0f), vertices[1].Handle);
+            Assert.Equal(ColorConverter.ToUInt(AppSettings.Current().ColorDisplayToolpathFeed), vertices[1].Flags);
             Assert.Equal(line, vertices[1].Style);
             Assert.True(vertices.Count > 10);
             for (int i = 2; i < vertices.Count; i++)
