@@ -387,10 +387,10 @@ public sealed class ArcPath : LinearMove
         this.plane = pl.Plane;
         if (pl.IsCenterFormat())
         {
-            // The Add and Subtract results only supply the box objects. Every coordinate is then
+            // The box starts from the smaller and the larger of both ends. X, Y and Z are then
             // overwritten with a sentinel, so the min/max merges below start from an empty box.
-            this.minBox = AxisMapper.AxisMotion.Add(this.GetStartPosition(), this.GetEndPosition());
-            this.maxBox = AxisMapper.AxisMotion.Subtract(this.GetStartPosition(), this.GetEndPosition());
+            this.minBox = AxisMapper.AxisMotion.Min(this.GetStartPosition(), this.GetEndPosition());
+            this.maxBox = AxisMapper.AxisMotion.Max(this.GetStartPosition(), this.GetEndPosition());
             this.minBox.SetX(double.MaxValue);
             this.minBox.SetY(double.MaxValue);
             this.minBox.SetZ(double.MaxValue);

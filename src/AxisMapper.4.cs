@@ -12,10 +12,10 @@ public sealed partial class AxisMapper {
         public double ReduceRowsAverage() {
             return AxisMapper.AxisScalar.MinAbsPair(first.SmallestMagnitude(), AxisMapper.AxisScalar.MinAbsPair(second.SmallestMagnitude(), third.SmallestMagnitude()));
         }
-        public static AxisMapper.AxisMotion Subtract(AxisMapper.AxisMotion value, AxisMapper.AxisMotion other) {
+        public static AxisMapper.AxisMotion Max(AxisMapper.AxisMotion value, AxisMapper.AxisMotion other) {
             return new AxisMapper.AxisMotion(AxisMapper.AxisScalar.Max(value.GetFirst(), other.GetFirst()), AxisMapper.AxisScalar.Max(value.GetSecond(), other.GetSecond()), AxisMapper.AxisScalar.Max(value.GetThird(), other.GetThird()), value.GetUnits());
         }
-        public static AxisMapper.AxisMotion Add(AxisMapper.AxisMotion value, AxisMapper.AxisMotion other) {
+        public static AxisMapper.AxisMotion Min(AxisMapper.AxisMotion value, AxisMapper.AxisMotion other) {
             return new AxisMapper.AxisMotion(AxisMapper.AxisScalar.Min(value.GetFirst(), other.GetFirst()), AxisMapper.AxisScalar.Min(value.GetSecond(), other.GetSecond()), AxisMapper.AxisScalar.Min(value.GetThird(), other.GetThird()), value.GetUnits());
         }
         public static AxisMapper.AxisMotion AbsoluteValue(AxisMapper.AxisMotion value) {
