@@ -29,7 +29,7 @@ public sealed class ApertureDefinition : Entity3 {
     /// </summary>
     public void hqw(GraphicsState state, string values) {
         parameters.Clear();
-        scale = state.yjl() == AxisMapper.UNITS.Inches ? 25.4f : 1f;
+        scale = state.GetUnits() == AxisMapper.UNITS.Inches ? 25.4f : 1f;
         if (values == null) {
             return;
         }

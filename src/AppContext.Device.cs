@@ -15,14 +15,12 @@ static partial class AppContext
     internal static MachineController Machine() { return GetController(); }
     internal static MachineController Hub() { return GetController(); }
     internal static MachineController Instance() { return GetController(); }
-    internal static MachineController zhd() { return GetController(); }
 
     internal static EventHub GetEventHub() { return eventHub; }
     internal static EventHub Events() { return GetEventHub(); }
 
     internal static UsbLink GetConnection() { return connection; }
     internal static UsbLink Connection() { return GetConnection(); }
-    internal static UsbLink zhc() { return GetConnection(); }
 
     internal static bool IsConnected() { return GetController().IsConnected(); }
 

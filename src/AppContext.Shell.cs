@@ -10,7 +10,6 @@ public static partial class AppContext
         return resourceCatalog;
     }
 
-    public static ResourceCatalog zgw() { return GetResourceCatalog(); }
     public static ResourceCatalog GetTranslator() { return GetResourceCatalog(); }
     public static ResourceCatalog GetLanguage() { return GetResourceCatalog(); }
     public static ResourceCatalog GetLocalizer() { return GetResourceCatalog(); }
@@ -26,7 +25,6 @@ public static partial class AppContext
         return machineSetup;
     }
 
-    public static MachineSetup zhh() { return GetMachineSetup(); }
 
     public static ResourceCatalog Resources() { return GetResourceCatalog(); }
 

@@ -25,7 +25,6 @@ public static partial class AppContext
     }
 
     public static MainForm MainForm() { return GetMainForm(); }
-    public static MainForm zgz() { return GetMainForm(); }
 
 
     /// <summary>
@@ -44,7 +43,6 @@ public static partial class AppContext
         GetMainForm().ClearView();
     }
 
-    public static void zgv() { ClearDisplay(); }
 
     private static readonly ProgramRecords records = new ProgramRecords();
 

@@ -123,25 +123,18 @@ static partial class AppContext
     public static MotionPlan GetPlan() { return GetProgram(); }
     public static MotionPlan Program() { return GetProgram(); }
     public static MotionPlan Plan() { return GetProgram(); }
-    public static MotionPlan zhg() { return GetProgram(); }
     public static MotionPlan GetProgramStats() { return GetProgram(); }
     public static MotionPlan GetProgramBounds() { return GetProgram(); }
-    public static LineDocument zhf() { return GetLines(); }
     public static LineDocument Document() { return GetLines(); }
     public static LineDocument GetOutputFormat() { return GetLines(); }
     public static ProgramLoader GetDocument() { return GetLoader(); }
     public static ProgramLoader GetLoadedFile() { return GetLoader(); }
     public static string Caption() { return GetTitle(); }
-    public static string zhn() { return GetTitle(); }
     public static string Title() { return GetTitle(); }
     public static string GetAppTitle() { return GetTitle(); }
     public static bool IsDebugMode() { return IsDebug(); }
     public static bool IsDebugOutputEnabled() { return IsDebug(); }
     public static bool ShowExceptionDetails() { return IsDebug(); }
-    public static bool vkw() { return IsDebug(); }
-    public static bool vkv() { return IsDebug(); }
-    public static void vkv(string text) { Log(text); }
-    public static bool vky() { return IsLocalizationEnabled(); }
     public static bool HasFormBinder() { return IsLocalizationEnabled(); }
     public static bool IsSamePlan() { return IsLocalizationEnabled(); }
     public static bool IsThemingEnabled() { return IsLocalizationEnabled(); }
@@ -152,7 +145,6 @@ static partial class AppContext
     public static bool HasTranslation() { return IsLocalizationEnabled(); }
     public static bool IsTranslationEnabled() { return IsLocalizationEnabled(); }
     public static bool ValidateLicense() { return IsLocalizationEnabled(); }
-    public static ResourceCatalog zhj() { return GetFormBinderSource(); }
     public static ResourceCatalog GetSpacePlan() { return GetFormBinderSource(); }
     public static ResourceCatalog GetTheme() { return GetFormBinderSource(); }
     public static ResourceCatalog GetFormBinding() { return GetFormBinderSource(); }

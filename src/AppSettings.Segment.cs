@@ -5,6 +5,5 @@ public static partial class AppSettings
 
     public static Segment3 GetCurrentSegment() { return currentSegment; }
     public static void SetCurrentSegment(Segment3 segment) { currentSegment = segment; }
-    public static Segment3 xvp() { return GetCurrentSegment(); }
     public static Segment3 Progress() { return GetCurrentSegment(); }
 }

@@ -58,14 +58,12 @@ public static partial class AppSettings
     // Machine position and offsets.
     public static AxisMapper.AxisMotion GetMachinePosition() { return machinePosition; }
     public static void SetMachinePosition(AxisMapper.AxisMotion position) { machinePosition = position; }
-    public static AxisMapper.AxisMotion xvr() { return GetMachinePosition(); }
     public static AxisMapper.AxisMotion GetCurrentPosition() { return GetMachinePosition(); }
     public static AxisMapper.AxisMotion MachinePosition() { return GetMachinePosition(); }
     public static AxisMapper.AxisMotion GetPosition() { return GetMachinePosition(); }
 
     public static AxisMapper.AxisMotion GetWorkOffset() { return workOffset; }
     public static void SetWorkOffset(AxisMapper.AxisMotion offset) { workOffset = offset; }
-    public static AxisMapper.AxisMotion xvw() { return GetWorkOffset(); }
     public static AxisMapper.AxisMotion GetFrameOffset() { return GetWorkOffset(); }
     public static AxisMapper.AxisMotion GetActiveOffset() { return GetWorkOffset(); }
 
@@ -89,7 +87,6 @@ public static partial class AppSettings
     }
 
     public static AxisMapper.AxisMotion Transform(AxisMapper.AxisMotion point) { return Transform(point, GetSettings().Transformation_Enabled); }
-    public static AxisMapper.AxisMotion joy(AxisMapper.AxisMotion point) { return Transform(point); }
 
     /// <summary>Undoes Transform: the shift is taken off and the 2 x 2 part inverted.</summary>
     public static AxisMapper.AxisMotion InverseTransform(AxisMapper.AxisMotion point)
@@ -103,7 +100,6 @@ public static partial class AppSettings
         return new AxisMapper.AxisMotion(first, point.GetSecond(), point.GetThird(), point.GetUnits());
     }
 
-    public static AxisMapper.AxisMotion joz(AxisMapper.AxisMotion point) { return InverseTransform(point); }
     public static AxisMapper.AxisMotion ToPartPosition(AxisMapper.AxisMotion point) { return InverseTransform(point); }
     public static AxisMapper.AxisMotion ToMachinePosition(AxisMapper.AxisMotion point) { return Transform(point); }
 
@@ -129,10 +125,8 @@ public static partial class AppSettings
     // Device identity.
     public static DeviceMode GetDeviceMode() { return deviceMode; }
     public static void SetDeviceMode(DeviceMode mode) { deviceMode = mode; }
-    public static DeviceMode xvb() { return GetDeviceMode(); }
     public static ControlType GetControlType() { return controlType; }
     public static void SetControlType(ControlType type) { controlType = type; }
-    public static ControlType xvd() { return GetControlType(); }
     public static int GetDeviceSerial() { return deviceSerial; }
     public static void SetDeviceSerial(int serial) { deviceSerial = serial; }
     public static int xve() { return GetDeviceSerial(); }
@@ -200,14 +194,12 @@ public static partial class AppSettings
     public static void SetAxisSpeed(CncMachine.VALUE value) { axisSpeed = value; }
     public static CncMachine.VALUE xvv() { return testDepth; }
     public static void SetTestDepth(CncMachine.VALUE value) { testDepth = value; }
-    public static void joy(CncMachine.VALUE value) { SetTestDepth(value); }
 
     // Spindle and outputs.
     public static AxisMapper.RotationDirection GetSpindleRotation() { return spindleDirection; }
     public static void SetSpindleRotation(AxisMapper.RotationDirection direction) { spindleDirection = direction; }
     public static AxisMapper.RotationDirection GetSpindleDirection() { return GetSpindleRotation(); }
     public static AxisMapper.RotationDirection GetRotationDirection() { return GetSpindleRotation(); }
-    public static AxisMapper.RotationDirection xvi() { return GetSpindleRotation(); }
     public static double GetSpindle() { return spindle; }
     public static void SetSpindle(double value) { spindle = value; }
     public static double GetDwell() { return dwell; }
@@ -215,16 +207,13 @@ public static partial class AppSettings
     public static AxisMapper.SwitchState GetOutputOneState() { return outputOne; }
     public static void SetOutputOneState(AxisMapper.SwitchState state) { outputOne = state; }
     public static AxisMapper.SwitchState GetModeOneState() { return GetOutputOneState(); }
-    public static AxisMapper.SwitchState xvu() { return GetOutputOneState(); }
     public static AxisMapper.SwitchState GetOutputTwoState() { return outputTwo; }
     public static void SetOutputTwoState(AxisMapper.SwitchState state) { outputTwo = state; }
     public static AxisMapper.SwitchState GetModeTwoState() { return GetOutputTwoState(); }
-    public static AxisMapper.SwitchState xvj() { return GetOutputTwoState(); }
     public static int xwk() { return auxMask; }
     public static void SetAuxMask(int mask) { auxMask = mask; }
     public static int GetToolNumber() { return toolNumber; }
     public static void SetToolNumber(int number) { toolNumber = number; }
-    public static int jpr() { return GetToolNumber(); }
     public static uint GetAxisMask() { return axisMask; }
     public static void SetAxisMask(uint mask) { axisMask = mask; }
 
@@ -244,11 +233,9 @@ public static partial class AppSettings
     // Controller buffer and packet counts.
     public static int GetBufferFree() { return bufferFree; }
     public static void SetBufferFree(int free) { bufferFree = free; }
-    public static int joz() { return GetBufferFree(); }
     public static int GetFreeBufferCount() { return GetBufferFree(); }
     public static int GetBufferSize() { return bufferSize; }
     public static void SetBufferSize(int size) { bufferSize = size; }
-    public static int xuz() { return GetBufferSize(); }
     public static int GetBufferMinimum() { return 10; }
     public static uint GetSentCount() { return sentCount; }
     public static uint GetAckCount() { return ackCount; }

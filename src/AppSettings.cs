@@ -30,7 +30,6 @@ public static partial class AppSettings
     public static Setting GetDefault() { return GetSettings(); }
     public static Setting GetApplicationOptions() { return GetSettings(); }
     public static Setting Joystick() { return GetSettings(); }
-    public static Setting joy() { return GetSettings(); }
 
     /// <summary>The settings file in the user's application-data folder.</summary>
     public static string GetSettingsPath()
@@ -75,7 +74,6 @@ public static partial class AppSettings
         return GetSettings().UnitsCNC;
     }
 
-    public static AxisMapper.UNITS xuw() { return GetDisplayUnits(); }
     public static AxisMapper.UNITS DisplayUnits() { return GetDisplayUnits(); }
     public static AxisMapper.UNITS GetUnits() { return GetDisplayUnits(); }
     public static AxisMapper.UNITS GetUnit() { return GetDisplayUnits(); }

@@ -47,5 +47,4 @@ internal struct ArrayPacker<T> where T : struct
 		}
 	}
 
-	public static void ioo(ref List<ArrayPacker<T>> parts, out T[] items, out uint[] indices) { Pack(ref parts, out items, out indices); }
 }

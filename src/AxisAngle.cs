@@ -25,14 +25,6 @@ internal struct AxisAngle : IEquatable<AxisAngle>
 	}
 
 	public static AxisAngle mpj { get { return Identity; } }
-	public static AxisAngle mpk(Vector3 translation) { return CreateTranslation(translation); }
-	public static AxisAngle mpk(Vector3 eye, Vector3 target, Vector3 up) { return LookAt(eye, target, up); }
-	public static AxisAngle mpk(float left, float right, float bottom, float top, float zNear, float zFar) { return CreateOrthographicOffCenter(left, right, bottom, top, zNear, zFar); }
-	public static AxisAngle mpl(float left, float right, float bottom, float top, float zNear, float zFar) { return CreatePerspectiveOffCenter(left, right, bottom, top, zNear, zFar); }
-	public static AxisAngle mpm(float x, float y, float z) { return CreateScale(x, y, z); }
-	public static AxisAngle yfb(float angle) { return CreateRotationX(angle); }
-	public static AxisAngle yfc(float angle) { return CreateRotationY(angle); }
-	public static AxisAngle yfd(float angle) { return CreateRotationZ(angle); }
 
 	public static AxisAngle CreateTranslation(Vector3 v)
 	{

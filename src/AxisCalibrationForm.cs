@@ -40,11 +40,11 @@ public sealed class AxisCalibrationForm : Form
     public AxisCalibrationForm()
     {
         InitializeComponent();
-        if (AppContext.vky())
+        if (AppContext.IsLocalizationEnabled())
         {
             FormBinder binder = new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
         settings = new CncMachine.Setting();
         settings.Valid = true;
@@ -342,7 +342,7 @@ public sealed class AxisCalibrationForm : Form
         // Two copies are kept. settings holds the configuration used for the test move, and
         // savedSettings holds the global settings to restore when the form closes.
         settings.CopyFrom(setting);
-        savedSettings.CopyFrom(AppSettings.joy());
+        savedSettings.CopyFrom(AppSettings.GetSettings());
     }
 
     /// <summary>
@@ -477,8 +477,8 @@ public sealed class AxisCalibrationForm : Form
         refreshTimer.Enabled = false;
         if (settingsApplied)
         {
-            AppSettings.joy().CopyFrom(savedSettings);
-            AppContext.zhd().xyd(false);
+            AppSettings.GetSettings().CopyFrom(savedSettings);
+            AppContext.GetController().Initialize(false);
             settingsApplied = false;
         }
     }
@@ -627,21 +627,21 @@ public sealed class AxisCalibrationForm : Form
         settingsApplied = true;
         // The test move runs with the settings passed to LoadSettings. The global settings copied
         // in LoadSettings are put back in HandleFormClosing.
-        AppSettings.joy().CopyFrom(settings);
-        AppContext.zhd().xyd(false);
-        AppContext.zhd().jsr(50);
-        AppContext.zhd().jsr(false, false);
-        AppContext.zhd().jsr(50);
-        AxisMapper.AxisMotion target = AppSettings.xvr();
+        AppSettings.GetSettings().CopyFrom(settings);
+        AppContext.GetController().Initialize(false);
+        AppContext.GetController().Wait(50);
+        AppContext.GetController().Halt(false, false);
+        AppContext.GetController().Wait(50);
+        AxisMapper.AxisMotion target = AppSettings.GetMachinePosition();
         CncMachine.VALUE distance = new CncMachine.VALUE(Convert.ToDouble(testDistanceInput.Value), settings.UnitsCNC);
         // The move targets the current position plus the test distance on the selected hardware
         // axis only. A negative test distance moves the other way.
         target.AddHardwareAxis(distance, SelectedAxis);
-        CommandBase command = CommandBase.tig(AxisMapper.AxisDirection.Linear, AppSettings.xvr(), target, default(CncMachine.VALUE));
-        command.yvn();
-        command.yvr();
-        AppContext.zhd().jss(command);
-        AppContext.zhd().jsr(50);
+        CommandBase command = CommandBase.Create(AxisMapper.AxisDirection.Linear, AppSettings.GetMachinePosition(), target, default(CncMachine.VALUE));
+        command.SetStart();
+        command.SetEnd();
+        AppContext.GetController().Send(command);
+        AppContext.GetController().Wait(50);
     }
 
     /// <summary>
@@ -655,8 +655,8 @@ public sealed class AxisCalibrationForm : Form
         // Next is enabled only when none of these checks report the machine as still busy. This
         // stops a step being taken while the test move is still running.
         busy |= AppSettings.xvc() != AppSettings.xvq();
-        busy |= AppContext.zhd().xxx() > 0;
-        busy |= AppSettings.joz() < AppSettings.xuz();
+        busy |= AppContext.GetController().GetQueuedCount() > 0;
+        busy |= AppSettings.GetBufferFree() < AppSettings.GetBufferSize();
         if (axisGroup.Visible)
         {
             if (!nextButton.Enabled)

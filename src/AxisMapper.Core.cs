@@ -83,7 +83,6 @@ public sealed partial class AxisMapper
 			return new Vector3(X, Y, Z);
 		}
 
-		internal Vector3 zna() { return ToVector(); }
 
 		/// <summary>
 		/// Like VALUE: the result unit is A's unless A has none. Only B is converted, and only when
@@ -189,7 +188,6 @@ public sealed partial class AxisMapper
 		/// Turns a point by the rotary axis angles (degrees): A about X, B about Y, C about Z.
 		/// </summary>
 		public static AxisScalar wyp(AxisScalar A, double a) { return RotateXYZ(A, a, 0.0, 0.0); }
-		public static AxisScalar wyp(AxisScalar A, double a, double b, double c) { return RotateXYZ(A, a, b, c); }
 
 		/// <summary>
 		/// The P, Q and R transforms turn about X, Y and Z by an angle in radians; the plain forms
@@ -312,7 +310,6 @@ public sealed partial class AxisMapper
 		public AxisScalar ToAxisScalar() { return GetFirst(); }
 		public AxisScalar XComponent() { return GetFirst(); }
 		public AxisScalar ZComponent() { return GetThird(); }
-		public AxisScalar zpa() { return GetFirst(); }
 
 		public double GetX() { return first.X; }
 		public double GetY() { return first.Y; }
@@ -379,23 +376,5 @@ public sealed partial class AxisMapper
 		public double GetXIn(UNITS u) { return GetX(u); }
 		public double GetYIn(UNITS u) { return GetY(u); }
 		public double GetZIn(UNITS u) { return GetZ(u); }
-		public double zpb() { return GetX(); }
-		public double zpk() { return GetY(); }
-		public double zpo() { return GetZ(); }
-		public double zph(UNITS u) { return GetX(u); }
-		public double zpj(UNITS u) { return GetY(u); }
-		public double wzw(UNITS u) { return GetZ(u); }
-		public double wzx() { return GetA(); }
-		public double wzy() { return GetB(); }
-		public double wzz() { return GetC(); }
-		public double wzx(UNITS u) { return GetA(u); }
-		public double wzy(UNITS u) { return GetB(u); }
-		public double wzz(UNITS u) { return GetC(u); }
-		public double xaa() { return GetU(); }
-		public double xab() { return GetV(); }
-		public double xac() { return GetW(); }
-		public double xaa(UNITS u) { return GetU(u); }
-		public double xab(UNITS u) { return GetV(u); }
-		public double xac(UNITS u) { return GetW(u); }
 	}
 }

@@ -18,5 +18,4 @@ public sealed partial class AxisScrollPanel
 		this.axisPanel.Click += this.AxisScrollPanel_Click;
 	}
 
-	public void nuh(AxisMapper.AxisMotion s) { ApplyAxisState(s); }
 }

@@ -25,7 +25,7 @@ public sealed class AxisStepsPacket : Command
         SetData(ref _rsiArray, 5, (uint)temp);
         // Position is converted to mm and scaled by steps per unit, e.g. 2.5 mm at 400 steps/mm
         // gives 1000 steps.
-        AxisMapper.AxisMotion pos = (position.WithUnits(AxisMapper.UNITS.mm) * AppSettings.joy().AxisStepsPerUnit).WithUnits(AxisMapper.UNITS.mm);
+        AxisMapper.AxisMotion pos = (position.WithUnits(AxisMapper.UNITS.mm) * AppSettings.GetSettings().AxisStepsPerUnit).WithUnits(AxisMapper.UNITS.mm);
         SetData(ref _rsiArray, 6, (int)Math.Round(pos.HwAxisToValue(HWAxis.A)));
         SetData(ref _rsiArray, 10, (int)Math.Round(pos.HwAxisToValue(HWAxis.B)));
         SetData(ref _rsiArray, 14, (int)Math.Round(pos.HwAxisToValue(HWAxis.C)));

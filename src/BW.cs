@@ -94,11 +94,11 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	}
 	public double Magnitude()
 	{
-		return Math.Sqrt(this.Scalar() * this.Scalar() + this.Vector().hlg());
+		return Math.Sqrt(this.Scalar() * this.Scalar() + this.Vector().LengthSquared());
 	}
 	public double MagnitudeSquared()
 	{
-		return this.Scalar() * this.Scalar() + this.Vector().hlg();
+		return this.Scalar() * this.Scalar() + this.Vector().LengthSquared();
 	}
 	/// <summary>
 	/// A zero magnitude makes the factor infinite, and the components become NaN or infinity.
@@ -131,11 +131,11 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	}
 	public static DoubleQuaternion Multiply(DoubleQuaternion left, DoubleQuaternion right)
 	{
-		return new DoubleQuaternion(right.Scalar() * left.Vector() + left.Scalar() * right.Vector() + DoubleVector3.hln(left.Vector(), right.Vector()), left.Scalar() * right.Scalar() - DoubleVector3.xow(left.Vector(), right.Vector()));
+		return new DoubleQuaternion(right.Scalar() * left.Vector() + left.Scalar() * right.Vector() + DoubleVector3.Cross(left.Vector(), right.Vector()), left.Scalar() * right.Scalar() - DoubleVector3.Dot(left.Vector(), right.Vector()));
 	}
 	public static void Multiply(ref DoubleQuaternion left, ref DoubleQuaternion right, out DoubleQuaternion result)
 	{
-		result = new DoubleQuaternion(right.Scalar() * left.Vector() + left.Scalar() * right.Vector() + DoubleVector3.hln(left.Vector(), right.Vector()), left.Scalar() * right.Scalar() - DoubleVector3.xow(left.Vector(), right.Vector()));
+		result = new DoubleQuaternion(right.Scalar() * left.Vector() + left.Scalar() * right.Vector() + DoubleVector3.Cross(left.Vector(), right.Vector()), left.Scalar() * right.Scalar() - DoubleVector3.Dot(left.Vector(), right.Vector()));
 	}
 	public static DoubleQuaternion Multiply2(DoubleQuaternion left, DoubleQuaternion right)
 	{
@@ -145,7 +145,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	}
 	public static void Multiply2(ref DoubleQuaternion left, ref DoubleQuaternion right, out DoubleQuaternion result)
 	{
-		result = new DoubleQuaternion(right.Scalar() * left.Vector() + left.Scalar() * right.Vector() + DoubleVector3.hln(left.Vector(), right.Vector()), left.Scalar() * right.Scalar() - DoubleVector3.xow(left.Vector(), right.Vector()));
+		result = new DoubleQuaternion(right.Scalar() * left.Vector() + left.Scalar() * right.Vector() + DoubleVector3.Cross(left.Vector(), right.Vector()), left.Scalar() * right.Scalar() - DoubleVector3.Dot(left.Vector(), right.Vector()));
 	}
 	public static void Scale(ref DoubleQuaternion quaternion, double factor, out DoubleQuaternion result)
 	{
@@ -200,13 +200,13 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	public static DoubleQuaternion CreateFromAxisAngle(DoubleVector3 axis, double angle)
 	{
 		// A zero-length axis gives no direction, so Identity is returned whatever the angle.
-		if (axis.hlg() == 0d)
+		if (axis.LengthSquared() == 0d)
 		{
 			return Identity;
 		}
 		DoubleQuaternion result = Identity;
 		angle *= 0.5;
-		axis.xot();
+		axis.Normalize();
 		result.Vector(axis * Math.Sin(angle));
 		result.Scalar(Math.Cos(angle));
 		return Normalized(result);
@@ -229,7 +229,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 		}
 		// The dot product of the two quaternions is the cosine of half the angle between the
 		// rotations.
-		double cosHalfAngle = from.Scalar() * to.Scalar() + DoubleVector3.xow(from.Vector(), to.Vector());
+		double cosHalfAngle = from.Scalar() * to.Scalar() + DoubleVector3.Dot(from.Vector(), to.Vector());
 		// At exactly plus or minus one the two rotations coincide, and Acos and the division below
 		// would have nothing to interpolate, so the start value is returned unchanged.
 		if (cosHalfAngle >= 1d || cosHalfAngle <= -1d)

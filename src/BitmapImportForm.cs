@@ -70,11 +70,11 @@ public sealed class BitmapImportForm : Form
     {
         InitializeComponent();
         // The binder is applied only when the application context requests it.
-        if (AppContext.vky())
+        if (AppContext.IsLocalizationEnabled())
         {
             var binder = new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
     }
 
@@ -883,7 +883,7 @@ public sealed class BitmapImportForm : Form
         // loading fails.
         horizontalDpi = 0;
         verticalDpi = 0;
-        Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "bsn", Text);
+        Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "bsn", Text);
         if (File.Exists(path))
         {
             try
@@ -929,8 +929,8 @@ public sealed class BitmapImportForm : Form
         {
             return System.Windows.Forms.DialogResult.Abort;
         }
-        okButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "rxg", okButton.Text);
-        cancelButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "rxh", cancelButton.Text);
+        okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "rxg", okButton.Text);
+        cancelButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "rxh", cancelButton.Text);
         TopMost = true;
         return ShowDialog(owner);
     }
@@ -970,7 +970,7 @@ public sealed class BitmapImportForm : Form
         settings.rwy = (int)expandImageNumeric.Value;
         settings.rwz = (float)minimumLineNumeric.Value;
         List<CurveResampler.ShapeGroup> groups;
-        int layerCount = settings.rxb(imagePath, out groups, progressCallback);
+        int layerCount = settings.ProcessImage(imagePath, out groups, progressCallback);
         // Images with no resolution recorded, or a failed load, leave DPI at zero. Using 72 DPI
         // here keeps the scale division finite.
         if (horizontalDpi == 0 || verticalDpi == 0)
@@ -981,8 +981,8 @@ public sealed class BitmapImportForm : Form
         // Machine units per image pixel: scale divided by DPI gives inches per pixel, which is
         // then converted to the configured unit. For example, scale 1 at 72 DPI gives 1/72 inch,
         // about 0.353 mm, per pixel.
-        var scaleX = (new VALUE((double)scaleNumeric.Value / horizontalDpi, UNITS.Inches)).ToVALUE(AppSettings.xuw());
-        var scaleY = (new VALUE((double)scaleNumeric.Value / verticalDpi, UNITS.Inches)).ToVALUE(AppSettings.xuw());
+        var scaleX = (new VALUE((double)scaleNumeric.Value / horizontalDpi, UNITS.Inches)).ToVALUE(AppSettings.GetDisplayUnits());
+        var scaleY = (new VALUE((double)scaleNumeric.Value / verticalDpi, UNITS.Inches)).ToVALUE(AppSettings.GetDisplayUnits());
         var document = new Document();
         for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++)
         {
@@ -995,16 +995,16 @@ public sealed class BitmapImportForm : Form
                 Layer layer;
                 // Every segment gets its own layer, so the layer count equals the total segment
                 // count across all groups.
-                document.mqh.itt(layer = new Layer());
+                document.mqh.Append(layer = new Layer());
                 if (segment.Kind == CurveResampler.SegmentKind.Line)
                 {
                     VertexEntity vertex;
                     layer.lof.Add(vertex = new VertexEntity());
                     // A straight segment keeps only its end points: stroke 0 is the start and
                     // stroke 3 the end; strokes 1 and 2 are ignored.
-                    vertex.Point = new AxisScalar((double)(scaleX.Number * segment.Strokes[0].nmp), (double)(scaleY.Number * segment.Strokes[0].nmq), 0, AppSettings.xuw());
+                    vertex.Point = new AxisScalar((double)(scaleX.Number * segment.Strokes[0].nmp), (double)(scaleY.Number * segment.Strokes[0].nmq), 0, AppSettings.GetDisplayUnits());
                     layer.lof.Add(vertex = new VertexEntity());
-                    vertex.Point = new AxisScalar((double)(scaleX.Number * segment.Strokes[3].nmp), (double)(scaleY.Number * segment.Strokes[3].nmq), 0, AppSettings.xuw());
+                    vertex.Point = new AxisScalar((double)(scaleX.Number * segment.Strokes[3].nmp), (double)(scaleY.Number * segment.Strokes[3].nmq), 0, AppSettings.GetDisplayUnits());
                 }
                 else
                 {
@@ -1014,10 +1014,10 @@ public sealed class BitmapImportForm : Form
                     // output point is divided by it again, so the resampled curve ends up back in
                     // machine units. A step count of zero uses a factor of 1 instead, so there is
                     // no division by zero.
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[0].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[0].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.xuw()));
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[1].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[1].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.xuw()));
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[2].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[2].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.xuw()));
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[3].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[3].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.xuw()));
+                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[0].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[0].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[1].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[1].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[2].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[2].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[3].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[3].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
                     List<AxisScalar> resampled;
                     CurveResampler.ResampleCurve(controlPoints, 4, steps, out resampled);
                     foreach (AxisScalar point in resampled)
@@ -1035,17 +1035,17 @@ public sealed class BitmapImportForm : Form
             // A call with zero counts and an empty caption signals that progress has finished.
             progressCallback.Invoke(0, 0, string.Empty, 100);
         }
-        if (AppContext.vkv())
+        if (AppContext.IsDebug())
         {
             // The vector copy is written next to the source image with the same base name and a
             // .svg extension.
-            document.mqi(Path.Combine(Path.GetDirectoryName(imagePath), Path.GetFileNameWithoutExtension(imagePath) + ".svg"));
+            document.SaveSvg(Path.Combine(Path.GetDirectoryName(imagePath), Path.GetFileNameWithoutExtension(imagePath) + ".svg"));
         }
         // The tracer may return more layers than the allowed maximum. The user is warned, but the
         // document built above is still returned.
         if (layerCount > settings.rxa)
         {
-            MessageDialog.nlw(this, "A maximum of " + settings.rxa.ToString() + " layers is allowed, at this settings " + layerCount.ToString() + " layers have been returned and only the first layers will be imported.", AppContext.zhn(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, true);
+            MessageDialog.Show(this, "A maximum of " + settings.rxa.ToString() + " layers is allowed, at this settings " + layerCount.ToString() + " layers have been returned and only the first layers will be imported.", AppContext.GetTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, true);
         }
         return document;
     }
@@ -1073,8 +1073,8 @@ public sealed class BitmapImportForm : Form
         widthPixelsLabel.Text = imageWidth.ToString() + "px";
         heightPixelsLabel.Text = imageHeight.ToString() + "px";
         // Invariant culture keeps the decimal point as '.' whatever the user's locale.
-        widthSizeLabel.Text = width.ToVALUE(AppSettings.xuw()).Number.ToString("f2", CultureInfo.InvariantCulture) + (AppSettings.xuw() == UNITS.Inches ? "\"" : "mm");
-        heightSizeLabel.Text = height.ToVALUE(AppSettings.xuw()).Number.ToString("f2", CultureInfo.InvariantCulture) + (AppSettings.xuw() == UNITS.Inches ? "\"" : "mm");
+        widthSizeLabel.Text = width.ToVALUE(AppSettings.GetDisplayUnits()).Number.ToString("f2", CultureInfo.InvariantCulture) + (AppSettings.GetDisplayUnits() == UNITS.Inches ? "\"" : "mm");
+        heightSizeLabel.Text = height.ToVALUE(AppSettings.GetDisplayUnits()).Number.ToString("f2", CultureInfo.InvariantCulture) + (AppSettings.GetDisplayUnits() == UNITS.Inches ? "\"" : "mm");
     }
 
     private void LaserChanged(object sender, EventArgs e)

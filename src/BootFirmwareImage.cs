@@ -23,10 +23,10 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
         // For example, 0xfe ^ 0xa5 = 0x5b.
         line[1] = (byte)(cmd ^ 0xa5);
 
-        IoResult ret = AppContext.zhc().uum(line);
+        IoResult ret = AppContext.GetConnection().Write(line);
         if (ret == IoResult.Success)
         {
-            line = AppContext.zhc().zbz();
+            line = AppContext.GetConnection().Read();
             if (line == null || line.Length == 0 || line[0] != 0x5a || line[1] != cmd)
             {
                 return FirmwareImage.UpdateResult.FailedRead;
@@ -42,7 +42,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
 
     private bool IsBootDeviceReady()
     {
-        return AppSettings.xvb() == DeviceMode.MK2_boot && AppContext.zhc().zbt();
+        return AppSettings.GetDeviceMode() == DeviceMode.MK2_boot && AppContext.GetConnection().IsOpen();
     }
 
     /// <summary>
@@ -60,7 +60,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
         line[0] = cmd;
         line[1] = (byte)(cmd ^ 0xa5);
 
-        IoResult ret = AppContext.zhc().uum(line);
+        IoResult ret = AppContext.GetConnection().Write(line);
         if (ret != IoResult.Success)
         {
             return FirmwareImage.UpdateResult.FailedWrite;
@@ -168,7 +168,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
             line[2] = 0xaa;
         }
 
-        IoResult ret = AppContext.zhc().uum(line);
+        IoResult ret = AppContext.GetConnection().Write(line);
         if (ret != IoResult.Success)
         {
             return FirmwareImage.UpdateResult.FailedWrite;
@@ -181,7 +181,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
         OriginInAdditionalSensor = 0;
         PointAdditionalSensor = 0;
 
-        line = AppContext.zhc().zbz();
+        line = AppContext.GetConnection().Read();
         if (line == null || line.Length == 0 || line[0] != 0x5a || line[1] != cmd)
         {
             return FirmwareImage.UpdateResult.FailedRead;
@@ -214,7 +214,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
 
         for (; addr < lastAddr; addr += size)
         {
-            if (AppContext.vkv())
+            if (AppContext.IsDebug())
             {
                 NotifyProgress((long)(addr - 0x00010000), 0x00030000, "READ:0x" + addr.ToString("x6"), 16);
             }
@@ -288,7 +288,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
                     buf[47] = 77;
                 }
 
-                IoResult ret2 = AppContext.zhc().uum(buf);
+                IoResult ret2 = AppContext.GetConnection().Write(buf);
                 if (ret2 != IoResult.Success)
                 {
                     ret = FirmwareImage.UpdateResult.FailedWrite;
@@ -303,7 +303,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
 
             try
             {
-                recv = AppContext.zhc().zbz();
+                recv = AppContext.GetConnection().Read();
                 // A reply must echo the command, the address bytes and the size. A 0xaa reply
                 // means the command is unsupported. A 0xab reply carries fresh keys and yields
                 // NotAvailable.
@@ -436,7 +436,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
         bool eoc = false;
         for (; addr < lastAddr; addr += size)
         {
-            if (AppContext.vkv())
+            if (AppContext.IsDebug())
             {
                 NotifyProgress((long)(addr - 0x00010000), 0x00030000, (request ? "REQ-WRITE:0x" : "WRITE:0x") + addr.ToString("x6"), 16);
             }
@@ -545,7 +545,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
                 }
                 buf[63] = sum;
 
-                IoResult ret2 = AppContext.zhc().uum(buf);
+                IoResult ret2 = AppContext.GetConnection().Write(buf);
                 if (ret2 != IoResult.Success)
                 {
                     ret = FirmwareImage.UpdateResult.FailedWrite;
@@ -560,7 +560,7 @@ internal sealed class BootFirmwareImage : FirmwareImage, IDisposable
 
             try
             {
-                recv = AppContext.zhc().zbz();
+                recv = AppContext.GetConnection().Read();
                 // On a bad reply the keys are cleared, so no further write runs until the keys are
                 // read again.
                 if (recv == null || recv.Length == 0 || recv[0] != 0x5a || (recv[1] != cmd && recv[1] != (cmd + 1) || recv[2] != sum)) // echo back

@@ -52,54 +52,54 @@ public sealed class BoundsCommandHandler : PrioritizedItem {
         // Starts from the position stored in the state, so an axis missing from the line keeps its
         // last value.
         if (state != null) {
-            currentX = state.yjk();
-            currentY = state.och();
+            currentX = state.getLast_X();
+            currentY = state.Get_Last_Y();
             dCode = state.ocg();
         }
         // With trailing zeros omitted, the expected digit count is the integer count plus the
         // decimal count, so the scanner can pad the number to full width.
-        position = MarkerScanner.oaq(line, 'X', 0);
+        position = MarkerScanner.FindMarker(line, 'X', 0);
         if (position >= 0 && position <= line.Length) {
             string text;
             int digits = 0;
             if (state.yjn() == CoordinateMode.TrailingZerosOmitted) {
                 digits = state.yjy() + state.ocj();
             }
-            if (!MarkerScanner.oaq(line, position, digits, ref value, out text, ref position)) {
+            if (!MarkerScanner.ReadCoordinate(line, position, digits, ref value, out text, ref position)) {
                 return 133;
             }
             currentX = ApplyDecimals(value, state.yjy(), state.ocj());
-            if (state.yjl() == AxisMapper.UNITS.Inches) {
+            if (state.GetUnits() == AxisMapper.UNITS.Inches) {
                 currentX *= 25.4f;
             }
             if (state.yjm() == Polarity.Incremental) {
-                currentX += state.yjk();
+                currentX += state.getLast_X();
             }
             // Keeps the drawing bounds in millimetres as the smallest and largest X seen, after
             // scaling and the incremental offset are applied.
-            if (currentX < state.ocp()) {
+            if (currentX < state.get_minX()) {
                 state.ocp(currentX);
             }
-            if (currentX > state.ocr()) {
+            if (currentX > state.get_maxX()) {
                 state.ocr(currentX);
             }
         }
-        position = MarkerScanner.oaq(line, 'Y', 0);
+        position = MarkerScanner.FindMarker(line, 'Y', 0);
         if (position >= 0 && position <= line.Length) {
             string text;
             int digits = 0;
             if (state.yjn() == CoordinateMode.TrailingZerosOmitted) {
                 digits = state.oci() + state.ock();
             }
-            if (!MarkerScanner.oaq(line, position, digits, ref value, out text, ref position)) {
+            if (!MarkerScanner.ReadCoordinate(line, position, digits, ref value, out text, ref position)) {
                 return 233;
             }
             currentY = ApplyDecimals(value, state.oci(), state.ock());
-            if (state.yjl() == AxisMapper.UNITS.Inches) {
+            if (state.GetUnits() == AxisMapper.UNITS.Inches) {
                 currentY *= 25.4f;
             }
             if (state.yjm() == Polarity.Incremental) {
-                currentY += state.och();
+                currentY += state.Get_Last_Y();
             }
             if (currentY < state.ocq()) {
                 state.ocq(currentY);
@@ -109,9 +109,9 @@ public sealed class BoundsCommandHandler : PrioritizedItem {
             }
         }
         // The D number is taken from the first 'D' in the line and is kept for later reads.
-        position = MarkerScanner.oaq(line, 'D', 0);
+        position = MarkerScanner.FindMarker(line, 'D', 0);
         if (position >= 0 && position <= line.Length) {
-            if (!MarkerScanner.oaq(line, position, ref intValue, ref position)) {
+            if (!MarkerScanner.ReadInt(line, position, ref intValue, ref position)) {
                 return 333;
             }
             dCode = intValue;

@@ -27,7 +27,7 @@ internal sealed class ImageRegionProcessor
             // Pass 0 never changes pixels: its minimum region size stays 1, so no region is small
             // enough to merge.
             for (int pass = 0; pass < passes; pass++) {
-                MergeSmallRegionsRgb(pass, strength, bitmap.Width, bitmap.Height, pixels, settings.rxb());
+                MergeSmallRegionsRgb(pass, strength, bitmap.Width, bitmap.Height, pixels, settings.GetProgressCallback());
             }
             // The copy back must happen before UnlockBits, or the edits are lost.
             for (int row = 0; row < data.Height; row++) {
@@ -43,7 +43,7 @@ internal sealed class ImageRegionProcessor
                 Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)row * data.Stride), pixels, row * bitmap.Width, bitmap.Width);
             }
             for (int pass = 0; pass < passes; pass++) {
-                MergeSmallRegionsGray(pass, strength, bitmap.Width, bitmap.Height, pixels, settings.rxb());
+                MergeSmallRegionsGray(pass, strength, bitmap.Width, bitmap.Height, pixels, settings.GetProgressCallback());
             }
             for (int row = 0; row < data.Height; row++) {
                 Marshal.Copy(pixels, row * bitmap.Width, new IntPtr(data.Scan0.ToInt64() + (long)row * data.Stride), bitmap.Width);

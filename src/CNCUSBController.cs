@@ -202,13 +202,13 @@ public sealed class MarkerParser : PrioritizedItem
 			return 200;
 		}
 		pos = 0;
-		pos = MarkerScanner.oaq( valueString, 'M', pos );
+		pos = MarkerScanner.FindMarker( valueString, 'M', pos );
 		// The scanner result is used only when it lands inside the string; a negative position
 		// means the 'M' marker was not found, and the method then still returns 0 with markerValue
 		// left as it was.
 		if( pos >= 0 && pos <= valueString.Length ) 
 		{
-			bool readOk = MarkerScanner.oaq( valueString, pos, ref result, ref pos );
+			bool readOk = MarkerScanner.ReadInt( valueString, pos, ref result, ref pos );
 			if( readOk == false ) 
 			{
 				return 333;
@@ -241,12 +241,12 @@ public sealed class FlagParser : PrioritizedItem
 			return 200;
 		}
 		pos = 0;
-		pos = MarkerScanner.oaq( valueString, 'A', pos );
+		pos = MarkerScanner.FindMarker( valueString, 'A', pos );
 		// Each option is applied only when its letter is present; an absent letter leaves that
 		// option in the drawing state untouched.
 		if( pos >= 0 && pos <= valueString.Length ) 
 		{
-			bool readOk = MarkerScanner.oaq( valueString, pos, ref result, ref pos );
+			bool readOk = MarkerScanner.ReadInt( valueString, pos, ref result, ref pos );
 			if( readOk == false ) 
 			{
 				// A read failure returns 0, the same code as success, so callers cannot tell a
@@ -259,12 +259,12 @@ public sealed class FlagParser : PrioritizedItem
 		// The search restarts at the start of the string, so 'A' and 'B' may appear in either
 		// order.
 		pos = 0;
-		pos = MarkerScanner.oaq( valueString, 'B', pos );
+		pos = MarkerScanner.FindMarker( valueString, 'B', pos );
 		if( pos >= 0 && pos <= valueString.Length ) 
 		{
 			// result still holds the value read for 'A' here; it is overwritten only when this
 			// read succeeds, and a failure returns before it is used.
-			bool readOk = MarkerScanner.oaq( valueString, pos, ref result, ref pos );
+			bool readOk = MarkerScanner.ReadInt( valueString, pos, ref result, ref pos );
 			if( readOk == false ) 
 			{
 				return 0;

@@ -533,7 +533,7 @@ internal sealed class Camera
 		// Matrix products do not commute, so this fixed order decides how zoom, pixel scale,
 		// rotation, scale and offset stack on the look-at built from eye, target and up. Rotation
 		// and offset enter negated.
-		return AxisAngle.yfd(this.zoom) * AxisAngle.mpm(this.pixelScaleX, this.pixelScaleY, 1f) * AxisAngle.mpk(-this.rotation) * AxisAngle.yfb(this.scale.hkc) * AxisAngle.yfc(this.scale.hkd) * AxisAngle.yfd(this.scale.hke) * AxisAngle.mpk(-this.offset) * AxisAngle.mpk(this.eye, this.target, this.up);
+		return AxisAngle.CreateRotationZ(this.zoom) * AxisAngle.CreateScale(this.pixelScaleX, this.pixelScaleY, 1f) * AxisAngle.CreateTranslation(-this.rotation) * AxisAngle.CreateRotationX(this.scale.hkc) * AxisAngle.CreateRotationY(this.scale.hkd) * AxisAngle.CreateRotationZ(this.scale.hke) * AxisAngle.CreateTranslation(-this.offset) * AxisAngle.LookAt(this.eye, this.target, this.up);
 	}
 
 	public AxisAngle ProjectionMatrix()
@@ -551,7 +551,7 @@ internal sealed class Camera
 			float m = i / 2f * this.aspectRatio;
 			float n = -g / 2f;
 			float p = g / 2f;
-			return AxisAngle.mpk(j, m, n, p, this.nearPlane, this.farPlane);
+			return AxisAngle.CreateOrthographicOffCenter(j, m, n, p, this.nearPlane, this.farPlane);
 		}
 		case global::Projection.Ortogonal:
 		{
@@ -561,7 +561,7 @@ internal sealed class Camera
 			float r = -q;
 			float s = r * this.aspectRatio;
 			float t = q * this.aspectRatio;
-			return AxisAngle.mpl(s, t, r, q, this.nearPlane, this.farPlane);
+			return AxisAngle.CreatePerspectiveOffCenter(s, t, r, q, this.nearPlane, this.farPlane);
 		}
 		// Any other projection value falls back to the same fixed matrix.
 		case global::Projection.Skalazott:

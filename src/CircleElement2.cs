@@ -27,13 +27,13 @@ public sealed class CircleElement2 : DrawableEntity
         // Pairs are read until the next group code 0, which starts the next entity. SavePosition
         // after each consumed pair marks where the reader can rewind to, so the 0 pair stays for
         // the caller.
-        bool nHaveLine = Document.mqi(reader, out _code, out _value);
+        bool nHaveLine = Document.ReadPair(reader, out _code, out _value);
 
         while (nHaveLine && _code != 0)
         {
             _entity.ReadDxfPair(_code, _value);
             reader.SavePosition();
-            nHaveLine = Document.mqi(reader, out _code, out _value);
+            nHaveLine = Document.ReadPair(reader, out _code, out _value);
         }
 
         // The OCS transform runs only when the extrusion differs from (0, 0, 1). Any failure
@@ -119,10 +119,10 @@ public sealed class CircleElement2 : DrawableEntity
     public override void WriteDxf(TextWriter writer)
     {
         base.WriteDxf(writer);
-        Document.mqi(writer, 10, Position.X);
-        Document.mqi(writer, 20, Position.Y);
-        Document.mqi(writer, 30, Position.Z);
-        Document.mqi(writer, 40, Depth);
+        Document.WritePair(writer, 10, Position.X);
+        Document.WritePair(writer, 20, Position.Y);
+        Document.WritePair(writer, 30, Position.Z);
+        Document.WritePair(writer, 40, Depth);
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ public sealed class TransformedJogPacket : Command
 	{
 		// The transformation flag is read once when the object is constructed. If the setting
 		// changes afterwards, the payload is still built with the old flag.
-		this._transformation = AppSettings.joy().Transformation_Enabled;
+		this._transformation = AppSettings.GetSettings().Transformation_Enabled;
 	}
 
 	#region Public Overriden Methods
@@ -31,7 +31,7 @@ public sealed class TransformedJogPacket : Command
 
 		SetPayload_Byte(ref _payload, 5, control);
 
-		CncMachine.VALUE jogDistance = AppSettings.joy().JogDistance;
+		CncMachine.VALUE jogDistance = AppSettings.GetSettings().JogDistance;
 
 		AxisMapper.AxisMotion physicalValue;
 		AxisMapper.AxisMotion hardwareValue;
@@ -40,38 +40,38 @@ public sealed class TransformedJogPacket : Command
 		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.A2, jogDistance).WithUnits(AxisMapper.UNITS.Step);
 
 		if (this._transformation == true)
-			physicalValue = AppSettings.joy(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.joy(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
+			physicalValue = AppSettings.Transform(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.Transform(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
 
-		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
+		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
 		val = (Int32)(Math.Round(hardwareValue.ReduceRowsMax()));
 		SetPayload_Int32(ref _payload, 6, val);
 
 		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.B2, jogDistance).WithUnits(AxisMapper.UNITS.Step);
 
 		if (this._transformation == true)
-			physicalValue = AppSettings.joy(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.joy(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
+			physicalValue = AppSettings.Transform(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.Transform(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
 
-		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
+		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
 		val = (Int32)(Math.Round(hardwareValue.ReduceRowsMax()));
 		SetPayload_Int32(ref _payload, 10, val);
 
 		// The pendant distance is multiplied by 1000 before it is mapped. For example, a
 		// CtrlPendantDistance of 0.25 turns into 250.
-		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.A2, (1000.0 * AppSettings.joy().CtrlPendantDistance)).WithUnits(AxisMapper.UNITS.Step);
+		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.A2, (1000.0 * AppSettings.GetSettings().CtrlPendantDistance)).WithUnits(AxisMapper.UNITS.Step);
 
 		if (this._transformation == true)
-			physicalValue = AppSettings.joy(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.joy(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
+			physicalValue = AppSettings.Transform(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.Transform(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
 
-		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
+		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
 		val = (Int32)(Math.Round(hardwareValue.ReduceRowsMax()));
 		SetPayload_Int32(ref _payload, 14, val);
 
-		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.B2, (1000.0 * AppSettings.joy().CtrlPendantDistance)).WithUnits(AxisMapper.UNITS.Step);
+		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.B2, (1000.0 * AppSettings.GetSettings().CtrlPendantDistance)).WithUnits(AxisMapper.UNITS.Step);
 
 		if (this._transformation == true)
-			physicalValue = AppSettings.joy(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.joy(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
+			physicalValue = AppSettings.Transform(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.Transform(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
 
-		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
+		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
 		val = (Int32)(Math.Round(hardwareValue.ReduceRowsMax()));
 		SetPayload_Int32(ref _payload, 18, val);
 
@@ -81,18 +81,18 @@ public sealed class TransformedJogPacket : Command
 		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.A2, new CncMachine.VALUE(1000d, AxisMapper.UNITS.Step));
 
 		if (this._transformation == true)
-			physicalValue = AppSettings.joy(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.joy(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
+			physicalValue = AppSettings.Transform(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.Transform(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
 
-		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
+		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
 		SetPayload_Int32(ref _payload, 22, (Int32)(Math.Round((Double)(hardwareValue.HwAxisToValue(CncMachine.HWAxis.A)))));
 		SetPayload_Int32(ref _payload, 26, (Int32)(Math.Round((Double)(hardwareValue.HwAxisToValue(CncMachine.HWAxis.B)))));
 
 		physicalValue = AxisMapper.AxisMotion.FromButtons(LayerMask.B2, new CncMachine.VALUE(1000d, AxisMapper.UNITS.Step));
 
 		if (this._transformation == true)
-			physicalValue = AppSettings.joy(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.joy(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
+			physicalValue = AppSettings.Transform(physicalValue.WithUnits(AxisMapper.UNITS.Step)) - AppSettings.Transform(new AxisMapper.AxisMotion(AxisMapper.UNITS.Step));
 
-		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
+		hardwareValue = (AxisMapper.AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit * physicalValue)).WithUnits(AxisMapper.UNITS.Step);
 		SetPayload_Int32(ref _payload, 30, (Int32)(Math.Round((Double)(hardwareValue.HwAxisToValue(CncMachine.HWAxis.A)))));
 		SetPayload_Int32(ref _payload, 34, (Int32)(Math.Round((Double)(hardwareValue.HwAxisToValue(CncMachine.HWAxis.B)))));
 

@@ -47,7 +47,7 @@ internal sealed class ColorQuantizer {
 			// Color.Empty is passed here, so every pixel is counted, including those matching the
 			// transparent colour.
 			BuildPalette(q, img, Color.Empty);
-			ApplyPalette(q, img, transparentBackgroundColor, job.rxb());
+			ApplyPalette(q, img, transparentBackgroundColor, job.GetProgressCallback());
 		}
 	}
 

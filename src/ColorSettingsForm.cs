@@ -82,11 +82,11 @@ public sealed class ColorSettingsForm : Form
 
 		// The form is bound only when this application-level check passes. Otherwise the
 		// designer-set properties are used unchanged.
-		if (AppContext.vky())
+		if (AppContext.IsLocalizationEnabled())
 		{
 			FormBinder ins = new FormBinder();
-			ins.snu(AppContext.zhj());
-			ins.snw(this);
+			ins.SetSource(AppContext.GetFormBinderSource());
+			ins.Apply(this);
 		}
 	}
 
@@ -839,7 +839,7 @@ public sealed class ColorSettingsForm : Form
 			// ForeColor is always worked out again from the new BackColor. Every place in this
 			// class that sets BackColor follows it with this call, so the caption stays readable
 			// on the new colour.
-			intoTemp.ForeColor = ColorUtil.zcd(colorDialog.Color);
+			intoTemp.ForeColor = ColorUtil.ContrastColor(colorDialog.Color);
 		}
 	}
 
@@ -920,83 +920,83 @@ public sealed class ColorSettingsForm : Form
 	{
 		// The main colour is loaded from ColorMain, but ResetDisplayDefaults sets it to
 		// SystemColors.Control rather than to a stored default.
-		mainColorButton.BackColor = Color.FromArgb(AppSettings.joy().ColorMain);
-		mainColorButton.ForeColor = ColorUtil.zcd(mainColorButton.BackColor);
+		mainColorButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorMain);
+		mainColorButton.ForeColor = ColorUtil.ContrastColor(mainColorButton.BackColor);
 
-		backgroundButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayBackground);
-		backgroundButton.ForeColor = ColorUtil.zcd(backgroundButton.BackColor);
+		backgroundButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayBackground);
+		backgroundButton.ForeColor = ColorUtil.ContrastColor(backgroundButton.BackColor);
 
-		axesButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayAxes);
-		axesButton.ForeColor = ColorUtil.zcd(axesButton.BackColor);
+		axesButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayAxes);
+		axesButton.ForeColor = ColorUtil.ContrastColor(axesButton.BackColor);
 
-		gridButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayGrid);
-		gridButton.ForeColor = ColorUtil.zcd(gridButton.BackColor);
+		gridButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayGrid);
+		gridButton.ForeColor = ColorUtil.ContrastColor(gridButton.BackColor);
 
-		limitsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayLimits);
-		limitsButton.ForeColor = ColorUtil.zcd(limitsButton.BackColor);
+		limitsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayLimits);
+		limitsButton.ForeColor = ColorUtil.ContrastColor(limitsButton.BackColor);
 
-		toolpathTraverseButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathTraverse);
-		toolpathTraverseButton.ForeColor = ColorUtil.zcd(toolpathTraverseButton.BackColor);
+		toolpathTraverseButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathTraverse);
+		toolpathTraverseButton.ForeColor = ColorUtil.ContrastColor(toolpathTraverseButton.BackColor);
 
-		toolpathFeedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathFeed);
-		toolpathFeedButton.ForeColor = ColorUtil.zcd(toolpathFeedButton.BackColor);
+		toolpathFeedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathFeed);
+		toolpathFeedButton.ForeColor = ColorUtil.ContrastColor(toolpathFeedButton.BackColor);
 
-		toolpathSelectedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathSelected);
-		toolpathSelectedButton.ForeColor = ColorUtil.zcd(toolpathSelectedButton.BackColor);
+		toolpathSelectedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathSelected);
+		toolpathSelectedButton.ForeColor = ColorUtil.ContrastColor(toolpathSelectedButton.BackColor);
 
-		toolpathCompletedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathCompleted);
-		toolpathCompletedButton.ForeColor = ColorUtil.zcd(toolpathCompletedButton.BackColor);
+		toolpathCompletedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathCompleted);
+		toolpathCompletedButton.ForeColor = ColorUtil.ContrastColor(toolpathCompletedButton.BackColor);
 
-		toolpathHooverButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathHoover);
-		toolpathHooverButton.ForeColor = ColorUtil.zcd(toolpathHooverButton.BackColor);
+		toolpathHooverButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathHoover);
+		toolpathHooverButton.ForeColor = ColorUtil.ContrastColor(toolpathHooverButton.BackColor);
 
-		toolpathDirectionButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathDirection);
-		toolpathDirectionButton.ForeColor = ColorUtil.zcd(toolpathDirectionButton.BackColor);
+		toolpathDirectionButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathDirection);
+		toolpathDirectionButton.ForeColor = ColorUtil.ContrastColor(toolpathDirectionButton.BackColor);
 
-		positionToolButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionTool);
-		positionToolButton.ForeColor = ColorUtil.zcd(positionToolButton.BackColor);
+		positionToolButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionTool);
+		positionToolButton.ForeColor = ColorUtil.ContrastColor(positionToolButton.BackColor);
 
-		positionSimulationButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionSimulation);
-		positionSimulationButton.ForeColor = ColorUtil.zcd(positionSimulationButton.BackColor);
+		positionSimulationButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionSimulation);
+		positionSimulationButton.ForeColor = ColorUtil.ContrastColor(positionSimulationButton.BackColor);
 
-		positionG28Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionG28);
-		positionG28Button.ForeColor = ColorUtil.zcd(positionG28Button.BackColor);
+		positionG28Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionG28);
+		positionG28Button.ForeColor = ColorUtil.ContrastColor(positionG28Button.BackColor);
 
-		positionG30Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionG30);
-		positionG30Button.ForeColor = ColorUtil.zcd(positionG30Button.BackColor);
+		positionG30Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionG30);
+		positionG30Button.ForeColor = ColorUtil.ContrastColor(positionG30Button.BackColor);
 
-		park1Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionPark1);
-		park1Button.ForeColor = ColorUtil.zcd(park1Button.BackColor);
+		park1Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionPark1);
+		park1Button.ForeColor = ColorUtil.ContrastColor(park1Button.BackColor);
 
-		park2Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionPark2);
-		park2Button.ForeColor = ColorUtil.zcd(park2Button.BackColor);
+		park2Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionPark2);
+		park2Button.ForeColor = ColorUtil.ContrastColor(park2Button.BackColor);
 
-		toolLengthButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionToolLength);
-		toolLengthButton.ForeColor = ColorUtil.zcd(toolLengthButton.BackColor);
+		toolLengthButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionToolLength);
+		toolLengthButton.ForeColor = ColorUtil.ContrastColor(toolLengthButton.BackColor);
 
-		toolChangeButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionToolChange);
-		toolChangeButton.ForeColor = ColorUtil.zcd(toolChangeButton.BackColor);
+		toolChangeButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionToolChange);
+		toolChangeButton.ForeColor = ColorUtil.ContrastColor(toolChangeButton.BackColor);
 
-		storedPosButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionStoredPos);
-		storedPosButton.ForeColor = ColorUtil.zcd(storedPosButton.BackColor);
+		storedPosButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionStoredPos);
+		storedPosButton.ForeColor = ColorUtil.ContrastColor(storedPosButton.BackColor);
 
-		positionWireButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionWire);
-		positionWireButton.ForeColor = ColorUtil.zcd(positionWireButton.BackColor);
+		positionWireButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionWire);
+		positionWireButton.ForeColor = ColorUtil.ContrastColor(positionWireButton.BackColor);
 
-		positionWireSkinButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionWireSkin);
-		positionWireSkinButton.ForeColor = ColorUtil.zcd(positionWireSkinButton.BackColor);
+		positionWireSkinButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionWireSkin);
+		positionWireSkinButton.ForeColor = ColorUtil.ContrastColor(positionWireSkinButton.BackColor);
 
-		materialButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayMaterial);
-		materialButton.ForeColor = ColorUtil.zcd(materialButton.BackColor);
+		materialButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayMaterial);
+		materialButton.ForeColor = ColorUtil.ContrastColor(materialButton.BackColor);
 
-		extentsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayExtents);
-		extentsButton.ForeColor = ColorUtil.zcd(extentsButton.BackColor);
+		extentsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayExtents);
+		extentsButton.ForeColor = ColorUtil.ContrastColor(extentsButton.BackColor);
 
-		extentsFeedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayExtentsFeed);
-		extentsFeedButton.ForeColor = ColorUtil.zcd(extentsFeedButton.BackColor);
+		extentsFeedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayExtentsFeed);
+		extentsFeedButton.ForeColor = ColorUtil.ContrastColor(extentsFeedButton.BackColor);
 
-		gaugesButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayGauges);
-		gaugesButton.ForeColor = ColorUtil.zcd(gaugesButton.BackColor);
+		gaugesButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayGauges);
+		gaugesButton.ForeColor = ColorUtil.ContrastColor(gaugesButton.BackColor);
 	}
 
 	/// <summary>
@@ -1009,82 +1009,82 @@ public sealed class ColorSettingsForm : Form
 		// This is the only display item without a *Def setting. Its default is the system control
 		// colour, so it follows the current Windows theme and not a fixed value.
 		mainColorButton.BackColor = SystemColors.Control;
-		mainColorButton.ForeColor = ColorUtil.zcd(mainColorButton.BackColor);
+		mainColorButton.ForeColor = ColorUtil.ContrastColor(mainColorButton.BackColor);
 
-		backgroundButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayBackgroundDef);
-		backgroundButton.ForeColor = ColorUtil.zcd(backgroundButton.BackColor);
+		backgroundButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayBackgroundDef);
+		backgroundButton.ForeColor = ColorUtil.ContrastColor(backgroundButton.BackColor);
 
-		axesButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayAxesDef);
-		axesButton.ForeColor = ColorUtil.zcd(axesButton.BackColor);
+		axesButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayAxesDef);
+		axesButton.ForeColor = ColorUtil.ContrastColor(axesButton.BackColor);
 
-		gridButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayGridDef);
-		gridButton.ForeColor = ColorUtil.zcd(gridButton.BackColor);
+		gridButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayGridDef);
+		gridButton.ForeColor = ColorUtil.ContrastColor(gridButton.BackColor);
 
-		limitsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayLimitsDef);
-		limitsButton.ForeColor = ColorUtil.zcd(limitsButton.BackColor);
+		limitsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayLimitsDef);
+		limitsButton.ForeColor = ColorUtil.ContrastColor(limitsButton.BackColor);
 
-		toolpathTraverseButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathTraverseDef);
-		toolpathTraverseButton.ForeColor = ColorUtil.zcd(toolpathTraverseButton.BackColor);
+		toolpathTraverseButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathTraverseDef);
+		toolpathTraverseButton.ForeColor = ColorUtil.ContrastColor(toolpathTraverseButton.BackColor);
 
-		toolpathFeedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathFeedDef);
-		toolpathFeedButton.ForeColor = ColorUtil.zcd(toolpathFeedButton.BackColor);
+		toolpathFeedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathFeedDef);
+		toolpathFeedButton.ForeColor = ColorUtil.ContrastColor(toolpathFeedButton.BackColor);
 
-		toolpathSelectedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathSelectedDef);
-		toolpathSelectedButton.ForeColor = ColorUtil.zcd(toolpathSelectedButton.BackColor);
+		toolpathSelectedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathSelectedDef);
+		toolpathSelectedButton.ForeColor = ColorUtil.ContrastColor(toolpathSelectedButton.BackColor);
 
-		toolpathCompletedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathCompletedDef);
-		toolpathCompletedButton.ForeColor = ColorUtil.zcd(toolpathCompletedButton.BackColor);
+		toolpathCompletedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathCompletedDef);
+		toolpathCompletedButton.ForeColor = ColorUtil.ContrastColor(toolpathCompletedButton.BackColor);
 
-		toolpathHooverButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathHooverDef);
-		toolpathHooverButton.ForeColor = ColorUtil.zcd(toolpathHooverButton.BackColor);
+		toolpathHooverButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathHooverDef);
+		toolpathHooverButton.ForeColor = ColorUtil.ContrastColor(toolpathHooverButton.BackColor);
 
-		toolpathDirectionButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayToolpathDirectionDef);
-		toolpathDirectionButton.ForeColor = ColorUtil.zcd(toolpathDirectionButton.BackColor);
+		toolpathDirectionButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayToolpathDirectionDef);
+		toolpathDirectionButton.ForeColor = ColorUtil.ContrastColor(toolpathDirectionButton.BackColor);
 
-		materialButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayMaterialDef);
-		materialButton.ForeColor = ColorUtil.zcd(materialButton.BackColor);
+		materialButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayMaterialDef);
+		materialButton.ForeColor = ColorUtil.ContrastColor(materialButton.BackColor);
 
-		extentsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayExtentsDef);
-		extentsButton.ForeColor = ColorUtil.zcd(extentsButton.BackColor);
+		extentsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayExtentsDef);
+		extentsButton.ForeColor = ColorUtil.ContrastColor(extentsButton.BackColor);
 
-		extentsFeedButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayExtentsFeedDef);
-		extentsFeedButton.ForeColor = ColorUtil.zcd(extentsFeedButton.BackColor);
+		extentsFeedButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayExtentsFeedDef);
+		extentsFeedButton.ForeColor = ColorUtil.ContrastColor(extentsFeedButton.BackColor);
 
-		gaugesButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayGaugesDef);
-		gaugesButton.ForeColor = ColorUtil.zcd(gaugesButton.BackColor);
+		gaugesButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayGaugesDef);
+		gaugesButton.ForeColor = ColorUtil.ContrastColor(gaugesButton.BackColor);
 
-        positionToolButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionToolDef);
-        positionToolButton.ForeColor = ColorUtil.zcd(positionToolButton.BackColor);
+        positionToolButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionToolDef);
+        positionToolButton.ForeColor = ColorUtil.ContrastColor(positionToolButton.BackColor);
 
-        positionSimulationButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionSimulationDef);
-        positionSimulationButton.ForeColor = ColorUtil.zcd(positionSimulationButton.BackColor);
+        positionSimulationButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionSimulationDef);
+        positionSimulationButton.ForeColor = ColorUtil.ContrastColor(positionSimulationButton.BackColor);
 
-        positionG28Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionG28Def);
-        positionG28Button.ForeColor = ColorUtil.zcd(positionG28Button.BackColor);
+        positionG28Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionG28Def);
+        positionG28Button.ForeColor = ColorUtil.ContrastColor(positionG28Button.BackColor);
 
-        positionG30Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionG30Def);
-        positionG30Button.ForeColor = ColorUtil.zcd(positionG30Button.BackColor);
+        positionG30Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionG30Def);
+        positionG30Button.ForeColor = ColorUtil.ContrastColor(positionG30Button.BackColor);
 
-        park1Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionPark1Def);
-        park1Button.ForeColor = ColorUtil.zcd(park1Button.BackColor);
+        park1Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionPark1Def);
+        park1Button.ForeColor = ColorUtil.ContrastColor(park1Button.BackColor);
 
-        park2Button.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionPark2Def);
-        park2Button.ForeColor = ColorUtil.zcd(park2Button.BackColor);
+        park2Button.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionPark2Def);
+        park2Button.ForeColor = ColorUtil.ContrastColor(park2Button.BackColor);
 
-        toolLengthButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionToolLengthDef);
-        toolLengthButton.ForeColor = ColorUtil.zcd(toolLengthButton.BackColor);
+        toolLengthButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionToolLengthDef);
+        toolLengthButton.ForeColor = ColorUtil.ContrastColor(toolLengthButton.BackColor);
 
-        toolChangeButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionToolChangeDef);
-        toolChangeButton.ForeColor = ColorUtil.zcd(toolChangeButton.BackColor);
+        toolChangeButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionToolChangeDef);
+        toolChangeButton.ForeColor = ColorUtil.ContrastColor(toolChangeButton.BackColor);
 
-        storedPosButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionStoredPosDef);
-        storedPosButton.ForeColor = ColorUtil.zcd(storedPosButton.BackColor);
+        storedPosButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionStoredPosDef);
+        storedPosButton.ForeColor = ColorUtil.ContrastColor(storedPosButton.BackColor);
 
-        positionWireButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionWireDef);
-        positionWireButton.ForeColor = ColorUtil.zcd(positionWireButton.BackColor);
+        positionWireButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionWireDef);
+        positionWireButton.ForeColor = ColorUtil.ContrastColor(positionWireButton.BackColor);
 
-        positionWireSkinButton.BackColor = Color.FromArgb(AppSettings.joy().ColorDisplayPositionWireSkinDef);
-        positionWireSkinButton.ForeColor = ColorUtil.zcd(positionWireSkinButton.BackColor);
+        positionWireSkinButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorDisplayPositionWireSkinDef);
+        positionWireSkinButton.ForeColor = ColorUtil.ContrastColor(positionWireSkinButton.BackColor);
 	}
 
 	/// <summary>
@@ -1101,48 +1101,48 @@ public sealed class ColorSettingsForm : Form
 	/// </summary>
 	public void RefreshGCodeColors()
 	{
-		gCodeEnabledCheckBox.Checked = AppSettings.joy().ColorGCodeEnabled;
+		gCodeEnabledCheckBox.Checked = AppSettings.GetSettings().ColorGCodeEnabled;
 
-		numbersEnabledCheckBox.Checked = AppSettings.joy().ColorGCodeNumbersEnabled;
+		numbersEnabledCheckBox.Checked = AppSettings.GetSettings().ColorGCodeNumbersEnabled;
 
-		lineNoButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeLineNo);
-		lineNoButton.ForeColor = ColorUtil.zcd(lineNoButton.BackColor);
+		lineNoButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeLineNo);
+		lineNoButton.ForeColor = ColorUtil.ContrastColor(lineNoButton.BackColor);
 
-		otherButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeOther);
-		otherButton.ForeColor = ColorUtil.zcd(otherButton.BackColor);
+		otherButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOther);
+		otherButton.ForeColor = ColorUtil.ContrastColor(otherButton.BackColor);
 
-		gWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeGWord);
-		gWordButton.ForeColor = ColorUtil.zcd(gWordButton.BackColor);
+		gWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeGWord);
+		gWordButton.ForeColor = ColorUtil.ContrastColor(gWordButton.BackColor);
 
-		mWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeMWord);
-		mWordButton.ForeColor = ColorUtil.zcd(mWordButton.BackColor);
+		mWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeMWord);
+		mWordButton.ForeColor = ColorUtil.ContrastColor(mWordButton.BackColor);
 
-		axisWordsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeAxisWords);
-		axisWordsButton.ForeColor = ColorUtil.zcd(axisWordsButton.BackColor);
+		axisWordsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeAxisWords);
+		axisWordsButton.ForeColor = ColorUtil.ContrastColor(axisWordsButton.BackColor);
 
-		ijkrWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeIJKRWord);
-		ijkrWordButton.ForeColor = ColorUtil.zcd(ijkrWordButton.BackColor);
+		ijkrWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeIJKRWord);
+		ijkrWordButton.ForeColor = ColorUtil.ContrastColor(ijkrWordButton.BackColor);
 
-		nWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeNWord);
-		nWordButton.ForeColor = ColorUtil.zcd(nWordButton.BackColor);
+		nWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNWord);
+		nWordButton.ForeColor = ColorUtil.ContrastColor(nWordButton.BackColor);
 
-		oWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeOWord);
-		oWordButton.ForeColor = ColorUtil.zcd(oWordButton.BackColor);
+		oWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOWord);
+		oWordButton.ForeColor = ColorUtil.ContrastColor(oWordButton.BackColor);
 
-		sWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeSWord);
-		sWordButton.ForeColor = ColorUtil.zcd(sWordButton.BackColor);
+		sWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeSWord);
+		sWordButton.ForeColor = ColorUtil.ContrastColor(sWordButton.BackColor);
 
-		tWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeTWord);
-		tWordButton.ForeColor = ColorUtil.zcd(tWordButton.BackColor);
+		tWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeTWord);
+		tWordButton.ForeColor = ColorUtil.ContrastColor(tWordButton.BackColor);
 
-		fWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeFWord);
-		fWordButton.ForeColor = ColorUtil.zcd(fWordButton.BackColor);
+		fWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeFWord);
+		fWordButton.ForeColor = ColorUtil.ContrastColor(fWordButton.BackColor);
 
-		commentButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeComment);
-		commentButton.ForeColor = ColorUtil.zcd(commentButton.BackColor);
+		commentButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeComment);
+		commentButton.ForeColor = ColorUtil.ContrastColor(commentButton.BackColor);
 
-		numbersButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeNumbers);
-		numbersButton.ForeColor = ColorUtil.zcd(numbersButton.BackColor);
+		numbersButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNumbers);
+		numbersButton.ForeColor = ColorUtil.ContrastColor(numbersButton.BackColor);
 	}
 
 	/// <summary>
@@ -1151,44 +1151,44 @@ public sealed class ColorSettingsForm : Form
 	/// </summary>
 	public void ResetGCodeDefaults1()
 	{
-		lineNoButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeLineNoDef1);
-		lineNoButton.ForeColor = ColorUtil.zcd(lineNoButton.BackColor);
+		lineNoButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeLineNoDef1);
+		lineNoButton.ForeColor = ColorUtil.ContrastColor(lineNoButton.BackColor);
 
-		otherButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeOtherDef1);
-		otherButton.ForeColor = ColorUtil.zcd(otherButton.BackColor);
+		otherButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOtherDef1);
+		otherButton.ForeColor = ColorUtil.ContrastColor(otherButton.BackColor);
 
-		gWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeGWordDef1);
-		gWordButton.ForeColor = ColorUtil.zcd(gWordButton.BackColor);
+		gWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeGWordDef1);
+		gWordButton.ForeColor = ColorUtil.ContrastColor(gWordButton.BackColor);
 
-		mWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeMWordDef1);
-		mWordButton.ForeColor = ColorUtil.zcd(mWordButton.BackColor);
+		mWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeMWordDef1);
+		mWordButton.ForeColor = ColorUtil.ContrastColor(mWordButton.BackColor);
 
-		axisWordsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeAxisWordsDef1);
-		axisWordsButton.ForeColor = ColorUtil.zcd(axisWordsButton.BackColor);
+		axisWordsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeAxisWordsDef1);
+		axisWordsButton.ForeColor = ColorUtil.ContrastColor(axisWordsButton.BackColor);
 
-		ijkrWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeIJKRWordDef1);
-		ijkrWordButton.ForeColor = ColorUtil.zcd(ijkrWordButton.BackColor);
+		ijkrWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeIJKRWordDef1);
+		ijkrWordButton.ForeColor = ColorUtil.ContrastColor(ijkrWordButton.BackColor);
 
-		nWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeNWordDef1);
-		nWordButton.ForeColor = ColorUtil.zcd(nWordButton.BackColor);
+		nWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNWordDef1);
+		nWordButton.ForeColor = ColorUtil.ContrastColor(nWordButton.BackColor);
 
-		oWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeOWordDef1);
-		oWordButton.ForeColor = ColorUtil.zcd(oWordButton.BackColor);
+		oWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOWordDef1);
+		oWordButton.ForeColor = ColorUtil.ContrastColor(oWordButton.BackColor);
 
-		sWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeSWordDef1);
-		sWordButton.ForeColor = ColorUtil.zcd(sWordButton.BackColor);
+		sWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeSWordDef1);
+		sWordButton.ForeColor = ColorUtil.ContrastColor(sWordButton.BackColor);
 
-		tWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeTWordDef1);
-		tWordButton.ForeColor = ColorUtil.zcd(tWordButton.BackColor);
+		tWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeTWordDef1);
+		tWordButton.ForeColor = ColorUtil.ContrastColor(tWordButton.BackColor);
 
-		fWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeFWordDef1);
-		fWordButton.ForeColor = ColorUtil.zcd(fWordButton.BackColor);
+		fWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeFWordDef1);
+		fWordButton.ForeColor = ColorUtil.ContrastColor(fWordButton.BackColor);
 
-		commentButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeCommentDef1);
-		commentButton.ForeColor = ColorUtil.zcd(commentButton.BackColor);
+		commentButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeCommentDef1);
+		commentButton.ForeColor = ColorUtil.ContrastColor(commentButton.BackColor);
 
-		numbersButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeNumbersDef1);
-		numbersButton.ForeColor = ColorUtil.zcd(numbersButton.BackColor);
+		numbersButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNumbersDef1);
+		numbersButton.ForeColor = ColorUtil.ContrastColor(numbersButton.BackColor);
 	}
 
 	/// <summary>
@@ -1206,43 +1206,43 @@ public sealed class ColorSettingsForm : Form
 	/// </summary>
 	public void ResetGCodeDefaults2()
 	{
-		lineNoButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeLineNoDef2);
-		lineNoButton.ForeColor = ColorUtil.zcd(lineNoButton.BackColor);
+		lineNoButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeLineNoDef2);
+		lineNoButton.ForeColor = ColorUtil.ContrastColor(lineNoButton.BackColor);
 
-		otherButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeOtherDef2);
-		otherButton.ForeColor = ColorUtil.zcd(otherButton.BackColor);
+		otherButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOtherDef2);
+		otherButton.ForeColor = ColorUtil.ContrastColor(otherButton.BackColor);
 
-		gWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeGWordDef2);
-		gWordButton.ForeColor = ColorUtil.zcd(gWordButton.BackColor);
+		gWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeGWordDef2);
+		gWordButton.ForeColor = ColorUtil.ContrastColor(gWordButton.BackColor);
 
-		mWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeMWordDef2);
-		mWordButton.ForeColor = ColorUtil.zcd(mWordButton.BackColor);
+		mWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeMWordDef2);
+		mWordButton.ForeColor = ColorUtil.ContrastColor(mWordButton.BackColor);
 
-		axisWordsButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeAxisWordsDef2);
-		axisWordsButton.ForeColor = ColorUtil.zcd(axisWordsButton.BackColor);
+		axisWordsButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeAxisWordsDef2);
+		axisWordsButton.ForeColor = ColorUtil.ContrastColor(axisWordsButton.BackColor);
 
-		ijkrWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeIJKRWordDef2);
-		ijkrWordButton.ForeColor = ColorUtil.zcd(ijkrWordButton.BackColor);
+		ijkrWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeIJKRWordDef2);
+		ijkrWordButton.ForeColor = ColorUtil.ContrastColor(ijkrWordButton.BackColor);
 
-		nWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeNWordDef2);
-		nWordButton.ForeColor = ColorUtil.zcd(nWordButton.BackColor);
+		nWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNWordDef2);
+		nWordButton.ForeColor = ColorUtil.ContrastColor(nWordButton.BackColor);
 
-		oWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeOWordDef2);
-		oWordButton.ForeColor = ColorUtil.zcd(oWordButton.BackColor);
+		oWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOWordDef2);
+		oWordButton.ForeColor = ColorUtil.ContrastColor(oWordButton.BackColor);
 
-		sWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeSWordDef2);
-		sWordButton.ForeColor = ColorUtil.zcd(sWordButton.BackColor);
+		sWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeSWordDef2);
+		sWordButton.ForeColor = ColorUtil.ContrastColor(sWordButton.BackColor);
 
-		tWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeTWordDef2);
-		tWordButton.ForeColor = ColorUtil.zcd(tWordButton.BackColor);
+		tWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeTWordDef2);
+		tWordButton.ForeColor = ColorUtil.ContrastColor(tWordButton.BackColor);
 
-		fWordButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeFWordDef2);
-		fWordButton.ForeColor = ColorUtil.zcd(fWordButton.BackColor);
+		fWordButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeFWordDef2);
+		fWordButton.ForeColor = ColorUtil.ContrastColor(fWordButton.BackColor);
 
-		commentButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeCommentDef2);
-		commentButton.ForeColor = ColorUtil.zcd(commentButton.BackColor);
+		commentButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeCommentDef2);
+		commentButton.ForeColor = ColorUtil.ContrastColor(commentButton.BackColor);
 
-		numbersButton.BackColor = Color.FromArgb(AppSettings.joy().ColorGCodeNumbersDef2);
-		numbersButton.ForeColor = ColorUtil.zcd(numbersButton.BackColor);
+		numbersButton.BackColor = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNumbersDef2);
+		numbersButton.ForeColor = ColorUtil.ContrastColor(numbersButton.BackColor);
 	}
 }

@@ -37,9 +37,7 @@ public static class ColorUtil
 		return luminance > 0.5 ? Color.Black : Color.White;
 	}
 
-	public static Color zcd(Color color) { return ContrastColor(color); }
 
-	public static Color uut(Color color, double factor) { return ChangeColorBrightness(color, factor); }
 
 	private static int Scale(int part, double factor)
 	{

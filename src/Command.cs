@@ -113,7 +113,6 @@ public partial class Command
     public static void SetData(ref byte[] target, int offset, byte value) { WriteByte(ref target, offset, value); }
     public static void SetData(ref byte[] target, int offset, uint value) { WriteValue(ref target, offset, value); }
     public static void SetData(ref byte[] target, int offset, int value) { WriteValue(ref target, offset, value); }
-    public static void sso(ref byte[] target, int offset, byte value) { WriteByte(ref target, offset, value); }
     public static void SerializeByte(ref byte[] target, int offset, byte value) { WriteByte(ref target, offset, value); }
     public static void SerializeInt32(ref byte[] target, int offset, int value) { WriteValue(ref target, offset, value); }
     public static void SerializeInt32(ref byte[] target, int offset, uint value) { WriteValue(ref target, offset, value); }

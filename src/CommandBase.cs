@@ -63,7 +63,6 @@ public partial class CommandBase : Command
         return move;
     }
 
-    public static CommandBase tig(AxisDirection direction, AxisMotion from, AxisMotion to, VALUE speed) { return Create(direction, from, to, speed); }
 
     public void SetMove(AxisMotion from, AxisMotion to)
     {
@@ -75,9 +74,7 @@ public partial class CommandBase : Command
     public AxisMotion GetTarget() { return to; }
     public AxisDirection GetDirection() { return direction; }
     public void SetStart() { isStart = true; }
-    public void yvn() { SetStart(); }
     public void SetEnd() { isEnd = true; }
-    public void yvr() { SetEnd(); }
     public void SetChainId(uint id) { chainId = id; }
     public uint GetChainId() { return chainId; }
     public void SetSegmentIndex(int index) { segmentIndex = index; }

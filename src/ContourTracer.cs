@@ -119,8 +119,8 @@ internal sealed class ContourTracer
 			for (x=1;x < bitmap.Width;x++)
 			{
 				// Progress is reported as the current pixel index out of Width * Height.
-				if (settings.rxb() != null)
-					settings.rxb().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.uvj(1491566302), 100);
+				if (settings.GetProgressCallback() != null)
+					settings.GetProgressCallback().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.uvj(1491566302), 100);
 				Edge edge;
 				System.Drawing.Color color = GetColor(bitmap, y, x);
 				bool ignored = !ignoreColor.IsEmpty && color == ignoreColor;
@@ -210,8 +210,8 @@ internal sealed class ContourTracer
 			// x only advances when no usable start direction remains. A pixel is therefore retried
 			// and can start several chains.
 			while (x < bitmap.Width) {
-				if (settings.rxb() != null)
-					settings.rxb().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.uvj(1491566272), 100);
+				if (settings.GetProgressCallback() != null)
+					settings.GetProgressCallback().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.uvj(1491566272), 100);
 				Contour contour;
 				Direction direction = Direction.Right;
 				System.Drawing.Color color = GetColor(bitmap, y, x);

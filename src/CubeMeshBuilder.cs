@@ -204,10 +204,10 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
             2,
             3
         };
-        quad[0].mib = ColorConverter.ipw(color);
-        quad[1].mib = ColorConverter.ipw(color);
-        quad[2].mib = ColorConverter.ipw(color);
-        quad[3].mib = ColorConverter.ipw(color);
+        quad[0].mib = ColorConverter.ColorToUInt(color);
+        quad[1].mib = ColorConverter.ColorToUInt(color);
+        quad[2].mib = ColorConverter.ColorToUInt(color);
+        quad[3].mib = ColorConverter.ColorToUInt(color);
         // All six faces share these texture coordinates. The U values run from 0 to -1.
         quad[0].mia = new TexCoord(0f, 1f);
         quad[1].mia = new TexCoord(0f, 0f);
@@ -260,7 +260,7 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         MeshVertex[] vertices; uint[] indices;
         // This merges 8 corners, 12 edges and 6 faces into one vertex array and one index array.
-        ArrayPacker<MeshVertex>.ioo(ref parts, out vertices, out indices);
-        grm<MeshVertex>(grb.zgi(), vertices, indices, name);
+        ArrayPacker<MeshVertex>.Pack(ref parts, out vertices, out indices);
+        grm<MeshVertex>(grb.IsVboSupported(), vertices, indices, name);
     }
 }

@@ -36,7 +36,6 @@ public sealed class RotateCommand : Command
     }
 
     public static double SpeedToDegrees(double rpm) { return ToDeviceSpeed(rpm); }
-    public static double hxd(double rpm) { return ToDeviceSpeed(rpm); }
 
     public override byte[] ToBytes()
     {

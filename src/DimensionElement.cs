@@ -30,13 +30,13 @@ public sealed class DimensionElement : DrawableEntity
         string _value;
 
         // As with the circle, reading stops at the next group code 0 without consuming it.
-        bool nHaveLine = Document.mqi(reader, out _code, out _value);
+        bool nHaveLine = Document.ReadPair(reader, out _code, out _value);
 
         while (nHaveLine && _code != 0)
         {
             _entity.ReadDxfPair(_code, _value);
             reader.SavePosition();
-            nHaveLine = Document.mqi(reader, out _code, out _value);
+            nHaveLine = Document.ReadPair(reader, out _code, out _value);
         }
 
         return _entity;
@@ -139,25 +139,25 @@ public sealed class DimensionElement : DrawableEntity
     public override void WriteDxf(TextWriter writer)
     {
         base.WriteDxf(writer);
-        Document.mqi(writer, 10, Anchor.X);
-        Document.mqi(writer, 20, Anchor.Y);
-        Document.mqi(writer, 30, Anchor.Z);
+        Document.WritePair(writer, 10, Anchor.X);
+        Document.WritePair(writer, 20, Anchor.Y);
+        Document.WritePair(writer, 30, Anchor.Z);
 
-        Document.mqi(writer, 13, Start.X);
-        Document.mqi(writer, 23, Start.Y);
-        Document.mqi(writer, 33, Start.Z);
+        Document.WritePair(writer, 13, Start.X);
+        Document.WritePair(writer, 23, Start.Y);
+        Document.WritePair(writer, 33, Start.Z);
 
-        Document.mqi(writer, 14, End.X);
-        Document.mqi(writer, 24, End.Y);
-        Document.mqi(writer, 34, End.Z);
+        Document.WritePair(writer, 14, End.X);
+        Document.WritePair(writer, 24, End.Y);
+        Document.WritePair(writer, 34, End.Z);
 
-        Document.mqi(writer, 53, Scale2);
+        Document.WritePair(writer, 53, Scale2);
 
         // The text codes are written after the points, in the order 3, 1, 2. This order differs
         // from the order in which they are read.
-        Document.mqi(writer, 3, TextThree);
-        Document.mqi(writer, 1, TextOne);
-        Document.mqi(writer, 2, TextTwo);
+        Document.WritePair(writer, 3, TextThree);
+        Document.WritePair(writer, 1, TextOne);
+        Document.WritePair(writer, 2, TextTwo);
 
     }
 }

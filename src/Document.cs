@@ -38,7 +38,6 @@ public sealed partial class Document
         return true;
     }
 
-    public static bool mqi(RewindableLineReader reader, out int code, out string value) { return ReadPair(reader, out code, out value); }
     public static bool IsReadNext(RewindableLineReader reader, out int code, out string value) { return ReadPair(reader, out code, out value); }
     public static bool ReadCode(RewindableLineReader reader, out int code, out string value) { return ReadPair(reader, out code, out value); }
 
@@ -58,9 +57,6 @@ public sealed partial class Document
         WritePair(writer, code, value.ToString(CultureInfo.InvariantCulture));
     }
 
-    public static void mqi(TextWriter writer, int code, string value) { WritePair(writer, code, value); }
-    public static void mqi(TextWriter writer, int code, int value) { WritePair(writer, code, value); }
-    public static void mqi(TextWriter writer, int code, double value) { WritePair(writer, code, value); }
     public static void WriteData(TextWriter writer, int code, string value) { WritePair(writer, code, value); }
     public static void WriteData(TextWriter writer, int code, int value) { WritePair(writer, code, value); }
     public static void WriteData(TextWriter writer, int code, double value) { WritePair(writer, code, value); }
@@ -203,7 +199,6 @@ public sealed partial class Document
         }
     }
 
-    public void mqi(string path) { SaveSvg(path); }
 
     partial void ReportProgress(int done, int total);
 }

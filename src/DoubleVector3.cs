@@ -50,10 +50,6 @@ internal struct DoubleVector3 : IEquatable<DoubleVector3>
 		return new DoubleVector3(left.Y * right.Z - left.Z * right.Y, left.Z * right.X - left.X * right.Z, left.X * right.Y - left.Y * right.X);
 	}
 
-	public double hlg() { return this.LengthSquared(); }
-	public void xot() { this.Normalize(); }
-	public static DoubleVector3 hln(DoubleVector3 left, DoubleVector3 right) { return Cross(left, right); }
-	public static double xow(DoubleVector3 left, DoubleVector3 right) { return Dot(left, right); }
 
 	public static DoubleVector3 operator +(DoubleVector3 a, DoubleVector3 b)
 	{

@@ -30,7 +30,7 @@ public sealed class EllipseShape : DrawableEntity
         int code;
         string val;
         // Reads group code and value pairs until the next code 0, which starts the next entity.
-        bool s = Document.mqi(dxfReader, out code, out val);
+        bool s = Document.ReadPair(dxfReader, out code, out val);
 
         while (s && code != 0)  // Keep going until we get a new start tag
         {
@@ -38,7 +38,7 @@ public sealed class EllipseShape : DrawableEntity
             // The position is saved before each read, so the caller can go back to the code 0 pair
             // that ended this entity.
             dxfReader.SavePosition();
-            s = Document.mqi(dxfReader, out code, out val);
+            s = Document.ReadPair(dxfReader, out code, out val);
         }
         return arc;
     }
@@ -116,16 +116,16 @@ public sealed class EllipseShape : DrawableEntity
     public override void WriteDxf(TextWriter dxfWriter)
     {
         base.WriteDxf(dxfWriter);
-        Document.mqi(dxfWriter, 10, Start.X);
-        Document.mqi(dxfWriter, 20, Start.Y);
-        Document.mqi(dxfWriter, 30, Start.Z);
-        Document.mqi(dxfWriter, 11, End.X);
-        Document.mqi(dxfWriter, 21, End.Y);
-        Document.mqi(dxfWriter, 31, End.Z);
+        Document.WritePair(dxfWriter, 10, Start.X);
+        Document.WritePair(dxfWriter, 20, Start.Y);
+        Document.WritePair(dxfWriter, 30, Start.Z);
+        Document.WritePair(dxfWriter, 11, End.X);
+        Document.WritePair(dxfWriter, 21, End.Y);
+        Document.WritePair(dxfWriter, 31, End.Z);
 
-        Document.mqi(dxfWriter, 40, Eccentricity);
-        Document.mqi(dxfWriter, 41, StartAngle);
-        Document.mqi(dxfWriter, 42, EndAngle);
+        Document.WritePair(dxfWriter, 40, Eccentricity);
+        Document.WritePair(dxfWriter, 41, StartAngle);
+        Document.WritePair(dxfWriter, 42, EndAngle);
     }
 
     /// <summary>
@@ -161,7 +161,7 @@ public sealed class EllipseShape : DrawableEntity
         double distance = Math.PI * (ls + ss) * (1d + 3d * size / (10d + Math.Sqrt(4d - 3d * size)));
 
         // Get interpolation resolution in mm
-        double delta = AppSettings.joy().InterpolationResolution.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+        double delta = AppSettings.GetSettings().InterpolationResolution.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
 
         // Assume a 1mm res if none given
         if (delta <= 0d)

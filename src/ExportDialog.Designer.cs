@@ -38,11 +38,11 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
     public ExportSettingsForm()
     {
         InitializeComponent();
-        if (AppContext.vky())
+        if (AppContext.IsLocalizationEnabled())
         {
             FormBinder binder = new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
     }
 
@@ -580,8 +580,8 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
     public System.Windows.Forms.DialogResult ShowFor(System.Windows.Forms.Form owner, System.IO.Stream stream)
     {
         outputStream = stream;
-        this.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "ToolpathEditor", this.Text);
-        this.btnClose.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "btnClose", this.btnClose.Text);
+        this.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "ToolpathEditor", this.Text);
+        this.btnClose.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "btnClose", this.btnClose.Text);
         return this.ShowDialog(owner);
     }
 
@@ -755,7 +755,7 @@ public sealed class ExportSettingsForm : System.Windows.Forms.Form
 
     private void OnResetOffsetsClick(object sender, System.EventArgs e)
     {
-        this.numInside.Value = System.Convert.ToDecimal(AppSettings.xvr().zph(AppSettings.xuw()));
-        this.numOutside.Value = System.Convert.ToDecimal(AppSettings.xvr().zpj(AppSettings.xuw()));
+        this.numInside.Value = System.Convert.ToDecimal(AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()));
+        this.numOutside.Value = System.Convert.ToDecimal(AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()));
     }
 }

@@ -67,20 +67,20 @@ internal abstract partial class FirmwareImage : IDisposable
         }
 
         // The MK1 and MK2 commands differ only in the second byte.
-        if (!handled && AppSettings.xvb() == DeviceMode.MK1 && AppContext.zhc().zbt())//mk1
+        if (!handled && AppSettings.GetDeviceMode() == DeviceMode.MK1 && AppContext.GetConnection().IsOpen())//mk1
         {
             byte[] data = new byte[64];
             data[0] = 0xfd;
-            AppContext.zhc().uum(data);
+            AppContext.GetConnection().Write(data);
             handled = true;
         }
 
-        if (!handled && AppSettings.xvb() == DeviceMode.MK2 && AppContext.zhc().zbt())//mk2
+        if (!handled && AppSettings.GetDeviceMode() == DeviceMode.MK2 && AppContext.GetConnection().IsOpen())//mk2
         {
             byte[] data = new byte[64];
             data[0] = 0xfd;
             data[1] = 0x58;
-            AppContext.zhc().uum(data);
+            AppContext.GetConnection().Write(data);
             handled = true;
         }
 
@@ -126,7 +126,7 @@ internal abstract partial class FirmwareImage : IDisposable
 
         // This is used only when no HID device in firmware mode was found, and only when the
         // connection reports ready.
-        if (!handled && AppSettings.xvb() == DeviceMode.MK2_boot && AppContext.zhc().zbt())
+        if (!handled && AppSettings.GetDeviceMode() == DeviceMode.MK2_boot && AppContext.GetConnection().IsOpen())
         {
             update = new BootFirmwareImage();
             update._updateProgress += progress;

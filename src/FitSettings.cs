@@ -82,9 +82,7 @@ internal sealed class FitSettings
 
     public ProgressCallback GetProgressHandler() { return GetProgressCallback(); }
 
-    public ProgressCallback rxb() { return GetProgressCallback(); }
 
-    public int rxb(string filename, out List<CurveResampler.ShapeGroup> models, ProgressCallback cancelEvent) { return ProcessImage(filename, out models, cancelEvent); }
 
     /// <summary>
     /// 处理指定的图像文件，生成拟合后的图形

@@ -12,7 +12,7 @@ public sealed class FlagPacket : Command {
         if (this.flag) {
             b |= 1;
         }
-        Command.sso(ref this.ssn, 5, b);
+        Command.WriteByte(ref this.ssn, 5, b);
         return this.ssn;
     }
 }

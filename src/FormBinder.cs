@@ -64,13 +64,11 @@ public sealed class FormBinder
     }
 
     // Names used by other callers for the same members.
-    public void snu(ResourceCatalog catalog) { SetSource(catalog); }
     public void Load(ResourceCatalog catalog) { SetSource(catalog); }
     public void SetSpacePlan(ResourceCatalog catalog) { SetSource(catalog); }
     public void SetCulture(ResourceCatalog catalog) { SetSource(catalog); }
     public void SetLanguageType(ResourceCatalog catalog) { SetSource(catalog); }
     public void SetLayoutSource(ResourceCatalog catalog) { SetSource(catalog); }
-    public void snw(Control control) { Apply(control); }
     public void Bind(Control control) { Apply(control); }
     public void ApplyTo(Control control) { Apply(control); }
     public void SetProject(Control control) { Apply(control); }

@@ -45,11 +45,9 @@ public sealed class GraphicsState {
 
     public float getLast_X() { return lastX; }
     public void Set_Last_X(float value) { lastX = value; }
-    public float yjk() { return getLast_X(); }
 
     public float Get_Last_Y() { return lastY; }
     public void Set_Last_Y(float value) { lastY = value; }
-    public float och() { return Get_Last_Y(); }
 
     public void Set_Current_Function_Code(int value) { functionCode = value; }
     public int ocg() { return functionCode; }
@@ -78,15 +76,12 @@ public sealed class GraphicsState {
 
     public AxisMapper.UNITS GetUnits() { return units; }
     public void SetUnits(AxisMapper.UNITS value) { units = value; }
-    public AxisMapper.UNITS yjl() { return GetUnits(); }
 
     public float get_minX() { return minX; }
-    public float ocp() { return get_minX(); }
     public void ocp(float value) { minX = value; }
     public float ocq() { return minY; }
     public void ocq(float value) { minY = value; }
     public float get_maxX() { return maxX; }
-    public float ocr() { return get_maxX(); }
     public void ocr(float value) { maxX = value; }
     public float ocs() { return maxY; }
     public void ocs(float value) { maxY = value; }
@@ -104,7 +99,6 @@ public sealed class GraphicsState {
     public Dictionary<string, ApertureDefinition> yjv() { return macros; }
 
     public ApertureRegistry get_apertures() { return apertures; }
-    public ApertureRegistry yjw() { return get_apertures(); }
 
     public List<BoardShape> get_pads() { return pads; }
     public List<BoardShape> get_lines() { return lines; }

@@ -78,17 +78,17 @@ public sealed class GridExportDialog : Form {
 
 	public GridExportDialog() {
 		this.InitializeComponent();
-		if (AppContext.vky()) {
+		if (AppContext.IsLocalizationEnabled()) {
 			FormBinder binder = new FormBinder();
-			binder.snu(AppContext.zhj());
-			binder.snw(this);
+			binder.SetSource(AppContext.GetFormBinderSource());
+			binder.Apply(this);
 		}
 	}
 
 	public DialogResult ShowExport(Form form, Stream file) {
 		outputStream = file;
-		Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491453744), Text);
-		btnOK.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424859), btnOK.Text);
+		Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491453744), Text);
+		btnOK.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), btnOK.Text);
 		return ShowDialog(form);
 	}
 
@@ -141,8 +141,8 @@ public sealed class GridExportDialog : Form {
 	}
 
 	private void OnCurrentPositionClick(object sender, EventArgs e) {
-		numCenterX.Value = Convert.ToDecimal(AppSettings.xvr().zph(AppSettings.xuw()));
-		numCenterY.Value = Convert.ToDecimal(AppSettings.xvr().zpj(AppSettings.xuw()));
+		numCenterX.Value = Convert.ToDecimal(AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()));
+		numCenterY.Value = Convert.ToDecimal(AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()));
 	}
 
 	protected override void Dispose(bool disposing) {

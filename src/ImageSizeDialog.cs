@@ -75,10 +75,10 @@ public sealed class ImageSizeDialog : Form {
 
     public ImageSizeDialog() {
         this.InitializeComponent();
-        if (AppContext.vky()) {
+        if (AppContext.IsLocalizationEnabled()) {
             FormBinder bv = new FormBinder();
-            bv.snu(AppContext.zhj());
-            bv.snw(this);
+            bv.SetSource(AppContext.GetFormBinderSource());
+            bv.Apply(this);
         }
     }
 
@@ -490,7 +490,7 @@ public sealed class ImageSizeDialog : Form {
     /// fails.
     /// </summary>
     public DialogResult ShowImageDialog(Form owner, string path) {
-        this.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "GridDlg", this.Text);
+        this.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "GridDlg", this.Text);
         if (File.Exists(path)) {
             try {
                 // Stored before the image is opened, so GetLoadedPath returns this path even after
@@ -504,15 +504,15 @@ public sealed class ImageSizeDialog : Form {
                     // gives 2.00 in.
                     VALUE v = new VALUE((double)(bitmap.Width / bitmap.HorizontalResolution), AxisMapper.UNITS.Inches);
                     VALUE v2 = new VALUE((double)(bitmap.Height / bitmap.VerticalResolution), AxisMapper.UNITS.Inches);
-                    this.physicalWidthLabel.Text = v.ToVALUE(AppSettings.xuw()).Number.ToString("0.00", CultureInfo.InvariantCulture) + ((AppSettings.xuw() == AxisMapper.UNITS.Inches) ? " in" : " mm");
-                    this.physicalHeightLabel.Text = v2.ToVALUE(AppSettings.xuw()).Number.ToString("0.00", CultureInfo.InvariantCulture) + ((AppSettings.xuw() == AxisMapper.UNITS.Inches) ? " in" : " mm");
+                    this.physicalWidthLabel.Text = v.ToVALUE(AppSettings.GetDisplayUnits()).Number.ToString("0.00", CultureInfo.InvariantCulture) + ((AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) ? " in" : " mm");
+                    this.physicalHeightLabel.Text = v2.ToVALUE(AppSettings.GetDisplayUnits()).Number.ToString("0.00", CultureInfo.InvariantCulture) + ((AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) ? " in" : " mm");
                     // NumericUpDown rejects values outside 0.1 to 10000, so a very small or very
                     // large image throws here and the dialog aborts.
-                    this.widthInput.Value = (decimal)v.ToVALUE(AppSettings.xuw()).Number;
-                    this.heightInput.Value = (decimal)v2.ToVALUE(AppSettings.xuw()).Number;
+                    this.widthInput.Value = (decimal)v.ToVALUE(AppSettings.GetDisplayUnits()).Number;
+                    this.heightInput.Value = (decimal)v2.ToVALUE(AppSettings.GetDisplayUnits()).Number;
                     // The inch defaults are 0.2 gap, 0.1 offset and 0.05 border; the millimetre
                     // defaults are 5, 2.5 and 1.
-                    if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+                    if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
                         this.gapInput.Value = new decimal(2, 0, 0, false, 1);
                         this.offsetInput.Value = new decimal(1, 0, 0, false, 1);
                         this.borderInput.Value = new decimal(5, 0, 0, false, 2);
@@ -532,15 +532,15 @@ public sealed class ImageSizeDialog : Form {
         } else {
             return DialogResult.Abort;
         }
-        this.label1.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "label1", this.label1.Text);
-        this.label6.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "label6", this.label6.Text);
-        this.label7.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "label7", this.label7.Text);
-        this.label2.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "label2", this.label2.Text);
-        this.label9.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "label9", this.label9.Text);
-        this.keepRatioCheckBox.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "checkBox1", this.keepRatioCheckBox.Text);
-        this.label8.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "label8", this.label8.Text);
-        this.okButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "OKButton", this.okButton.Text);
-        this.cancelButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "cancelButton", this.cancelButton.Text);
+        this.label1.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "label1", this.label1.Text);
+        this.label6.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "label6", this.label6.Text);
+        this.label7.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "label7", this.label7.Text);
+        this.label2.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "label2", this.label2.Text);
+        this.label9.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "label9", this.label9.Text);
+        this.keepRatioCheckBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "checkBox1", this.keepRatioCheckBox.Text);
+        this.label8.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "label8", this.label8.Text);
+        this.okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "OKButton", this.okButton.Text);
+        this.cancelButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "cancelButton", this.cancelButton.Text);
         // Keeps the dialog above other windows while it is open.
         this.TopMost = true;
         return base.ShowDialog(owner);
@@ -555,23 +555,23 @@ public sealed class ImageSizeDialog : Form {
     /// current setting, not the one used while the dialog was shown.
     /// </summary>
     public VALUE GetWidth() {
-        return VALUE.FromDecimal(this.widthInput.Value, AppSettings.xuw());
+        return VALUE.FromDecimal(this.widthInput.Value, AppSettings.GetDisplayUnits());
     }
 
     public VALUE GetHeight() {
-        return VALUE.FromDecimal(this.heightInput.Value, AppSettings.xuw());
+        return VALUE.FromDecimal(this.heightInput.Value, AppSettings.GetDisplayUnits());
     }
 
     public VALUE GetGap() {
-        return VALUE.FromDecimal(this.gapInput.Value, AppSettings.xuw());
+        return VALUE.FromDecimal(this.gapInput.Value, AppSettings.GetDisplayUnits());
     }
 
     public VALUE GetOffset() {
-        return VALUE.FromDecimal(this.offsetInput.Value, AppSettings.xuw());
+        return VALUE.FromDecimal(this.offsetInput.Value, AppSettings.GetDisplayUnits());
     }
 
     public VALUE GetBorder() {
-        return VALUE.FromDecimal(this.borderInput.Value, AppSettings.xuw());
+        return VALUE.FromDecimal(this.borderInput.Value, AppSettings.GetDisplayUnits());
     }
 
     public bool GetKeepRatio() {

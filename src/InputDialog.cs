@@ -8,11 +8,11 @@ public sealed class InputDialog : Form
 	public InputDialog()
 	{
 		this.InitializeComponent();
-		if (AppContext.vky())
+		if (AppContext.IsLocalizationEnabled())
 		{
 			FormBinder binder = new FormBinder();
-			binder.snu(AppContext.zhj());
-			binder.snw(this);
+			binder.SetSource(AppContext.GetFormBinderSource());
+			binder.Apply(this);
 		}
 	}
 
@@ -151,13 +151,13 @@ public sealed class InputDialog : Form
 		this.existingValue = existingValue;
 		// Each caption is looked up by the control's name, with its current text passed as the
 		// fallback.
-		this.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491443750), this.Text);
-		this.inputLabel.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491443875), this.inputLabel.Text);
-		this.existingValueLabel.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491444714), this.existingValueLabel.Text);
-		this.showExistingRadioButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491444606), this.showExistingRadioButton.Text);
-		this.clearExistingRadioButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491443741), this.clearExistingRadioButton.Text);
-		this.okButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
-		this.cancelButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424824), this.cancelButton.Text);
+		this.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491443750), this.Text);
+		this.inputLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491443875), this.inputLabel.Text);
+		this.existingValueLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491444714), this.existingValueLabel.Text);
+		this.showExistingRadioButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491444606), this.showExistingRadioButton.Text);
+		this.clearExistingRadioButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491443741), this.clearExistingRadioButton.Text);
+		this.okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
+		this.cancelButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424824), this.cancelButton.Text);
 		// A zero limit gets its own hint text, so zero is never shown as a numeric limit.
 		if (limit == 0)
 		{

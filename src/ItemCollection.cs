@@ -10,5 +10,4 @@ public class ItemCollection<T> : List<T>
         Add(item);
     }
 
-    public void itt(T item) { Append(item); }
 }

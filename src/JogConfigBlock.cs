@@ -15,35 +15,35 @@ public sealed class JogConfigBlock : Command
 
         // Joystick:
         byte jog = 0;
-        if (AppSettings.joy().JogDisable) jog |= (0x01);
-        if (AppSettings.joy().JogDecelerate) jog |= (0x02);
-        if (AppSettings.joy().ExtPinEnabled) jog |= (0x04);
-        if (AppSettings.joy().ExtPinInvert) jog |= (0x08);
-        if (AppSettings.joy().ExtPinIsEStop) jog |= (0x10);
-        if (AppSettings.joy().ExtPinIsPause) jog |= (0x20);
-        if (AppSettings.joy().ExtPinTriggerOnly) jog |= (0x40);
-        if (AppSettings.joy().JogSwap) jog |= (0x80);
+        if (AppSettings.GetSettings().JogDisable) jog |= (0x01);
+        if (AppSettings.GetSettings().JogDecelerate) jog |= (0x02);
+        if (AppSettings.GetSettings().ExtPinEnabled) jog |= (0x04);
+        if (AppSettings.GetSettings().ExtPinInvert) jog |= (0x08);
+        if (AppSettings.GetSettings().ExtPinIsEStop) jog |= (0x10);
+        if (AppSettings.GetSettings().ExtPinIsPause) jog |= (0x20);
+        if (AppSettings.GetSettings().ExtPinTriggerOnly) jog |= (0x40);
+        if (AppSettings.GetSettings().JogSwap) jog |= (0x80);
         // The jog flags are written at 0x05. The per-axis values start at 0x06.
         Command.SetUShortLi(ref dataBytes, 0x05, jog);
 
         // Common Settings:
         byte direct = 0;
-        if (AppSettings.joy().JogReverse12) direct |= (0x01);
-        if (AppSettings.joy().JogReverse34) direct |= (0x02);
-        if (AppSettings.joy().OutputsOffOnStop) direct |= (0x04);
+        if (AppSettings.GetSettings().JogReverse12) direct |= (0x01);
+        if (AppSettings.GetSettings().JogReverse34) direct |= (0x02);
+        if (AppSettings.GetSettings().OutputsOffOnStop) direct |= (0x04);
         // Written at 0x2e, a two-byte write, while the outs field starts at 0x2f. The later write
         // to 0x2f overwrites the second byte.
         Command.SetUShortLi(ref dataBytes, 0x2e, direct);
 
         // Axis Steps-Per-Unit, Accleration, Initial Speed:
 
-        AxisMotion step_spd_unts = AppSettings.joy().AxisStepsPerUnit;
+        AxisMotion step_spd_unts = AppSettings.GetSettings().AxisStepsPerUnit;
         step_spd_unts = step_spd_unts.WithUnits(UNITS.Millimeters);
 
-        AxisMotion accel = AppSettings.joy().AxisAcceleration;
+        AxisMotion accel = AppSettings.GetSettings().AxisAcceleration;
         accel = accel.WithUnits(UNITS.Millimeters);
 
-        AxisMotion initSpeed = AppSettings.joy().AxisInitSpeed;
+        AxisMotion initSpeed = AppSettings.GetSettings().AxisInitSpeed;
         // The initial speed is divided by 60, for example 600 mm/min becomes 10 mm/s.
         AxisMotion initSpeedPerSecond = initSpeed.WithUnits(UNITS.Millimeters) / 60D;
 
@@ -74,7 +74,7 @@ public sealed class JogConfigBlock : Command
 
         // always stepped by a whole distance
         UInt32 jogInit = MotionMath.GetJogInitAr((int)Math.Round((double)step_spd_unts.HwAxisToValue(HWAxis.A)),
-                            AppSettings.joy().JogMaxSpeed.ToVALUE(UNITS.Millimeters).Number / 60D, AppSettings.GetJogResolution());
+                            AppSettings.GetSettings().JogMaxSpeed.ToVALUE(UNITS.Millimeters).Number / 60D, AppSettings.GetJogResolution());
         // limit the jog accelaration to 10x smaller of the jog distance
         if (jogInit > fA)
             jogInit = fA / 10;
@@ -84,60 +84,60 @@ public sealed class JogConfigBlock : Command
 
         // HK_Inputs:
         UInt16 outs = 0;
-        if (AppSettings.joy().Out1Invert) outs |= (0x01);
-        if (AppSettings.joy().Out2Invert) outs |= (0x02);
-        if (AppSettings.joy().Out3Invert) outs |= (0x04);
-        if (AppSettings.joy().Out4Invert) outs |= (0x08);
-        if (AppSettings.joy().Out5Invert) outs |= (0x10);
-        if (AppSettings.joy().Out6Invert) outs |= (0x20);
-        if (AppSettings.joy().Out7Invert) outs |= (0x40);
-        if (AppSettings.joy().OutMotorEnableInvert) outs |= (0x80);
+        if (AppSettings.GetSettings().Out1Invert) outs |= (0x01);
+        if (AppSettings.GetSettings().Out2Invert) outs |= (0x02);
+        if (AppSettings.GetSettings().Out3Invert) outs |= (0x04);
+        if (AppSettings.GetSettings().Out4Invert) outs |= (0x08);
+        if (AppSettings.GetSettings().Out5Invert) outs |= (0x10);
+        if (AppSettings.GetSettings().Out6Invert) outs |= (0x20);
+        if (AppSettings.GetSettings().Out7Invert) outs |= (0x40);
+        if (AppSettings.GetSettings().OutMotorEnableInvert) outs |= (0x80);
         // From 0x2f on, every field is two bytes at odd offsets, packed back to back up to 0x3b.
         Command.SetUShortLi(ref dataBytes, 0x2f, outs);
 
         // The invert masks are cast to UInt16, so only the low 16 bits reach the board.
-        UInt16 num = (UInt16)AppSettings.joy().InputKeysInvert;
+        UInt16 num = (UInt16)AppSettings.GetSettings().InputKeysInvert;
         Command.SetUShortLi(ref dataBytes, 0x31, num);
 
-        num = (UInt16)AppSettings.joy().CtrlKeysInvert;
+        num = (UInt16)AppSettings.GetSettings().CtrlKeysInvert;
         Command.SetUShortLi(ref dataBytes, 0x33, num);
 
-        num = (UInt16)AppSettings.joy().LimitKeysInvert;
+        num = (UInt16)AppSettings.GetSettings().LimitKeysInvert;
         // Bit 15 holds the shift flag, so the LimitKeysInvert mask has to stay within bits 0 to
         // 14.
-        if (AppSettings.joy().LimitKeysInvertShift) num |= (0x8000);
+        if (AppSettings.GetSettings().LimitKeysInvertShift) num |= (0x8000);
         Command.SetUShortLi(ref dataBytes, 0x35, num);
 
-        num = (UInt16)AppSettings.joy().JogKeysInvert;
-        if (AppSettings.joy().JogKeysInvertShift) num |= (0x8000);
+        num = (UInt16)AppSettings.GetSettings().JogKeysInvert;
+        if (AppSettings.GetSettings().JogKeysInvertShift) num |= (0x8000);
         Command.SetUShortLi(ref dataBytes, 0x37, num);
 
         // Axis Reverse Keep bits:
         UInt16 axesRK = 0;
         // A bit is set here when the axis reverse value is zero. This is the opposite of the
         // invert bits below, which are set on nonzero.
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.A) == 0d) axesRK |= (0x0001);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.B) == 0d) axesRK |= (0x0002);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.C) == 0d) axesRK |= (0x0004);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.D) == 0d) axesRK |= (0x0008);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.E) == 0d) axesRK |= (0x0010);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.F) == 0d) axesRK |= (0x0020);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.G) == 0d) axesRK |= (0x0040);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.H) == 0d) axesRK |= (0x0080);
-        if ((double)AppSettings.joy().AxisReverse.HwAxisToValue(HWAxis.I) == 0d) axesRK |= (0x0100);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.A) == 0d) axesRK |= (0x0001);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.B) == 0d) axesRK |= (0x0002);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.C) == 0d) axesRK |= (0x0004);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.D) == 0d) axesRK |= (0x0008);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.E) == 0d) axesRK |= (0x0010);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.F) == 0d) axesRK |= (0x0020);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.G) == 0d) axesRK |= (0x0040);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.H) == 0d) axesRK |= (0x0080);
+        if ((double)AppSettings.GetSettings().AxisReverse.HwAxisToValue(HWAxis.I) == 0d) axesRK |= (0x0100);
         Command.SetUShortLi(ref dataBytes, 0x39, axesRK);
 
         // Axis Invert Keep bits:
         UInt16 axesIK = 0;
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.A) != 0d) axesIK |= (0x0001);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.B) != 0d) axesIK |= (0x0002);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.C) != 0d) axesIK |= (0x0004);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.D) != 0d) axesIK |= (0x0008);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.E) != 0d) axesIK |= (0x0010);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.F) != 0d) axesIK |= (0x0020);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.G) != 0d) axesIK |= (0x0040);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.H) != 0d) axesIK |= (0x0080);
-        if ((double)AppSettings.joy().AxisInvert.HwAxisToValue(HWAxis.I) != 0d) axesIK |= (0x0100);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.A) != 0d) axesIK |= (0x0001);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.B) != 0d) axesIK |= (0x0002);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.C) != 0d) axesIK |= (0x0004);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.D) != 0d) axesIK |= (0x0008);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.E) != 0d) axesIK |= (0x0010);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.F) != 0d) axesIK |= (0x0020);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.G) != 0d) axesIK |= (0x0040);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.H) != 0d) axesIK |= (0x0080);
+        if ((double)AppSettings.GetSettings().AxisInvert.HwAxisToValue(HWAxis.I) != 0d) axesIK |= (0x0100);
         // Nine axis bits occupy 0x0001 to 0x0100, in the same axis order as the reverse mask.
         Command.SetUShortLi(ref dataBytes, 0x3b, axesIK);
 

@@ -33,7 +33,7 @@ public sealed class LabelShape : DrawableEntity
         int code;
         string val;
         // Same reading loop as for the ellipse, ending at the next code 0.
-        bool ok = Document.mqi(dxfReader, out code, out val);
+        bool ok = Document.ReadPair(dxfReader, out code, out val);
 
         while (ok && code != 0)
         {
@@ -42,7 +42,7 @@ public sealed class LabelShape : DrawableEntity
 
             // Get next
             dxfReader.SavePosition();
-            ok = Document.mqi(dxfReader, out code, out val);
+            ok = Document.ReadPair(dxfReader, out code, out val);
         }
 
         // Return new object
@@ -122,13 +122,13 @@ public sealed class LabelShape : DrawableEntity
         // Do start things
         base.WriteDxf(dxfWriter);
 
-        Document.mqi(dxfWriter, 2, Text);
-        Document.mqi(dxfWriter, 10, Origin.X);
-        Document.mqi(dxfWriter, 20, Origin.Y);
-        Document.mqi(dxfWriter, 30, Origin.Z);
-        Document.mqi(dxfWriter, 41, Extent.X);
-        Document.mqi(dxfWriter, 42, Extent.Y);
-        Document.mqi(dxfWriter, 43, Extent.Z);
-        Document.mqi(dxfWriter, 50, Rotation);
+        Document.WritePair(dxfWriter, 2, Text);
+        Document.WritePair(dxfWriter, 10, Origin.X);
+        Document.WritePair(dxfWriter, 20, Origin.Y);
+        Document.WritePair(dxfWriter, 30, Origin.Z);
+        Document.WritePair(dxfWriter, 41, Extent.X);
+        Document.WritePair(dxfWriter, 42, Extent.Y);
+        Document.WritePair(dxfWriter, 43, Extent.Z);
+        Document.WritePair(dxfWriter, 50, Rotation);
     }
 }

@@ -64,7 +64,7 @@ public sealed class LineDocument : List<LineEntry>
             {
                 foreach (LineEntry bl in this)
                 {
-                    stream.WriteLine(bl.xra());
+                    stream.WriteLine(bl.GetText());
                 }
             }
             finally { stream.Close(); }

@@ -50,9 +50,6 @@ public sealed class LineEntry
         return HasMove;
     }
 
-    public int iev() { return GetNumber(); }
-    public string xra() { return GetText(); }
-    public bool iew() { return IsFlagged(); }
     public bool xrb() { return IsLast; }
     public bool ifa() { return FlagS; }
     public bool iey() { return FlagD; }

@@ -39,12 +39,8 @@ public class LinearMove : StateBase
 
     public int lbr { get { return vertexStart; } set { vertexStart = value; } }
     public int lbs { get { return vertexCount; } set { vertexCount = value; } }
-    public AxisMapper.AxisMotion xzq() { return GetStartPosition(); }
-    public AxisMapper.AxisMotion xzt() { return GetEndPosition(); }
     public AxisMapper.AxisMotion GetStartPoint() { return GetStartPosition(); }
     public AxisMapper.AxisMotion GetEndPoint() { return GetEndPosition(); }
-    public VALUE lcm() { return GetTravel(); }
-    public double xzo() { return GetFeedRate(); }
 
     public VALUE GetTravel()
     {

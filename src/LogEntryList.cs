@@ -27,7 +27,7 @@ public sealed class LogEntryList : List<LogEntry>
 		foreach (LogEntry item in this)
 		{
 			str.Append(item.GetMessage());
-			if (AppContext.vkv())
+			if (AppContext.IsDebug())
 			{
 				str.AppendLine(" (" + item.GetLabel() + ')');
 			}

@@ -25,11 +25,11 @@ public sealed class LogForm : Form
 	{
 		InitializeComponent();
 
-		if (AppContext.vky())
+		if (AppContext.IsLocalizationEnabled())
 		{
 			FormBinder theme = new FormBinder();
-			theme.snu(AppContext.zhj());
-			theme.snw(this);
+			theme.SetSource(AppContext.GetFormBinderSource());
+			theme.Apply(this);
 		}
 	}
 
@@ -126,7 +126,7 @@ public sealed class LogForm : Form
 		str += "USB: ";
 		if (AppSettings.xvc() > DateTime.MinValue)
 		{
-			str += " " + AppSettings.xve().ToString() + " " + AppSettings.xvd().ToString().ToUpper();
+			str += " " + AppSettings.xve().ToString() + " " + AppSettings.GetControlType().ToString().ToUpper();
 		}
 		str += Environment.NewLine;
 
@@ -142,11 +142,11 @@ public sealed class LogForm : Form
 		str += "nCONSTRUCTION: " + MachineKeyCodec.QueryWmiProperty(Appz.SlashOption, Appz.ToolPath) + Environment.NewLine;
 		str += "nCONSTRUCTIONHelp: " + MachineKeyCodec.QueryWmiProperty(Appz.SlashOption, Appz.PlugPath) + " (" + MachineKeyCodec.QueryWmiProperty(Appz.SlashOption, Appz.PlugHelpPath) + ")" + Environment.NewLine;
 
-		str += "nBuildVer: " + AppContext.zgz().pej.ToString() + " nControlVer: " + AppContext.zgz().pek.ToString();
+		str += "nBuildVer: " + AppContext.GetMainForm().pej.ToString() + " nControlVer: " + AppContext.GetMainForm().pek.ToString();
 
-		if (AppContext.zgz().pei.qsd != null)
+		if (AppContext.GetMainForm().pei.qsd != null)
 		{
-			str += " (nEditVer: " + AppContext.zgz().pei.qsd.zgf().ToString() + " nControlData: " + AppContext.zgz().pei.qsd.zgi().ToString() + ")";
+			str += " (nEditVer: " + AppContext.GetMainForm().pei.qsd.GetGlVersion().ToString() + " nControlData: " + AppContext.GetMainForm().pei.qsd.IsVboSupported().ToString() + ")";
 		}
 
 		str += Environment.NewLine;
@@ -160,8 +160,8 @@ public sealed class LogForm : Form
 	{
 		// X is the difference of two readings. For example, 1200 and 200 give X:1200 A:1200 if joz
 		// returns 0, or X:1000 when it returns 200.
-		int x = AppSettings.xuz() - AppSettings.joz();
-		int y = AppSettings.xuz();
+		int x = AppSettings.GetBufferSize() - AppSettings.GetBufferFree();
+		int y = AppSettings.GetBufferSize();
 		int z = AppSettings.jpb();
 		string str = "Position: X:" + x.ToString() + " A:" + y.ToString() + " B:" + z.ToString();
 
@@ -172,17 +172,17 @@ public sealed class LogForm : Form
 		// as "1.500".
 		str += " C:" + String.Format(CultureInfo.InvariantCulture, "{0:0.000}", AppSettings.xvl()) + " D:" + w1.ToString();
 		CncMachine.VALUE value = AppSettings.xvk();
-		str += " Z-Speed: " + String.Format(CultureInfo.InvariantCulture, "{0:0.000}", value.ToVALUE(AppSettings.xuw()).Number);
+		str += " Z-Speed: " + String.Format(CultureInfo.InvariantCulture, "{0:0.000}", value.ToVALUE(AppSettings.GetDisplayUnits()).Number);
 
 		str += " Sp.H:" + AppSettings.xvm().ToString() + " P:" + AppSettings.xvn().ToString();
 		str += " Cmp:" + AppSettings.xvt().ToString("X8") + (AppSettings.xvx() ? " *" : String.Empty);
 		str += " SP-Cmp:" + AppSettings.xwb().ToString("X8") + (AppSettings.xxb() ? " *" : String.Empty);
 		str += " BS:" + AppSettings.xwk().ToString("X4");
 
-		str += " Time:" + AppSettings.xvc().ToString("u") + " " + AppSettings.xvb().ToString();
+		str += " Time:" + AppSettings.xvc().ToString("u") + " " + AppSettings.GetDeviceMode().ToString();
 
 		str += " CPU:" + AppSettings.jpc().ToString() + "(" + AppSettings.jpd().ToString();
-		str += " ZW:" + AppSettings.xvr().ToString();
+		str += " ZW:" + AppSettings.GetMachinePosition().ToString();
 
 		AppendMessage(str);
 	}

@@ -17,20 +17,20 @@ public sealed class MachineConfigBlock : Command
 
         // Common Settings:
         byte settings = 0;
-        if (AppSettings.joy().OutMotorEnable_Output) settings |= (0x01);
-        if (AppSettings.joy().ToolSensor_Enabled) settings |= (0x02);
+        if (AppSettings.GetSettings().OutMotorEnable_Output) settings |= (0x01);
+        if (AppSettings.GetSettings().ToolSensor_Enabled) settings |= (0x02);
         // Both 0x02 and 0x04 are set by ToolSensor_Enabled, so the two bits are always equal.
-        if (AppSettings.joy().ToolSensor_Enabled) settings |= (0x04);
-        if (AppSettings.joy().LimitKeysSingleInput) settings |= (0x08);
-        if (AppSettings.joy().PauseDecelerate) settings |= (0x10);
-        if (AppSettings.joy().DoReadWritePosition) settings |= (0x20);
-        if (AppSettings.joy().LimitKeysSingleInputShift) settings |= (0x40);
-        if (AppSettings.joy().StopDecelerate) settings |= (0x80);
+        if (AppSettings.GetSettings().ToolSensor_Enabled) settings |= (0x04);
+        if (AppSettings.GetSettings().LimitKeysSingleInput) settings |= (0x08);
+        if (AppSettings.GetSettings().PauseDecelerate) settings |= (0x10);
+        if (AppSettings.GetSettings().DoReadWritePosition) settings |= (0x20);
+        if (AppSettings.GetSettings().LimitKeysSingleInputShift) settings |= (0x40);
+        if (AppSettings.GetSettings().StopDecelerate) settings |= (0x80);
         // The flags byte is written with SetUShortLi at 0x05, so the next field begins at 0x06.
         Command.SetUShortLi(ref dataBytes, 0x05, settings);
 
         // Axis Steps, Backlashes:
-        AxisMotion steps = AxisMotion.Round(AppSettings.joy().AxisStepsPerUnit).WithUnits(UNITS.Millimeters);
+        AxisMotion steps = AxisMotion.Round(AppSettings.GetSettings().AxisStepsPerUnit).WithUnits(UNITS.Millimeters);
 
         // Each step count takes four bytes (0x06, 0x0A, ... 0x26). The values are rounded first,
         // so the int cast drops no fraction.
@@ -46,7 +46,7 @@ public sealed class MachineConfigBlock : Command
 
         // The backlash in steps is |steps per unit| times the backlash distance. For example, 200
         // steps/mm times 0.05 mm gives 10 steps.
-        AxisMotion backlash = AxisMotion.Round(AxisMotion.AbsoluteValue(AppSettings.joy().AxisStepsPerUnit) * AppSettings.joy().AxisBacklash).WithUnits(UNITS.Millimeters);
+        AxisMotion backlash = AxisMotion.Round(AxisMotion.AbsoluteValue(AppSettings.GetSettings().AxisStepsPerUnit) * AppSettings.GetSettings().AxisBacklash).WithUnits(UNITS.Millimeters);
 
         // Each value is forced non-negative and stored in two bytes (0x2a to 0x3a). A value above
         // 65535 does not fit in a UInt16.

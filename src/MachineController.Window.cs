@@ -202,5 +202,4 @@ internal sealed partial class MachineController
     public int GetLinesActual() { return AppContext.GetLines().Count; }
 
     /// <summary>Debug status figure: commands waiting to be sent.</summary>
-    public int twc() { return GetQueuedCount(); }
 }

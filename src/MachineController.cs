@@ -71,9 +71,6 @@ internal sealed partial class MachineController
     public void Submit(Command command) { Send(command); }
     public void Execute(Command command) { Send(command); }
     public void Enqueue(Command command) { Send(command); }
-    public void jst(Command command) { Send(command); }
-    public void jsu(Command command) { Send(command); }
-    public void jss(CommandBase command) { Send(command); }
 
     public void Execute(List<Command> commands)
     {
@@ -105,7 +102,6 @@ internal sealed partial class MachineController
 
     public int PendingCount() { return GetQueuedCount(); }
     public int GetQueueLength() { return GetQueuedCount(); }
-    public int xxx() { return GetQueuedCount(); }
 
     public void ClearPending()
     {
@@ -159,7 +155,6 @@ internal sealed partial class MachineController
     }
 
     public void Refresh(int milliseconds) { Wait(milliseconds); }
-    public void jsr(int milliseconds) { Wait(milliseconds); }
 
     public bool Connect()
     {
@@ -223,7 +218,6 @@ internal sealed partial class MachineController
     }
 
     public void Reset(bool queued, bool emergency) { Halt(queued, emergency); }
-    public void jsr(bool queued, bool emergency) { Halt(queued, emergency); }
 
     public void Reset()
     {
@@ -249,7 +243,6 @@ internal sealed partial class MachineController
         Send(block);
     }
 
-    public void xxw() { SendSettings(); }
 
     /// <summary>Sends the settings; a full start also drops pending commands and resets the board first.</summary>
     public void Initialize(bool full)
@@ -259,8 +252,6 @@ internal sealed partial class MachineController
         SendSettings();
     }
 
-    public void xyd(bool full) { Initialize(full); }
-    public void jss(bool full) { Initialize(full); }
 
     /// <summary>Writes the board setup (control type, board type, serial, enable) into its EEPROM.</summary>
     public void WriteSetup(ControlType controlType, ProbeMode boardType, ushort serial, bool enabled)
@@ -268,7 +259,6 @@ internal sealed partial class MachineController
         Send(new ConfigBlock(controlType, boardType, serial, enabled));
     }
 
-    public void jsr(ControlType controlType, ProbeMode boardType, ushort serial, bool enabled) { WriteSetup(controlType, boardType, serial, enabled); }
 
     /// <summary>The machine position of a target: transformed when asked, then shifted by the offset.</summary>
     public AxisMotion ComputeMachinePosition(AxisMotion target, AxisMotion offset, bool transform)

@@ -47,8 +47,4 @@ public sealed partial class MachineSetup
 		return AppSettings.GetToolNumber();
 	}
 
-	public void izp(AxisMapper.AxisMotion position) { SetRefPoint1(position); }
-	public void izq(AxisMapper.AxisMotion position) { SetRefPoint2(position); }
-	public AxisMapper.AxisMotion xui(int index) { return GetWorkOffset(index); }
-	public int xue() { return GetToolNumber(); }
 }

@@ -18,7 +18,7 @@ public sealed partial class MainForm : Form
         // Tag is set in RetrieveVirtualItem only for rows that have a LineEntry. Rows without one
         // are drawn as plain lines.
         bool isLastLine = e.Item.Tag is LineEntry && ((LineEntry)e.Item.Tag).xrb();
-        bool isError = e.Item.Tag is LineEntry && ((LineEntry)e.Item.Tag).iew();
+        bool isError = e.Item.Tag is LineEntry && ((LineEntry)e.Item.Tag).IsFlagged();
         Color backClr = Color.White;
 
         if (isLastLine)
@@ -30,7 +30,7 @@ public sealed partial class MainForm : Form
         {
             // The selection tint is applied after the last-line colour, so a selected last line
             // still looks different from a selected ordinary line.
-            backClr = ColorUtil.uut(backClr, 0.8);
+            backClr = ColorUtil.ChangeColorBrightness(backClr, 0.8);
         }
 
         using (SolidBrush br = new SolidBrush(backClr))
@@ -79,9 +79,9 @@ public sealed partial class MainForm : Form
                 {
                     Color c = Color.Gray;
 
-                    if (AppSettings.joy().ColorGCodeEnabled)
+                    if (AppSettings.GetSettings().ColorGCodeEnabled)
                     {
-                        c = Color.FromArgb(AppSettings.joy().ColorGCodeLineNo);
+                        c = Color.FromArgb(AppSettings.GetSettings().ColorGCodeLineNo);
                     }
 
                     using (SolidBrush br = new SolidBrush(c))
@@ -108,7 +108,7 @@ public sealed partial class MainForm : Form
                     format.FormatFlags = StringFormatFlags.NoWrap;
                     format.Alignment = StringAlignment.Near;
 
-                    if (AppSettings.joy().ColorGCodeEnabled)
+                    if (AppSettings.GetSettings().ColorGCodeEnabled)
                     {
                         // The text is drawn in runs. Each time a new word starts, the text
                         // collected so far is drawn in the previous colour and rect is advanced by
@@ -118,7 +118,7 @@ public sealed partial class MainForm : Form
                         string word = e.SubItem.Text;
                         string prefix = string.Empty;
                         bool hasPrefix = false;
-                        Color pc = Color.FromArgb(AppSettings.joy().ColorGCodeOther);
+                        Color pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOther);
                         Color prevColor = pc;
                         bool hasOtherPrefix = false;
                         bool hasJKIPrefix = false;
@@ -135,7 +135,7 @@ public sealed partial class MainForm : Form
                                 if (word[i] == '(' || word[i] == ';' || word[i] == '/' || word[i] == '[')
                                 {
                                     hasOtherPrefix = true;
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeComment);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeComment);
                                     prevColor = pc;
                                     hasJKIPrefix = false;
                                     hasAxisPrefix = false;
@@ -149,7 +149,7 @@ public sealed partial class MainForm : Form
                                 if (word[i] == 'O' || word[i] == 'o')
                                 {
                                     hasOtherPrefix = true;
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeOWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOWord);
                                     prevColor = pc;
                                     hasJKIPrefix = false;
                                     hasAxisPrefix = false;
@@ -162,7 +162,7 @@ public sealed partial class MainForm : Form
                                 if ('#' == word[i])
                                 {
                                     hasOtherPrefix = true;
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeNumbers);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNumbers);
                                     prevColor = pc;
                                     hasJKIPrefix = false;
                                     hasAxisPrefix = false;
@@ -173,42 +173,42 @@ public sealed partial class MainForm : Form
                             {
                                 if (word[i] == 'G' || word[i] == 'g')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeGWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeGWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
                                 }
                                 else if (word[i] == 'M' || word[i] == 'm')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeMWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeMWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
                                 }
                                 else if (word[i] == 'N' || word[i] == 'n')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeNWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
                                 }
                                 else if (word[i] == 'S' || word[i] == 's')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeSWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeSWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
                                 }
                                 else if (word[i] == 'T' || word[i] == 't')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeTWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeTWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
                                 }
                                 else if (word[i] == 'F' || word[i] == 'f')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeFWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeFWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
@@ -223,7 +223,7 @@ public sealed partial class MainForm : Form
                                         || word[i] == 'V' || word[i] == 'v'
                                         || word[i] == 'W' || word[i] == 'w')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeAxisWords);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeAxisWords);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = true;
@@ -233,7 +233,7 @@ public sealed partial class MainForm : Form
                                       || word[i] == 'K' || word[i] == 'k'
                                       || word[i] == 'R' || word[i] == 'r')
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeIJKRWord);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeIJKRWord);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = true;
@@ -245,13 +245,13 @@ public sealed partial class MainForm : Form
                                     // A number takes the number colour only right after an axis or
                                     // IJKR letter. Otherwise it keeps the letter's colour, since
                                     // hasPrefix is not set and the run continues.
-                                    if (AppSettings.joy().ColorGCodeNumbersEnabled)
+                                    if (AppSettings.GetSettings().ColorGCodeNumbersEnabled)
                                     {
                                         if (!hasJKIPrefix)
                                         {
                                             if (hasAxisPrefix)
                                             {
-                                                pc = Color.FromArgb(AppSettings.joy().ColorGCodeNumbers);
+                                                pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeNumbers);
                                                 hasPrefix = true;
                                                 hasJKIPrefix = true;
                                                 hasAxisPrefix = true;
@@ -261,7 +261,7 @@ public sealed partial class MainForm : Form
                                 }
                                 else
                                 {
-                                    pc = Color.FromArgb(AppSettings.joy().ColorGCodeOther);
+                                    pc = Color.FromArgb(AppSettings.GetSettings().ColorGCodeOther);
                                     hasJKIPrefix = false;
                                     hasPrefix = true;
                                     hasAxisPrefix = false;
@@ -347,16 +347,16 @@ public sealed partial class MainForm : Form
         long ln = 0;
         string co = null;
 
-        if (AppContext.zhf() != null)
+        if (AppContext.GetLines() != null)
         {
             // The virtual list can ask for an index beyond the current lines while data is being
             // replaced. Such rows show "0. " with empty text.
-            if (e.ItemIndex < AppContext.zhf().Count)
+            if (e.ItemIndex < AppContext.GetLines().Count)
             {
-                vi = AppContext.zhf()[e.ItemIndex];
+                vi = AppContext.GetLines()[e.ItemIndex];
 
-                ln = vi.iev();
-                co = vi.xra();
+                ln = vi.GetNumber();
+                co = vi.GetText();
             }
         }
 
@@ -377,7 +377,7 @@ public sealed partial class MainForm : Form
                 e.Item.Tag = vi;
             }
 
-            if (AppContext.vkw() && vi.ifa())
+            if (AppContext.IsDebug() && vi.ifa())
             {
                 att += "S";
             }
@@ -571,7 +571,7 @@ public sealed partial class MainForm : Form
     {
         bool bResult = false;
 
-        if (AppContext.zhg() != null)
+        if (AppContext.GetProgram() != null)
         {
 
             // The position is clamped to 0..total length before the lookup, so FindByLength never
@@ -580,9 +580,9 @@ public sealed partial class MainForm : Form
             {
                 NO = 0;
             }
-            if (NO > AppContext.zhg().GetTotalLengthAndTime())
+            if (NO > AppContext.GetProgram().GetTotalLengthAndTime())
             {
-                NO = AppContext.zhg().GetTotalLengthAndTime();
+                NO = AppContext.GetProgram().GetTotalLengthAndTime();
             }
 
             // Handlers are detached so that setting Value here does not raise ValueChanged and
@@ -601,17 +601,17 @@ public sealed partial class MainForm : Form
             this.scrollBar.Scroll += new ScrollEventHandler(this.OnScrollMoved);
             this.scrollBar.ValueChanged += new EventHandler(this.OnScrollValueChanged);
 
-            Segment3 li = AppContext.zhg().FindByLength(NO);
+            Segment3 li = AppContext.GetProgram().FindByLength(NO);
 
             if (li != null)
             {
-                if (li.lfk() != null)
+                if (li.GetLinearMove() != null)
                 {
                     // fx is the distance travelled into this segment: the position minus the value
                     // returned by GetFeedRate, which is used here as the segment's starting
                     // position along the path. For example, position 120 on a segment starting at
                     // 100 gives fx = 20.
-                    double fx = NO - (double)li.lfk().GetFeedRate();
+                    double fx = NO - (double)li.GetLinearMove().GetFeedRate();
                     AxisMapper.AxisMotion mt = default(AxisMapper.AxisMotion);
 
                     // When ldx is below 1, or fx is negative, or fx reaches the segment's travel,
@@ -620,57 +620,57 @@ public sealed partial class MainForm : Form
                     {
                         if (fx >= 0)
                         {
-                            CncMachine.VALUE len = li.lfk().GetTravel();
+                            CncMachine.VALUE len = li.GetLinearMove().GetTravel();
 
                             if (fx < (double)len.ToVALUE(AxisMapper.UNITS.Millimeters))
                             {
-                                if (li.yau() != null)
+                                if (li.GetArc() != null)
                                 {
-                                    ArcPath ia = li.yau();
+                                    ArcPath ia = li.GetArc();
 
-                                    CncMachine.VALUE rd = li.lfk().GetTravel();
+                                    CncMachine.VALUE rd = li.GetLinearMove().GetTravel();
 
                                     // The fraction passed to the arc is fx divided by the travel
                                     // in millimetres, so 20 mm into a 40 mm arc gives 0.5. The
                                     // signed sweep is the direction sign times the sweep.
-                                    mt = PointCollection.ComputeArcPoint(ia, fx / (double)(rd.ToVALUE(AxisMapper.UNITS.Millimeters)), true, true, true, Math.Sign(li.yau().Direction()) * li.yau().Sweep(), (double)(li.yau().EndW() - li.yau().StartW()), li.lfk().GetEndPosition() - li.lfk().GetStartPosition());
+                                    mt = PointCollection.ComputeArcPoint(ia, fx / (double)(rd.ToVALUE(AxisMapper.UNITS.Millimeters)), true, true, true, Math.Sign(li.GetArc().Direction()) * li.GetArc().Sweep(), (double)(li.GetArc().EndW() - li.GetArc().StartW()), li.GetLinearMove().GetEndPosition() - li.GetLinearMove().GetStartPosition());
                                 }
                                 else
                                 {
                                     // A straight move is interpolated linearly: start + (end -
                                     // start) * fx / travel. With fx = 20 and travel 40 the tool
                                     // sits halfway between start and end.
-                                    mt = PointCollection.ApplyOffset(li.lfk().GetStartPosition() + (li.lfk().GetEndPosition() - li.lfk().GetStartPosition()) * ((double)(fx) / (double)(li.lfk().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters))), AppSettings.joy().AxisOffset, true, true);
+                                    mt = PointCollection.ApplyOffset(li.GetLinearMove().GetStartPosition() + (li.GetLinearMove().GetEndPosition() - li.GetLinearMove().GetStartPosition()) * ((double)(fx) / (double)(li.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters))), AppSettings.GetSettings().AxisOffset, true, true);
                                 }
                             }
                             else
                             {
-                                mt = PointCollection.ApplyOffset(li.leo, AppSettings.joy().AxisOffset, true, true);
+                                mt = PointCollection.ApplyOffset(li.leo, AppSettings.GetSettings().AxisOffset, true, true);
                             }
                         }
                         else
                         {
-                            mt = PointCollection.ApplyOffset(li.leo, AppSettings.joy().AxisOffset, true, true);
+                            mt = PointCollection.ApplyOffset(li.leo, AppSettings.GetSettings().AxisOffset, true, true);
                         }
                     }
                     else
                     {
-                        mt = PointCollection.ApplyOffset(li.leo, AppSettings.joy().AxisOffset, true, true);
+                        mt = PointCollection.ApplyOffset(li.leo, AppSettings.GetSettings().AxisOffset, true, true);
                     }
 
-                    this.MachineView.qsd.vid(false, mt, li.ley);
+                    this.MachineView.qsd.UpdateSimulationTool(false, mt, li.ley);
 
-                    if (AppSettings.joy().DisplayViewFollowTool)
+                    if (AppSettings.GetSettings().DisplayViewFollowTool)
                     {
-                        this.MachineView.qsd.zfy();
+                        this.MachineView.qsd.CenterOnTool();
                     }
 
                     // Index 10 is outside the 0..9 range that GetAxisOffsetForIndex looks up, so
                     // it selects the configured AxisOffset. Only a zero AxisOffset uses the
                     // segment's own index lep.
-                    int tno = AppSettings.joy().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? li.lep : 10;
+                    int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? li.lep : 10;
 
-                    this.MachineView.qsd.vid(this.GetAxisOffsetForIndex(tno));
+                    this.MachineView.qsd.SetPosition(this.GetAxisOffsetForIndex(tno));
 
                     // The check of each menu item follows the position in the drop-down, so item
                     // tno is checked. The loop stops at the first entry that is not a menu item,
@@ -717,7 +717,7 @@ public sealed partial class MainForm : Form
                         this.fileList.SelectedIndexChanged += new System.EventHandler(this.OnListSelectionChanged);
                     }
 
-                    this.PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Cursor Position", "カーソル位置"), li, true, mt, fx);
+                    this.PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Cursor Position", "カーソル位置"), li, true, mt, fx);
 
                     bResult = true;
                 }
@@ -728,7 +728,7 @@ public sealed partial class MainForm : Form
         // not left on screen.
         if (!bResult)
         {
-            this.MachineView.qsd.zgl();
+            this.MachineView.qsd.ClearSelection();
             this.statusLabel2.Text = string.Empty;
         }
 
@@ -749,11 +749,11 @@ public sealed partial class MainForm : Form
 
         if (indices != null)
         {
-            if (indices.Count > 0 && AppContext.zhg() != null && AppContext.zhg().Count() > 0)
+            if (indices.Count > 0 && AppContext.GetProgram() != null && AppContext.GetProgram().Count() > 0)
             {
                 bool bNegative = false;
 
-                List<Segment3> segments = AppContext.zhg().CollectMovesAtOffsets(indices, offset);
+                List<Segment3> segments = AppContext.GetProgram().CollectMovesAtOffsets(indices, offset);
 
                 if (segments.Count > 0)
                 {
@@ -768,9 +768,9 @@ public sealed partial class MainForm : Form
                     {
                         segment = segments[i];
 
-                        if (segment.lfk() != null)
+                        if (segment.GetLinearMove() != null)
                         {
-                            NO = segment.lfk().GetFeedRate() + (double)segment.lfk().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters) - 1;
+                            NO = segment.GetLinearMove().GetFeedRate() + (double)segment.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters) - 1;
                             break;
                         }
                     }
@@ -782,7 +782,7 @@ public sealed partial class MainForm : Form
                         // When no selected line has motion and the last one comes before the first
                         // line with motion, the bar goes to Minimum. Otherwise a value of 0 may
                         // stay where it is if it is out of range.
-                        if (NO == 0 && segment.ldv < AppContext.zhg().GetFirstLineNumber())
+                        if (NO == 0 && segment.ldv < AppContext.GetProgram().GetFirstLineNumber())
                         {
                             NO = this.scrollBar.Minimum;
                         }
@@ -803,18 +803,18 @@ public sealed partial class MainForm : Form
 
                     if (segment != null)
                     {
-                        AxisMapper.AxisMotion pt = PointCollection.ApplyOffset(segment.leo, AppSettings.joy().AxisOffset, true, true);
+                        AxisMapper.AxisMotion pt = PointCollection.ApplyOffset(segment.leo, AppSettings.GetSettings().AxisOffset, true, true);
 
-                        this.MachineView.qsd.vid(false, pt, segment.ley);
+                        this.MachineView.qsd.UpdateSimulationTool(false, pt, segment.ley);
 
-                        if (AppSettings.joy().DisplayViewFollowTool)
+                        if (AppSettings.GetSettings().DisplayViewFollowTool)
                         {
-                            this.MachineView.qsd.zfy();
+                            this.MachineView.qsd.CenterOnTool();
                         }
 
-                        int tno = AppSettings.joy().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? segment.lep : 10;
+                        int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? segment.lep : 10;
 
-                        this.MachineView.qsd.vid(this.GetAxisOffsetForIndex(tno));
+                        this.MachineView.qsd.SetPosition(this.GetAxisOffsetForIndex(tno));
 
                         foreach (ToolStripItem lkt in this.axisMenuItem.DropDownItems)
                         {
@@ -824,7 +824,7 @@ public sealed partial class MainForm : Form
                             ((ToolStripMenuItem)lkt).Checked = this.axisMenuItem.DropDownItems.IndexOf(lkt) == tno;
                         }
 
-                        this.PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Cursor Position", "カーソル位置"), segment, true, pt, segment.lfk() == null ? 0d : segment.lfk().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+                        this.PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Cursor Position", "カーソル位置"), segment, true, pt, segment.GetLinearMove() == null ? 0d : segment.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number);
                     }
                 }
 
@@ -838,7 +838,7 @@ public sealed partial class MainForm : Form
 
         if (!bResult)
         {
-            this.MachineView.qsd.zgl();
+            this.MachineView.qsd.ClearSelection();
             this.statusLabel2.Text = string.Empty;
         }
 
@@ -853,7 +853,7 @@ public sealed partial class MainForm : Form
     /// <param name="segments">Segment collection.</param>
     private void ShowSegments(List<Segment3> segments)
     {
-        this.MachineView.qsd.zgl();
+        this.MachineView.qsd.ClearSelection();
         this.statusLabel2.Text = string.Empty;
 
         if (segments != null && segments.Count > 0)
@@ -865,11 +865,11 @@ public sealed partial class MainForm : Form
             // removed from the drawing but still described.
             for (int i = 0; i < segments.Count; i++)
             {
-                if (segments[i].yav())
+                if (segments[i].HasMotion())
                 {
                     segment = segments[i];
 
-                    if (segments[i].ldx == 1 && !segments[i].lfm() && segments[i].lfo())
+                    if (segments[i].ldx == 1 && !segments[i].HasLength() && segments[i].IsFeed())
                     {
                         segments.RemoveAt(i);
                     }
@@ -878,12 +878,12 @@ public sealed partial class MainForm : Form
             }
 
             // The summary is only shown while both isBusy2 and vkw() hold.
-            if (this.isBusy2 && AppContext.vkw())
+            if (this.isBusy2 && AppContext.IsDebug())
             {
                 this.statusLabel2.Text = this.DescribeSegment(segment);
             }
 
-            this.MachineView.qsd.vig(new MotionPlan(segments));
+            this.MachineView.qsd.LoadSelection(new MotionPlan(segments));
 
             this.MachineView.Refresh();
         }
@@ -898,26 +898,26 @@ public sealed partial class MainForm : Form
     {
         string str = string.Empty;
 
-        if (segment.lfk() != null)
+        if (segment.GetLinearMove() != null)
         {
             str += ("P" + segment.ldu);
-            str += ("  " + segment.lfk().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number.ToString("0.000mm"));
-            if (segment.yau() != null)
+            str += ("  " + segment.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number.ToString("0.000mm"));
+            if (segment.GetArc() != null)
             {
-                str += ("(mini " + segment.yau().Radius().ToVALUE(AxisMapper.UNITS.Millimeters).Number.ToString("0.000mm)"));
+                str += ("(mini " + segment.GetArc().Radius().ToVALUE(AxisMapper.UNITS.Millimeters).Number.ToString("0.000mm)"));
             }
-            str += ("  [" + segment.lfk().GetRotationXDegrees().ToString("F2") + "]");
-            str += ("[" + segment.lfk().GetRotationYDegrees().ToString("F2") + "]");
-            str += ("S" + segment.lfk().tertiaryAxis);
-            str += ("F" + segment.lfk().primaryAxis);
-            str += ("D" + segment.lfk().secondaryAxis);
-            str += ("T" + segment.lfk().quaternaryAxis);
-            str += ("  X:" + segment.lfk().offsetC.ToString("F3"));
-            str += ("  Y:" + segment.lfk().offsetB.ToString("F3"));
-            str += ("  Z:" + segment.lfk().offsetU.ToString("F3"));
-            str += ("  OP:" + segment.lfk().GetStepCount());
-            str += ("  LI:" + segment.lfk().stepIndex);
-            str += ("  CH:" + segment.lfk().segmentIndex);
+            str += ("  [" + segment.GetLinearMove().GetRotationXDegrees().ToString("F2") + "]");
+            str += ("[" + segment.GetLinearMove().GetRotationYDegrees().ToString("F2") + "]");
+            str += ("S" + segment.GetLinearMove().tertiaryAxis);
+            str += ("F" + segment.GetLinearMove().primaryAxis);
+            str += ("D" + segment.GetLinearMove().secondaryAxis);
+            str += ("T" + segment.GetLinearMove().quaternaryAxis);
+            str += ("  X:" + segment.GetLinearMove().offsetC.ToString("F3"));
+            str += ("  Y:" + segment.GetLinearMove().offsetB.ToString("F3"));
+            str += ("  Z:" + segment.GetLinearMove().offsetU.ToString("F3"));
+            str += ("  OP:" + segment.GetLinearMove().GetStepCount());
+            str += ("  LI:" + segment.GetLinearMove().stepIndex);
+            str += ("  CH:" + segment.GetLinearMove().segmentIndex);
         }
 
         return str;
@@ -929,7 +929,7 @@ public sealed partial class MainForm : Form
     /// <param name="ln">Line number.</param>
     private void SelectSegmentAt(int ln)
     {
-        Segment3 segment = AppContext.zhg().TryGetMove(ln);
+        Segment3 segment = AppContext.GetProgram().TryGetMove(ln);
 
         if (segment != null)
         {
@@ -974,12 +974,12 @@ public sealed partial class MainForm : Form
         // Indices 0..9 are looked up through zhh(); 10 or above means the configured AxisOffset.
         if (tno <= 9)
         {
-            AxisMapper.AxisMotion xs = AppContext.zhh().xui(tno);
+            AxisMapper.AxisMotion xs = AppContext.GetMachineSetup().GetWorkOffset(tno);
             return xs.WithUnits(AxisMapper.UNITS.Millimeters);
         }
         else
         {
-            return AppSettings.joy().AxisOffset.WithUnits(AxisMapper.UNITS.Millimeters);
+            return AppSettings.GetSettings().AxisOffset.WithUnits(AxisMapper.UNITS.Millimeters);
         }
     }
 

@@ -14,7 +14,7 @@ public sealed partial class MainForm : Form {
 			int squareSize = 50;
 			// The inch size is set separately rather than converted: 2 in is about 50.8 mm, close
 			// to the 50 mm metric half-side.
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				squareSize = 2;
 			}
 			// Keep the memory stream open when the StreamWriter below closes, so the finished
@@ -48,7 +48,7 @@ public sealed partial class MainForm : Form {
 	/// </summary>
 	void WriteDoubleValues(Object sender, EventArgs e) {
 		double feed = 25;
-		if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+		if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 			// Converts a metric feed to inches: 25 / 25.4 ≈ 0.984.
 			feed /= 25.4;
 		}
@@ -81,7 +81,7 @@ public sealed partial class MainForm : Form {
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			int squareSize = 10;
 			int size;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				size = 1; // inch movement
 			} else {
 				size = squareSize;
@@ -156,7 +156,7 @@ public sealed partial class MainForm : Form {
 			int squareSize = -25;
 			int moveSize = -50;
 			int arrowSize = 50;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				arrowSize = 2;
 			}
 			writer.SetCloseBase(false);
@@ -197,7 +197,7 @@ public sealed partial class MainForm : Form {
 			int x = 0, y = 0;
 			int step = 30;
 			int amplitude = 3;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				step = 1;
 			}
 			writer.SetCloseBase(false);
@@ -229,7 +229,7 @@ public sealed partial class MainForm : Form {
 		System.IO.MemoryStream fs = new System.IO.MemoryStream();
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			int length = 100;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				length = 4;
 			}
 			writer.SetCloseBase(false);
@@ -258,7 +258,7 @@ public sealed partial class MainForm : Form {
 		System.IO.MemoryStream fs = new System.IO.MemoryStream();
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			int length = 10;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				length = 1;
 			}
 			writer.SetCloseBase(false);
@@ -324,7 +324,7 @@ public sealed partial class MainForm : Form {
 			// Depths are cast to int when written, so the fraction is dropped: a level of 5 gives
 			// 5 and 2, and a level of 1 gives 1 and 0.
 			double halfLevel = AppSettings.xvv().Number / 2;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				step = 1;
 			}
 			writer.SetCloseBase(false);
@@ -387,7 +387,7 @@ public sealed partial class MainForm : Form {
 			int step = 30;
 			double level = AppSettings.xvv().Number;
 			double halfLevel = AppSettings.xvv().Number / 2;
-			if (AppSettings.xuw() == AxisMapper.UNITS.Inches) {
+			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				step = 1;
 			}
 			writer.SetCloseBase(false);

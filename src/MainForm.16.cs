@@ -27,7 +27,7 @@ public sealed partial class MainForm : Form
                 halfValue = AppSettings.xvv().Number / 2;
                 // Only the step changes with the unit. The values written after each move are used
                 // as read from the setting, without conversion.
-                if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 {
                     step = 1;
                 }
@@ -99,7 +99,7 @@ public sealed partial class MainForm : Form
                 // written as the same whole number.
                 firstValue = AppSettings.xvv().Number;
                 secondValue = AppSettings.xvv().Number;
-                if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 {
                     step = 1;
                 }
@@ -178,7 +178,7 @@ public sealed partial class MainForm : Form
                 halfValue = AppSettings.xvv().Number / 2;
                 // Only the step depends on the unit. halfValue is taken from the setting as it
                 // stands.
-                if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 {
                     step = 2;
                 }
@@ -235,7 +235,7 @@ public sealed partial class MainForm : Form
                 length = defaultLength;
                 spacing = defaultSpacing;
 
-                if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 {
                     // Math.Round gives a whole number of inches. A different default length would
                     // be rounded to the nearest inch.
@@ -251,15 +251,15 @@ public sealed partial class MainForm : Form
                     writer.WriteLine(StringTable.uvj(1491422083));
                     // The header line differs by unit. It takes the setting converted into the
                     // current unit, so the number matches the coordinates that follow.
-                    if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                    if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
                         // InvariantCulture keeps the decimal point as '.' whatever the Windows
                         // locale is. A comma there would not read as a number in the G-code.
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // This traces a V shape from (0,0) to (length, spacing), then to (0,
@@ -295,7 +295,7 @@ public sealed partial class MainForm : Form
                 length = defaultLength;
                 spacing = defaultSpacing;
 
-                if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 {
                     length = Math.Round(defaultLength / 25.4);
                     spacing = 1;
@@ -307,13 +307,13 @@ public sealed partial class MainForm : Form
                 {
                     #region data...
                     writer.WriteLine(StringTable.uvj(1491422083));
-                    if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                    if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // This is the same V as frame one with the axes swapped. The long leg runs
@@ -345,7 +345,7 @@ public sealed partial class MainForm : Form
                 #region data...
                 // The side is the setting in the current unit divided by 4*sqrt(2), about 5.657. A
                 // setting of 100 gives a side of about 17.68.
-                side = AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number / (4 * Math.Sqrt(2));
+                side = AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number / (4 * Math.Sqrt(2));
                 #endregion
 
                 stream.SetCloseBase(false);
@@ -353,13 +353,13 @@ public sealed partial class MainForm : Form
                 {
                     #region G-Code...
                     writer.WriteLine(StringTable.uvj(1491422083));
-                    if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                    if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // The points (0,0), (s, s+1), (2s, 0) and (s, -s-1) form a closed four-sided
@@ -392,7 +392,7 @@ public sealed partial class MainForm : Form
                 #region data...
                 // The same side calculation as the plus pattern, so both star shapes share the
                 // same width of 2*side.
-                side = AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number / (4 * Math.Sqrt(2));
+                side = AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number / (4 * Math.Sqrt(2));
                 #endregion
 
                 stream.SetCloseBase(false);
@@ -400,13 +400,13 @@ public sealed partial class MainForm : Form
                 {
                     #region data...
                     writer.WriteLine(StringTable.uvj(1491422083));
-                    if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+                    if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // The loop is the same as the plus pattern, but the top and bottom points are

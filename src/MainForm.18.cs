@@ -235,7 +235,7 @@ public sealed partial class MainForm : Form
         {
             int offset = 60;
             // Only the Inches setting switches the size. Every other unit keeps 60.
-            if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+            if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 offset = 2;
 
             using (ConditionalCloseStream cstream = new ConditionalCloseStream(mem))
@@ -281,7 +281,7 @@ public sealed partial class MainForm : Form
         using (System.IO.MemoryStream mem = new System.IO.MemoryStream())
         {
             int offset = 30;
-            if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+            if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 offset = 1;
 
             using (ConditionalCloseStream cstream = new ConditionalCloseStream(mem))
@@ -329,7 +329,7 @@ public sealed partial class MainForm : Form
         using (System.IO.MemoryStream mem = new System.IO.MemoryStream())
         {
             int offset = 30;
-            if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+            if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 offset = 1;
 
             using (ConditionalCloseStream cstream = new ConditionalCloseStream(mem))
@@ -374,7 +374,7 @@ public sealed partial class MainForm : Form
         using (System.IO.MemoryStream mem = new System.IO.MemoryStream())
         {
             int offset = 30;
-            if (AppSettings.xuw() == AxisMapper.UNITS.Inches)
+            if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 offset = 1;
 
             using (ConditionalCloseStream cstream = new ConditionalCloseStream(mem))

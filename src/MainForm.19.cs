@@ -359,42 +359,42 @@ public sealed partial class MainForm : Form
 	{
 		// The originals are captured before anything is changed; the restore block relies on these
 		// values.
-		int spindle_OutputPin_orig = AppSettings.joy().Spindle_OutputPin;
-		int spindle_DirectionOutputPin_orig = AppSettings.joy().Spindle_DirectionOutputPin;
-		int spindle_SpeedOutputPin_orig = AppSettings.joy().Spindle_SpeedOutputPin;
-		int coolantM7_OutputPin_orig = AppSettings.joy().CoolantM7_OutputPin;
-		int coolantM8_OutputPin_orig = AppSettings.joy().CoolantM8_OutputPin;
-		bool spindle_RCController_orig = AppSettings.joy().Spindle_RCController;
+		int spindle_OutputPin_orig = AppSettings.GetSettings().Spindle_OutputPin;
+		int spindle_DirectionOutputPin_orig = AppSettings.GetSettings().Spindle_DirectionOutputPin;
+		int spindle_SpeedOutputPin_orig = AppSettings.GetSettings().Spindle_SpeedOutputPin;
+		int coolantM7_OutputPin_orig = AppSettings.GetSettings().CoolantM7_OutputPin;
+		int coolantM8_OutputPin_orig = AppSettings.GetSettings().CoolantM8_OutputPin;
+		bool spindle_RCController_orig = AppSettings.GetSettings().Spindle_RCController;
 
-		AppSettings.joy().ReadOnlyInt = true;
+		AppSettings.GetSettings().ReadOnlyInt = true;
 		// Turned off for the test and restored from the saved value at the end.
-		AppSettings.joy().Spindle_RCController = false;
+		AppSettings.GetSettings().Spindle_RCController = false;
 
 		//change IO map, to be test spindle safe.
-		if( AppSettings.xvb() == DeviceMode.MK1 )
+		if( AppSettings.GetDeviceMode() == DeviceMode.MK1 )
 		{
 			// Device modes other than MK1 and MK2 keep the user's own pin map for the whole test.
-			AppSettings.joy().Spindle_OutputPin = 1;
-			AppSettings.joy().Spindle_DirectionOutputPin = 0;
-			AppSettings.joy().Spindle_SpeedOutputPin = 0;
-			AppSettings.joy().CoolantM7_OutputPin = 2;
-			AppSettings.joy().CoolantM8_OutputPin = 3;
+			AppSettings.GetSettings().Spindle_OutputPin = 1;
+			AppSettings.GetSettings().Spindle_DirectionOutputPin = 0;
+			AppSettings.GetSettings().Spindle_SpeedOutputPin = 0;
+			AppSettings.GetSettings().CoolantM7_OutputPin = 2;
+			AppSettings.GetSettings().CoolantM8_OutputPin = 3;
 		}
-		else if( AppSettings.xvb() == DeviceMode.MK2 )
+		else if( AppSettings.GetDeviceMode() == DeviceMode.MK2 )
 		{
-			AppSettings.joy().Spindle_OutputPin = 3;
-			AppSettings.joy().Spindle_DirectionOutputPin = 0;
-			AppSettings.joy().Spindle_SpeedOutputPin = 6;
-			AppSettings.joy().CoolantM7_OutputPin = 4;
-			AppSettings.joy().CoolantM8_OutputPin = 5;
+			AppSettings.GetSettings().Spindle_OutputPin = 3;
+			AppSettings.GetSettings().Spindle_DirectionOutputPin = 0;
+			AppSettings.GetSettings().Spindle_SpeedOutputPin = 6;
+			AppSettings.GetSettings().CoolantM7_OutputPin = 4;
+			AppSettings.GetSettings().CoolantM8_OutputPin = 5;
 		}
 
 		// Each step sends the rotation command first, then the two switch states.
 		Action<AxisMapper.RotationDirection, double, AxisMapper.SwitchState, AxisMapper.SwitchState> send =
 			( direction, speed, first, second ) =>
 			{
-				AppContext.zhd().jst( new RotateCommand( true, direction, RotateCommand.hxd( speed ) ) );
-				AppContext.zhd().jst( new AxisCommand( true, first, second ) );
+				AppContext.GetController().Send( new RotateCommand( true, direction, RotateCommand.ToDeviceSpeed( speed ) ) );
+				AppContext.GetController().Send( new AxisCommand( true, first, second ) );
 			};
 
 		// Each toolbar button copies its menu item, so menu and toolbar always show the same state
@@ -409,61 +409,61 @@ public sealed partial class MainForm : Form
 				this.ModeOneButton.Checked = this.ModeOneMenuItem.Checked;
 			};
 
-		MessageDialog.nlw( StringTable.uvj( 1491395858 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395858 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 0.0, AxisMapper.SwitchState.On, AxisMapper.SwitchState.On );
 		check( true, true, true );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395927 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395927 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395941 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395941 ) );
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.On );
 		check( false, false, true );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395249 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395249 ) );
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.On, AxisMapper.SwitchState.Off );
 		check( false, true, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395277 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395277 ) );
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( false, false, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395097 ) );
-		if( AppSettings.xvb() == DeviceMode.MK1 )
+		MessageDialog.Show( StringTable.uvj( 1491395097 ) );
+		if( AppSettings.GetDeviceMode() == DeviceMode.MK1 )
 		{
 			// Only MK1 is remapped for the speed steps. MK2 keeps the map set above.
-			AppSettings.joy().Spindle_OutputPin = 3;
-			AppSettings.joy().Spindle_DirectionOutputPin = 0;
-			AppSettings.joy().Spindle_SpeedOutputPin = 1;
-			AppSettings.joy().CoolantM7_OutputPin = 2;
-			AppSettings.joy().CoolantM8_OutputPin = 0;
+			AppSettings.GetSettings().Spindle_OutputPin = 3;
+			AppSettings.GetSettings().Spindle_DirectionOutputPin = 0;
+			AppSettings.GetSettings().Spindle_SpeedOutputPin = 1;
+			AppSettings.GetSettings().CoolantM7_OutputPin = 2;
+			AppSettings.GetSettings().CoolantM8_OutputPin = 0;
 		}
 		// Speeds are stepped 100, 50, 0, 100, each with both switches off.
 		send( AxisMapper.RotationDirection.Clockwise, 100.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395188 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395188 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 50.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395507 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395507 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395571 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395571 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 100.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.nlw( StringTable.uvj( 1491395188 ) );
+		MessageDialog.Show( StringTable.uvj( 1491395188 ) );
 
 		//change back IO map for saving
-		AppSettings.joy().Spindle_OutputPin = spindle_OutputPin_orig;
-		AppSettings.joy().Spindle_DirectionOutputPin = spindle_DirectionOutputPin_orig;
-		AppSettings.joy().Spindle_SpeedOutputPin = spindle_SpeedOutputPin_orig;
-		AppSettings.joy().CoolantM7_OutputPin = coolantM7_OutputPin_orig;
-		AppSettings.joy().CoolantM8_OutputPin = coolantM8_OutputPin_orig;
-		AppSettings.joy().Spindle_RCController = spindle_RCController_orig;
+		AppSettings.GetSettings().Spindle_OutputPin = spindle_OutputPin_orig;
+		AppSettings.GetSettings().Spindle_DirectionOutputPin = spindle_DirectionOutputPin_orig;
+		AppSettings.GetSettings().Spindle_SpeedOutputPin = spindle_SpeedOutputPin_orig;
+		AppSettings.GetSettings().CoolantM7_OutputPin = coolantM7_OutputPin_orig;
+		AppSettings.GetSettings().CoolantM8_OutputPin = coolantM8_OutputPin_orig;
+		AppSettings.GetSettings().Spindle_RCController = spindle_RCController_orig;
 
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( false, false, false );
@@ -472,7 +472,7 @@ public sealed partial class MainForm : Form
 	void RunProbeCycle( object sender, EventArgs e )
 	{
 		//clear gui
-		AppContext.zgv();
+		AppContext.ClearDisplay();
 
 		// The model must be loaded and its bounds read before rotation, because the minimum corner
 		// is used as the rotation origin.
@@ -480,7 +480,7 @@ public sealed partial class MainForm : Form
 		// Only a notice is shown; processing continues either way.
 		if( !slicer.IsManifold() )
 		{
-			AppContext.vkv( StringTable.uvj( 1491395417 ) );
+			AppContext.Log( StringTable.uvj( 1491395417 ) );
 		}
 
 		Vector32 min, max;

@@ -9,100 +9,100 @@ public sealed partial class MainForm : Form
     private void SaveWorkOrigin(object g, EventArgs i)
     {
         // The current value is stored as is, with no sensor offset added.
-        AppContext.zhh().izp(AppSettings.xvr());
+        AppContext.GetMachineSetup().SetRefPoint1(AppSettings.GetMachinePosition());
         // Every store handler calls vif(1f) so the view picks up the changed value right away.
         // ReloadMachineState instead passes zhg().
-        MachineView.qsd.vif(1f);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void SaveMachineOrigin(object g, EventArgs i)
     {
-        AppContext.zhh().izq(AppSettings.xvr());
-        MachineView.qsd.vif(1f);
+        AppContext.GetMachineSetup().SetRefPoint2(AppSettings.GetMachinePosition());
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis1Position(object g, EventArgs i)
     {
         // The stored position includes the tool sensor offset. A stored value therefore differs
         // from xvr() by ToolSensor_OffsetPos unless that offset is zero.
-        AppSettings.joy().SetAxisStoredPos(1, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(1, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis2Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(2, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(2, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis3Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(3, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(3, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis4Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(4, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(4, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis5Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(5, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(5, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis6Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(6, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(6, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis7Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(7, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(7, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis8Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(8, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(8, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis9Position(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisStoredPos(9, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisStoredPos(9, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void ParkAxis1(object g, EventArgs i)
     {
         // Park positions use the same sum as stored positions, xvr() plus the tool sensor offset.
-        AppSettings.joy().SetAxisPark(1, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisPark(1, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void ParkAxis2(object g, EventArgs i)
     {
-        AppSettings.joy().SetAxisPark(2, AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppSettings.GetSettings().SetAxisPark(2, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void SaveWorkOriginWithOffset(object g, EventArgs i)
     {
         // This differs from SaveWorkOrigin only by adding the tool sensor offset before storing.
-        AppContext.zhh().izp(AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppContext.GetMachineSetup().SetRefPoint1(AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void SaveMachineOriginWithOffset(object g, EventArgs i)
     {
         // This differs from SaveMachineOrigin only by adding the tool sensor offset before
         // storing.
-        AppContext.zhh().izq(AppSettings.xvr() + AppSettings.joy().ToolSensor_OffsetPos);
-        MachineView.qsd.vif(1f);
+        AppContext.GetMachineSetup().SetRefPoint2(AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
+        MachineView.qsd.UpdatePositionMarkers(1f);
     }
 
     private void ReloadMachineState()
@@ -111,11 +111,11 @@ public sealed partial class MainForm : Form
         {
             // The order is zgj, then vif, then zgg, then vid, and Refresh comes last so the
             // control repaints only after all the state calls.
-            MachineView.qsd.zgj();
-            MachineView.qsd.vif(AppContext.zhg());
-            MachineView.qsd.zgg();
+            MachineView.qsd.ClearToolpath();
+            MachineView.qsd.LoadToolpath(AppContext.GetProgram());
+            MachineView.qsd.UpdateHomeMarkers();
             // redrawRequested is passed through unchanged from the form field.
-            MachineView.qsd.vid(true, redrawRequested);
+            MachineView.qsd.UpdateMachineTool(true, redrawRequested);
             MachineView.Refresh();
         }
         catch
@@ -135,15 +135,15 @@ public sealed partial class MainForm : Form
         var i = AxisMotion.ZeroOffset.WithUnits(Units.Machine);
         if (g != CncMachine.HWAxis.None)
         {
-            var p = AppSettings.joy().AxisOffset.zph(Units.Machine);
-            var q = AppSettings.joy().AxisOffset.zpj(Units.Machine);
-            var r = AppSettings.joy().AxisOffset.wzw(Units.Machine);
-            var s = AppSettings.joy().AxisOffset.wzx(Units.Machine);
-            var fn = AppSettings.joy().AxisOffset.wzy(Units.Machine);
-            var id = AppSettings.joy().AxisOffset.wzz(Units.Machine);
-            var @if = AppSettings.joy().AxisOffset.xaa(Units.Machine);
-            var @in = AppSettings.joy().AxisOffset.xab(Units.Machine);
-            var @is = AppSettings.joy().AxisOffset.xac(Units.Machine);
+            var p = AppSettings.GetSettings().AxisOffset.GetX(Units.Machine);
+            var q = AppSettings.GetSettings().AxisOffset.GetY(Units.Machine);
+            var r = AppSettings.GetSettings().AxisOffset.GetZ(Units.Machine);
+            var s = AppSettings.GetSettings().AxisOffset.GetA(Units.Machine);
+            var fn = AppSettings.GetSettings().AxisOffset.GetB(Units.Machine);
+            var id = AppSettings.GetSettings().AxisOffset.GetC(Units.Machine);
+            var @if = AppSettings.GetSettings().AxisOffset.GetU(Units.Machine);
+            var @in = AppSettings.GetSettings().AxisOffset.GetV(Units.Machine);
+            var @is = AppSettings.GetSettings().AxisOffset.GetW(Units.Machine);
             // This starts from a copy of the current offset, so axes that are not selected keep
             // their existing values.
             i = new AxisMotion(p, q, r, s, fn, id, @if, @in, @is, Units.Machine);
@@ -157,7 +157,7 @@ public sealed partial class MainForm : Form
                 {
                     // This is the same difference that ApplyToolOffset stores for all axes at
                     // once. Here it is narrowed to the one axis j.
-                    var z = AppSettings.xvr() - AppSettings.xvw();
+                    var z = AppSettings.GetMachinePosition() - AppSettings.GetWorkOffset();
                     var m = z.HwAxisToValue(j);
                     i.ToMotion(m, j);
                 }
@@ -165,13 +165,13 @@ public sealed partial class MainForm : Form
 
             // Both checkboxes are read before SetAxisOffset runs, so they reflect the state before
             // the new offset is stored.
-            checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-            checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+            checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+            checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         }
 
         // Storing happens before the view reload so that ReloadMachineState draws with the new
         // offset.
-        AppSettings.joy().SetAxisOffset(i);
+        AppSettings.GetSettings().SetAxisOffset(i);
         // The wait cursor is reset in finally, so it is restored even if ReloadMachineState throws
         // something other than OutOfMemoryException.
         Cursor = Cursors.WaitCursor;
@@ -185,7 +185,7 @@ public sealed partial class MainForm : Form
             {
                 // Only running out of memory is turned into a message. Any other exception from
                 // the reload propagates to the caller after the cursor is reset.
-                MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -195,7 +195,7 @@ public sealed partial class MainForm : Form
 
         // The info panel and the checked menu item are refreshed even when the reload ran out of
         // memory, so the settings and menu state still match what was stored.
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -212,12 +212,12 @@ public sealed partial class MainForm : Form
         if (!menuApplyToolOffset.Enabled) return;
         // The whole offset is replaced by the difference of the two positions, with every axis at
         // once and no selection mask.
-        var j = AppSettings.xvr() - AppSettings.xvw();
-        AppSettings.joy().SetAxisOffset(j);
+        var j = AppSettings.GetMachinePosition() - AppSettings.GetWorkOffset();
+        AppSettings.GetSettings().SetAxisOffset(j);
         // Unlike in ApplyAxisSelection, these run after SetAxisOffset, so they show the newly
         // stored offset.
-        checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-        checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+        checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+        checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         Cursor = Cursors.WaitCursor;
         try
         {
@@ -227,7 +227,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -235,7 +235,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -319,17 +319,17 @@ public sealed partial class MainForm : Form
         if (!menuEditOffset.Enabled) return;
         using (var z = new PositionDialog())
         {
-            var m = AppSettings.joy().AxisOffset;
+            var m = AppSettings.GetSettings().AxisOffset;
             // The dialog shows the offset in the units returned by xuw(). Its result from yxo() is
             // stored as returned, without converting back to machine units here.
-            z.tsv(m.WithUnits(AppSettings.xuw()));
-            z.trr = AppContext.zhg();
+            z.SetPosition(m.WithUnits(AppSettings.GetDisplayUnits()));
+            z.trr = AppContext.GetProgram();
             // Nothing is stored or redrawn unless the dialog closes with OK.
-            if (z.tsv(this, menuEditOffset.Text) == DialogResult.OK)
+            if (z.Prompt(this, menuEditOffset.Text) == DialogResult.OK)
             {
-                AppSettings.joy().SetAxisOffset(z.yxo());
-                checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-                checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+                AppSettings.GetSettings().SetAxisOffset(z.GetPosition());
+                checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+                checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
                 Cursor = Cursors.WaitCursor;
                 try
                 {
@@ -339,7 +339,7 @@ public sealed partial class MainForm : Form
                     }
                     catch (OutOfMemoryException)
                     {
-                        MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                        MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
                     }
                 }
                 finally
@@ -347,7 +347,7 @@ public sealed partial class MainForm : Form
                     Cursor = Cursors.Default;
                 }
 
-                PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+                PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
                 ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
             }
         }
@@ -356,25 +356,25 @@ public sealed partial class MainForm : Form
     private void IncreaseToolWidth(object g, EventArgs i)
     {
         if (!menuToolWidth.Enabled) return;
-        var m = AppSettings.joy().AxisOffset;
-        var x = AppSettings.xvr();
+        var m = AppSettings.GetSettings().AxisOffset;
+        var x = AppSettings.GetMachinePosition();
         // The new first component is the xvr() value's first component plus the sensor size in
         // millimetres, not the stored offset plus it, so repeated clicks do not add up. With 10
         // there and a 3 mm sensor the result is 13 each time.
-        var y = x.zph(Units.Machine) + (double)AppSettings.joy().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
-        var z = m.zpj(Units.Machine);
-        var @as = AppSettings.joy().AxisOffset;
-        var bx = @as.wzw(Units.Machine);
+        var y = x.GetX(Units.Machine) + (double)AppSettings.GetSettings().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
+        var z = m.GetY(Units.Machine);
+        var @as = AppSettings.GetSettings().AxisOffset;
+        var bx = @as.GetZ(Units.Machine);
         // Only the first component is replaced. The second and third come from the stored offset
         // read just above, and the remaining six are read from it directly, all in machine units.
         var j = new AxisMotion(y,
             z,
             bx,
-            AppSettings.joy().AxisOffset.wzx(Units.Machine), AppSettings.joy().AxisOffset.wzy(Units.Machine), AppSettings.joy().AxisOffset.wzz(Units.Machine), AppSettings.joy().AxisOffset.xaa(Units.Machine), AppSettings.joy().AxisOffset.xab(Units.Machine),
-            AppSettings.joy().AxisOffset.xac(Units.Machine), Units.Machine);
-        AppSettings.joy().SetAxisOffset(j);
-        checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-        checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+            AppSettings.GetSettings().AxisOffset.GetA(Units.Machine), AppSettings.GetSettings().AxisOffset.GetB(Units.Machine), AppSettings.GetSettings().AxisOffset.GetC(Units.Machine), AppSettings.GetSettings().AxisOffset.GetU(Units.Machine), AppSettings.GetSettings().AxisOffset.GetV(Units.Machine),
+            AppSettings.GetSettings().AxisOffset.GetW(Units.Machine), Units.Machine);
+        AppSettings.GetSettings().SetAxisOffset(j);
+        checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+        checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         Cursor = Cursors.WaitCursor;
         try
         {
@@ -384,7 +384,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -392,29 +392,29 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
     private void DecreaseToolWidth(object g, EventArgs i)
     {
         if (!menuToolWidth.Enabled) return;
-        var m = AppSettings.joy().AxisOffset;
-        var x = AppSettings.xvr();
+        var m = AppSettings.GetSettings().AxisOffset;
+        var x = AppSettings.GetMachinePosition();
         // This mirrors IncreaseToolWidth with the sensor size subtracted. With 10 there and a 3 mm
         // sensor the first component becomes 7 on every click, not once per click.
-        var y = x.zph(Units.Machine) - (double)AppSettings.joy().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
-        var z = m.zpj(Units.Machine);
-        var @as = AppSettings.joy().AxisOffset;
-        var bx = @as.wzw(Units.Machine);
+        var y = x.GetX(Units.Machine) - (double)AppSettings.GetSettings().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
+        var z = m.GetY(Units.Machine);
+        var @as = AppSettings.GetSettings().AxisOffset;
+        var bx = @as.GetZ(Units.Machine);
         var j = new AxisMotion(y,
             z,
             bx,
-            AppSettings.joy().AxisOffset.wzx(Units.Machine), AppSettings.joy().AxisOffset.wzy(Units.Machine), AppSettings.joy().AxisOffset.wzz(Units.Machine), AppSettings.joy().AxisOffset.xaa(Units.Machine), AppSettings.joy().AxisOffset.xab(Units.Machine),
-            AppSettings.joy().AxisOffset.xac(Units.Machine), Units.Machine);
-        AppSettings.joy().SetAxisOffset(j);
-        checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-        checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+            AppSettings.GetSettings().AxisOffset.GetA(Units.Machine), AppSettings.GetSettings().AxisOffset.GetB(Units.Machine), AppSettings.GetSettings().AxisOffset.GetC(Units.Machine), AppSettings.GetSettings().AxisOffset.GetU(Units.Machine), AppSettings.GetSettings().AxisOffset.GetV(Units.Machine),
+            AppSettings.GetSettings().AxisOffset.GetW(Units.Machine), Units.Machine);
+        AppSettings.GetSettings().SetAxisOffset(j);
+        checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+        checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         Cursor = Cursors.WaitCursor;
         try
         {
@@ -424,7 +424,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -432,31 +432,31 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
     private void IncreaseToolLength(object g, EventArgs i)
     {
         if (!menuToolLength.Enabled) return;
-        var m = AppSettings.joy().AxisOffset;
-        var x = AppSettings.xvr();
+        var m = AppSettings.GetSettings().AxisOffset;
+        var x = AppSettings.GetMachinePosition();
         // This works on the second component. The result is xvr()'s second component plus the
         // sensor size in millimetres, so a 3 mm sensor at 20 gives 23 however often it is clicked.
-        var y = x.zpj(Units.Machine) + (double)AppSettings.joy().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
-        var z = m.wzw(Units.Machine);
-        var @as = AppSettings.joy().AxisOffset;
-        var bx = @as.wzx(Units.Machine);
+        var y = x.GetY(Units.Machine) + (double)AppSettings.GetSettings().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
+        var z = m.GetZ(Units.Machine);
+        var @as = AppSettings.GetSettings().AxisOffset;
+        var bx = @as.GetA(Units.Machine);
         // The first component and the third through ninth are kept from the stored offset. Only
         // the second is replaced.
-        var j = new AxisMotion(AppSettings.joy().AxisOffset.zph(Units.Machine),
+        var j = new AxisMotion(AppSettings.GetSettings().AxisOffset.GetX(Units.Machine),
             y,
             z,
-            bx, AppSettings.joy().AxisOffset.wzy(Units.Machine), AppSettings.joy().AxisOffset.wzz(Units.Machine), AppSettings.joy().AxisOffset.xaa(Units.Machine), AppSettings.joy().AxisOffset.xab(Units.Machine),
-            AppSettings.joy().AxisOffset.xac(Units.Machine), Units.Machine);
-        AppSettings.joy().SetAxisOffset(j);
-        checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-        checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+            bx, AppSettings.GetSettings().AxisOffset.GetB(Units.Machine), AppSettings.GetSettings().AxisOffset.GetC(Units.Machine), AppSettings.GetSettings().AxisOffset.GetU(Units.Machine), AppSettings.GetSettings().AxisOffset.GetV(Units.Machine),
+            AppSettings.GetSettings().AxisOffset.GetW(Units.Machine), Units.Machine);
+        AppSettings.GetSettings().SetAxisOffset(j);
+        checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+        checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         Cursor = Cursors.WaitCursor;
         try
         {
@@ -466,7 +466,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -474,29 +474,29 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
     private void DecreaseToolLength(object g, EventArgs i)
     {
         if (!menuToolLength.Enabled) return;
-        var m = AppSettings.joy().AxisOffset;
-        var x = AppSettings.xvr();
+        var m = AppSettings.GetSettings().AxisOffset;
+        var x = AppSettings.GetMachinePosition();
         // This mirrors IncreaseToolLength with the sensor size subtracted. With 20 and a 3 mm
         // sensor the result is 17, not decreasing further on repeat.
-        var y = x.zpj(Units.Machine) - (double)AppSettings.joy().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
-        var z = m.wzw(Units.Machine);
-        var @as = AppSettings.joy().AxisOffset;
-        var bx = @as.wzx(Units.Machine);
-        var j = new AxisMotion(AppSettings.joy().AxisOffset.zph(Units.Machine),
+        var y = x.GetY(Units.Machine) - (double)AppSettings.GetSettings().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
+        var z = m.GetZ(Units.Machine);
+        var @as = AppSettings.GetSettings().AxisOffset;
+        var bx = @as.GetA(Units.Machine);
+        var j = new AxisMotion(AppSettings.GetSettings().AxisOffset.GetX(Units.Machine),
             y,
             z,
-            bx, AppSettings.joy().AxisOffset.wzy(Units.Machine), AppSettings.joy().AxisOffset.wzz(Units.Machine), AppSettings.joy().AxisOffset.xaa(Units.Machine), AppSettings.joy().AxisOffset.xab(Units.Machine),
-            AppSettings.joy().AxisOffset.xac(Units.Machine), Units.Machine);
-        AppSettings.joy().SetAxisOffset(j);
-        checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-        checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+            bx, AppSettings.GetSettings().AxisOffset.GetB(Units.Machine), AppSettings.GetSettings().AxisOffset.GetC(Units.Machine), AppSettings.GetSettings().AxisOffset.GetU(Units.Machine), AppSettings.GetSettings().AxisOffset.GetV(Units.Machine),
+            AppSettings.GetSettings().AxisOffset.GetW(Units.Machine), Units.Machine);
+        AppSettings.GetSettings().SetAxisOffset(j);
+        checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+        checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         Cursor = Cursors.WaitCursor;
         try
         {
@@ -506,7 +506,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -514,7 +514,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 }

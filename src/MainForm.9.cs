@@ -28,10 +28,10 @@ public sealed partial class MainForm : Form
 		// A run counts as active while the queue still holds entries or joz() is below xuz(). The
 		// order of these two lines matters: swapping them would make pgc always equal
 		// redrawRequested and hide every transition.
-		redrawRequested = AppContext.zhd().xxx() > 0 || AppSettings.joz() < AppSettings.xuz();
+		redrawRequested = AppContext.GetController().GetQueuedCount() > 0 || AppSettings.GetBufferFree() < AppSettings.GetBufferSize();
 		// Flash the navigation bar red only on a tick where the run was active before and now has
 		// joz() == xuz(). pgf records when the flash started.
-		if (redrawRequested && pgc && AppSettings.joz() == AppSettings.xuz())
+		if (redrawRequested && pgc && AppSettings.GetBufferFree() == AppSettings.GetBufferSize())
 		{
 			navigationBar.tap().BackColor = Color.Red;
 			pgf = DateTime.Now;
@@ -48,19 +48,19 @@ public sealed partial class MainForm : Form
 
 		// Device handshake section. It runs once per busy period, because deviceBusy is cleared
 		// inside it after zbt() is checked a second time.
-		if (deviceBusy && AppContext.zhc().zbt() && AppSettings.xvc() == AppSettings.xvq())
+		if (deviceBusy && AppContext.GetConnection().IsOpen() && AppSettings.xvc() == AppSettings.xvq())
 		{
 			// Order matters here: the wait, the reset of zby(), jss(true), and then the zbt()
 			// check are all done before any command is sent.
-			AppContext.zhd().jsr(5);
-			AppContext.zhc().zby().Reset();
-			AppContext.zhd().jss(true);
-			if (AppContext.zhc().zbt())
+			AppContext.GetController().Wait(5);
+			AppContext.GetConnection().GetWatchdog().Reset();
+			AppContext.GetController().Initialize(true);
+			if (AppContext.GetConnection().IsOpen())
 			{
 				deviceBusy = false;
 				try
 				{
-					AppContext.zhd().jsu(new Command((CncCommand)158, true));
+					AppContext.GetController().Send(new Command((CncCommand)158, true));
 				}
 				catch (Exception ex)
 				{
@@ -70,7 +70,7 @@ public sealed partial class MainForm : Form
 				try
 				{
 					if (AppSettings.xve() <= 10000)
-						AppContext.zhd().xxw();
+						AppContext.GetController().SendSettings();
 				}
 				catch (Exception ex2)
 				{
@@ -79,12 +79,12 @@ public sealed partial class MainForm : Form
 
 				// This branch only runs for MK1 hardware whose xve() is exactly 10000, with
 				// matching xvc()/xvq() and pex unset.
-				if (AppSettings.xvb() == DeviceMode.MK1 && AppSettings.xve() == 10000 && AppSettings.xvc() == AppSettings.xvq() && !pex)
+				if (AppSettings.GetDeviceMode() == DeviceMode.MK1 && AppSettings.xve() == 10000 && AppSettings.xvc() == AppSettings.xvq() && !pex)
 				{
 					ushort serial = 0;
 					try
 					{
-						if (AppSettings.xvd() == ControlType.CNC)
+						if (AppSettings.GetControlType() == ControlType.CNC)
 						{
 							// For CNC control the value is drawn at random from 10001 to 10200.
 							// Random.Next excludes its upper bound of 200.
@@ -103,13 +103,13 @@ public sealed partial class MainForm : Form
 							// keeps the +1 below from overflowing ushort. Each new value is forced
 							// above the last stored one, so successive values strictly increase
 							// until the wrap.
-							if (AppSettings.joy().SerialBak > 65500)
-								AppSettings.joy().SerialBak = 20000;
+							if (AppSettings.GetSettings().SerialBak > 65500)
+								AppSettings.GetSettings().SerialBak = 20000;
 
-							if (serial <= AppSettings.joy().SerialBak)
-								serial = (ushort)(AppSettings.joy().SerialBak + 1);
+							if (serial <= AppSettings.GetSettings().SerialBak)
+								serial = (ushort)(AppSettings.GetSettings().SerialBak + 1);
 
-							AppSettings.joy().SerialBak = serial;
+							AppSettings.GetSettings().SerialBak = serial;
 						}
 					}
 					catch (Exception ex3)
@@ -119,19 +119,19 @@ public sealed partial class MainForm : Form
 
 					try
 					{
-						string message = ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491352354), StringTable.uvj(1491352409));
+						string message = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491352354), StringTable.uvj(1491352409));
 						// Any answer other than Yes counts as rejected, and that includes closing
 						// the dialog.
-						bool rejected = !(MessageDialog.nlw(this, message, AppContext.zhn(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, true) == DialogResult.Yes);
+						bool rejected = !(MessageDialog.Show(this, message, AppContext.GetTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, true) == DialogResult.Yes);
 						// After jsr, the pauses of 10, the xxw() call and the re-send of command
 						// 158 repeat the earlier handshake so the device picks up the new
 						// settings.
-						AppContext.zhd().jsr(AppSettings.xvd(), (ProbeMode)(ykz() ? 1 : 0), serial, rejected);
-						AppContext.zhd().jsr(10);
-						AppContext.zhd().xxw();
-						AppContext.zhd().jsr(10);
-						AppContext.zhd().jsu(new Command((CncCommand)158, true));
-						AppContext.zhd().jsr(10);
+						AppContext.GetController().WriteSetup(AppSettings.GetControlType(), (ProbeMode)(ykz() ? 1 : 0), serial, rejected);
+						AppContext.GetController().Wait(10);
+						AppContext.GetController().SendSettings();
+						AppContext.GetController().Wait(10);
+						AppContext.GetController().Send(new Command((CncCommand)158, true));
+						AppContext.GetController().Wait(10);
 					}
 					catch (Exception ex4)
 					{
@@ -143,24 +143,24 @@ public sealed partial class MainForm : Form
 				{
 					// VersionHW is built from mode, xve, control type and xvc. A suffix from pgz
 					// or a fallback string is appended further down.
-					AppSettings.joy().VersionHW = AppSettings.xvb().ToString() + StringTable.uvj(1491351660) + AppSettings.xve().ToString() + StringTable.uvj(1491444173) + AppSettings.xvd().ToString().ToUpper() + StringTable.uvj(1491351954) + AppSettings.xvc().ToString(StringTable.uvj(1491447795));
+					AppSettings.GetSettings().VersionHW = AppSettings.GetDeviceMode().ToString() + StringTable.uvj(1491351660) + AppSettings.xve().ToString() + StringTable.uvj(1491444173) + AppSettings.GetControlType().ToString().ToUpper() + StringTable.uvj(1491351954) + AppSettings.xvc().ToString(StringTable.uvj(1491447795));
 					if (AppSettings.xvc() == AppSettings.xvq())
 					{
 						// Key data is only derived for xve above 10000, or for MK2 hardware above
 						// 1000. In every other case deviceData is null before DecodeToText is
 						// called.
-						if (AppSettings.xve() > 10000 || (AppSettings.xvb() == DeviceMode.MK2 && AppSettings.xve() > 1000))
-							deviceData = MachineKeyCodec.EncodeWithVariant(BitConverter.GetBytes(AppSettings.xve()), AppSettings.xvd() == ControlType.DIY);
+						if (AppSettings.xve() > 10000 || (AppSettings.GetDeviceMode() == DeviceMode.MK2 && AppSettings.xve() > 1000))
+							deviceData = MachineKeyCodec.EncodeWithVariant(BitConverter.GetBytes(AppSettings.xve()), AppSettings.GetControlType() == ControlType.DIY);
 						else
 							deviceData = null;
 
 						deviceText = MachineKeyCodec.DecodeToText(deviceData);
-						AppSettings.joy().Serial = AppSettings.xve();
-						phn(true);
+						AppSettings.GetSettings().Serial = AppSettings.xve();
+						UpdateDeviceState(true);
 						if (pgz != null)
-							AppSettings.joy().VersionHW = AppSettings.joy().VersionHW + StringTable.uvj(1491444173) + pgz.gvo;
+							AppSettings.GetSettings().VersionHW = AppSettings.GetSettings().VersionHW + StringTable.uvj(1491444173) + pgz.gvo;
 						else
-							AppSettings.joy().VersionHW += StringTable.uvj(1491351960);
+							AppSettings.GetSettings().VersionHW += StringTable.uvj(1491351960);
 					}
 				}
 				catch (Exception ex5)
@@ -171,14 +171,14 @@ public sealed partial class MainForm : Form
 
 			// The settings value is reset in xuw() units, and the view and menus are redrawn even
 			// when the second zbt() check failed.
-			AppSettings.joy(CncMachine.VALUE.Empty(AppSettings.xuw()));
+			AppSettings.SetTestDepth(CncMachine.VALUE.Empty(AppSettings.GetDisplayUnits()));
 			RefreshView(false);
 			UpdateMenuState();
 		}
 
 		try
 		{
-			if (isBusy && AppSettings.xvb() != 0 && !AppSettings.xva())
+			if (isBusy && AppSettings.GetDeviceMode() != 0 && !AppSettings.xva())
 			{
 				isBusy = false;
 				// Outputs are reset only when xvc() differs from xvq().
@@ -193,22 +193,22 @@ public sealed partial class MainForm : Form
 
 		try
 		{
-			if (AppSettings.joz() >= 0)
+			if (AppSettings.GetBufferFree() >= 0)
 			{
 				try
 				{
 					// Maximum is set before Value, so Value = xuz() - joz() stays in range. If
 					// joz() is larger, Maximum is raised so it can never fall below joz().
-					if (AppSettings.xuz() != okt.Maximum)
-						okt.Maximum = AppSettings.xuz();
+					if (AppSettings.GetBufferSize() != okt.Maximum)
+						okt.Maximum = AppSettings.GetBufferSize();
 
-					if (AppSettings.joz() > okt.Maximum)
-						okt.Maximum = AppSettings.joz();
+					if (AppSettings.GetBufferFree() > okt.Maximum)
+						okt.Maximum = AppSettings.GetBufferFree();
 
 					// When joz() > xuz() the progress value is left unchanged. Any out-of-range
 					// exception makes the bar show full.
-					if (AppSettings.joz() <= AppSettings.xuz())
-						okt.Value = AppSettings.xuz() - AppSettings.joz();
+					if (AppSettings.GetBufferFree() <= AppSettings.GetBufferSize())
+						okt.Value = AppSettings.GetBufferSize() - AppSettings.GetBufferFree();
 				}
 				catch
 				{
@@ -255,9 +255,9 @@ public sealed partial class MainForm : Form
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351850);
 			}
 
-			if (AppSettings.joy().JogShuttleAxis != 0)
+			if (AppSettings.GetSettings().JogShuttleAxis != 0)
 			{
-				AxisFlags shuttleAxes = AxisMotion.ToAxisFlags((HWAxis)AppSettings.joy().JogShuttleAxis);
+				AxisFlags shuttleAxes = AxisMotion.ToAxisFlags((HWAxis)AppSettings.GetSettings().JogShuttleAxis);
 				if (shuttleAxes != 0)
 				{
 					ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351902);
@@ -297,30 +297,30 @@ public sealed partial class MainForm : Form
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.jpp();
 			}
 
-			if (AppSettings.xvu() == SwitchState.On)
+			if (AppSettings.GetOutputOneState() == SwitchState.On)
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351907);
 			}
 
-			if (AppSettings.xvj() == SwitchState.On)
+			if (AppSettings.GetOutputTwoState() == SwitchState.On)
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388052);
 			}
 
-			if (AppSettings.xvi() == RotationDirection.CW)
+			if (AppSettings.GetSpindleRotation() == RotationDirection.CW)
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388036);
-			else if (AppSettings.xvi() == RotationDirection.CCW)
+			else if (AppSettings.GetSpindleRotation() == RotationDirection.CCW)
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388082);
 
 			// Spindle speed appears only while the spindle turns in either direction. xxs() is
 			// divided by 1000 before formatting.
-			if (AppSettings.xvi() == RotationDirection.CW || AppSettings.xvi() == RotationDirection.CCW)
+			if (AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW)
 				ofa.Text = ofa.Text + StringTable.uvj(1491388079) + (AppSettings.xxs() / 1000.0).ToString(StringTable.uvj(1491388118));
 
 			oku.Text = okt.Value + StringTable.uvj(1491433960) + okt.Maximum + StringTable.uvj(1491420728);
-			ModeThreeMenuItem.Checked = AppSettings.xvi() == RotationDirection.CW || AppSettings.xvi() == RotationDirection.CCW;
-			ModeOneMenuItem.Checked = AppSettings.xvu() == SwitchState.On;
-			ModeTwoMenuItem.Checked = AppSettings.xvj() == SwitchState.On;
+			ModeThreeMenuItem.Checked = AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW;
+			ModeOneMenuItem.Checked = AppSettings.GetOutputOneState() == SwitchState.On;
+			ModeTwoMenuItem.Checked = AppSettings.GetOutputTwoState() == SwitchState.On;
 			ModeThreeButton.Checked = ModeThreeMenuItem.Checked;
 			ModeOneButton.Checked = ModeOneMenuItem.Checked;
 			ModeTwoButton.Checked = ModeTwoMenuItem.Checked;
@@ -335,7 +335,7 @@ public sealed partial class MainForm : Form
 			odw.Checked = oem.Checked;
 			oeq.Checked = AppSettings.jqo();
 			oec.Checked = oeq.Checked;
-			bool axisOffsetUsable = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset, workOffsetUsable = AppSettings.xvw() != AxisMotion.ZeroOffset, transformUsable = AppSettings.joy().Transformation_Valid && AppSettings.joy().Transformation_Enabled;
+			bool axisOffsetUsable = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset, workOffsetUsable = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset, transformUsable = AppSettings.GetSettings().Transformation_Valid && AppSettings.GetSettings().Transformation_Enabled;
 			checkAxisOffset.Enabled = axisOffsetUsable;
 			checkOffsetActive.Enabled = workOffsetUsable;
 			transformCheckBox.Enabled = transformUsable;
@@ -346,29 +346,29 @@ public sealed partial class MainForm : Form
 			{
 				checkAxisOffset.Checked = false;
 			}
-			else if (AppSettings.joy().AxisOffset != pfn)
+			else if (AppSettings.GetSettings().AxisOffset != pfn)
 			{
-				checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+				checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+				checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
 			}
 
 			if (!workOffsetUsable)
 			{
 				checkOffsetActive.Checked = false;
 			}
-			else if (AppSettings.xvw() != pfo)
+			else if (AppSettings.GetWorkOffset() != pfo)
 			{
-				checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+				checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+				checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
 			}
 
 			if (!transformUsable)
 			{
 				transformCheckBox.Checked = false;
 			}
-			else if (AppSettings.joy().Transformation_Valid && AppSettings.joy().Transformation_Enabled != pfp)
+			else if (AppSettings.GetSettings().Transformation_Valid && AppSettings.GetSettings().Transformation_Enabled != pfp)
 			{
-				transformCheckBox.Checked = AppSettings.joy().Transformation_Enabled;
+				transformCheckBox.Checked = AppSettings.GetSettings().Transformation_Enabled;
 			}
 
 			// The master checkbox shows Checked only when all three sub-boxes are checked,
@@ -385,27 +385,27 @@ public sealed partial class MainForm : Form
 
 			// The transformation is applied first and then each enabled offset is subtracted, all
 			// in xuw() units.
-			AxisMotion position = (!transformCheckBox.Checked) ? AppSettings.xvr().WithUnits(AppSettings.xuw()) : AppSettings.joz(AppSettings.xvr()).WithUnits(AppSettings.xuw());
+			AxisMotion position = (!transformCheckBox.Checked) ? AppSettings.GetMachinePosition().WithUnits(AppSettings.GetDisplayUnits()) : AppSettings.InverseTransform(AppSettings.GetMachinePosition()).WithUnits(AppSettings.GetDisplayUnits());
 			if (checkAxisOffset.Checked)
 			{
-				position -= AppSettings.joy().AxisOffset;
+				position -= AppSettings.GetSettings().AxisOffset;
 			}
 
 			if (checkOffsetActive.Checked)
 			{
-				position -= AppSettings.xvw();
+				position -= AppSettings.GetWorkOffset();
 			}
 
-			onv.nuh(position);
+			onv.ApplyAxisState(position);
 			double number = 0.0;
 			// Feed is shown only while a program is unfinished or xwe() is nonzero, and it is 0
 			// while jqo() is set.
-			if (AppSettings.joz() != AppSettings.xuz() || AppSettings.xwe() > 0u)
+			if (AppSettings.GetBufferFree() != AppSettings.GetBufferSize() || AppSettings.xwe() > 0u)
 			{
 				if (!AppSettings.jqo())
 				{
 					CncMachine.VALUE value = AppSettings.xvk();
-					number = value.ToVALUE(AppSettings.xuw()).Number;
+					number = value.ToVALUE(AppSettings.GetDisplayUnits()).Number;
 				}
 			}
 
@@ -413,7 +413,7 @@ public sealed partial class MainForm : Form
 			// The tool field is not overwritten while the user is typing in it.
 			if (!toolPanel.tap().Focused)
 			{
-				toolPanel.tap().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvv().ToVALUE(AppSettings.xuw()).Number);
+				toolPanel.tap().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number);
 			}
 
 			if (pfq != AppSettings.xvv())
@@ -428,9 +428,9 @@ public sealed partial class MainForm : Form
 			}
 
 			pfr = AppSettings.xvt();
-			if (AppSettings.jpr() > 0)
+			if (AppSettings.GetToolNumber() > 0)
 			{
-				Tool tool = AppSettings.joy().Tools.GetTool(AppSettings.jpr());
+				Tool tool = AppSettings.GetSettings().Tools.GetTool(AppSettings.GetToolNumber());
 				string toolLabel = ((tool.Number <= 0) ? StringTable.uvj(1491345202) : (tool.Number + StringTable.uvj(1491420909) + tool.Name));
 				ost.ShortcutKeyDisplayString = toolLabel;
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388125) + toolLabel;
@@ -469,9 +469,9 @@ public sealed partial class MainForm : Form
 			}
 
 			double total;
-			if (AppContext.zhg() != null)
+			if (AppContext.GetProgram() != null)
 			{
-				CncMachine.VALUE totalLength = AppContext.zhg().yaj();
+				CncMachine.VALUE totalLength = AppContext.GetProgram().GetLength();
 				total = totalLength.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
 			}
 			else
@@ -482,10 +482,10 @@ public sealed partial class MainForm : Form
 			double done;
 			// Progress is estimated at the midpoint of the current segment, and only while more
 			// than 10 entries remain. It is clamped to the total length.
-			if (redrawRequested && AppSettings.joz() < AppSettings.xuz() - 10 && AppSettings.xvp().lfk() != null && AppSettings.xvp().ldu > 0)
+			if (redrawRequested && AppSettings.GetBufferFree() < AppSettings.GetBufferSize() - 10 && AppSettings.GetCurrentSegment().GetLinearMove() != null && AppSettings.GetCurrentSegment().ldu > 0)
 			{
-				double segmentStart = AppSettings.xvp().lfk().xzo();
-				CncMachine.VALUE segmentLength = AppSettings.xvp().lfk().lcm();
+				double segmentStart = AppSettings.GetCurrentSegment().GetLinearMove().GetFeedRate();
+				CncMachine.VALUE segmentLength = AppSettings.GetCurrentSegment().GetLinearMove().GetTravel();
 				done = segmentStart + segmentLength.ToVALUE(AxisMapper.UNITS.Millimeters).Number / 2.0;
 			}
 			else
@@ -514,11 +514,11 @@ public sealed partial class MainForm : Form
 				{
 					// With feed-based calculation, remaining minutes = factor × (1 − fraction) ×
 					// length ÷ feed. For example, 1.0 × 0.5 × 1000 mm ÷ 500 gives 1 minute.
-					timeSpan = TimeSpan.FromMinutes((double)(AppSettings.joy().TimeCalcFactor * (1.0 - fraction) * AppContext.zhg().yaj() / AppSettings.xvv().Number));
+					timeSpan = TimeSpan.FromMinutes((double)(AppSettings.GetSettings().TimeCalcFactor * (1.0 - fraction) * AppContext.GetProgram().GetLength() / AppSettings.xvv().Number));
 				}
 				else
 				{
-					timeSpan = TimeSpan.FromMinutes(AppSettings.joy().TimeCalcFactor * (1.0 - fraction) * AppContext.zhg().yak());
+					timeSpan = TimeSpan.FromMinutes(AppSettings.GetSettings().TimeCalcFactor * (1.0 - fraction) * AppContext.GetProgram().GetJobMinutes());
 				}
 
 				if (timeSpan.Ticks > 0)
@@ -539,11 +539,11 @@ public sealed partial class MainForm : Form
 
 		try
 		{
-			if (AppSettings.xvp() != currentProgram || AppSettings.xvr() != pfm || AppSettings.xvw() != pfo || AppSettings.joy().Transformation_Enabled != pfp)
+			if (AppSettings.GetCurrentSegment() != currentProgram || AppSettings.GetMachinePosition() != pfm || AppSettings.GetWorkOffset() != pfo || AppSettings.GetSettings().Transformation_Enabled != pfp)
 			{
-				Segment3 segment = AppSettings.xvp();
+				Segment3 segment = AppSettings.GetCurrentSegment();
 				// ldv is 1-based. The bounds check keeps ldv - 1 a valid list index.
-				if (segment.ldv > 0 && segment.ldv <= fileList.Items.Count && AppSettings.jpc() > 0 && segment.yav() && segment.ldv > 0)
+				if (segment.ldv > 0 && segment.ldv <= fileList.Items.Count && AppSettings.jpc() > 0 && segment.HasMotion() && segment.ldv > 0)
 				{
 					// A lower index than the one seen last time means the program went back, and
 					// this raises segmentCount at most to elementCount + 1.
@@ -577,26 +577,26 @@ public sealed partial class MainForm : Form
 						fileList.SelectedIndexChanged += OnListSelectionChanged;
 					}
 
-					if (segment.lfk() != null)
+					if (segment.GetLinearMove() != null)
 					{
 						scrollBar.Scroll -= OnScrollMoved;
 						scrollBar.ValueChanged -= OnScrollValueChanged;
-						if (segment.lfk().xzo() >= (double)scrollBar.Minimum && segment.lfk().xzo() <= (double)scrollBar.Maximum)
-							scrollBar.Value = (int)segment.lfk().xzo();
+						if (segment.GetLinearMove().GetFeedRate() >= (double)scrollBar.Minimum && segment.GetLinearMove().GetFeedRate() <= (double)scrollBar.Maximum)
+							scrollBar.Value = (int)segment.GetLinearMove().GetFeedRate();
 
 						scrollBar.Scroll += OnScrollMoved;
 						scrollBar.ValueChanged += OnScrollValueChanged;
 					}
 				}
 
-				MachineView.qsd.vie(GetAxisOffsetForIndex((int)AppSettings.xvp().lep));
-				MachineView.qsd.zgg();
-				MachineView.qsd.vid(false, redrawRequested);
-				if (AppSettings.joy().DisplayViewFollowTool)
-					MachineView.qsd.zfy();
+				MachineView.qsd.SetAxesPosition(GetAxisOffsetForIndex((int)AppSettings.GetCurrentSegment().lep));
+				MachineView.qsd.UpdateHomeMarkers();
+				MachineView.qsd.UpdateMachineTool(false, redrawRequested);
+				if (AppSettings.GetSettings().DisplayViewFollowTool)
+					MachineView.qsd.CenterOnTool();
 
-				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
-				currentProgram = segment.yba();
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				currentProgram = segment.Clone();
 			}
 		}
 		catch (Exception)
@@ -622,8 +622,8 @@ public sealed partial class MainForm : Form
 						pdy.FormClosing += phn;
 					}
 
-					if (AppSettings.joy().PauseDialog && !settingsDialog.Visible)
-						pdy.ShowReport(this, AppContext.zhn(), AppSettings.xvp());
+					if (AppSettings.GetSettings().PauseDialog && !settingsDialog.Visible)
+						pdy.ShowReport(this, AppContext.GetTitle(), AppSettings.GetCurrentSegment());
 				}
 				else if (pdy != null && pdy.Visible)
 				{
@@ -644,8 +644,8 @@ public sealed partial class MainForm : Form
 			{
 			case (SensorMode)6:
 			case (SensorMode)8:
-				checkAxisOffset.Checked = AppSettings.joy().AxisOffset != AxisMotion.ZeroOffset;
-				checkOffsetActive.Checked = AppSettings.xvw() != AxisMotion.ZeroOffset;
+				checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+				checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
 				Cursor = Cursors.WaitCursor;
 				try
 				{
@@ -655,7 +655,7 @@ public sealed partial class MainForm : Form
 					}
 					catch (OutOfMemoryException)
 					{
-						MessageDialog.nlw(this, StringTable.uvj(1491349860), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+						MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
 					}
 				}
 				finally
@@ -663,7 +663,7 @@ public sealed partial class MainForm : Form
 					Cursor = Cursors.Default;
 				}
 
-				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
 				ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
 				break;
 			}
@@ -730,10 +730,10 @@ public sealed partial class MainForm : Form
 			}
 		}
 
-		if (isBusy2 && AppContext.vkw() && !fileList.Focused)
+		if (isBusy2 && AppContext.IsDebug() && !fileList.Focused)
 		{
 			// The diagnostic line is rebuilt only while the list does not have focus.
-			statusLabel2.Text = StringTable.uvj(1491456360) + (int)AppSettings.xuy() + StringTable.uvj(1491421976) + StringTable.uvj(1491443583) + (AppSettings.xuz() - AppSettings.joz()) + StringTable.uvj(1491433960) + AppSettings.xuz();
+			statusLabel2.Text = StringTable.uvj(1491456360) + (int)AppSettings.xuy() + StringTable.uvj(1491421976) + StringTable.uvj(1491443583) + (AppSettings.GetBufferSize() - AppSettings.GetBufferFree()) + StringTable.uvj(1491433960) + AppSettings.GetBufferSize();
 			if (AppSettings.jqo())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388021);
 
@@ -746,16 +746,16 @@ public sealed partial class MainForm : Form
 			if (AppSettings.jqp())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388010);
 
-			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.jpb() + StringTable.uvj(1491442839) + AppSettings.xwq() + StringTable.uvj(1491433960) + AppSettings.xwo() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvl()) + StringTable.uvj(1491442864) + AppSettings.xvf() + StringTable.uvj(1491442856) + AppSettings.xvm() + StringTable.uvj(1491442908) + AppSettings.xvn() + StringTable.uvj(1491442880) + AppSettings.xvt().ToString(StringTable.uvj(1491442932)) + (AppSettings.xvx() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.xwb().ToString(StringTable.uvj(1491442932)) + (AppSettings.xxb() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.xwg().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.xwi().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.xwk().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.xvb() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.xvd() + StringTable.uvj(1491388351) + AppContext.vkc.twc().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.jpc() + StringTable.uvj(1491433926) + AppSettings.jpd() + StringTable.uvj(1491388323);
+			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.jpb() + StringTable.uvj(1491442839) + AppSettings.xwq() + StringTable.uvj(1491433960) + AppSettings.xwo() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvl()) + StringTable.uvj(1491442864) + AppSettings.xvf() + StringTable.uvj(1491442856) + AppSettings.xvm() + StringTable.uvj(1491442908) + AppSettings.xvn() + StringTable.uvj(1491442880) + AppSettings.xvt().ToString(StringTable.uvj(1491442932)) + (AppSettings.xvx() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.xwb().ToString(StringTable.uvj(1491442932)) + (AppSettings.xxb() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.xwg().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.xwi().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.xwk().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.GetDeviceMode() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.GetControlType() + StringTable.uvj(1491388351) + AppContext.vkc.GetQueuedCount().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.jpc() + StringTable.uvj(1491433926) + AppSettings.jpd() + StringTable.uvj(1491388323);
 		}
 
 		if (pgc != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.jqn()))
 		{
 			try
 			{
-				MachineView.qsd.vid(false, redrawRequested);
-				if (AppSettings.joy().DisplayViewFollowTool)
-					MachineView.qsd.zfy();
+				MachineView.qsd.UpdateMachineTool(false, redrawRequested);
+				if (AppSettings.GetSettings().DisplayViewFollowTool)
+					MachineView.qsd.CenterOnTool();
 			}
 			catch (Exception ex10)
 			{
@@ -773,7 +773,7 @@ public sealed partial class MainForm : Form
 
 			try
 			{
-				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
 			}
 			catch (Exception ex12)
 			{
@@ -786,7 +786,7 @@ public sealed partial class MainForm : Form
 		if (pgc && !redrawRequested)
 		{
 			bool started = false;
-			if (AppSettings.joy().ScriptsMachineOnStopEnabled && pge && !busy)
+			if (AppSettings.GetSettings().ScriptsMachineOnStopEnabled && pge && !busy)
 			{
 				try
 				{
@@ -794,22 +794,22 @@ public sealed partial class MainForm : Form
 					{
 						try
 						{
-							runner.iek(AppSettings.joy().ScriptsMachineOnStop, null, null, AppSettings.jqn(), pgd);
-							if (runner.iel().StartExec)
+							runner.iek(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.jqn(), pgd);
+							if (runner.GetState().StartExec)
 							{
-								RunProgram(AppContext.zhg(), default(MotionSequencer.RunMode), 1, 0, false, null, null);
+								RunProgram(AppContext.GetProgram(), default(MotionSequencer.RunMode), 1, 0, false, null, null);
 								started = true;
 							}
 						}
 						catch (ErrorDetailException ex)
 						{
-							MessageDialog.nlw(AppContext.zgz(), StringTable.uvj(1491409926) + (ex.Detail == null ? string.Empty : StringTable.uvj(1491409970) + ex.Detail) + (ex.Title == null ? string.Empty : StringTable.uvj(1491409967) + ex.Title), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+							MessageDialog.Show(AppContext.GetMainForm(), StringTable.uvj(1491409926) + (ex.Detail == null ? string.Empty : StringTable.uvj(1491409970) + ex.Detail) + (ex.Title == null ? string.Empty : StringTable.uvj(1491409967) + ex.Title), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
 						}
 					}
 				}
 				catch
 				{
-					MessageDialog.nlw(AppContext.zgz(), StringTable.uvj(1491409926), AppContext.zhn(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+					MessageDialog.Show(AppContext.GetMainForm(), StringTable.uvj(1491409926), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
 				}
 			}
 
@@ -819,17 +819,17 @@ public sealed partial class MainForm : Form
 			// from the finished run.
 			AppSettings.jpb(0);
 			AppSettings.jpd(0);
-			AppSettings.xvp().ldu = 0;
-			AppSettings.xvp().ldv = 0;
+			AppSettings.GetCurrentSegment().ldu = 0;
+			AppSettings.GetCurrentSegment().ldv = 0;
 			AppSettings.jqk(0);
 		}
 
 		// These snapshots feed the change checks on the next tick, so they must be taken after
 		// every comparison above.
-		pfm = AppSettings.xvr();
-		pfn = AppSettings.joy().AxisOffset;
-		pfo = AppSettings.xvw();
-		pfp = AppSettings.joy().Transformation_Enabled;
+		pfm = AppSettings.GetMachinePosition();
+		pfn = AppSettings.GetSettings().AxisOffset;
+		pfo = AppSettings.GetWorkOffset();
+		pfp = AppSettings.GetSettings().Transformation_Enabled;
 		MachineView.Refresh();
 		ShowSplash = true;
 	}

@@ -114,7 +114,6 @@ public sealed partial class MainForm : Form
 		this.RefreshMachineState();
 	}
 
-	private void phn(bool reinitialize) { UpdateDeviceState(reinitialize); }
 
 	/// <summary>
 	/// The answer of the pause dialog: continue resumes the job, abort stops it, pause keeps it

@@ -18,7 +18,6 @@ public static class MarkerScanner {
 
     public static int FindNumber(string line, char marker, int start) { return FindMarker(line, marker, start); }
 
-    public static int oaq(string line, char marker, int start) { return FindMarker(line, marker, start); }
 
     /// <summary>
     /// Reads a signed decimal number at start. digits greater than zero pads a number without a
@@ -44,7 +43,6 @@ public static class MarkerScanner {
         return true;
     }
 
-    public static bool oaq(string line, int start, int digits, ref float value, out string text, ref int position) { return ReadCoordinate(line, start, digits, ref value, out text, ref position); }
 
     public static bool ReadFloat(string line, int start, ref float value, ref int position) {
         string text;
@@ -53,7 +51,6 @@ public static class MarkerScanner {
 
     public static bool ParseFloatToken(string line, int start, ref float value, ref int position) { return ReadFloat(line, start, ref value, ref position); }
 
-    public static bool oaq(string line, int start, ref float value, ref int position) { return ReadFloat(line, start, ref value, ref position); }
 
     /// <summary>Reads a signed whole number at start.</summary>
     public static bool ReadInt(string line, int start, ref int value, ref int position) {
@@ -67,7 +64,6 @@ public static class MarkerScanner {
         return true;
     }
 
-    public static bool oaq(string line, int start, ref int value, ref int position) { return ReadInt(line, start, ref value, ref position); }
 
     /// <summary>
     /// The end of the sign, digits and (when allowed) point at start, or -1 when no digit is there.

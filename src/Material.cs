@@ -46,7 +46,7 @@ public class Material
 
     public static string KindToLocalizedString(MaterialKindEnum kind)
     {
-        return ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "IDS_MATERIAL_" + kind.ToString().ToUpperInvariant(), kind.ToString());
+        return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_MATERIAL_" + kind.ToString().ToUpperInvariant(), kind.ToString());
     }
 
     public static Color GetDefaultColor(MaterialKindEnum kind)

@@ -18,7 +18,5 @@ public static class MessageDialog
 
 	public static DialogResult ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, bool sound) { return Show(owner, text, caption, buttons, icon, sound); }
 
-	public static DialogResult nlw(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, bool sound) { return Show(owner, text, caption, buttons, icon, sound); }
 
-	public static DialogResult nlw(string text) { return Show(text); }
 }

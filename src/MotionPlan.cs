@@ -641,6 +641,4 @@ public sealed partial class MotionPlan
     public AxisMapper.AxisMotion GetMinFeedBound() { return GetWorkMinimum(); }
     public AxisMapper.AxisMotion GetMaxFeedBound() { return GetWorkMaximum(); }
     public VALUE GetTotalLengthAndTime() { return GetLength(); }
-    public VALUE yaj() { return GetLength(); }
-    public double yak() { return GetJobMinutes(); }
 }

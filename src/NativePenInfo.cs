@@ -16,6 +16,6 @@ internal struct NativePenInfo
         Start = size;
         End = version;
         // The colour is stored as a uint, not as a Color.
-        ColorValue = ColorConverter.ipw(flags);
+        ColorValue = ColorConverter.ColorToUInt(flags);
     }
 }

@@ -14,10 +14,10 @@ public sealed class NumberPromptDialog:Form {
     private Button cancelButton;
     public NumberPromptDialog() {
         InitializeComponent();
-        if (AppContext.vky()) {
+        if (AppContext.IsLocalizationEnabled()) {
             FormBinder binder=new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
     }
     protected override void Dispose(bool disposing) {
@@ -107,12 +107,12 @@ public sealed class NumberPromptDialog:Form {
 		char[] array=new char[2];
 		array[0]=' ';
 		array[1]='.';
-		base.Text=ResourceText.LocalizeOrDefault((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491440210),null).Trim(array);
-		this.okButton.Text=AppContext.zgw().Translate((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
-		this.cancelButton.Text=AppContext.zgw().Translate((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
-		this.valueLabel.Text=ResourceText.LocalizeOrDefault((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491440231),StringTable.uvj(1491457863));
+		base.Text=ResourceText.LocalizeOrDefault((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440210),null).Trim(array);
+		this.okButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
+		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
+		this.valueLabel.Text=ResourceText.LocalizeOrDefault((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440231),StringTable.uvj(1491457863));
 		// Setting Value outside Minimum or Maximum throws ArgumentOutOfRangeException.
-		this.valueInput.Value=Convert.ToDecimal((double)((double)value.ToVALUE(AppSettings.xuw())));
+		this.valueInput.Value=Convert.ToDecimal((double)((double)value.ToVALUE(AppSettings.GetDisplayUnits())));
 		base.TopMost=true;
 		return base.ShowDialog(owner);
 	}
@@ -120,6 +120,6 @@ public sealed class NumberPromptDialog:Form {
 	/// Reads the value back in the same unit setting that was used to display it.
 	/// </summary>
 	public CncMachine.VALUE GetValue(){
-		return new CncMachine.VALUE(Convert.ToDouble(this.valueInput.Value),AppSettings.xuw());
+		return new CncMachine.VALUE(Convert.ToDouble(this.valueInput.Value),AppSettings.GetDisplayUnits());
 	}
 }

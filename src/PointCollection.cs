@@ -35,11 +35,11 @@ public sealed class PointCollection {
     // static members
     //
     public static void AddPathPoints(Segment3 segment, double resolution, int minimumPoints, bool applyOffset, bool applyTransformation, bool applySurface, PointCollection points) {
-        if (segment != null && segment.yau() != null) {
+        if (segment != null && segment.GetArc() != null) {
             AddArcPathPoints(segment, resolution, minimumPoints, applyOffset, applyTransformation, applySurface, points);
             return;
         }
-        if (segment != null && segment.lfk() != null) {
+        if (segment != null && segment.GetLinearMove() != null) {
             AddLinePathPoints(segment, resolution, applyOffset, applyTransformation, applySurface, points);
             return;
         }
@@ -47,21 +47,21 @@ public sealed class PointCollection {
     }
     private static void AddLinePathPoints(Segment3 segment, double resolution, bool applyOffset, bool applyTransformation, bool applySurface, PointCollection points) {
         points.Clear();
-        if (segment.lfk() == null) {
+        if (segment.GetLinearMove() == null) {
             return;
         }
         AxisMapper.AxisMotion start, end;
         // For lines, the segment's own yax() offset is added on top of the global axis offset.
         // Arcs use only the global offset.
-        AxisMapper.AxisMotion offset = AppSettings.joy().AxisOffset + segment.yax();
+        AxisMapper.AxisMotion offset = AppSettings.GetSettings().AxisOffset + segment.CoordinateOffset();
         // The surface distance is added to the first row of both ends before any offset or
         // transformation, so the later steps also apply to it.
-        if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
-            start = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetStartPosition(), AppSettings.joy().SurfaceDistance);
-            end = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetEndPosition(), AppSettings.joy().SurfaceDistance);
+        if (applySurface && AppSettings.GetSettings().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+            start = AxisMapper.AxisMotion.AddToFirstRow(segment.GetLinearMove().GetStartPosition(), AppSettings.GetSettings().SurfaceDistance);
+            end = AxisMapper.AxisMotion.AddToFirstRow(segment.GetLinearMove().GetEndPosition(), AppSettings.GetSettings().SurfaceDistance);
         } else {
-            start = segment.lfk().GetStartPosition();
-            end = segment.lfk().GetEndPosition();
+            start = segment.GetLinearMove().GetStartPosition();
+            end = segment.GetLinearMove().GetEndPosition();
         }
         // The start and end take different offsets depending on lel and lej. Where the shown
         // branches copy axes from the segment's start or end axis into a zero offset, only those
@@ -69,16 +69,16 @@ public sealed class PointCollection {
         if (!segment.lel && segment.lej) {
             start = ApplyOffset(start, offset, applyOffset, applyTransformation);
         } else if (segment.lel && segment.lej) {
-            start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetStartAxis(), offset), applyOffset, false);
+            start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.GetLinearMove().GetStartAxis(), offset), applyOffset, false);
         } else if (segment.lel && !segment.lej) {
-            start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetStartAxis(), offset), applyOffset, false);
+            start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.GetLinearMove().GetStartAxis(), offset), applyOffset, false);
         } else {
             start = ApplyOffset(start, offset, applyOffset, applyTransformation);
         }
         if (!segment.lel && segment.lej) {
             end = ApplyOffset(end, offset, applyOffset, applyTransformation);
         } else if (segment.lel && segment.lej) {
-            end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.lfk().GetEndAxis(), offset), applyOffset, false);
+            end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.GetLinearMove().GetEndAxis(), offset), applyOffset, false);
         } else if (segment.lel && !segment.lej) {
             end = ApplyOffset(end, offset, applyOffset, applyTransformation);
         } else {
@@ -105,18 +105,18 @@ public sealed class PointCollection {
         // perpendicular coordinate sums is added to the linear move. That sum is twice the mean,
         // which is why the divisor is 360 and not 180. The longest of the three estimates sets the
         // point count.
-        if (end.wzx() != start.wzx()) {
-            distanceA = System.Math.Sqrt(System.Math.Pow(end.zpb() - start.zpb(), 2d) + System.Math.Pow(end.zpo() - start.zpo(), 2d) + System.Math.Pow(end.zpk() - start.zpk(), 2d) + System.Math.Pow((end.wzx() - start.wzx()) * MathHelpers.LargerMagnitude(end.zpo() + start.zpo(), end.zpk() + start.zpk()) * 3.141592653589793 / 360d, 2d));
+        if (end.GetA() != start.GetA()) {
+            distanceA = System.Math.Sqrt(System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow((end.GetA() - start.GetA()) * MathHelpers.LargerMagnitude(end.GetZ() + start.GetZ(), end.GetY() + start.GetY()) * 3.141592653589793 / 360d, 2d));
         }
-        if (end.wzy() != start.wzy()) {
-            distanceB = System.Math.Sqrt(System.Math.Pow(end.zpk() - start.zpk(), 2d) + System.Math.Pow(end.zpb() - start.zpb(), 2d) + System.Math.Pow(end.zpo() - start.zpo(), 2d) + System.Math.Pow((end.wzy() - start.wzy()) * MathHelpers.LargerMagnitude(end.zpb() + start.zpb(), end.zpo() + start.zpo()) * 3.141592653589793 / 360d, 2d));
+        if (end.GetB() != start.GetB()) {
+            distanceB = System.Math.Sqrt(System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow((end.GetB() - start.GetB()) * MathHelpers.LargerMagnitude(end.GetX() + start.GetX(), end.GetZ() + start.GetZ()) * 3.141592653589793 / 360d, 2d));
         }
-        if (end.wzz() != start.wzz()) {
-            distanceC = System.Math.Sqrt(System.Math.Pow(end.zpo() - start.zpo(), 2d) + System.Math.Pow(end.zpk() - start.zpk(), 2d) + System.Math.Pow(end.zpb() - start.zpb(), 2d) + System.Math.Pow((end.wzz() - start.wzz()) * MathHelpers.LargerMagnitude(end.zpk() + start.zpk(), end.zpb() + start.zpb()) * 3.141592653589793 / 360d, 2d));
+        if (end.GetC() != start.GetC()) {
+            distanceC = System.Math.Sqrt(System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow((end.GetC() - start.GetC()) * MathHelpers.LargerMagnitude(end.GetY() + start.GetY(), end.GetX() + start.GetX()) * 3.141592653589793 / 360d, 2d));
         }
         // The plain machine-type distance is used only when no rotary axis changes.
         if (distanceA == 0d && distanceB == 0d && distanceC == 0d) {
-            distance = AxisMapper.AxisMotion.Distance(start, end, AppSettings.joy().MachineType);
+            distance = AxisMapper.AxisMotion.Distance(start, end, AppSettings.GetSettings().MachineType);
         } else {
             distance = new CncMachine.VALUE(MathHelpers.MaxOfMany(distanceA, distanceB, distanceC), AxisMapper.UNITS.Millimeters);
         }
@@ -140,24 +140,24 @@ public sealed class PointCollection {
     }
     private static void AddArcPathPoints(Segment3 segment, double resolution, int minimumPoints, bool applyOffset, bool applyTransformation, bool applySurface, PointCollection points) {
         points.Clear();
-        if (segment.yau() == null) {
+        if (segment.GetArc() == null) {
             return;
         }
         AxisMapper.AxisMotion start, end;
-        AxisMapper.AxisMotion offset = AppSettings.joy().AxisOffset;
-        if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
-            start = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetStartPosition(), AppSettings.joy().SurfaceDistance);
-            end = AxisMapper.AxisMotion.AddToFirstRow(segment.lfk().GetEndPosition(), AppSettings.joy().SurfaceDistance);
+        AxisMapper.AxisMotion offset = AppSettings.GetSettings().AxisOffset;
+        if (applySurface && AppSettings.GetSettings().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+            start = AxisMapper.AxisMotion.AddToFirstRow(segment.GetLinearMove().GetStartPosition(), AppSettings.GetSettings().SurfaceDistance);
+            end = AxisMapper.AxisMotion.AddToFirstRow(segment.GetLinearMove().GetEndPosition(), AppSettings.GetSettings().SurfaceDistance);
         } else {
-            start = segment.lfk().GetStartPosition();
-            end = segment.lfk().GetEndPosition();
+            start = segment.GetLinearMove().GetStartPosition();
+            end = segment.GetLinearMove().GetEndPosition();
         }
         int count = 2;
         if (resolution > 0d) {
             // The point count comes from arc length in millimetres divided by the resolution,
             // raised to minimumPoints when that is positive. A count of 2 or less falls back to
             // the two ends.
-            count = (int)System.Math.Ceiling((double)(segment.yau().ArcLength().ToVALUE(AxisMapper.UNITS.Millimeters) / resolution));
+            count = (int)System.Math.Ceiling((double)(segment.GetArc().ArcLength().ToVALUE(AxisMapper.UNITS.Millimeters) / resolution));
             if (minimumPoints > 0 && count < minimumPoints) {
                 count = minimumPoints;
             }
@@ -170,14 +170,14 @@ public sealed class PointCollection {
         // Sweep is split over count-1 intervals, and its sign follows Direction(). The height and
         // the other axes are stepped linearly over the same intervals, so index 0 is the start and
         // index count-1 is the end.
-        double angleStep = System.Math.Sign(segment.yau().Direction()) * (segment.yau().Sweep() / (count - 1));
-        double heightStep = (double)((segment.yau().EndW() - segment.yau().StartW()) / (double)(count - 1));
+        double angleStep = System.Math.Sign(segment.GetArc().Direction()) * (segment.GetArc().Sweep() / (count - 1));
+        double heightStep = (double)((segment.GetArc().EndW() - segment.GetArc().StartW()) / (double)(count - 1));
         AxisMapper.AxisMotion axisStep = (end - start) / (double)(count - 1);
         // The ends come from the segment's line positions, not from ComputeArcPoint, so the first
         // and last points are exact.
         points.Add(ApplyOffset(start, offset, applyOffset, applyTransformation));
         for (int index = 1; index < count - 1; index++) {
-            points.Add(ComputeArcPoint(segment.yau(), (double)index, applyOffset, applyTransformation, applySurface, angleStep, heightStep, axisStep));
+            points.Add(ComputeArcPoint(segment.GetArc(), (double)index, applyOffset, applyTransformation, applySurface, angleStep, heightStep, axisStep));
         }
         points.Add(ApplyOffset(end, offset, applyOffset, applyTransformation));
     }
@@ -185,18 +185,18 @@ public sealed class PointCollection {
         if (arc == null) {
             return AxisMapper.AxisMotion.ZeroOffset;
         }
-        AxisMapper.AxisMotion offset = AppSettings.joy().AxisOffset;
+        AxisMapper.AxisMotion offset = AppSettings.GetSettings().AxisOffset;
         // The in-plane coordinates are taken around the arc origin at StartAngle plus index steps.
         // Height advances linearly from StartW.
         double first = (double)(arc.OriginU() + arc.Radius() * System.Math.Cos(index * angleStep + arc.StartAngle()));
         double second = (double)(arc.OriginV() + arc.Radius() * System.Math.Sin(index * angleStep + arc.StartAngle()));
         double height = (double)(arc.StartW() + heightStep * index);
-        double a = arc.xzq().wzx() + axisStep.wzx() * index;
-        double b = arc.xzq().wzy() + axisStep.wzy() * index;
-        double c = arc.xzq().wzz() + axisStep.wzz() * index;
-        double u = arc.xzq().xaa() + axisStep.xaa() * index;
-        double v = arc.xzq().xab() + axisStep.xab() * index;
-        double w = arc.xzq().xac() + axisStep.xac() * index;
+        double a = arc.GetStartPosition().GetA() + axisStep.GetA() * index;
+        double b = arc.GetStartPosition().GetB() + axisStep.GetB() * index;
+        double c = arc.GetStartPosition().GetC() + axisStep.GetC() * index;
+        double u = arc.GetStartPosition().GetU() + axisStep.GetU() * index;
+        double v = arc.GetStartPosition().GetV() + axisStep.GetV() * index;
+        double w = arc.GetStartPosition().GetW() + axisStep.GetW() * index;
         AxisMapper.AxisMotion point;
         // Each plane maps (first, second, height) to a different axis order. Any plane other than
         // XY, YZ or ZX falls through to the zero offset.
@@ -205,20 +205,20 @@ public sealed class PointCollection {
             break;
         case AxisMapper.Plane.XY:
             point = new AxisMapper.AxisMotion(first, second, height, a, b, c, u, v, w, arc.OriginU().Units);
-            if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
-                point = AxisMapper.AxisMotion.AddToFirstRow(point, +AppSettings.joy().SurfaceDistance);
+            if (applySurface && AppSettings.GetSettings().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+                point = AxisMapper.AxisMotion.AddToFirstRow(point, +AppSettings.GetSettings().SurfaceDistance);
             }
             return ApplyOffset(point, offset, applyOffset, applyTransformation);
         case AxisMapper.Plane.YZ:
             point = new AxisMapper.AxisMotion(height, first, second, a, b, c, u, v, w, arc.StartW().Units);
-            if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
-                point = AxisMapper.AxisMotion.AddToFirstRow(point, AppSettings.joy().SurfaceDistance);
+            if (applySurface && AppSettings.GetSettings().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+                point = AxisMapper.AxisMotion.AddToFirstRow(point, AppSettings.GetSettings().SurfaceDistance);
             }
             return ApplyOffset(point, offset, applyOffset, applyTransformation);
         case AxisMapper.Plane.ZX:
             point = new AxisMapper.AxisMotion(second, height, first, a, b, c, u, v, w, arc.OriginV().Units);
-            if (applySurface && AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
-                point = AxisMapper.AxisMotion.AddToFirstRow(point, AppSettings.joy().SurfaceDistance);
+            if (applySurface && AppSettings.GetSettings().SurfaceDistance != AxisMapper.AxisScalar.Zero) {
+                point = AxisMapper.AxisMotion.AddToFirstRow(point, AppSettings.GetSettings().SurfaceDistance);
             }
             return ApplyOffset(point, offset, applyOffset, applyTransformation);
         }
@@ -230,8 +230,8 @@ public sealed class PointCollection {
     /// is disabled in settings.
     /// </summary>
     public static AxisMapper.AxisMotion ApplyOffset(AxisMapper.AxisMotion point, AxisMapper.AxisMotion offset, bool applyOffset, bool applyTransformation) {
-        if (applyTransformation && AppSettings.joy().Transformation_Enabled && AppSettings.xvb() != DeviceMode.MK1) {
-            point = AppSettings.joy(point);
+        if (applyTransformation && AppSettings.GetSettings().Transformation_Enabled && AppSettings.GetDeviceMode() != DeviceMode.MK1) {
+            point = AppSettings.Transform(point);
         }
         if (applyOffset) {
             point += offset;
@@ -246,8 +246,8 @@ public sealed class PointCollection {
         if (applyOffset) {
             point -= offset;
         }
-        if (applyTransformation && AppSettings.joy().Transformation_Enabled && AppSettings.xvb() != DeviceMode.MK1) {
-            point = AppSettings.joz(point);
+        if (applyTransformation && AppSettings.GetSettings().Transformation_Enabled && AppSettings.GetDeviceMode() != DeviceMode.MK1) {
+            point = AppSettings.InverseTransform(point);
         }
         return point;
     }
@@ -255,11 +255,11 @@ public sealed class PointCollection {
     /// Arcs go to AddDrawPoints and lines to AddStepPoints. Otherwise the collection is cleared.
     /// </summary>
     public static void AddEdgePoints(Segment3 segment, double resolution, PointCollection points) {
-        if (segment != null && segment.yau() != null) {
+        if (segment != null && segment.GetArc() != null) {
             AddDrawPoints(segment, resolution, points);
             return;
         }
-        if (segment != null && segment.lfk() != null) {
+        if (segment != null && segment.GetLinearMove() != null) {
             AddStepPoints(segment, resolution, points);
             return;
         }
@@ -270,13 +270,13 @@ public sealed class PointCollection {
         if (segment == null) {
             return;
         }
-        if (segment.lfk() == null) {
+        if (segment.GetLinearMove() == null) {
             return;
         }
         // The delta and the start are converted to millimetres before scaling, so step counts do
         // not depend on the segment's units.
-        AxisMapper.AxisMotion delta = (segment.lfk().GetEndPosition() - segment.lfk().GetStartPosition()).WithUnits(AxisMapper.UNITS.Millimeters);
-        AxisMapper.AxisMotion first = segment.lfk().GetStartPosition();
+        AxisMapper.AxisMotion delta = (segment.GetLinearMove().GetEndPosition() - segment.GetLinearMove().GetStartPosition()).WithUnits(AxisMapper.UNITS.Millimeters);
+        AxisMapper.AxisMotion first = segment.GetLinearMove().GetStartPosition();
         // The first point is the unscaled start in millimetres. The stepped points that follow are
         // quantised to 1/scale.
         points.Add(first.WithUnits(AxisMapper.UNITS.Millimeters));
@@ -288,26 +288,26 @@ public sealed class PointCollection {
         // integer. Example: 100 with a 1.5 mm delta gives 150 steps. A scale of 0 makes every
         // delta zero and divides the coordinates by zero.
         int scale = (int)System.Math.Round(resolution);
-        int deltaX = (int)System.Math.Round(scale * delta.zpb());
-        int deltaY = (int)System.Math.Round(scale * delta.zpk());
-        int deltaZ = (int)System.Math.Round(scale * delta.zpo());
-        int deltaA = (int)System.Math.Round(scale * delta.wzx());
-        int deltaB = (int)System.Math.Round(scale * delta.wzy());
-        int deltaC = (int)System.Math.Round(scale * delta.wzz());
-        int deltaU = (int)System.Math.Round(scale * delta.xaa());
-        int deltaV = (int)System.Math.Round(scale * delta.xab());
-        int deltaW = (int)System.Math.Round(scale * delta.xac());
+        int deltaX = (int)System.Math.Round(scale * delta.GetX());
+        int deltaY = (int)System.Math.Round(scale * delta.GetY());
+        int deltaZ = (int)System.Math.Round(scale * delta.GetZ());
+        int deltaA = (int)System.Math.Round(scale * delta.GetA());
+        int deltaB = (int)System.Math.Round(scale * delta.GetB());
+        int deltaC = (int)System.Math.Round(scale * delta.GetC());
+        int deltaU = (int)System.Math.Round(scale * delta.GetU());
+        int deltaV = (int)System.Math.Round(scale * delta.GetV());
+        int deltaW = (int)System.Math.Round(scale * delta.GetW());
         packer.Initialize(deltaX, deltaY, deltaZ, deltaA, deltaB, deltaC, deltaU, deltaV, deltaW);
-        AxisMapper.AxisMotion start = segment.lfk().GetStartPosition().WithUnits(AxisMapper.UNITS.Millimeters);
-        int x = (int)System.Math.Round(scale * start.zpb());
-        int y = (int)System.Math.Round(scale * start.zpk());
-        int z = (int)System.Math.Round(scale * start.zpo());
-        int a = (int)System.Math.Round(scale * start.wzx());
-        int b = (int)System.Math.Round(scale * start.wzy());
-        int c = (int)System.Math.Round(scale * start.wzz());
-        int u = (int)System.Math.Round(scale * start.xaa());
-        int v = (int)System.Math.Round(scale * start.xab());
-        int w = (int)System.Math.Round(scale * start.xac());
+        AxisMapper.AxisMotion start = segment.GetLinearMove().GetStartPosition().WithUnits(AxisMapper.UNITS.Millimeters);
+        int x = (int)System.Math.Round(scale * start.GetX());
+        int y = (int)System.Math.Round(scale * start.GetY());
+        int z = (int)System.Math.Round(scale * start.GetZ());
+        int a = (int)System.Math.Round(scale * start.GetA());
+        int b = (int)System.Math.Round(scale * start.GetB());
+        int c = (int)System.Math.Round(scale * start.GetC());
+        int u = (int)System.Math.Round(scale * start.GetU());
+        int v = (int)System.Math.Round(scale * start.GetV());
+        int w = (int)System.Math.Round(scale * start.GetW());
         while (!packer.IsFinished) {
             packer.Step();
             // Each axis takes its own delta, in the order the packer was initialised.

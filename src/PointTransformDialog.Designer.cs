@@ -49,11 +49,11 @@ public sealed class PointTransformDialog : System.Windows.Forms.Form
 	public PointTransformDialog()
 	{
 		this.InitializeComponent();
-		if (AppContext.vky())
+		if (AppContext.IsLocalizationEnabled())
 		{
 			FormBinder binder = new FormBinder();
-			binder.snu(AppContext.zhj());
-			binder.snw(this);
+			binder.SetSource(AppContext.GetFormBinderSource());
+			binder.Apply(this);
 		}
 	}
 	public void ShowPointDialog(Form owner, string title, PointTransformDialog.ResultCallback callback)
@@ -63,20 +63,20 @@ public sealed class PointTransformDialog : System.Windows.Forms.Form
 			' ',
 			'.'
 		});
-		this.okButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
-		this.cancelButton.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424824), this.cancelButton.Text);
-		this.fromPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransFromPointX1.ToVALUE(AppSettings.xuw()).Number, this.fromPointX1Input.Maximum), this.fromPointX1Input.Minimum);
-		this.fromPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransFromPointY1.ToVALUE(AppSettings.xuw()).Number, this.fromPointY1Input.Maximum), this.fromPointY1Input.Minimum);
-		this.fromPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransFromPointX2.ToVALUE(AppSettings.xuw()).Number, this.fromPointX2Input.Maximum), this.fromPointX2Input.Minimum);
-		this.fromPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransFromPointY2.ToVALUE(AppSettings.xuw()).Number, this.fromPointY2Input.Maximum), this.fromPointY2Input.Minimum);
-		this.fromPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransFromPointX3.ToVALUE(AppSettings.xuw()).Number, this.fromPointX3Input.Maximum), this.fromPointX3Input.Minimum);
-		this.fromPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransFromPointY3.ToVALUE(AppSettings.xuw()).Number, this.fromPointY3Input.Maximum), this.fromPointY3Input.Minimum);
-		this.toPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransToPointX1.ToVALUE(AppSettings.xuw()).Number, this.toPointX1Input.Maximum), this.toPointX1Input.Minimum);
-		this.toPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransToPointY1.ToVALUE(AppSettings.xuw()).Number, this.toPointY1Input.Maximum), this.toPointY1Input.Minimum);
-		this.toPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransToPointX2.ToVALUE(AppSettings.xuw()).Number, this.toPointX2Input.Maximum), this.toPointX2Input.Minimum);
-		this.toPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransToPointY2.ToVALUE(AppSettings.xuw()).Number, this.toPointY2Input.Maximum), this.toPointY2Input.Minimum);
-		this.toPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransToPointX3.ToVALUE(AppSettings.xuw()).Number, this.toPointX3Input.Maximum), this.toPointX3Input.Minimum);
-		this.toPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.joy().TransToPointY3.ToVALUE(AppSettings.xuw()).Number, this.toPointY3Input.Maximum), this.toPointY3Input.Minimum);
+		this.okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
+		this.cancelButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424824), this.cancelButton.Text);
+		this.fromPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransFromPointX1.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.fromPointX1Input.Maximum), this.fromPointX1Input.Minimum);
+		this.fromPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransFromPointY1.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.fromPointY1Input.Maximum), this.fromPointY1Input.Minimum);
+		this.fromPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransFromPointX2.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.fromPointX2Input.Maximum), this.fromPointX2Input.Minimum);
+		this.fromPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransFromPointY2.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.fromPointY2Input.Maximum), this.fromPointY2Input.Minimum);
+		this.fromPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransFromPointX3.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.fromPointX3Input.Maximum), this.fromPointX3Input.Minimum);
+		this.fromPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransFromPointY3.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.fromPointY3Input.Maximum), this.fromPointY3Input.Minimum);
+		this.toPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransToPointX1.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.toPointX1Input.Maximum), this.toPointX1Input.Minimum);
+		this.toPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransToPointY1.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.toPointY1Input.Maximum), this.toPointY1Input.Minimum);
+		this.toPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransToPointX2.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.toPointX2Input.Maximum), this.toPointX2Input.Minimum);
+		this.toPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransToPointY2.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.toPointY2Input.Maximum), this.toPointY2Input.Minimum);
+		this.toPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransToPointX3.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.toPointX3Input.Maximum), this.toPointX3Input.Minimum);
+		this.toPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().TransToPointY3.ToVALUE(AppSettings.GetDisplayUnits()).Number, this.toPointY3Input.Maximum), this.toPointY3Input.Minimum);
 		this.resultCallback = callback;
 		base.TopMost = true;
 		this.Show(owner);
@@ -86,9 +86,9 @@ public sealed class PointTransformDialog : System.Windows.Forms.Form
 		OpenFileDialog openFileDialog = new OpenFileDialog();
 		try
 		{
-			if (!string.IsNullOrEmpty(AppSettings.joy().LastFileOtherOpen) && System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(AppSettings.joy().LastFileOtherOpen)))
+			if (!string.IsNullOrEmpty(AppSettings.GetSettings().LastFileOtherOpen) && System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(AppSettings.GetSettings().LastFileOtherOpen)))
 			{
-				openFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(AppSettings.joy().LastFileOtherOpen);
+				openFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(AppSettings.GetSettings().LastFileOtherOpen);
 			}
 			openFileDialog.Filter = StringTable.uvj(1491352757);
 			if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
@@ -106,33 +106,33 @@ public sealed class PointTransformDialog : System.Windows.Forms.Form
 	}
 	private void fromPoint1CurrentButton_Click(object sender, EventArgs e)
 	{
-		this.fromPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zph(AppSettings.xuw()), this.fromPointX1Input.Maximum), this.fromPointX1Input.Minimum);
-		this.fromPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zpj(AppSettings.xuw()), this.fromPointY1Input.Maximum), this.fromPointY1Input.Minimum);
+		this.fromPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()), this.fromPointX1Input.Maximum), this.fromPointX1Input.Minimum);
+		this.fromPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()), this.fromPointY1Input.Maximum), this.fromPointY1Input.Minimum);
 	}
 	private void fromPoint2CurrentButton_Click(object sender, EventArgs e)
 	{
-		this.fromPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zph(AppSettings.xuw()), this.fromPointX2Input.Maximum), this.fromPointX2Input.Minimum);
-		this.fromPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zpj(AppSettings.xuw()), this.fromPointY2Input.Maximum), this.fromPointY2Input.Minimum);
+		this.fromPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()), this.fromPointX2Input.Maximum), this.fromPointX2Input.Minimum);
+		this.fromPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()), this.fromPointY2Input.Maximum), this.fromPointY2Input.Minimum);
 	}
 	private void fromPoint3CurrentButton_Click(object sender, EventArgs e)
 	{
-		this.fromPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zph(AppSettings.xuw()), this.fromPointX3Input.Maximum), this.fromPointX3Input.Minimum);
-		this.fromPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zpj(AppSettings.xuw()), this.fromPointY3Input.Maximum), this.fromPointY3Input.Minimum);
+		this.fromPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()), this.fromPointX3Input.Maximum), this.fromPointX3Input.Minimum);
+		this.fromPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()), this.fromPointY3Input.Maximum), this.fromPointY3Input.Minimum);
 	}
 	private void toPoint1CurrentButton_Click(object sender, EventArgs e)
 	{
-		this.toPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zph(AppSettings.xuw()), this.toPointX1Input.Maximum), this.toPointX1Input.Minimum);
-		this.toPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zpj(AppSettings.xuw()), this.toPointY1Input.Maximum), this.toPointY1Input.Minimum);
+		this.toPointX1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()), this.toPointX1Input.Maximum), this.toPointX1Input.Minimum);
+		this.toPointY1Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()), this.toPointY1Input.Maximum), this.toPointY1Input.Minimum);
 	}
 	private void toPoint2CurrentButton_Click(object sender, EventArgs e)
 	{
-		this.toPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zph(AppSettings.xuw()), this.toPointX2Input.Maximum), this.toPointX2Input.Minimum);
-		this.toPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zpj(AppSettings.xuw()), this.toPointY2Input.Maximum), this.toPointY2Input.Minimum);
+		this.toPointX2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()), this.toPointX2Input.Maximum), this.toPointX2Input.Minimum);
+		this.toPointY2Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()), this.toPointY2Input.Maximum), this.toPointY2Input.Minimum);
 	}
 	private void toPoint3CurrentButton_Click(object sender, EventArgs e)
 	{
-		this.toPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zph(AppSettings.xuw()), this.toPointX3Input.Maximum), this.toPointX3Input.Minimum);
-		this.toPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.xvr().zpj(AppSettings.xuw()), this.toPointY3Input.Maximum), this.toPointY3Input.Minimum);
+		this.toPointX3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetX(AppSettings.GetDisplayUnits()), this.toPointX3Input.Maximum), this.toPointX3Input.Minimum);
+		this.toPointY3Input.Value = Math.Max(Math.Min((decimal)AppSettings.GetMachinePosition().GetY(AppSettings.GetDisplayUnits()), this.toPointY3Input.Maximum), this.toPointY3Input.Minimum);
 	}
 	private void okButton_Click(object sender, EventArgs e)
 	{

@@ -88,10 +88,7 @@ public sealed class PositionDialog : Form
 	// Names used by other callers for the same members.
 	public MotionPlan SourceProgram { get { return Plan; } set { Plan = value; } }
 	public MotionPlan trr { get { return Plan; } set { Plan = value; } }
-	public void tsv(AxisMapper.AxisMotion value) { SetPosition(value); }
-	public DialogResult tsv(Form owner, string title) { return Prompt(owner, title); }
 	public DialogResult Execute(Form owner, string title) { return Prompt(owner, title); }
-	public AxisMapper.AxisMotion yxo() { return GetPosition(); }
 
 	private void InitializeComponent()
 	{

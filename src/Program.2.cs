@@ -25,11 +25,11 @@ public sealed class ConfirmDialog : Form
 
         // The binder is attached only when this condition holds; otherwise the form is left as the
         // designer built it.
-        if (AppContext.vky())
+        if (AppContext.IsLocalizationEnabled())
         {
             FormBinder binder = new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
     }
 
@@ -40,10 +40,10 @@ public sealed class ConfirmDialog : Form
         Text = title.Trim(' ', '.');
 
         // Each caption is looked up by a fixed key, with the designer text passed as the fallback.
-        FastSetPause2.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "{BB821678-42BC-4781-A356-9E4A0747DB80}", FastSetPause2.Text);
-        SendPause0.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "{BB821677-42BC-4781-A356-9E4A0747DB80}", SendPause0.Text);
-        SendContinue2.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "{BB821679-42BC-4781-A356-9E4A0747DB80}", SendContinue2.Text);
-        RememberAndDoNotAsk.Text = AppContext.zgw().nft(AppSettings.joy().LanguageIdx, "{BB821681-42BC-4781-A356-9E4A0747DB80}", RememberAndDoNotAsk.Text);
+        FastSetPause2.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "{BB821678-42BC-4781-A356-9E4A0747DB80}", FastSetPause2.Text);
+        SendPause0.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "{BB821677-42BC-4781-A356-9E4A0747DB80}", SendPause0.Text);
+        SendContinue2.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "{BB821679-42BC-4781-A356-9E4A0747DB80}", SendContinue2.Text);
+        RememberAndDoNotAsk.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, "{BB821681-42BC-4781-A356-9E4A0747DB80}", RememberAndDoNotAsk.Text);
         // The checkbox is cleared per report so a "remember" choice never carries over to the next
         // command.
         RememberAndDoNotAsk.Checked = false;
@@ -55,20 +55,20 @@ public sealed class ConfirmDialog : Form
         accepted = false;
         declined = false;
 
-        string header = ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "At least one block in the program contain an user command:",
+        string header = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "At least one block in the program contain an user command:",
             "Minst ett block i programmet används för att ange en manuell kommandorad:")
             + Environment.NewLine + Environment.NewLine;
 
         string details = string.Empty;
         if (!string.IsNullOrEmpty(segment.lfi))
         {
-            details += ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Command #01:  ", "Kommando #01:  ")
+            details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #01:  ", "Kommando #01:  ")
                 + "  " + segment.lfi;
             details += Environment.NewLine;
             details += Environment.NewLine;
         }
 
-        if (segment.yaw() == AxisMapper.MachineCommand.PROGRAM_PAUSE)
+        if (segment.GetCommand() == AxisMapper.MachineCommand.PROGRAM_PAUSE)
         {
             // The pause kind is taken from the low byte of the number, so a value above 255 wraps
             // before the cast to the enum. Kinds not listed in the switch add no text.
@@ -81,12 +81,12 @@ public sealed class ConfirmDialog : Form
                 case AxisMapper.PauseCode.UNTIL_POINT_RESTORE:
                     break;
                 case AxisMapper.PauseCode.SPINDLE_01_START:
-                    details += ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Command #02:  ", "Kommando #02:  ")
+                    details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #02:  ", "Kommando #02:  ")
                         + "  " + segment.lez.ToString();
                     details += Environment.NewLine;
                     string toolText = "  ";
 
-                    CncMachine.Tools ToolsWithNumber = AppSettings.joy().Tools.FindByNumber(segment.lez);
+                    CncMachine.Tools ToolsWithNumber = AppSettings.GetSettings().Tools.FindByNumber(segment.lez);
                     foreach (CncMachine.Tool tl in ToolsWithNumber)
                     {
                         if (!string.IsNullOrEmpty(tl.Name))
@@ -98,8 +98,8 @@ public sealed class ConfirmDialog : Form
                             // The diameter is shown in the current display units with up to five
                             // decimals and the invariant culture, so the decimal separator is
                             // always a dot.
-                            toolText += tl.Diameter.ToVALUE(AppSettings.xuw()).Number.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture) + " ";
-                            switch (AppSettings.xuw())
+                            toolText += tl.Diameter.ToVALUE(AppSettings.GetDisplayUnits()).Number.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture) + " ";
+                            switch (AppSettings.GetDisplayUnits())
                             {
                                 case AxisMapper.UNITS.Millimeters:
                                     toolText += "mm";
@@ -133,25 +133,25 @@ public sealed class ConfirmDialog : Form
                     break;
                 case AxisMapper.PauseCode.SPINDLE_01_START_NO_CHECK:
 
-                    details += ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Command #02:  ", "Kommando #02:  ")
-                        + "  " + ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Ignore tool check / conflict.",
+                    details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #02:  ", "Kommando #02:  ")
+                        + "  " + ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Ignore tool check / conflict.",
                         "Ignorera verktygskontroll + konflikt.");
                     details += System.Environment.NewLine;
                     details += System.Environment.NewLine;
                     break;
                 case AxisMapper.PauseCode.SPINDLE_02_START:
 
-                    details += ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "M03/M04 on spindle #2.", "M03/M04 på spindel #2. Inte hanterat.");
+                    details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "M03/M04 on spindle #2.", "M03/M04 på spindel #2. Inte hanterat.");
                     switch (segment.lew)
                     {
                         case AxisMapper.RotationDirection.CW:
-                            details += "  " + ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Clockwise", "Medurs");
+                            details += "  " + ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Clockwise", "Medurs");
                             break;
                         case AxisMapper.RotationDirection.CCW:
-                            details += "  " + ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Counter clockwise", "Moturs");
+                            details += "  " + ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Counter clockwise", "Moturs");
                             break;
                         case AxisMapper.RotationDirection.Stopped:
-                            details += "  " + ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Stopped.", "Stop.");
+                            details += "  " + ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Stopped.", "Stop.");
                             break;
                     }
                     details += System.Environment.NewLine;
@@ -162,7 +162,7 @@ public sealed class ConfirmDialog : Form
         }
         if (!string.IsNullOrEmpty(segment.ldw))
         {
-            details += ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "Command #03:  ", "Kommando #03:  ")
+            details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #03:  ", "Kommando #03:  ")
                 + "  " + segment.ldw;
             details += Environment.NewLine;
             details += Environment.NewLine;
@@ -171,7 +171,7 @@ public sealed class ConfirmDialog : Form
         // label empty when no command text applies.
         details = details.Trim();
 
-        string question = ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, "What would you like to do?",
+        string question = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "What would you like to do?",
             "Hur vill du göra nu?");
 
         labelTop.Text = header;

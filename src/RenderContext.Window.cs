@@ -53,5 +53,4 @@ internal sealed partial class RenderContext
         return major + minor / 10d;
     }
 
-    public double zgf() { return this.GetGlVersion(); }
 }

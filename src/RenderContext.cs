@@ -1416,7 +1416,6 @@ internal sealed partial class RenderContext : IDisposable {
 	public bool GetDevice() { return this.IsVboSupported(); }
 	public bool GetActionObject() { return this.IsVboSupported(); }
 	public bool GetCurrentMaterial() { return this.IsVboSupported(); }
-	public bool zgi() { return this.IsVboSupported(); }
 	public bool SupportsShaders() { return this.IsVboSupported(); }
 	public bool IsHardwareAccelerated() { return this.IsGlAvailable(); }
 	public MachineGlControl GetHostedControl() { return this.GetControl(); }
@@ -1431,13 +1430,10 @@ internal sealed partial class RenderContext : IDisposable {
 	public void ChangeScale(float factor) { this.ZoomBy(factor); }
 	public void ChangeFov(float zoom) { this.SetZoom(zoom); }
 	public void Reset() { this.CenterOnTool(); }
-	public void zfy() { this.CenterOnTool(); }
 	public void ResetView() { this.SetupScene(); }
 	public void SetMachineType(MachineTypeEnum machineType) { this.SetupScene(); }
 	public void ReloadShaders() { this.UpdateHomeMarkers(); }
-	public void zgg() { this.UpdateHomeMarkers(); }
 	public void Redraw(float depth) { this.UpdatePositionMarkers(depth); }
-	public void vif(float depth) { this.UpdatePositionMarkers(depth); }
 	public void SetToolWidthTop(float depth) { this.CreateSimulationTool(depth); }
 	public void SetToolDiameter(float depth) { this.CreateSimulationTool(depth); }
 	public void SetToolWidthBottom(float depth) { this.CreateMachineTool(depth); }
@@ -1445,26 +1441,18 @@ internal sealed partial class RenderContext : IDisposable {
 	public void ChangeValues(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
 	public void SetOrigin(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
 	public void MoveTo(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
-	public void vid(bool changed, AxisMotion pos, int toolNumber) { this.UpdateSimulationTool(changed, pos, toolNumber); }
 	public void ChangeValues(bool changed, bool reserved) { this.UpdateMachineTool(changed, reserved); }
 	public void SetAutoRedraw(bool changed, bool reserved) { this.UpdateMachineTool(changed, reserved); }
-	public void vid(bool changed, bool reserved) { this.UpdateMachineTool(changed, reserved); }
 	public void ChangeValues(Material mat) { this.SetMaterial(mat); }
 	public void ChangeViewSettings(AxisMotion offset) { this.SetPosition(offset); }
 	public void SetDisplayOffset(AxisMotion offset) { this.SetPosition(offset); }
-	public void vid(AxisMotion offset) { this.SetPosition(offset); }
 	public void SetAxisOffset(AxisMotion offset) { this.SetAxesPosition(offset); }
-	public void vie(AxisMotion offset) { this.SetAxesPosition(offset); }
 	public void Clear() { this.ClearToolpath(); }
 	public void ClearProgram() { this.ClearToolpath(); }
 	public void ClearToolPath() { this.ClearSelection(); }
-	public void zgj() { this.ClearToolpath(); }
-	public void zgl() { this.ClearSelection(); }
 	public void Load(MotionPlan plan) { this.LoadToolpath(plan); }
 	public void SetPlan(MotionPlan plan) { this.LoadToolpath(plan); }
 	public void SetProgram(MotionPlan plan) { this.LoadToolpath(plan); }
-	public void vif(MotionPlan plan) { this.LoadToolpath(plan); }
-	public void vig(MotionPlan plan) { this.LoadSelection(plan); }
 
 	/// <summary>
 	/// The labels' distance model: the scale that keeps a label the size it has in the default

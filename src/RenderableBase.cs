@@ -313,10 +313,5 @@ internal abstract class RenderableBase : IDisposable
     protected void CompileObjects<T>(bool useBuffers, T[] vertices, uint[] indices, string name) where T : struct { this.CreateBuffers<T>(useBuffers, vertices, indices, name); }
     protected void drawVBO(int count, int first, bool picking, Color color, Color altColor, float lineWidth, float scaleXY, float scaleZ) { this.DrawMesh(count, first, picking, color, altColor, lineWidth, scaleXY, scaleZ); }
     public void grm(float lineWidth) { this.LineWidth = lineWidth; }
-    public Vector3 gro() { return this.GetPosition(); }
-    public void gro(Vector3 value) { this.SetPosition(value); }
-    public Vector3 grn() { return this.GetRotation(); }
-    public void grn(Vector3 degrees) { this.SetRotation(degrees); }
     public void grn(Color color) { this.Draw(color, Color.Empty); }
-    public void grn(Color color, Color altColor) { this.Draw(color, altColor); }
 }

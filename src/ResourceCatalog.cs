@@ -9,7 +9,6 @@ public sealed partial class ResourceCatalog
     {
     }
 
-    public string nft(int index, string name, string defval) { return Translate(index, name, defval); }
     public string Get(int index, string name, string defval) { return Translate(index, name, defval); }
     public string Get(int index, string name, string defval, bool useBlodEngStr) { return TranslateWithOptions(index, name, defval, useBlodEngStr); }
     public void Get(int index) { ApplyLanguage(index); }

@@ -136,6 +136,6 @@ internal sealed class ResourceTable {
         } else {
             text = StringTable.uvj(1491435623) + ((int)key).ToString();
         }
-        return ResourceText.LocalizeOrDefault(AppSettings.joy().LanguageIdx, StringTable.uvj(1491435922) + ((int)key).ToString(), text);
+        return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491435922) + ((int)key).ToString(), text);
     }
 }

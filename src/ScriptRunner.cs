@@ -21,7 +21,6 @@ internal sealed class ScriptRunner : IDisposable
     public ScriptState GetState() { return state; }
     public ScriptState GetVariables() { return GetState(); }
     public ScriptState Output() { return GetState(); }
-    public ScriptState iel() { return GetState(); }
 
     /// <summary>Runs the loaded script from the start segment and returns the segments it wrote.</summary>
     public List<Segment3> Run(Segment3 start, ScriptState output)

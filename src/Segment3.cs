@@ -191,21 +191,12 @@ public class Segment3
     }
 
     // Names used by other callers for the same members.
-    public LinearMove lfk() { return GetLinearMove(); }
     public LinearMove Motion() { return GetLinearMove(); }
-    public ArcPath yau() { return GetArc(); }
     public ArcPath Arc() { return GetArc(); }
     public ArcPath GetPath() { return GetArc(); }
-    public AxisMapper.MachineCommand yaw() { return GetCommand(); }
     public AxisMapper.MachineCommand GetKind() { return GetCommand(); }
     public AxisMapper.MachineCommand BlockType { get { return GetCommand(); } }
-    public bool yav() { return HasMotion(); }
-    public bool lfo() { return IsFeed(); }
     public bool IsCutting() { return IsFeed(); }
-    public bool lfl() { return IsLine(); }
-    public bool lfm() { return HasLength(); }
-    public AxisMapper.AxisMotion yax() { return CoordinateOffset(); }
-    public Segment3 yba() { return Clone(); }
     public VALUE TotalLength { get { return Length; } }
     public AxisMapper.AxisMotion Travel { get { return Position; } }
     public AxisMapper.AxisMotion leo { get { return Position; } }

@@ -21,7 +21,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
         if (chars[2] != 'D') {
             return 200;
         }
-        if (!MarkerScanner.oaq(line, 3, ref intValue, ref position)) {
+        if (!MarkerScanner.ReadInt(line, 3, ref intValue, ref position)) {
             return 322;
         }
         int apertureId = intValue;
@@ -57,27 +57,27 @@ public sealed class ShapeCommandParser : PrioritizedItem {
                 parameters = line.Substring(position + 1).Trim('*');
             }
             ((ApertureDefinition)(object)shape).hqw(state, parameters);
-            state.yjw().AddAperture(shape);
+            state.get_apertures().AddAperture(shape);
             return 0;
         }
 
         if (position < 0 || position > line.Length) {
             return 622;
         }
-        position = MarkerScanner.oaq(line, ',', position);
+        position = MarkerScanner.FindMarker(line, ',', position);
         if (position < 0 || position > line.Length) {
             return 722;
         }
         // The shape is registered before its sizes are read, so a size that fails to parse still
         // leaves the shape in the registry with default values.
         shape.EntityId(apertureId);
-        state.yjw().AddAperture(shape);
+        state.get_apertures().AddAperture(shape);
         // Sizes are kept in millimetres; an inch value is scaled by 25.4, so 0.05 becomes 1.27.
-        bool inches = state.yjl() == AxisMapper.UNITS.Inches;
+        bool inches = state.GetUnits() == AxisMapper.UNITS.Inches;
 
         CircleAperture circle = shape as CircleAperture;
         if (circle != null) {
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 133;
             }
             circle.Diameter(inches ? value * 25.4f : value);
@@ -86,22 +86,22 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 135;
             }
             circle.HoleX(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
             circle.HoleY(inches ? value * 25.4f : value);
@@ -110,7 +110,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
 
         OvalAperture oval = shape as OvalAperture;
         if (oval != null) {
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 143;
             }
             // The oval and the rectangle need their first two values, and a missing second value
@@ -119,33 +119,33 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (position < 0 || position > line.Length) {
                 return 1431;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 1431;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 144;
             }
             oval.hts(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 145;
             }
             oval.htt(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
             oval.htu(inches ? value * 25.4f : value);
@@ -154,40 +154,40 @@ public sealed class ShapeCommandParser : PrioritizedItem {
 
         RectangleAperture rectangle = shape as RectangleAperture;
         if (rectangle != null) {
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 163;
             }
             rectangle.hre(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 164;
             }
             rectangle.hrf(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 165;
             }
             rectangle.hrg(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
             rectangle.hrh(inches ? value * 25.4f : value);
@@ -196,53 +196,53 @@ public sealed class ShapeCommandParser : PrioritizedItem {
 
         PolygonAperture polygon = shape as PolygonAperture;
         if (polygon != null) {
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 163;
             }
             polygon.hst(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
             // The second polygon value, the vertex count, is read as an integer (hst(int)), and the
             // third, the rotation in degrees, is not scaled for inches.
-            if (!MarkerScanner.oaq(line, position, ref intValue, ref position)) {
+            if (!MarkerScanner.ReadInt(line, position, ref intValue, ref position)) {
                 return 164;
             }
             polygon.hst(intValue);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 165;
             }
             polygon.hsu(value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
             polygon.hsv(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            position = MarkerScanner.oaq(line, 'X', position);
+            position = MarkerScanner.FindMarker(line, 'X', position);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
-            if (!MarkerScanner.oaq(line, position, ref value, ref position)) {
+            if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
             polygon.hsw(inches ? value * 25.4f : value);

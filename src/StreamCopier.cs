@@ -333,8 +333,8 @@ internal sealed class ToolHandleOverlay : RenderableBase
         }
         negativeHandle.iqu(new Vector3(0, 0, -l - this.armLength * 10.0F), this.armLength * 10.0F, ww, e, GizmoMesh.Axis.Z, 18);
 
-        this.positiveShaft.grn(new Vector3(0, 90, 0));
-        positiveHandle.grn(new Vector3(0, 90, 0));
+        this.positiveShaft.SetRotation(new Vector3(0, 90, 0));
+        positiveHandle.SetRotation(new Vector3(0, 90, 0));
 
         if (this.label != null)
         {
@@ -346,7 +346,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
         {
             this.label = new StrokeTextRenderer(grb);
             this.label.grm(1F);
-            this.label.DrawText(this.labelText, new Vector3(0, 0, 0.03F + l + this.armLength * 10.0F), this.armLength * 1.5F, ColorUtil.zcd(handleColor), true);
+            this.label.DrawText(this.labelText, new Vector3(0, 0, 0.03F + l + this.armLength * 10.0F), this.armLength * 1.5F, ColorUtil.ContrastColor(handleColor), true);
         }
 
 
@@ -364,11 +364,11 @@ internal sealed class ToolHandleOverlay : RenderableBase
             {
                 this.positiveShaft.grn(primaryColor);
             }
-            if (this.positiveHandle != null && AppSettings.joy().DisplayViewToolHandle)
+            if (this.positiveHandle != null && AppSettings.GetSettings().DisplayViewToolHandle)
             {
-                positiveHandle.grn(this.handleColor, this.handleAltColor);
+                positiveHandle.Draw(this.handleColor, this.handleAltColor);
             }
-            if (label != null && AppSettings.joy().DisplayViewLabels)
+            if (label != null && AppSettings.GetSettings().DisplayViewLabels)
                 label.Render();
         }
 
@@ -378,9 +378,9 @@ internal sealed class ToolHandleOverlay : RenderableBase
             {
                 this.negativeShaft.grn(this.primaryColor);
             }
-            if (this.negativeHandle != null && AppSettings.joy().DisplayViewToolHandle)
+            if (this.negativeHandle != null && AppSettings.GetSettings().DisplayViewToolHandle)
             {
-                this.negativeHandle.grn(this.handleColor, this.handleAltColor);
+                this.negativeHandle.Draw(this.handleColor, this.handleAltColor);
             }
         }
 
@@ -392,8 +392,8 @@ internal sealed class ToolHandleOverlay : RenderableBase
             GlApi.vog(1.2F);
             GlApi.vod(System.Drawing.Color.Red);
             GlApi.voc(CullMode.None);
-            GlApi.vof(((RenderableBase)positiveShaft).gro());
-            GlApi.vof(((RenderableBase)negativeShaft).gro());
+            GlApi.vof(((RenderableBase)positiveShaft).GetPosition());
+            GlApi.vof(((RenderableBase)negativeShaft).GetPosition());
             GlApi.zjm();
 
         }
@@ -401,31 +401,31 @@ internal sealed class ToolHandleOverlay : RenderableBase
 
     public void UpdateFromPoints(AxisMapper.AxisMotion CurrentLocation, AxisMapper.AxisMotion MachineLocation, CncMachine.MachineTypeEnum mt, bool ShowLinear, bool ShowRotaryLink)
     {
-        if (AppSettings.joy().MachineType == CncMachine.MachineTypeEnum.Rotary)
+        if (AppSettings.GetSettings().MachineType == CncMachine.MachineTypeEnum.Rotary)
         {
             //use dif of verts to calcualte machine radial angle movement from 0.
             AxisMapper.AxisMotion delta = CurrentLocation - MachineLocation;
-            AxisMapper.AxisScalar deltap = delta.zpa();
+            AxisMapper.AxisScalar deltap = delta.GetFirst();
 
             //Calculate the actual angle of the delta...which has changed...
-            Vector3 cp = Vector3.hkl(deltap.zna(), CurrentLocation.wzx());
-            this.gro(cp + MachineLocation.zpa().zna());
-            this.grn(new Vector3(-CurrentLocation.wzx(), 0d, 0d));
+            Vector3 cp = Vector3.RotateX(deltap.ToVector(), CurrentLocation.GetA());
+            this.SetPosition(cp + MachineLocation.GetFirst().ToVector());
+            this.SetRotation(new Vector3(-CurrentLocation.GetA(), 0d, 0d));
         }
-        else if (AppSettings.joy().MachineType == CncMachine.MachineTypeEnum.RotaryABC)
+        else if (AppSettings.GetSettings().MachineType == CncMachine.MachineTypeEnum.RotaryABC)
         {
             AxisMapper.AxisMotion delta = CurrentLocation - MachineLocation;
-            AxisMapper.AxisScalar deltap = delta.zpa();
+            AxisMapper.AxisScalar deltap = delta.GetFirst();
             //Adding the angle...
-            Vector3 cp = Vector3.hkl(deltap.zna(), CurrentLocation.wzx(), CurrentLocation.wzy(), CurrentLocation.wzz());
-            gro(cp + MachineLocation.zpa().zna());
+            Vector3 cp = Vector3.Rotate(deltap.ToVector(), CurrentLocation.GetA(), CurrentLocation.GetB(), CurrentLocation.GetC());
+            SetPosition(cp + MachineLocation.GetFirst().ToVector());
             //Rotation
-            grn(new Vector3(-CurrentLocation.wzx(), -CurrentLocation.wzy(), -CurrentLocation.wzz()));
+            SetRotation(new Vector3(-CurrentLocation.GetA(), -CurrentLocation.GetB(), -CurrentLocation.GetC()));
         }
         else
         {
-            gro(new Vector3(CurrentLocation.zpb(), CurrentLocation.zpk(), CurrentLocation.zpo()));
-            grn(Vector3.hki);
+            SetPosition(new Vector3(CurrentLocation.GetX(), CurrentLocation.GetY(), CurrentLocation.GetZ()));
+            SetRotation(Vector3.hki);
         }
 
         this.showLinear = ShowLinear;
@@ -433,23 +433,23 @@ internal sealed class ToolHandleOverlay : RenderableBase
 
         if (this.showLinear)
         {
-            this.positiveShaft.gro(this.gro());
-            this.positiveShaft.grn(this.grn());
-            this.positiveHandle.gro(this.gro());
-            this.positiveHandle.grn(this.grn());
+            this.positiveShaft.SetPosition(this.GetPosition());
+            this.positiveShaft.SetRotation(this.GetRotation());
+            this.positiveHandle.SetPosition(this.GetPosition());
+            this.positiveHandle.SetRotation(this.GetRotation());
             if (label != null)
             {
-                this.label.gro(this.gro());
-                this.label.grn(this.grn());
+                this.label.SetPosition(this.GetPosition());
+                this.label.SetRotation(this.GetRotation());
             }
         }
 
         if (this.showRotaryLink)
         {
-            this.negativeShaft.gro(new Vector3(CurrentLocation.xaa(), CurrentLocation.xab(), CurrentLocation.xac() - AppSettings.joy().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number));
-            this.negativeShaft.grn(Vector3.hki);
-            this.negativeHandle.gro(new Vector3(CurrentLocation.xaa(), CurrentLocation.xab(), CurrentLocation.xac() - AppSettings.joy().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number));
-            this.negativeHandle.grn(Vector3.hki);
+            this.negativeShaft.SetPosition(new Vector3(CurrentLocation.GetU(), CurrentLocation.GetV(), CurrentLocation.GetW() - AppSettings.GetSettings().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number));
+            this.negativeShaft.SetRotation(Vector3.hki);
+            this.negativeHandle.SetPosition(new Vector3(CurrentLocation.GetU(), CurrentLocation.GetV(), CurrentLocation.GetW() - AppSettings.GetSettings().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number));
+            this.negativeHandle.SetRotation(Vector3.hki);
         }
     }
 }

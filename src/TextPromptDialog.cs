@@ -13,10 +13,10 @@ public sealed class TextPromptDialog:Form {
     private Button cancelButton;
     public TextPromptDialog() {
         InitializeComponent();
-        if (AppContext.vky()) {
+        if (AppContext.IsLocalizationEnabled()) {
             FormBinder binder=new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
     }
     protected override void Dispose(bool disposing) {
@@ -75,9 +75,9 @@ public sealed class TextPromptDialog:Form {
 	/// text is the fallback.
 	/// </summary>
 	public DialogResult ShowLocalized(Form owner){
-		base.Text=AppContext.zgw().Translate((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491440359),base.Text);
-		this.okButton.Text=AppContext.zgw().Translate((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
-		this.cancelButton.Text=AppContext.zgw().Translate((int)AppSettings.joy().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
+		base.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440359),base.Text);
+		this.okButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
+		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
 		// TopMost keeps the prompt above the owner. Without it, the prompt could be hidden behind
 		// other top-level windows.
 		base.TopMost=true;

@@ -36,11 +36,11 @@ public sealed class ToolSensorDialog2 : Form
 		
 		// The binder is applied only after InitializeComponent, because it needs the controls to
 		// already exist.
-		if (AppContext.vky())
+		if (AppContext.IsLocalizationEnabled())
 		{
 			FormBinder binder = new FormBinder();
-			binder.snu(AppContext.zhj());
-			binder.snw(this);
+			binder.SetSource(AppContext.GetFormBinderSource());
+			binder.Apply(this);
 		}
 	}
 
@@ -48,29 +48,29 @@ public sealed class ToolSensorDialog2 : Form
         {
             // Each translation passes the current designer text as the fallback, so a control
             // keeps its own text when no translation is found.
-            this.btnOk.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424859), this.btnOk.Text);
-            this.grpDigit.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557523), this.grpDigit.Text);
-            this.lblStart.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557467), this.lblStart.Text);
-            this.lblTool.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557847), this.lblTool.Text);
-            this.lblRaster.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557679), this.lblRaster.Text);
-            this.lblStep.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557639), this.lblStep.Text);
-			this.lblDistance.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557430), this.lblDistance.Text);
-			this.lblLimitDepth.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557553), this.lblLimitDepth.Text);
+            this.btnOk.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), this.btnOk.Text);
+            this.grpDigit.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557523), this.grpDigit.Text);
+            this.lblStart.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557467), this.lblStart.Text);
+            this.lblTool.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557847), this.lblTool.Text);
+            this.lblRaster.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557679), this.lblRaster.Text);
+            this.lblStep.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557639), this.lblStep.Text);
+			this.lblDistance.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557430), this.lblDistance.Text);
+			this.lblLimitDepth.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557553), this.lblLimitDepth.Text);
 
 
             // Each stored value is clamped to the control's range before assignment, because
             // setting NumericUpDown.Value outside Minimum..Maximum throws. Tip, depth, distance
             // and limit have no negative Minimum, so a negative stored value shows as 0.
-            this.nudTip.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Tip.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudTip.Maximum), this.nudTip.Minimum);
+            this.nudTip.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Tip.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudTip.Maximum), this.nudTip.Minimum);
             // Angle is a plain number with no unit conversion. The control has no DecimalPlaces,
             // so a stored 12.7 displays as 13.
-            this.nudAngle.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Angle, this.nudAngle.Maximum), this.nudAngle.Minimum);
-            this.nudStartX.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_X.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudStartX.Maximum), this.nudStartX.Minimum);
-            this.nudStartY.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Y.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudStartY.Maximum), this.nudStartY.Minimum);
-            this.nudRaster.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Raster.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudRaster.Maximum), this.nudRaster.Minimum);
-            this.nudDepth.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Depth.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudDepth.Maximum), this.nudDepth.Minimum);
-            this.nudDistance.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Distance.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudDistance.Maximum), this.nudDistance.Minimum);
-            this.nudLimitDepth.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Digitize3D_Limit.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.nudLimitDepth.Maximum), this.nudLimitDepth.Minimum);
+            this.nudAngle.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Angle, this.nudAngle.Maximum), this.nudAngle.Minimum);
+            this.nudStartX.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_X.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudStartX.Maximum), this.nudStartX.Minimum);
+            this.nudStartY.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Y.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudStartY.Maximum), this.nudStartY.Minimum);
+            this.nudRaster.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Raster.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudRaster.Maximum), this.nudRaster.Minimum);
+            this.nudDepth.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Depth.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudDepth.Maximum), this.nudDepth.Minimum);
+            this.nudDistance.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Distance.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudDistance.Maximum), this.nudDistance.Minimum);
+            this.nudLimitDepth.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Digitize3D_Limit.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.nudLimitDepth.Maximum), this.nudLimitDepth.Minimum);
             // TopMost keeps the modal dialog above a parent that may itself be topmost.
             this.TopMost = true;
             return this.ShowDialog(parent);
@@ -84,14 +84,14 @@ public sealed class ToolSensorDialog2 : Form
         {
             // The control value is read in machine units and converted to millimetres. With inch
             // units, for example, 1.0000 entered becomes 25.4 mm.
-            AppSettings.joy().ToolSensor_Digitize3D_Tip = CncMachine.VALUE.FromDecimal(this.nudTip.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-            AppSettings.joy().ToolSensor_Digitize3D_Angle = (double)this.nudAngle.Value;
-            AppSettings.joy().ToolSensor_Digitize3D_X = CncMachine.VALUE.FromDecimal(this.nudStartX.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-            AppSettings.joy().ToolSensor_Digitize3D_Y = CncMachine.VALUE.FromDecimal(this.nudStartY.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-            AppSettings.joy().ToolSensor_Digitize3D_Raster = CncMachine.VALUE.FromDecimal(this.nudRaster.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-            AppSettings.joy().ToolSensor_Digitize3D_Depth = CncMachine.VALUE.FromDecimal(this.nudDepth.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-            AppSettings.joy().ToolSensor_Digitize3D_Distance = CncMachine.VALUE.FromDecimal(this.nudDistance.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-            AppSettings.joy().ToolSensor_Digitize3D_Limit = CncMachine.VALUE.FromDecimal(this.nudLimitDepth.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Tip = CncMachine.VALUE.FromDecimal(this.nudTip.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Angle = (double)this.nudAngle.Value;
+            AppSettings.GetSettings().ToolSensor_Digitize3D_X = CncMachine.VALUE.FromDecimal(this.nudStartX.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Y = CncMachine.VALUE.FromDecimal(this.nudStartY.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Raster = CncMachine.VALUE.FromDecimal(this.nudRaster.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Depth = CncMachine.VALUE.FromDecimal(this.nudDepth.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Distance = CncMachine.VALUE.FromDecimal(this.nudDistance.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+            AppSettings.GetSettings().ToolSensor_Digitize3D_Limit = CncMachine.VALUE.FromDecimal(this.nudLimitDepth.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
         }
 
         protected override void Dispose(bool disposing)

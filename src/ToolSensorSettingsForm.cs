@@ -54,10 +54,10 @@ public sealed class ToolSensorSettingsForm : Form {
     /// </summary>
     public ToolSensorSettingsForm() {
         this.InitializeComponent();
-        if (AppContext.vky()) {
+        if (AppContext.IsLocalizationEnabled()) {
             FormBinder binder = new FormBinder();
-            binder.snu(AppContext.zhj());
-            binder.snw(this);
+            binder.SetSource(AppContext.GetFormBinderSource());
+            binder.Apply(this);
         }
     }
     /// <summary>
@@ -603,46 +603,46 @@ public sealed class ToolSensorSettingsForm : Form {
     {
         // Each control's Name string is used as the translation key, and its current text is the
         // fallback. If a control is renamed in the designer, its key changes too.
-        this.okButton.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
-        this.movableGroupBox.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491554866), this.movableGroupBox.Text);
-        this.movableHeightLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491555135), this.movableHeightLabel.Text);
-        this.movableRetractLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491555161), this.movableRetractLabel.Text);
-        this.movableReturnDistanceLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491555309), this.movableReturnDistanceLabel.Text);
-        this.edgeGroupBox.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556584), this.edgeGroupBox.Text);
-        this.edgeSizeLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556836), this.edgeSizeLabel.Text);
-        this.edgeRetractLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556641), this.edgeRetractLabel.Text);
-        this.edgeCountLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556611), this.edgeCountLabel.Text);
-        this.edgeLengthLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556794), this.edgeLengthLabel.Text);
-        this.edgeReturnDistanceLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556757), this.edgeReturnDistanceLabel.Text);
-        this.gridGroupBox.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556912), this.gridGroupBox.Text);
-        this.gridHeightLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557129), this.gridHeightLabel.Text);
-        this.gridRetractLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557284), this.gridRetractLabel.Text);
-        this.gridLengthLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557206), this.gridLengthLabel.Text);
-        this.gridReturnDistanceLabel.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491557279), this.gridReturnDistanceLabel.Text);
-        this.offsetGroupBox.Text = AppContext.zgw().Translate(AppSettings.joy().LanguageIdx, StringTable.uvj(1491556222), this.offsetGroupBox.Text);
+        this.okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
+        this.movableGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491554866), this.movableGroupBox.Text);
+        this.movableHeightLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491555135), this.movableHeightLabel.Text);
+        this.movableRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491555161), this.movableRetractLabel.Text);
+        this.movableReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491555309), this.movableReturnDistanceLabel.Text);
+        this.edgeGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556584), this.edgeGroupBox.Text);
+        this.edgeSizeLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556836), this.edgeSizeLabel.Text);
+        this.edgeRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556641), this.edgeRetractLabel.Text);
+        this.edgeCountLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556611), this.edgeCountLabel.Text);
+        this.edgeLengthLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556794), this.edgeLengthLabel.Text);
+        this.edgeReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556757), this.edgeReturnDistanceLabel.Text);
+        this.gridGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556912), this.gridGroupBox.Text);
+        this.gridHeightLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557129), this.gridHeightLabel.Text);
+        this.gridRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557284), this.gridRetractLabel.Text);
+        this.gridLengthLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557206), this.gridLengthLabel.Text);
+        this.gridReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557279), this.gridReturnDistanceLabel.Text);
+        this.offsetGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556222), this.offsetGroupBox.Text);
         // Each stored value is converted from millimetres to the machine units, then clamped into
         // the control's range before assignment. Without the clamp, NumericUpDown.Value would
         // throw ArgumentOutOfRangeException on an out-of-range setting. For example, a stored
         // height of 200000 shows as 100000, and saving then writes the clamped value back.
-        this.movableHeightNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Movable_Height.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.movableHeightNumeric.Maximum), this.movableHeightNumeric.Minimum);
-        this.movableRetractNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Movable_Retract.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.movableRetractNumeric.Maximum), this.movableRetractNumeric.Minimum);
-        this.movableReturnDistanceNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Movable_ReturnDistance.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.movableReturnDistanceNumeric.Maximum), this.movableReturnDistanceNumeric.Minimum);
-        this.edgeSizeNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Edge_Size.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.edgeSizeNumeric.Maximum), this.edgeSizeNumeric.Minimum);
-        this.edgeRetractNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Edge_Retract.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.edgeRetractNumeric.Maximum), this.edgeRetractNumeric.Minimum);
+        this.movableHeightNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Movable_Height.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.movableHeightNumeric.Maximum), this.movableHeightNumeric.Minimum);
+        this.movableRetractNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Movable_Retract.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.movableRetractNumeric.Maximum), this.movableRetractNumeric.Minimum);
+        this.movableReturnDistanceNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Movable_ReturnDistance.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.movableReturnDistanceNumeric.Maximum), this.movableReturnDistanceNumeric.Minimum);
+        this.edgeSizeNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Edge_Size.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.edgeSizeNumeric.Maximum), this.edgeSizeNumeric.Minimum);
+        this.edgeRetractNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Edge_Retract.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.edgeRetractNumeric.Maximum), this.edgeRetractNumeric.Minimum);
         // The edge count is a plain integer with no unit conversion. It is clamped to the
         // control's 2 to 50 range, so a stored 0 or 1 displays and saves as 2.
-        this.edgeCountNumeric.Value = Math.Max(Math.Min((decimal)AppSettings.joy().ToolSensor_Edge_Count, this.edgeCountNumeric.Maximum), this.edgeCountNumeric.Minimum);
-        this.edgeLengthNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Edge_Length.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.edgeLengthNumeric.Maximum), this.edgeLengthNumeric.Minimum);
-        this.edgeReturnDistanceNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Edge_ReturnDistance.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.edgeReturnDistanceNumeric.Maximum), this.edgeReturnDistanceNumeric.Minimum);
-        this.gridHeightNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Grid_Height.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.gridHeightNumeric.Maximum), this.gridHeightNumeric.Minimum);
-        this.gridRetractNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Grid_Retract.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.gridRetractNumeric.Maximum), this.gridRetractNumeric.Minimum);
-        this.gridXNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Grid_X.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.gridXNumeric.Maximum), this.gridXNumeric.Minimum);
-        this.gridYNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Grid_Y.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.gridYNumeric.Maximum), this.gridYNumeric.Minimum);
-        this.gridLengthNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Grid_Length.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.gridLengthNumeric.Maximum), this.gridLengthNumeric.Minimum);
-        this.gridReturnDistanceNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Grid_ReturnDistance.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.gridReturnDistanceNumeric.Maximum), this.gridReturnDistanceNumeric.Minimum);
-        this.offsetXNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Offset_X.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.offsetXNumeric.Maximum), this.offsetXNumeric.Minimum);
-        this.offsetYNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Offset_Y.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.offsetYNumeric.Maximum), this.offsetYNumeric.Minimum);
-        this.offsetZNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.joy().ToolSensor_Offset_Z.ToVALUE(AppSettings.joy().UnitsCNC).Number, this.offsetZNumeric.Maximum), this.offsetZNumeric.Minimum);
+        this.edgeCountNumeric.Value = Math.Max(Math.Min((decimal)AppSettings.GetSettings().ToolSensor_Edge_Count, this.edgeCountNumeric.Maximum), this.edgeCountNumeric.Minimum);
+        this.edgeLengthNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Edge_Length.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.edgeLengthNumeric.Maximum), this.edgeLengthNumeric.Minimum);
+        this.edgeReturnDistanceNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Edge_ReturnDistance.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.edgeReturnDistanceNumeric.Maximum), this.edgeReturnDistanceNumeric.Minimum);
+        this.gridHeightNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Grid_Height.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.gridHeightNumeric.Maximum), this.gridHeightNumeric.Minimum);
+        this.gridRetractNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Grid_Retract.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.gridRetractNumeric.Maximum), this.gridRetractNumeric.Minimum);
+        this.gridXNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Grid_X.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.gridXNumeric.Maximum), this.gridXNumeric.Minimum);
+        this.gridYNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Grid_Y.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.gridYNumeric.Maximum), this.gridYNumeric.Minimum);
+        this.gridLengthNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Grid_Length.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.gridLengthNumeric.Maximum), this.gridLengthNumeric.Minimum);
+        this.gridReturnDistanceNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Grid_ReturnDistance.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.gridReturnDistanceNumeric.Maximum), this.gridReturnDistanceNumeric.Minimum);
+        this.offsetXNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Offset_X.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.offsetXNumeric.Maximum), this.offsetXNumeric.Minimum);
+        this.offsetYNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Offset_Y.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.offsetYNumeric.Maximum), this.offsetYNumeric.Minimum);
+        this.offsetZNumeric.Value = Math.Max(Math.Min((decimal)(double)AppSettings.GetSettings().ToolSensor_Offset_Z.ToVALUE(AppSettings.GetSettings().UnitsCNC).Number, this.offsetZNumeric.Maximum), this.offsetZNumeric.Minimum);
         // TopMost keeps the modal dialog above the owner form passed in.
         this.TopMost = true;
         return this.ShowDialog(g);
@@ -652,27 +652,27 @@ public sealed class ToolSensorSettingsForm : Form {
         // Every field is read in the machine units currently selected and always stored in
         // millimetres. The settings therefore stay correct if the machine units change between
         // sessions.
-        CncMachine.VALUE movableHeight = CncMachine.VALUE.FromDecimal(this.movableHeightNumeric.Value, AppSettings.joy().UnitsCNC);
-        AppSettings.joy().ToolSensor_Movable_Height = movableHeight.ToVALUE(AxisMapper.UNITS.Millimeters);
-        CncMachine.VALUE movableRetract = CncMachine.VALUE.FromDecimal(this.movableRetractNumeric.Value, AppSettings.joy().UnitsCNC);
-        AppSettings.joy().ToolSensor_Movable_Retract = movableRetract.ToVALUE(AxisMapper.UNITS.Millimeters);
-        CncMachine.VALUE movableReturnDistance = CncMachine.VALUE.FromDecimal(this.movableReturnDistanceNumeric.Value, AppSettings.joy().UnitsCNC);
-        AppSettings.joy().ToolSensor_Movable_ReturnDistance = movableReturnDistance.ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Edge_Size = CncMachine.VALUE.FromDecimal(this.edgeSizeNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Edge_Retract = CncMachine.VALUE.FromDecimal(this.edgeRetractNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        CncMachine.VALUE movableHeight = CncMachine.VALUE.FromDecimal(this.movableHeightNumeric.Value, AppSettings.GetSettings().UnitsCNC);
+        AppSettings.GetSettings().ToolSensor_Movable_Height = movableHeight.ToVALUE(AxisMapper.UNITS.Millimeters);
+        CncMachine.VALUE movableRetract = CncMachine.VALUE.FromDecimal(this.movableRetractNumeric.Value, AppSettings.GetSettings().UnitsCNC);
+        AppSettings.GetSettings().ToolSensor_Movable_Retract = movableRetract.ToVALUE(AxisMapper.UNITS.Millimeters);
+        CncMachine.VALUE movableReturnDistance = CncMachine.VALUE.FromDecimal(this.movableReturnDistanceNumeric.Value, AppSettings.GetSettings().UnitsCNC);
+        AppSettings.GetSettings().ToolSensor_Movable_ReturnDistance = movableReturnDistance.ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Edge_Size = CncMachine.VALUE.FromDecimal(this.edgeSizeNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Edge_Retract = CncMachine.VALUE.FromDecimal(this.edgeRetractNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
         // The casting to int truncates, but the control has no decimal places, so the value is
         // already whole.
-        AppSettings.joy().ToolSensor_Edge_Count = (int)this.edgeCountNumeric.Value;
-        AppSettings.joy().ToolSensor_Edge_Length = CncMachine.VALUE.FromDecimal(this.edgeLengthNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Edge_ReturnDistance = CncMachine.VALUE.FromDecimal(this.edgeReturnDistanceNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Grid_Height = CncMachine.VALUE.FromDecimal(this.gridHeightNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Grid_Retract = CncMachine.VALUE.FromDecimal(this.gridRetractNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Grid_X = CncMachine.VALUE.FromDecimal(this.gridXNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Grid_Y = CncMachine.VALUE.FromDecimal(this.gridYNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Grid_Length = CncMachine.VALUE.FromDecimal(this.gridLengthNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Grid_ReturnDistance = CncMachine.VALUE.FromDecimal(this.gridReturnDistanceNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Offset_X = CncMachine.VALUE.FromDecimal(this.offsetXNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Offset_Y = CncMachine.VALUE.FromDecimal(this.offsetYNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
-        AppSettings.joy().ToolSensor_Offset_Z = CncMachine.VALUE.FromDecimal(this.offsetZNumeric.Value, AppSettings.joy().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Edge_Count = (int)this.edgeCountNumeric.Value;
+        AppSettings.GetSettings().ToolSensor_Edge_Length = CncMachine.VALUE.FromDecimal(this.edgeLengthNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Edge_ReturnDistance = CncMachine.VALUE.FromDecimal(this.edgeReturnDistanceNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Grid_Height = CncMachine.VALUE.FromDecimal(this.gridHeightNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Grid_Retract = CncMachine.VALUE.FromDecimal(this.gridRetractNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Grid_X = CncMachine.VALUE.FromDecimal(this.gridXNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Grid_Y = CncMachine.VALUE.FromDecimal(this.gridYNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Grid_Length = CncMachine.VALUE.FromDecimal(this.gridLengthNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Grid_ReturnDistance = CncMachine.VALUE.FromDecimal(this.gridReturnDistanceNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Offset_X = CncMachine.VALUE.FromDecimal(this.offsetXNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Offset_Y = CncMachine.VALUE.FromDecimal(this.offsetYNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
+        AppSettings.GetSettings().ToolSensor_Offset_Z = CncMachine.VALUE.FromDecimal(this.offsetZNumeric.Value, AppSettings.GetSettings().UnitsCNC).ToVALUE(AxisMapper.UNITS.Millimeters);
     }
 }

@@ -180,10 +180,10 @@ internal sealed partial class ToolpathView
             bool startStrip = true;
             // Vertex budget per segment: 32768 when zgi() is false, otherwise 262143. Preview
             // stops building once this many vertices are written.
-            int maxVertices = (!this.context.zgi()) ? 32768 : 262143;
+            int maxVertices = (!this.context.IsVboSupported()) ? 32768 : 262143;
             int capacity = maxVertices;
-            int displaySegments = AppSettings.joy().DisplaySegments;
-            double resolution = AppSettings.joy().DisplayResolution.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+            int displaySegments = AppSettings.GetSettings().DisplaySegments;
+            double resolution = AppSettings.GetSettings().DisplayResolution.ToVALUE(AxisMapper.UNITS.Millimeters).Number;
             // A zero or negative display resolution would break the distance sampling and point
             // spacing below, so it falls back to 1 mm.
             if (resolution <= 0.0)
@@ -197,7 +197,7 @@ internal sealed partial class ToolpathView
             // Limited mode only applies outside preview, and only when the path length exceeds a
             // positive DisplayLimit. It then emits at most one point per move and skips moves
             // until more than resolution millimetres have built up.
-            bool limited = !this.preview && AppSettings.joy().DisplayLimit > 0 && this.totalLength > (double)AppSettings.joy().DisplayLimit;
+            bool limited = !this.preview && AppSettings.GetSettings().DisplayLimit > 0 && this.totalLength > (double)AppSettings.GetSettings().DisplayLimit;
             // Sizing pass. Count the vertices needed so that one segment usually holds the whole
             // path. A single-move plan or one over 30000 moves gets capacity 0 or the maximum
             // instead. Segments are then created on demand below, sized to fit each move.
@@ -211,13 +211,13 @@ internal sealed partial class ToolpathView
                 int n;
                 for (n = 0; n < plan.Count(); n++)
                 {
-                    if (plan.GetMove(n).yav())
+                    if (plan.GetMove(n).HasMotion())
                     {
-                        if (plan.GetMove(n).lfk() != null)
+                        if (plan.GetMove(n).GetLinearMove() != null)
                         {
-                            bool isRotary = AppSettings.joy().MachineType == MachineTypeEnum.Rotary || AppSettings.joy().MachineType == MachineTypeEnum.RotaryABC;
-                            bool rotates = (plan.GetMove(n).lfk().xzt().wzx() != plan.GetMove(n).lfk().xzq().wzx()) || plan.GetMove(n).lfk().xzt().wzy() != plan.GetMove(n).lfk().xzq().wzy() || plan.GetMove(n).lfk().xzt().wzz() != plan.GetMove(n).lfk().xzq().wzz();
-                            if (plan.GetMove(n).yau() != null || (isRotary && rotates))
+                            bool isRotary = AppSettings.GetSettings().MachineType == MachineTypeEnum.Rotary || AppSettings.GetSettings().MachineType == MachineTypeEnum.RotaryABC;
+                            bool rotates = (plan.GetMove(n).GetLinearMove().GetEndPosition().GetA() != plan.GetMove(n).GetLinearMove().GetStartPosition().GetA()) || plan.GetMove(n).GetLinearMove().GetEndPosition().GetB() != plan.GetMove(n).GetLinearMove().GetStartPosition().GetB() || plan.GetMove(n).GetLinearMove().GetEndPosition().GetC() != plan.GetMove(n).GetLinearMove().GetStartPosition().GetC();
+                            if (plan.GetMove(n).GetArc() != null || (isRotary && rotates))
                             {
                                 PointCollection counted = new PointCollection();
                                 PointCollection.AddPathPoints(plan.GetMove(n), resolution, displaySegments, true, true, true, counted);
@@ -251,7 +251,7 @@ internal sealed partial class ToolpathView
                 primaryList.Add(new Segment(capacity));
                 // Foam machines draw a second wire path, kept in a parallel list with the same
                 // capacity.
-                if (AppSettings.joy().MachineType == MachineTypeEnum.Foam)
+                if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Foam)
                 {
                     secondaryIndex = 0;
                     secondaryList.Add(new Segment(capacity));
@@ -273,14 +273,14 @@ internal sealed partial class ToolpathView
                 // sees completion, even if an exception is thrown.
                 if (this.progress != null) this.progress(index, plan.Count(), null, 100);
                 Segment3 move = plan.GetMove(index);
-                if (move.yav() && move.lfk() != null)
+                if (move.HasMotion() && move.GetLinearMove() != null)
                 {
                     if (this.preview && vertexCount >= maxVertices)
                     {
                         break;
                     }
                     PointCollection points = null;
-                    distance += move.lfk().lcm().ToVALUE(AxisMapper.UNITS.Millimeters).Number;
+                    distance += move.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number;
                     int required = 0;
                     if (limited)
                     {
@@ -290,24 +290,24 @@ internal sealed partial class ToolpathView
                         if (distance <= resolution) { index++; continue; }
                         distance = 0.0;
                         points = new PointCollection();
-                        if (AppSettings.joy().SurfaceDistance != AxisMapper.AxisScalar.Zero)
+                        if (AppSettings.GetSettings().SurfaceDistance != AxisMapper.AxisScalar.Zero)
                         {
-                            points.Add(PointCollection.ApplyOffset(AxisMapper.AxisMotion.AddToFirstRow(move.lfk().xzt(), AppSettings.joy().SurfaceDistance), AppSettings.joy().AxisOffset + move.yax(), true, true));
+                            points.Add(PointCollection.ApplyOffset(AxisMapper.AxisMotion.AddToFirstRow(move.GetLinearMove().GetEndPosition(), AppSettings.GetSettings().SurfaceDistance), AppSettings.GetSettings().AxisOffset + move.CoordinateOffset(), true, true));
                         }
                         else
                         {
-                            points.Add(PointCollection.ApplyOffset(move.lfk().xzt(), AppSettings.joy().AxisOffset + move.yax(), true, true));
+                            points.Add(PointCollection.ApplyOffset(move.GetLinearMove().GetEndPosition(), AppSettings.GetSettings().AxisOffset + move.CoordinateOffset(), true, true));
                         }
                         required = 1;
                     }
                     if (points == null)
                     {
-                        bool isRotary = AppSettings.joy().MachineType == MachineTypeEnum.Rotary || AppSettings.joy().MachineType == MachineTypeEnum.RotaryABC;
-                        bool rotates = (move.lfk().xzt().wzx() != move.lfk().xzq().wzx()) || move.lfk().xzt().wzy() != move.lfk().xzq().wzy() || move.lfk().xzt().wzz() != move.lfk().xzq().wzz();
+                        bool isRotary = AppSettings.GetSettings().MachineType == MachineTypeEnum.Rotary || AppSettings.GetSettings().MachineType == MachineTypeEnum.RotaryABC;
+                        bool rotates = (move.GetLinearMove().GetEndPosition().GetA() != move.GetLinearMove().GetStartPosition().GetA()) || move.GetLinearMove().GetEndPosition().GetB() != move.GetLinearMove().GetStartPosition().GetB() || move.GetLinearMove().GetEndPosition().GetC() != move.GetLinearMove().GetStartPosition().GetC();
                         // Curved moves, and rotary moves whose angles change, are sampled at the
                         // display resolution. Any other move is a straight line and needs only its
                         // endpoints.
-                        if (move.yau() != null || (isRotary && rotates))
+                        if (move.GetArc() != null || (isRotary && rotates))
                         {
                             points = new PointCollection();
                             PointCollection.AddPathPoints(move, resolution, displaySegments, true, true, true, points);
@@ -327,8 +327,8 @@ internal sealed partial class ToolpathView
                         // building the overlay.
                         if (!buildOverlay)
                         {
-                            move.lfk().lbr = vertexCount;
-                            move.lfk().lbs = verticesPerPoint * ((!move.lfl()) ? (points.GetCount() + 1) : 2);
+                            move.GetLinearMove().lbr = vertexCount;
+                            move.GetLinearMove().lbs = verticesPerPoint * ((!move.IsLine()) ? (points.GetCount() + 1) : 2);
                         }
                         // Opens a new segment when the current one cannot hold this move. Math.Max
                         // ensures one oversized move still fits in a segment of its own.
@@ -339,7 +339,7 @@ internal sealed partial class ToolpathView
                         }
                         Segment primary = primaryList[primaryIndex];
                         Segment secondary;
-                        if (AppSettings.joy().MachineType == MachineTypeEnum.Foam)
+                        if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Foam)
                         {
                             if (secondaryIndex < 0 || secondaryList[secondaryIndex].count + required > secondaryList[secondaryIndex].vertices.Length)
                             {
@@ -354,7 +354,7 @@ internal sealed partial class ToolpathView
                         }
                         uint color;
                         uint color2;
-                        if (move.lfo())
+                        if (move.IsFeed())
                         {
                             color = this.cutStyleA;
                             color2 = this.cutStyleB;
@@ -385,30 +385,30 @@ internal sealed partial class ToolpathView
                                 point = points.GetPoint(k).WithUnits(AxisMapper.UNITS.Millimeters);
                             }
                             previous = current;
-                            if (AppSettings.joy().MachineType == MachineTypeEnum.Rotary)
+                            if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Rotary)
                             {
-                                current = (AxisMapper.AxisScalar.wyp(point.zpa() - AppSettings.joy().AxisOffset.zpa(), point.wzx()) + AppSettings.joy().AxisOffset.zpa()).zna();
+                                current = (AxisMapper.AxisScalar.wyp(point.GetFirst() - AppSettings.GetSettings().AxisOffset.GetFirst(), point.GetA()) + AppSettings.GetSettings().AxisOffset.GetFirst()).ToVector();
                             }
-                            else if (AppSettings.joy().MachineType == MachineTypeEnum.RotaryABC)
+                            else if (AppSettings.GetSettings().MachineType == MachineTypeEnum.RotaryABC)
                             {
-                                current = (AxisMapper.AxisScalar.wyp(point.zpa() - AppSettings.joy().AxisOffset.zpa(), point.wzx(), point.wzy(), point.wzz()) + AppSettings.joy().AxisOffset.zpa()).zna();
+                                current = (AxisMapper.AxisScalar.RotateXYZ(point.GetFirst() - AppSettings.GetSettings().AxisOffset.GetFirst(), point.GetA(), point.GetB(), point.GetC()) + AppSettings.GetSettings().AxisOffset.GetFirst()).ToVector();
                             }
                             else
                             {
-                                current = new Vector3(point.zpb(), point.zpk(), point.zpo());
+                                current = new Vector3(point.GetX(), point.GetY(), point.GetZ());
                             }
-                            if (AppSettings.joy().MachineType == MachineTypeEnum.Foam)
+                            if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Foam)
                             {
                                 previousB = currentB;
                                 // The foam second wire is shifted down in Z by the XYUV distance.
-                                currentB = new Vector3(point.xaa(), point.xab(), point.xac() - AppSettings.joy().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number);
+                                currentB = new Vector3(point.GetU(), point.GetV(), point.GetW() - AppSettings.GetSettings().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number);
                             }
                             if (startStrip)
                             {
                                 startStrip = false;
                                 // In this case the first point of a move ends the move, so nothing
                                 // is drawn for it.
-                                if (move.ldx == 1 && !move.lfm() && !limited)
+                                if (move.ldx == 1 && !move.HasLength() && !limited)
                                 {
                                     break;
                                 }
@@ -426,7 +426,7 @@ internal sealed partial class ToolpathView
                             }
                             primary.hmq(new NativeBorderInfo(current, color, (uint)index));
                             vertexCount++;
-                            if (AppSettings.joy().MachineType == MachineTypeEnum.Foam)
+                            if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Foam)
                             {
                                 if (this.mode == CullMode.Lines)
                                 {
@@ -462,7 +462,7 @@ internal sealed partial class ToolpathView
     {
         // Without zgi() no buffers are made. Segments stay not complete and are drawn later
         // through display lists compiled from the vertex arrays.
-        if (!this.context.zgi())
+        if (!this.context.IsVboSupported())
         {
             return;
         }
@@ -496,7 +496,7 @@ internal sealed partial class ToolpathView
         {
             return;
         }
-        if (!this.context.zgi())
+        if (!this.context.IsVboSupported())
         {
             return;
         }
@@ -563,7 +563,7 @@ internal sealed partial class ToolpathView
         GlApi.voc(byx.TextureCoordArray);
         int hoverStart = 0;
         int hoverCount = 0;
-        if (AppSettings.joy().DisplayViewHover)
+        if (AppSettings.GetSettings().DisplayViewHover)
         {
             // 4294967295 (uint.MaxValue) is the "no move hovered" value. It is also what a white
             // background reads back as.
@@ -572,10 +572,10 @@ internal sealed partial class ToolpathView
                 Segment3 move = this.plan.TryGetMove((int)this.hoveredIndex);
                 if (move != null)
                 {
-                    if (move.lfk() != null)
+                    if (move.GetLinearMove() != null)
                     {
-                        hoverStart = move.lfk().lbr;
-                        hoverCount = move.lfk().lbs;
+                        hoverStart = move.GetLinearMove().lbr;
+                        hoverCount = move.GetLinearMove().lbs;
                     }
                 }
             }
@@ -586,7 +586,7 @@ internal sealed partial class ToolpathView
             // The hover highlight is drawn only in the segment where the move's first vertex lies,
             // with an offset relative to that segment. hoverCount is not clipped to the segment's
             // end.
-            if (AppSettings.joy().DisplayViewHover && current.isComplete && !this.preview && !picking && hoverCount > 0 && hoverStart >= offset && hoverStart < offset + current.count)
+            if (AppSettings.GetSettings().DisplayViewHover && current.isComplete && !this.preview && !picking && hoverCount > 0 && hoverStart >= offset && hoverStart < offset + current.count)
             {
                 GlApi.vog(3f);
                 this.DrawSegment(current, this.hoverColor, false, hoverStart - offset, hoverCount);
@@ -596,7 +596,7 @@ internal sealed partial class ToolpathView
             // Recolours the vertices already completed, up to the global vertex count xxt(), which
             // runs across all segments. Only the part of each segment before that count is
             // recoloured.
-            if (current.isComplete && AppSettings.joy().DisplayViewCompleted && !this.preview && !picking && AppSettings.xxt() > 0 && AppSettings.joy().MachineType != MachineTypeEnum.Foam && offset <= AppSettings.xxt())
+            if (current.isComplete && AppSettings.GetSettings().DisplayViewCompleted && !this.preview && !picking && AppSettings.xxt() > 0 && AppSettings.GetSettings().MachineType != MachineTypeEnum.Foam && offset <= AppSettings.xxt())
             {
                 if (offset + current.count < AppSettings.xxt())
                 {
@@ -614,7 +614,7 @@ internal sealed partial class ToolpathView
         offset = 0;
         foreach (Segment current2 in this.secondarySegments)
         {
-            if (AppSettings.joy().DisplayViewHover && current2.isComplete && !this.preview && !picking && hoverCount > 0 && hoverStart >= offset && hoverStart < offset + current2.count)
+            if (AppSettings.GetSettings().DisplayViewHover && current2.isComplete && !this.preview && !picking && hoverCount > 0 && hoverStart >= offset && hoverStart < offset + current2.count)
             {
                 GlApi.vog(3f);
                 this.DrawSegment(current2, this.hoverColor, false, hoverStart - offset, hoverCount);

@@ -76,7 +76,6 @@ internal sealed class UsbLink
         return open;
     }
 
-    public bool zbt() { return IsOpen(); }
 
     /// <summary>Sends one report; a shorter buffer is padded to the report size.</summary>
     public IoResult Write(byte[] report)
@@ -97,7 +96,6 @@ internal sealed class UsbLink
         }
     }
 
-    public IoResult uum(byte[] report) { return Write(report); }
 
     /// <summary>Reads one report, or null when the board does not answer.</summary>
     public byte[] Read()
@@ -121,12 +119,10 @@ internal sealed class UsbLink
         return report;
     }
 
-    public byte[] zbz() { return Read(); }
 
     public Stopwatch GetWatchdog()
     {
         return watchdog;
     }
 
-    public Stopwatch zby() { return GetWatchdog(); }
 }

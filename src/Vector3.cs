@@ -150,8 +150,6 @@ internal partial struct Vector3 : IEquatable<Vector3>
 		return RotateZ(RotateY(RotateX(v, degreesX), degreesY), degreesZ);
 	}
 
-	public static Vector3 hkl(Vector3 v, double degreesX) { return RotateX(v, degreesX); }
-	public static Vector3 hkl(Vector3 v, double degreesX, double degreesY, double degreesZ) { return Rotate(v, degreesX, degreesY, degreesZ); }
 
 	public static Vector3 operator +(Vector3 a, Vector3 b)
 	{

@@ -143,7 +143,7 @@ public class ImporterTests
             settings.rwq = 6; settings.rwr = 4; settings.rws = 60; settings.rwt = 100; settings.rwv = 4;
             settings.rww = 0.01f; settings.rwx = 2; settings.rwy = 3; settings.rwz = 1;
             System.Collections.Generic.List<CurveResampler.ShapeGroup> groups;
-            int contours = settings.rxb(path, out groups, null);
+            int contours = settings.ProcessImage(path, out groups, null);
             Assert.Equal(contours, groups.Count);
             Assert.Equal(1, contours);
             float minX = float.MaxValue, maxX = float.MinValue, minY = float.MaxValue, maxY = float.MinValue;

@@ -84,13 +84,13 @@ public class Math3dTests
     {
         float rx = (float)(-30 * Math.PI / 180), ry = (float)(-30 * Math.PI / 180);
         var point = new Vector3(10f, 20f, 5f);
-        Vector3 byMatrix = Vector3.Transform(point, AxisAngle.yfb(rx) * AxisAngle.yfc(ry));
+        Vector3 byMatrix = Vector3.Transform(point, AxisAngle.CreateRotationX(rx) * AxisAngle.CreateRotationY(ry));
         Vector3 byVector = Vector3.Rotate(point, -rx * 180.0 / Math.PI, ry * 180.0 / Math.PI, 0.0);
         Assert.Equal(byMatrix.X, byVector.X, 4);
         Assert.Equal(byMatrix.Y, byVector.Y, 4);
         Assert.Equal(byMatrix.Z, byVector.Z, 4);
         Vector3 turned = Vector3.RotateZ(Vector3.UnitX, -90.0);
-        Assert.Equal(Vector3.Transform(Vector3.UnitX, AxisAngle.yfd((float)(Math.PI / 2))).Y, turned.Y, 5);
+        Assert.Equal(Vector3.Transform(Vector3.UnitX, AxisAngle.CreateRotationZ((float)(Math.PI / 2))).Y, turned.Y, 5);
     }
 
     // The point (row vector, w = 1) through view and projection, divided by w: -1..1 across the view.

@@ -35,7 +35,7 @@ public class ScriptTests
         using (ScriptRunner runner = new ScriptRunner())
         {
             runner.iek("if (!Stopped) StartExec = true;", null, null, false, false);
-            Assert.True(runner.iel().StartExec);
+            Assert.True(runner.GetState().StartExec);
             Assert.Throws<ErrorDetailException>(() => runner.iek("StartExec = ;", null, null, false, false));
         }
     }

@@ -99,7 +99,7 @@ public class SettingsTests
         {
             AppSettings.Load(path);
             AppSettings.Current().Feed = new VALUE(254d, AxisMapper.UNITS.Millimeters);
-            Assert.Equal(AxisMapper.UNITS.Millimeters, AppSettings.xuw());
+            Assert.Equal(AxisMapper.UNITS.Millimeters, AppSettings.GetDisplayUnits());
 
             AppSettings.Current().Units = UnitsEnum.Inches;
             Assert.Equal(AxisMapper.UNITS.Inches, AppSettings.GetDisplayUnits());
@@ -125,7 +125,7 @@ public class SettingsTests
         try
         {
             AppSettings.Load(path);
-            Setting setting = AppSettings.joy();
+            Setting setting = AppSettings.GetSettings();
             setting.Axis1 = AxisEnum.Y;
             setting.Axis2 = AxisEnum.X;
             setting.Axis1Limit1 = new VALUE(120d, AxisMapper.UNITS.Millimeters);
