@@ -76,7 +76,7 @@ public class MainFormMachineTests : IDisposable
         }
     }
 
-    // Job 7: the settings dialog's OK is saved to the settings file, which the next start reads;
+    // The settings dialog's OK is saved to the settings file, which the next start reads;
     // a settings file loaded the way the load menu loads it replaces the settings but keeps the
     // file they are saved to.
     [Fact]
@@ -135,7 +135,7 @@ public class MainFormMachineTests : IDisposable
         });
     }
 
-    // Job 8: the diagnostics window shows the log, the board's attach message among it.
+    // The diagnostics window shows the log, the board's attach message among it.
     [Fact]
     public void DiagnosticsWindowShowsTheAttachMessage()
     {
@@ -157,7 +157,7 @@ public class MainFormMachineTests : IDisposable
         });
     }
 
-    // Job 9: with keyboard jogging on, an arrow key jogs the board; go to zero sends the move.
+    // With keyboard jogging on, an arrow key jogs the board; go to zero sends the move.
     [Fact]
     public void JogKeyAndGoToZeroReachTheBoard()
     {
@@ -178,7 +178,7 @@ public class MainFormMachineTests : IDisposable
         });
     }
 
-    // Job 11: the tool sensor probe from the machine menu sends the sensor move.
+    // The tool sensor probe from the machine menu sends the sensor move.
     [Fact]
     public void ToolSensorProbeReachesTheBoard()
     {
@@ -194,7 +194,7 @@ public class MainFormMachineTests : IDisposable
         });
     }
 
-    // Job 13: a test-program generator loads its program into the window.
+    // A test-program generator loads its program into the window.
     [Fact]
     public void GeneratorLoadsItsProgram()
     {

@@ -65,7 +65,7 @@ public class MainFormTests
         finally { closer.Dispose(); prompt.Dispose(); form.Dispose(); }
     }
 
-    // Job 1: the window starts with its menus and tool strips, and the timer's refresh runs.
+    // The window starts with its menus and tool strips, and the timer's refresh runs.
     [Fact]
     public void StartShowsMenusAndTheTimerRefreshRuns()
     {
@@ -78,7 +78,7 @@ public class MainFormTests
         });
     }
 
-    // Job 13: the window opens where the settings kept it; building the form does not overwrite
+    // The window opens where the settings kept it; building the form does not overwrite
     // them.
     [Fact]
     public void WindowOpensWhereTheSettingsKeptIt()
@@ -88,7 +88,7 @@ public class MainFormTests
         Test(form => Assert.Equal(new System.Drawing.Rectangle(60, 40, 966, 734), form.Bounds));
     }
 
-    // Job 2: a file named by another process through WM_COPYDATA is opened: lines listed, summary
+    // A file named by another process through WM_COPYDATA is opened: lines listed, summary
     // filled, the path kept in the recent files.
     [Fact]
     public void CopyDataMessageOpensTheProgram()
@@ -111,7 +111,7 @@ public class MainFormTests
         finally { Marshal.FreeHGlobal(text); Marshal.FreeHGlobal(data); File.Delete(path); }
     }
 
-    // Job 3: a DXF drawing opens through the window's open path; an HP-GL plot that yields no
+    // A DXF drawing opens through the window's open path; an HP-GL plot that yields no
     // lines (StringTable stand-in) empties the list instead of throwing.
     [Fact]
     public void DrawingOpensAndAnEmptyImportEmptiesTheList()
@@ -131,7 +131,7 @@ public class MainFormTests
         finally { File.Delete(dxf); File.Delete(plt); }
     }
 
-    // Job 4: centre moves the program's extents around zero; find-next on an empty program does
+    // Centre moves the program's extents around zero; find-next on an empty program does
     // nothing; an edit in the external editor is loaded again on the timer's tick, measured as
     // File > Open of the same text measures it.
     [Fact]
@@ -168,7 +168,7 @@ public class MainFormTests
         finally { AppSettings.Current().GCodeEditor = editor; File.Delete(path); File.Delete(editorScript); }
     }
 
-    // Job 5: a typed command enters the history and the box is cleared; its run is refused by the
+    // A typed command enters the history and the box is cleared; its run is refused by the
     // activation check (the simulated board has no stamp), behind which the line parses.
     [Fact]
     public void TypedCommandIsKeptAndRefusedByTheActivationCheck()
@@ -188,7 +188,7 @@ public class MainFormTests
         });
     }
 
-    // Job 6: the export's OK writes the program as G-code; the spiral generator dialog's OK loads
+    // The export's OK writes the program as G-code; the spiral generator dialog's OK loads
     // its program; the toolpath editor's program opens without errors (zero coordinates written).
     [Fact]
     public void ExportWritesAndGeneratorsLoadTheirPrograms()
