@@ -40,13 +40,13 @@ arc.Radius = this.radius;
 // end in one direction; angles are converted from radians to degrees.
 if (this.orientation > 0)
 {
-arc.StartAngle = AngleMath.GetAngle(this.FirstPoint.X - this.origin.X, this.FirstPoint.Y - this.origin.Y) * 180.0 / 3.1415926535897931;
-arc.EndAngle = AngleMath.GetAngle(this.SecondPoint.X - this.origin.X, this.SecondPoint.Y - this.origin.Y) * 180.0 / 3.1415926535897931;
+arc.StartAngle = AngleMath.GetAngle(this.FirstPoint.X - this.origin.X, this.FirstPoint.Y - this.origin.Y) * 180.0 / System.Math.PI;
+arc.EndAngle = AngleMath.GetAngle(this.SecondPoint.X - this.origin.X, this.SecondPoint.Y - this.origin.Y) * 180.0 / System.Math.PI;
 }
 else
 {
-arc.StartAngle = AngleMath.GetAngle(this.SecondPoint.X - this.origin.X, this.SecondPoint.Y - this.origin.Y) * 180.0 / 3.1415926535897931;
-arc.EndAngle = AngleMath.GetAngle(this.FirstPoint.X - this.origin.X, this.FirstPoint.Y - this.origin.Y) * 180.0 / 3.1415926535897931;
+arc.StartAngle = AngleMath.GetAngle(this.SecondPoint.X - this.origin.X, this.SecondPoint.Y - this.origin.Y) * 180.0 / System.Math.PI;
+arc.EndAngle = AngleMath.GetAngle(this.FirstPoint.X - this.origin.X, this.FirstPoint.Y - this.origin.Y) * 180.0 / System.Math.PI;
 }
 return arc;
 }

@@ -409,7 +409,7 @@ internal sealed class Camera
 			return;
 		}
 		this.fieldOfView = value;
-		if (this.fieldOfView > 3.141592653589793)
+		if (this.fieldOfView > Math.PI)
 		{
 			this.fieldOfView = 3.14159274f;
 		}

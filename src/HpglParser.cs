@@ -948,7 +948,7 @@ public sealed partial class HpglParser {
         }
         // Asin only covers -90..90 degrees, so a start left of the centre is mirrored to 180 minus
         // the angle. For example, a start at (-1,0) around (0,0) gives 180.
-        double startAngle = System.Math.Asin((this.position.Y - centerY) / radius) * 180.0 / 3.141592653589793;
+        double startAngle = System.Math.Asin((this.position.Y - centerY) / radius) * 180.0 / System.Math.PI;
         if (this.position.X < centerX) {
             startAngle = 180.0 - startAngle;
         }
@@ -960,15 +960,15 @@ public sealed partial class HpglParser {
         } else if (endAngle < 0.0) {
             endAngle = 360.0 + endAngle;
         }
-        double endX = centerX + radius * System.Math.Cos(endAngle * 3.141592653589793 / 180.0);
-        double endY = centerY + radius * System.Math.Sin(endAngle * 3.141592653589793 / 180.0);
+        double endX = centerX + radius * System.Math.Cos(endAngle * System.Math.PI / 180.0);
+        double endY = centerY + radius * System.Math.Sin(endAngle * System.Math.PI / 180.0);
         AxisMapper.AxisScalar center = new AxisMapper.AxisScalar(centerX, centerY, 0.0, AxisMapper.UNITS.MM);
         AxisMapper.AxisScalar end = new AxisMapper.AxisScalar(endX, endY, 0.0, AxisMapper.UNITS.MM);
         AxisMapper.AxisScalar start = this.position;
         if (this.polygonMode) {
-            startAngle = startAngle * 3.141592653589793 / 180.0;
+            startAngle = startAngle * System.Math.PI / 180.0;
             double step = System.Math.Sign(sweep) * 0.08726646259971647;
-            sweep = startAngle + sweep * 3.141592653589793 / 180.0;
+            sweep = startAngle + sweep * System.Math.PI / 180.0;
             this.TransformPoint(this.position);
             while (step > 0.0 ? startAngle <= sweep : startAngle >= sweep) {
                 startAngle += step;

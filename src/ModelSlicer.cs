@@ -96,7 +96,7 @@ internal sealed class ModelSlicer
 	/// </summary>
 	public void RotateVertices(double angle, double size, Vector32 pos)
 	{
-		double num = angle * 3.141592653589793 / 180.0;
+		double num = angle * Math.PI / 180.0;
 		foreach (Vector32 vertex in this.mVertexInfo)
 		{
 			Vector32 vertex2 = VectorMath2.RotateXyz(num, new Vector32(0f, 0f, 0f), vertex);

@@ -106,13 +106,13 @@ public sealed class PointCollection {
         // which is why the divisor is 360 and not 180. The longest of the three estimates sets the
         // point count.
         if (end.GetA() != start.GetA()) {
-            distanceA = System.Math.Sqrt(System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow((end.GetA() - start.GetA()) * MathHelpers.LargerMagnitude(end.GetZ() + start.GetZ(), end.GetY() + start.GetY()) * 3.141592653589793 / 360d, 2d));
+            distanceA = System.Math.Sqrt(System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow((end.GetA() - start.GetA()) * MathHelpers.LargerMagnitude(end.GetZ() + start.GetZ(), end.GetY() + start.GetY()) * System.Math.PI / 360d, 2d));
         }
         if (end.GetB() != start.GetB()) {
-            distanceB = System.Math.Sqrt(System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow((end.GetB() - start.GetB()) * MathHelpers.LargerMagnitude(end.GetX() + start.GetX(), end.GetZ() + start.GetZ()) * 3.141592653589793 / 360d, 2d));
+            distanceB = System.Math.Sqrt(System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow((end.GetB() - start.GetB()) * MathHelpers.LargerMagnitude(end.GetX() + start.GetX(), end.GetZ() + start.GetZ()) * System.Math.PI / 360d, 2d));
         }
         if (end.GetC() != start.GetC()) {
-            distanceC = System.Math.Sqrt(System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow((end.GetC() - start.GetC()) * MathHelpers.LargerMagnitude(end.GetY() + start.GetY(), end.GetX() + start.GetX()) * 3.141592653589793 / 360d, 2d));
+            distanceC = System.Math.Sqrt(System.Math.Pow(end.GetZ() - start.GetZ(), 2d) + System.Math.Pow(end.GetY() - start.GetY(), 2d) + System.Math.Pow(end.GetX() - start.GetX(), 2d) + System.Math.Pow((end.GetC() - start.GetC()) * MathHelpers.LargerMagnitude(end.GetY() + start.GetY(), end.GetX() + start.GetX()) * System.Math.PI / 360d, 2d));
         }
         // The plain machine-type distance is used only when no rotary axis changes.
         if (distanceA == 0d && distanceB == 0d && distanceC == 0d) {

@@ -813,8 +813,8 @@ internal sealed partial class RenderContext : IDisposable {
 		ToolHandleOverlay tool = this.simulationActive ? this.simulationTool : this.machineTool;
 		if(tool != null) {
 			Vector3 center = new Vector3(GetCamera().PixelScaleX() * -GetCamera().Rotation().X + tool.GetPosition().X, GetCamera().PixelScaleY() * -GetCamera().Rotation().Y + tool.GetPosition().Y, -GetCamera().Rotation().Z + tool.GetPosition().Z);
-			center = Vector3.RotateZ(center, -GetCamera().Zoom() * 180.0 / 3.1415926535897931);
-			center = Vector3.Rotate(center, (double)(GetCamera().PixelScaleX() * -(GetCamera().Scale().X * 180.0 / 3.1415926535897931)), (double)(GetCamera().PixelScaleY() * (GetCamera().Scale().Y * 180.0 / 3.1415926535897931)), 0.0);
+			center = Vector3.RotateZ(center, -GetCamera().Zoom() * 180.0 / Math.PI);
+			center = Vector3.Rotate(center, (double)(GetCamera().PixelScaleX() * -(GetCamera().Scale().X * 180.0 / Math.PI)), (double)(GetCamera().PixelScaleY() * (GetCamera().Scale().Y * 180.0 / Math.PI)), 0.0);
 			this.GetCamera().Offset(new Vector3(GetCamera().PixelScaleX() * center.X, GetCamera().PixelScaleY() * center.Y, GetCamera().Offset().Z));
 		}
 	}
@@ -886,7 +886,7 @@ internal sealed partial class RenderContext : IDisposable {
 
 		// The display rotation setting is stored in degrees and the camera takes radians. Mirror
 		// flags become scale factors of -1 or 1.
-		GetCamera().Zoom((float)(AppSettings.Current().DisplayTransformRotation * 3.1415926535897931 / 180.0));
+		GetCamera().Zoom((float)(AppSettings.Current().DisplayTransformRotation * Math.PI / 180.0));
 		GetCamera().PixelScaleX(AppSettings.Current().DisplayTransformMirrorX ? -1f : 1f);
 		GetCamera().PixelScaleY(AppSettings.Current().DisplayTransformMirrorY ? -1f : 1f);
 
@@ -920,7 +920,7 @@ internal sealed partial class RenderContext : IDisposable {
 	/// </summary>
 	public void SetPosition(AxisMotion rtcPosition) {
 		var flag = new Vector3(GetCamera().PixelScaleX() * (float)rtcPosition.X(),GetCamera().PixelScaleY() * (float)rtcPosition.Y(),(float)rtcPosition.Z());
-		flag = Vector3.RotateZ(flag, -GetCamera().Zoom() * 180.0 / 3.1415926535897931);
+		flag = Vector3.RotateZ(flag, -GetCamera().Zoom() * 180.0 / Math.PI);
 		GetCamera().Rotation(flag);
 		if(this.arrows != null) {
 			this.arrows.SetPosition(rtcPosition.ToScalar().ToVector());
