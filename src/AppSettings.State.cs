@@ -153,7 +153,7 @@ public static partial class AppSettings
     /// </summary>
     public static bool IsJobRunning() { return false; }
     /// <summary>
-    /// The simulation state as the machine handlers of MainForm.2 read it: Simulation(!IsRunning())
+    /// The simulation state as the machine handlers of MainForm.ProgramCommands read it: Simulation(!IsRunning())
     /// toggles it, and the handlers stand back while it is on, as the menus do (GetSimulationState).
     /// </summary>
     public static bool IsRunning() { return IsSimulation(); }

@@ -27,7 +27,7 @@ public sealed partial class AxisMapper
 		mm = Millimeters,
 		// RenderContext labels millimetre numbers (ToVALUE(Millimeters)) with this name.
 		Micrometers = Millimeters,
-		// The machine works in millimetres (MainForm.4 adds millimetre sizes to Machine values).
+		// The machine works in millimetres (MainForm.AxisOffsets adds millimetre sizes to Machine values).
 		Machine = Millimeters,
 		Steps = 3,
 		Step = Steps,

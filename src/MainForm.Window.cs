@@ -29,7 +29,7 @@ public sealed partial class MainForm : Form
 	}
 
 	/// <summary>
-	/// Feed of the test-program generators that mill (MainForm.17), in mm/min.
+	/// Feed of the test-program generators that mill (MainForm.TestCurves), in mm/min.
 	/// </summary>
 	private static readonly VALUE hssfeed = new VALUE(600.0, AxisMapper.UNITS.Millimeters);
 

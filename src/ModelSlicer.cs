@@ -354,7 +354,7 @@ internal sealed class ModelSlicer
 
 		public double Resolution = 6.0;
 
-		// Names MainForm.19 reads: the rotation angle in degrees and the two scales whose ratio
+		// Names MainForm.TestJobs reads: the rotation angle in degrees and the two scales whose ratio
 		// sizes the model (a pairing by role; the names themselves say nothing).
 		public double ihr { get { return this.RotationStep; } }
 

@@ -10,7 +10,7 @@ using Xunit;
 
 /// <summary>
 /// The 3D view as the main window drives it: MachineView.Renderer loads the program
-/// (MainForm.2.cs: Renderer.Clear(); Renderer.Load(AppContext.GetProgram())).
+/// (MainForm.ProgramCommands.cs: Renderer.Clear(); Renderer.Load(AppContext.GetProgram())).
 /// </summary>
 [Collection("AppSettings")]
 public class ViewTests
