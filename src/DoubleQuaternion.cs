@@ -1,5 +1,5 @@
 /// <summary>
-/// The component constructor of DoubleQuaternion (the rest is in BW.cs).
+/// The component constructor of DoubleQuaternion (the rest is in DoubleQuaternion.Operations.cs).
 /// </summary>
 internal partial struct DoubleQuaternion
 {
