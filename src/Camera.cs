@@ -591,7 +591,7 @@ internal sealed class Camera
 		return (float)(2.0 * (tangent * (double)this.eye.hke));
 	}
 
-	// The names the menu handlers (Program.cs, MainForm.Documents.cs) use for the same camera values.
+	// The names the menu handlers (MainForm.FileAndView.cs, MainForm.Documents.cs) use for the same camera values.
 	public void ChangeWorld(Vector3 value) { this.Offset(value); }
 	public Vector3 GetPosition() { return this.Eye(); }
 	public Vector3 GetEye() { return this.Eye(); }

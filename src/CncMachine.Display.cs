@@ -1,4 +1,4 @@
-// The view namespaces that Program.cs imports. The view's own types are declared at the top level
+// The view namespaces that MainForm.FileAndView.cs imports. The view's own types are declared at the top level
 // like the rest of the program, so the namespaces hold nothing.
 namespace CncMachine.Display.CNC
 {

@@ -40,7 +40,7 @@ public sealed partial class MainForm : Form
 	private double scrollPosition;
 	private double ScaleX;
 	// Base step of the preview playback, in program length per timer tick (the speed handlers in
-	// Program.cs start from it and scale ScaleX by 1.2).
+	// MainForm.FileAndView.cs start from it and scale ScaleX by 1.2).
 	private double ScaleY = 1.0;
 	private string currentFilePath;
 	private string reloadPath;
