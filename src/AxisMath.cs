@@ -117,7 +117,7 @@ public sealed class AxisMath
 	/// </summary>
 	public static int ComputeCorrection(int stepsPerUnit, uint delay, double acceleration, int frequency)
 	{
-		uint packetSize = (uint)EstimateCostSqrt(stepsPerUnit, acceleration, frequency);
+		uint packetSize = EstimateCostSqrt(stepsPerUnit, acceleration, frequency);
 		double tt = Math.Pow((double)delay / (double)packetSize, 2) - 1;
 		return (int)(Math.Pow(tt, 2) / (4 * (1 + tt)));
 	}

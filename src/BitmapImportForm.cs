@@ -1002,9 +1002,9 @@ public sealed class BitmapImportForm : Form
                     layer.lof.Add(vertex = new VertexEntity());
                     // A straight segment keeps only its end points: stroke 0 is the start and
                     // stroke 3 the end; strokes 1 and 2 are ignored.
-                    vertex.Point = new AxisScalar((double)(scaleX.Number * segment.Strokes[0].nmp), (double)(scaleY.Number * segment.Strokes[0].nmq), 0, AppSettings.GetDisplayUnits());
+                    vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[0].nmp, scaleY.Number * segment.Strokes[0].nmq, 0, AppSettings.GetDisplayUnits());
                     layer.lof.Add(vertex = new VertexEntity());
-                    vertex.Point = new AxisScalar((double)(scaleX.Number * segment.Strokes[3].nmp), (double)(scaleY.Number * segment.Strokes[3].nmq), 0, AppSettings.GetDisplayUnits());
+                    vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[3].nmp, scaleY.Number * segment.Strokes[3].nmq, 0, AppSettings.GetDisplayUnits());
                 }
                 else
                 {
@@ -1014,10 +1014,10 @@ public sealed class BitmapImportForm : Form
                     // output point is divided by it again, so the resampled curve ends up back in
                     // machine units. A step count of zero uses a factor of 1 instead, so there is
                     // no division by zero.
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[0].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[0].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[1].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[1].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[2].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[2].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
-                    controlPoints.Add(new AxisScalar((double)(scaleX.Number * segment.Strokes[3].nmp) * (steps == 0.0 ? 1.0 : steps), (double)(scaleY.Number * segment.Strokes[3].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[0].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[0].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[1].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[1].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[2].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[2].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[3].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[3].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
                     List<AxisScalar> resampled;
                     CurveResampler.ResampleCurve(controlPoints, 4, steps, out resampled);
                     foreach (AxisScalar point in resampled)

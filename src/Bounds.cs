@@ -18,10 +18,10 @@ internal struct Bounds
 	{
 		// Left and top come from the first point, right and bottom from the second, each narrowed
 		// to float.
-		this.Left = (float)topLeftPixel.gyv;
-		this.Top = (float)topLeftPixel.gyw;
-		this.Right = (float)lowerRightPixel.gyv;
-		this.Bottom = (float)lowerRightPixel.gyw;
+		this.Left = topLeftPixel.gyv;
+		this.Top = topLeftPixel.gyw;
+		this.Right = lowerRightPixel.gyv;
+		this.Bottom = lowerRightPixel.gyw;
 	}
 
 	/// <param name="left"></param>

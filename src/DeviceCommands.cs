@@ -29,7 +29,7 @@ public sealed class RotateCommand : Command
     /// <summary>Spindle speed (rpm) as per mille of Spindle_SpeedMax, 0 to 1000.</summary>
     public static double ToDeviceSpeed(double rpm)
     {
-        double max = (double)AppSettings.Current().Spindle_SpeedMax;
+        double max = AppSettings.Current().Spindle_SpeedMax;
         if (max <= 0d)
             return 0d;
         return Math.Max(0d, Math.Min(1000d, Math.Round(1000d * rpm / max)));
@@ -245,7 +245,7 @@ public sealed class SpindleI2CCommand : I2CCommand
         int value = 0;
         if (segment.SpindleDirection != RotationDirection.Stopped)
         {
-            double min = (double)AppSettings.Current().Spindle_SpeedMin, max = (double)AppSettings.Current().Spindle_SpeedMax;
+            double min = AppSettings.Current().Spindle_SpeedMin, max = AppSettings.Current().Spindle_SpeedMax;
             double outMin = AppSettings.Current().Spindle_I2CSpeedMin, outMax = AppSettings.Current().Spindle_I2CSpeedMax;
             double t = max > min ? (segment.SpindleSpeed - min) / (max - min) : 1d;
             value = (int)Math.Round(outMin + Math.Max(0d, Math.Min(1d, t)) * (outMax - outMin));

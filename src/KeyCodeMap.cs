@@ -18,11 +18,11 @@ internal sealed class KeyCodeMap : Dictionary<KeyCode, Key>
             // contiguous: F1 to F24, 0 to 9, A to Z and numpad 0 to 9.
             this.Add(KeyCode.VK_ESCAPE, Key.Escape); 
             for (int x = 0; x < 24; ++x)
-                Add((KeyCode)(KeyCode.VK_F1 + x), (Key)(Key.F1 + x));
+                Add(KeyCode.VK_F1 + x, Key.F1 + x);
             for (int x = 0; x <= 9; ++x)
-                Add((KeyCode)(KeyCode._0 + x), (Key)(Key.Number0 + x));
+                Add(KeyCode._0 + x, Key.Number0 + x);
             for (int x = 0; x < 26; ++x)
-                Add((KeyCode)(KeyCode.A + x), (Key)(Key.A + x)); 
+                Add(KeyCode.A + x, Key.A + x); 
             Add(KeyCode.TAB, Key.Tab);
             Add(KeyCode.CAPITAL, Key.CapsLock);             
             Add(KeyCode.LCONTROL, Key.ControlLeft);
@@ -63,7 +63,7 @@ internal sealed class KeyCodeMap : Dictionary<KeyCode, Key>
             Add(KeyCode.INSERT, Key.Insert);
             Add(KeyCode.SLEEP, Key.Sleep);
             for (int x = 0; x <= 9; ++x)
-                Add((KeyCode)(KeyCode.NUMPAD0 + x), (Key)(Key.Keypad0 + x));
+                Add(KeyCode.NUMPAD0 + x, Key.Keypad0 + x);
             Add(KeyCode.DECIMAL, Key.KeypadDecimal);
             Add(KeyCode.ADD, Key.KeypadAdd);
             Add(KeyCode.SUBTRACT, Key.KeypadSubtract); 

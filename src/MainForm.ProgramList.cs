@@ -611,7 +611,7 @@ public sealed partial class MainForm : Form
                     // returned by GetFeedRate, which is used here as the segment's starting
                     // position along the path. For example, position 120 on a segment starting at
                     // 100 gives fx = 20.
-                    double fx = NO - (double)li.GetLinearMove().GetFeedRate();
+                    double fx = NO - li.GetLinearMove().GetFeedRate();
                     AxisMapper.AxisMotion mt = default(AxisMapper.AxisMotion);
 
                     // When ldx is below 1, or fx is negative, or fx reaches the segment's travel,
@@ -640,7 +640,7 @@ public sealed partial class MainForm : Form
                                     // A straight move is interpolated linearly: start + (end -
                                     // start) * fx / travel. With fx = 20 and travel 40 the tool
                                     // sits halfway between start and end.
-                                    mt = PointCollection.ApplyOffset(li.GetLinearMove().GetStartPosition() + (li.GetLinearMove().GetEndPosition() - li.GetLinearMove().GetStartPosition()) * ((double)(fx) / (double)(li.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters))), AppSettings.GetSettings().AxisOffset, true, true);
+                                    mt = PointCollection.ApplyOffset(li.GetLinearMove().GetStartPosition() + (li.GetLinearMove().GetEndPosition() - li.GetLinearMove().GetStartPosition()) * (fx / (double)(li.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters))), AppSettings.GetSettings().AxisOffset, true, true);
                                 }
                             }
                             else

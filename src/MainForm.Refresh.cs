@@ -589,7 +589,7 @@ public sealed partial class MainForm : Form
 					}
 				}
 
-				MachineView.qsd.SetAxesPosition(GetAxisOffsetForIndex((int)AppSettings.GetCurrentSegment().lep));
+				MachineView.qsd.SetAxesPosition(GetAxisOffsetForIndex(AppSettings.GetCurrentSegment().lep));
 				MachineView.qsd.UpdateHomeMarkers();
 				MachineView.qsd.UpdateMachineTool(false, redrawRequested);
 				if (AppSettings.GetSettings().DisplayViewFollowTool)

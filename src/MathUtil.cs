@@ -81,7 +81,7 @@ internal static class MathUtil
     public static double InverseSqrt( double x )
     {
         // Precision drops to float, and values beyond the float range give garbage.
-        double d = ( double )x;
+        double d = x;
         return FastInverseSqrt( ( float )d );
     }
     

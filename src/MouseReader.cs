@@ -135,56 +135,56 @@ internal sealed class MouseReader : IMouseDevice, IDisposable
         {
             // Button down and button up use separate bits, and one event can carry several of
             // them, so each bit is checked on its own.
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0001) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0001) != 0)
             {
                 m.SetButton(MouseButton.Left, true);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0002) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0002) != 0)
             {
                 m.SetButton(MouseButton.Left, false);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0004) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0004) != 0)
             {
                 m.SetButton(MouseButton.Right, true);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0008) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0008) != 0)
             {
                 m.SetButton(MouseButton.Right, false);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0010) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0010) != 0)
             {
                 m.SetButton(MouseButton.Middle, true);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0020) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0020) != 0)
             {
                 m.SetButton(MouseButton.Middle, false);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0040) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0040) != 0)
             {
                 m.SetButton(MouseButton.Button1, true);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0080) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0080) != 0)
             {
                 m.SetButton(MouseButton.Button1, false);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0100) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0100) != 0)
             {
                 m.SetButton(MouseButton.Button2, true);
             }
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0200) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0200) != 0)
             {
                 m.SetButton(MouseButton.Button2, false);
             }
             // The wheel delta is signed and comes in steps of 120. For example, -240 subtracts 2,
             // and integer division drops any part of a step below 120.
-            if (((ushort)riData.Footer.mouse.GetButtonFlags() & 0x0400) != 0)
+            if ((riData.Footer.mouse.GetButtonFlags() & 0x0400) != 0)
             {
                 m.SetWheel(m.GetWheel() + (short)riData.Footer.mouse.usButtonData / 120);
             }
 
             // Flag bit 0x0001 means an absolute position. Otherwise lLastX and lLastY are deltas
             // added to the last known position.
-            if (((ushort)riData.Footer.mouse.GetFlags() & 0x0001) != 0)
+            if ((riData.Footer.mouse.GetFlags() & 0x0001) != 0)
             {
                 m.SetPosition(new System.Drawing.Point(riData.Footer.mouse.lLastX, riData.Footer.mouse.lLastY));
             }

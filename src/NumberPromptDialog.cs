@@ -107,12 +107,12 @@ public sealed class NumberPromptDialog:Form {
 		char[] array=new char[2];
 		array[0]=' ';
 		array[1]='.';
-		base.Text=ResourceText.LocalizeOrDefault((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440210),null).Trim(array);
-		this.okButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
-		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
-		this.valueLabel.Text=ResourceText.LocalizeOrDefault((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440231),StringTable.uvj(1491457863));
+		base.Text=ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440210),null).Trim(array);
+		this.okButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
+		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
+		this.valueLabel.Text=ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440231),StringTable.uvj(1491457863));
 		// Setting Value outside Minimum or Maximum throws ArgumentOutOfRangeException.
-		this.valueInput.Value=Convert.ToDecimal((double)((double)value.ToVALUE(AppSettings.GetDisplayUnits())));
+		this.valueInput.Value=Convert.ToDecimal((double)value.ToVALUE(AppSettings.GetDisplayUnits()));
 		base.TopMost=true;
 		return base.ShowDialog(owner);
 	}

@@ -56,7 +56,7 @@ internal struct ObjectLifetimeScope : IDisposable
 			GlErrorCode error;
 			do
 			{
-				error = (GlErrorCode)NativeBindings.GetError();
+				error = NativeBindings.GetError();
 				errors.Add(error);
 			}
 			while (error != 0);

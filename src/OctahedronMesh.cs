@@ -36,9 +36,9 @@ internal sealed partial class OctahedronMesh
             // origin.
             BuildFace(type, radius, out Vertices[cnt + 0], out Vertices[cnt + 1], out Vertices[cnt + 2], color);
 
-            Indices[cnt + 0] = (UInt32)(cnt + 0);
-            Indices[cnt + 1] = (UInt32)(cnt + 1);
-            Indices[cnt + 2] = (UInt32)(cnt + 2);
+            Indices[cnt + 0] = cnt + 0;
+            Indices[cnt + 1] = cnt + 1;
+            Indices[cnt + 2] = cnt + 2;
 
             cnt += 3;
         }

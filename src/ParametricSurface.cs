@@ -89,7 +89,7 @@ internal sealed class ParametricSurface : RenderableBase
 
             for (uint iSlice = 0; iSlice < slices; iSlice++)
             {
-                uint idx = (iSide * (uint)slices + iSlice);
+                uint idx = (iSide * slices + iSlice);
 
                 //rotate around direction
                 AxisAngle quat = AxisAngle.CreateFromAxisAngle(dir, -(iSlice * sliceAngle));
@@ -130,7 +130,7 @@ internal sealed class ParametricSurface : RenderableBase
                 mi = new uint[sides*(slices*2 + 2)];
                 for (uint iSide = 0; iSide < sides; iSide++)
                 {
-                    uint rung_current = iSide*(uint)slices;
+                    uint rung_current = iSide*slices;
                     uint rung_next;
                     if (iSide == sides - 1)
                     {
@@ -139,7 +139,7 @@ internal sealed class ParametricSurface : RenderableBase
                     }
                     else
                     {
-                        rung_next = (iSide + 1)*(uint)slices;
+                        rung_next = (iSide + 1)*slices;
                     }
                     for (uint iSlice = 0; iSlice < slices; iSlice++)
                     {
@@ -161,7 +161,7 @@ internal sealed class ParametricSurface : RenderableBase
                 mi = new uint[sides*(slices*3*2)];
                 for (uint iSide = 0; iSide < sides; iSide++)
                 {
-                    uint rung_current = iSide*(uint)slices;
+                    uint rung_current = iSide*slices;
                     uint rung_next;
                     if (iSide == sides - 1)
                     {
@@ -169,7 +169,7 @@ internal sealed class ParametricSurface : RenderableBase
                     }
                     else
                     {
-                        rung_next = (iSide + 1)*(uint)slices;
+                        rung_next = (iSide + 1)*slices;
                     }
                     for (uint iSlice = 0; iSlice < slices; iSlice++)
                     {

@@ -814,7 +814,7 @@ internal sealed partial class RenderContext : IDisposable {
 		if(tool != null) {
 			Vector3 center = new Vector3(GetCamera().PixelScaleX() * -GetCamera().Rotation().X + tool.GetPosition().X, GetCamera().PixelScaleY() * -GetCamera().Rotation().Y + tool.GetPosition().Y, -GetCamera().Rotation().Z + tool.GetPosition().Z);
 			center = Vector3.RotateZ(center, -GetCamera().Zoom() * 180.0 / Math.PI);
-			center = Vector3.Rotate(center, (double)(GetCamera().PixelScaleX() * -(GetCamera().Scale().X * 180.0 / Math.PI)), (double)(GetCamera().PixelScaleY() * (GetCamera().Scale().Y * 180.0 / Math.PI)), 0.0);
+			center = Vector3.Rotate(center, GetCamera().PixelScaleX() * -(GetCamera().Scale().X * 180.0 / Math.PI), GetCamera().PixelScaleY() * (GetCamera().Scale().Y * 180.0 / Math.PI), 0.0);
 			this.GetCamera().Offset(new Vector3(GetCamera().PixelScaleX() * center.X, GetCamera().PixelScaleY() * center.Y, GetCamera().Offset().Z));
 		}
 	}

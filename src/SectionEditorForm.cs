@@ -115,10 +115,10 @@ public sealed class SectionEditorForm : Form
         cancelButton.Text = AppContext.GetLocalizer().Translate(AppSettings.Current().LanguageIdx, StringTable.Get(1491424824), cancelButton.Text);
         this.Text = StringTable.Get(1491534552) + AppContext.GetMachine().GetMachineNumber().ToString();
 
-        baseXUpDown.Value = Math.Max(Math.Min((decimal)Section.GetX((UNITS)AppSettings.GetUnits()), baseXUpDown.Maximum), baseXUpDown.Minimum);
-        baseYUpDown.Value = Math.Max(Math.Min((decimal)Section.GetY((UNITS)AppSettings.GetUnits()), baseYUpDown.Maximum), baseYUpDown.Minimum);
+        baseXUpDown.Value = Math.Max(Math.Min((decimal)Section.GetX(AppSettings.GetUnits()), baseXUpDown.Maximum), baseXUpDown.Minimum);
+        baseYUpDown.Value = Math.Max(Math.Min((decimal)Section.GetY(AppSettings.GetUnits()), baseYUpDown.Maximum), baseYUpDown.Minimum);
 
-        heightUpDown.Value = Math.Max(Math.Min((decimal)BaseValue.ToVALUE((UNITS)AppSettings.GetUnits()).Number, heightUpDown.Maximum), heightUpDown.Minimum);
+        heightUpDown.Value = Math.Max(Math.Min((decimal)BaseValue.ToVALUE(AppSettings.GetUnits()).Number, heightUpDown.Maximum), heightUpDown.Minimum);
 
         // Clearing here makes Recalculate rebuild the rows from the generated points each time the
         // dialog opens.
@@ -236,9 +236,9 @@ public sealed class SectionEditorForm : Form
     {
         // Height and base are entered in the display units but stored in millimetres, so BaseValue
         // and Section always hold millimetres after a recalculation.
-        VALUE value = new VALUE(Convert.ToDouble(heightUpDown.Value), (UNITS)AppSettings.GetUnits()).ToVALUE(UNITS.Millimeters);
+        VALUE value = new VALUE(Convert.ToDouble(heightUpDown.Value), AppSettings.GetUnits()).ToVALUE(UNITS.Millimeters);
         // Z is kept from the current Section because the dialog offers no Z input for the base.
-        AxisScalar section = new AxisScalar(Convert.ToDouble(baseXUpDown.Value), Convert.ToDouble(baseYUpDown.Value), Section.GetZ((UNITS)AppSettings.GetUnits()), (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+        AxisScalar section = new AxisScalar(Convert.ToDouble(baseXUpDown.Value), Convert.ToDouble(baseYUpDown.Value), Section.GetZ(AppSettings.GetUnits()), AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
         BaseValue = value;
         Section = section;
         var list = new List<AxisScalar>();
@@ -268,9 +268,9 @@ public sealed class SectionEditorForm : Form
                     HasSecond = true,
                     Index = i
                 };
-                var xtext0 = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                var xtext1 = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                var text = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var xtext0 = item.SecondPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var xtext1 = item.SecondPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var text = item.SecondPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
                 listViewItem.SubItems[3].Text = xtext0;
                 listViewItem.SubItems[4].Text = xtext1;
                 listViewItem.Tag = item;
@@ -290,9 +290,9 @@ public sealed class SectionEditorForm : Form
                     // The generated point overwrites any measured value set on this row by hand.
                     xx.SecondPoint = list[xx.Index];
                     xx.HasSecond = true;
-                    var text2 = xx.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                    var text3 = xx.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                    var text = xx.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                    var text2 = xx.SecondPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                    var text3 = xx.SecondPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                    var text = xx.SecondPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
                     listViewItem2.SubItems[3].Text = text2;
                     listViewItem2.SubItems[4].Text = text3;
                 }
@@ -389,16 +389,16 @@ public sealed class SectionEditorForm : Form
         {
             if (item.HasFirst)
             {
-                firstPointXUpDown.Value = Math.Max(Math.Min((decimal)item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).X, firstPointXUpDown.Maximum), firstPointXUpDown.Minimum);
-                firstPointYUpDown.Value = Math.Max(Math.Min((decimal)item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y, firstPointYUpDown.Maximum), firstPointYUpDown.Minimum);
+                firstPointXUpDown.Value = Math.Max(Math.Min((decimal)item.FirstPoint.ToUnits(AppSettings.GetUnits()).X, firstPointXUpDown.Maximum), firstPointXUpDown.Minimum);
+                firstPointYUpDown.Value = Math.Max(Math.Min((decimal)item.FirstPoint.ToUnits(AppSettings.GetUnits()).Y, firstPointYUpDown.Maximum), firstPointYUpDown.Minimum);
             }
 
             if (item.HasSecond)
             {
                 // The measured-point inputs are clamped with the reference inputs' limits; both
                 // share the same ±100000 range, so the result is the same.
-                secondPointXUpDown.Value = Math.Max(Math.Min((decimal)item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).X, firstPointXUpDown.Maximum), firstPointXUpDown.Minimum);
-                secondPointYUpDown.Value = Math.Max(Math.Min((decimal)item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y, firstPointYUpDown.Maximum), firstPointYUpDown.Minimum);
+                secondPointXUpDown.Value = Math.Max(Math.Min((decimal)item.SecondPoint.ToUnits(AppSettings.GetUnits()).X, firstPointXUpDown.Maximum), firstPointXUpDown.Minimum);
+                secondPointYUpDown.Value = Math.Max(Math.Min((decimal)item.SecondPoint.ToUnits(AppSettings.GetUnits()).Y, firstPointYUpDown.Maximum), firstPointYUpDown.Minimum);
             }
         }
     }
@@ -414,11 +414,11 @@ public sealed class SectionEditorForm : Form
             if (pointListView.Items[num].Tag is ListItemData item)
             {
                 // Points are entered in display units and stored in millimetres with Z fixed at 0.
-                item.FirstPoint = new AxisScalar((double)firstPointXUpDown.Value, (double)firstPointYUpDown.Value, 0.0, (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+                item.FirstPoint = new AxisScalar((double)firstPointXUpDown.Value, (double)firstPointYUpDown.Value, 0.0, AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
                 item.HasFirst = true;
-                var xtext = item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                var text = item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                var text2 = item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var xtext = item.FirstPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var text = item.FirstPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var text2 = item.FirstPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
                 pointListView.Items[num].SubItems[0].Text = xtext;
                 pointListView.Items[num].SubItems[1].Text = text;
             }
@@ -435,11 +435,11 @@ public sealed class SectionEditorForm : Form
             var num = pointListView.SelectedIndices[0];
             if (pointListView.Items[num].Tag is ListItemData item)
             {
-                item.SecondPoint = new AxisScalar((double)secondPointXUpDown.Value, (double)secondPointYUpDown.Value, 0.0, (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+                item.SecondPoint = new AxisScalar((double)secondPointXUpDown.Value, (double)secondPointYUpDown.Value, 0.0, AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
                 item.HasSecond = true;
-                var xtext = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                var text = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                var text2 = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var xtext = item.SecondPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var text = item.SecondPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                var text2 = item.SecondPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
                 pointListView.Items[num].SubItems[3].Text = xtext;
                 pointListView.Items[num].SubItems[4].Text = text;
             }
@@ -458,11 +458,11 @@ public sealed class SectionEditorForm : Form
         listViewItem.SubItems.Add(string.Empty);
         listViewItem.SubItems.Add(string.Empty);
         listViewItem.SubItems.Add(string.Empty);
-        item.FirstPoint = new AxisScalar((double)firstPointXUpDown.Value, (double)firstPointYUpDown.Value, 0.0, (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+        item.FirstPoint = new AxisScalar((double)firstPointXUpDown.Value, (double)firstPointYUpDown.Value, 0.0, AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
         item.HasFirst = true;
-        var xtext = item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-        var text = item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-        var text2 = item.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+        var xtext = item.FirstPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+        var text = item.FirstPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+        var text2 = item.FirstPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
         listViewItem.SubItems[0].Text = xtext;
         listViewItem.SubItems[1].Text = text;
         listViewItem.Tag = item;
@@ -480,11 +480,11 @@ public sealed class SectionEditorForm : Form
         listViewItem.SubItems.Add(string.Empty);
         listViewItem.SubItems.Add(string.Empty);
         listViewItem.SubItems.Add(string.Empty);
-        item.SecondPoint = new AxisScalar((double)secondPointXUpDown.Value, (double)secondPointYUpDown.Value, 0.0, (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+        item.SecondPoint = new AxisScalar((double)secondPointXUpDown.Value, (double)secondPointYUpDown.Value, 0.0, AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
         item.HasSecond = true;
-        var xtext = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-        var text = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-        var text2 = item.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+        var xtext = item.SecondPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+        var text = item.SecondPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+        var text2 = item.SecondPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
         listViewItem.SubItems[3].Text = xtext;
         listViewItem.SubItems[4].Text = text;
         listViewItem.Tag = item;
@@ -501,7 +501,7 @@ public sealed class SectionEditorForm : Form
             var num = pointListView.SelectedIndices[0];
             if (pointListView.Items[num].Tag is ListItemData item)
             {
-                item.FirstPoint = new AxisScalar(0.0, 0.0, 0.0, (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+                item.FirstPoint = new AxisScalar(0.0, 0.0, 0.0, AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
                 item.HasFirst = false;
                 pointListView.Items[num].SubItems[0].Text = string.Empty;
                 pointListView.Items[num].SubItems[1].Text = string.Empty;
@@ -523,7 +523,7 @@ public sealed class SectionEditorForm : Form
             var num = pointListView.SelectedIndices[0];
             if (pointListView.Items[num].Tag is ListItemData item)
             {
-                item.SecondPoint = new AxisScalar(0.0, 0.0, 0.0, (UNITS)AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
+                item.SecondPoint = new AxisScalar(0.0, 0.0, 0.0, AppSettings.GetUnits()).ToUnits(UNITS.Millimeters);
                 item.HasSecond = false;
                 pointListView.Items[num].SubItems[3].Text = string.Empty;
                 pointListView.Items[num].SubItems[4].Text = string.Empty;
@@ -542,17 +542,17 @@ public sealed class SectionEditorForm : Form
     private void readFirstButton_Click(object _sender, EventArgs _e)
     {
         AxisMotion motion = AppSettings.GetPosition();
-        firstPointXUpDown.Value = Math.Max(Math.Min((decimal)motion.GetX((UNITS)AppSettings.GetUnits()), firstPointXUpDown.Maximum), firstPointXUpDown.Minimum);
+        firstPointXUpDown.Value = Math.Max(Math.Min((decimal)motion.GetX(AppSettings.GetUnits()), firstPointXUpDown.Maximum), firstPointXUpDown.Minimum);
         motion = AppSettings.GetPosition();
-        firstPointYUpDown.Value = Math.Max(Math.Min((decimal)motion.GetY((UNITS)AppSettings.GetUnits()), firstPointYUpDown.Maximum), firstPointYUpDown.Minimum);
+        firstPointYUpDown.Value = Math.Max(Math.Min((decimal)motion.GetY(AppSettings.GetUnits()), firstPointYUpDown.Maximum), firstPointYUpDown.Minimum);
     }
 
     private void readSecondButton_Click(object _sender, EventArgs _e)
     {
         AxisMotion motion = AppSettings.GetPosition();
-        secondPointXUpDown.Value = Math.Max(Math.Min((decimal)motion.GetX((UNITS)AppSettings.GetUnits()), secondPointXUpDown.Maximum), secondPointXUpDown.Minimum);
+        secondPointXUpDown.Value = Math.Max(Math.Min((decimal)motion.GetX(AppSettings.GetUnits()), secondPointXUpDown.Maximum), secondPointXUpDown.Minimum);
         motion = AppSettings.GetPosition();
-        secondPointYUpDown.Value = Math.Max(Math.Min((decimal)motion.GetY((UNITS)AppSettings.GetUnits()), secondPointYUpDown.Maximum), secondPointYUpDown.Minimum);
+        secondPointYUpDown.Value = Math.Max(Math.Min((decimal)motion.GetY(AppSettings.GetUnits()), secondPointYUpDown.Maximum), secondPointYUpDown.Minimum);
     }
 
     /// <summary>
@@ -587,9 +587,9 @@ public sealed class SectionEditorForm : Form
                         listViewItem.SubItems.Add(string.Empty);
                         item2.FirstPoint = item.Motion.ToScalar().ToUnits(UNITS.Millimeters);
                         item2.HasFirst = true;
-                        var xtext = item2.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                        var text = item2.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                        var text2 = item2.FirstPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                        var xtext = item2.FirstPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                        var text = item2.FirstPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                        var text2 = item2.FirstPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
                         listViewItem.SubItems[0].Text = xtext;
                         listViewItem.SubItems[1].Text = text;
                         listViewItem.Tag = item2;
@@ -639,9 +639,9 @@ public sealed class SectionEditorForm : Form
                         listViewItem.SubItems.Add(string.Empty);
                         item2.SecondPoint = item.Motion.ToScalar().ToUnits(UNITS.Millimeters);
                         item2.HasSecond = true;
-                        var xtext = item2.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                        var text = item2.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
-                        var text2 = item2.SecondPoint.ToUnits((UNITS)AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                        var xtext = item2.SecondPoint.ToUnits(AppSettings.GetUnits()).X.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                        var text = item2.SecondPoint.ToUnits(AppSettings.GetUnits()).Y.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
+                        var text2 = item2.SecondPoint.ToUnits(AppSettings.GetUnits()).Z.ToString(StringTable.Get(1491412270), CultureInfo.InvariantCulture);
                         listViewItem.SubItems[3].Text = xtext;
                         listViewItem.SubItems[4].Text = text;
                         listViewItem.Tag = item2;

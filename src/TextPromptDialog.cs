@@ -75,9 +75,9 @@ public sealed class TextPromptDialog:Form {
 	/// text is the fallback.
 	/// </summary>
 	public DialogResult ShowLocalized(Form owner){
-		base.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440359),base.Text);
-		this.okButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
-		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate((int)AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
+		base.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440359),base.Text);
+		this.okButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
+		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
 		// TopMost keeps the prompt above the owner. Without it, the prompt could be hidden behind
 		// other top-level windows.
 		base.TopMost=true;

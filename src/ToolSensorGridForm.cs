@@ -241,37 +241,37 @@ public sealed class ToolSensorGridForm : Form
         // shows as 0.
         nbGrid_Height.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Grid_Height
+                (decimal) AppSettings.GetCurrent().ToolSensor_Grid_Height
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbGrid_Height.Maximum),
             nbGrid_Height.Minimum);
         // Retract keeps the default Minimum of 0 and has a maximum of 5000. A stored value of -3
         // shows as 0, and 6000 shows as 5000.
         nbRetract_Distance.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Grid_Retract
+                (decimal) AppSettings.GetCurrent().ToolSensor_Grid_Retract
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbRetract_Distance.Maximum),
             nbRetract_Distance.Minimum);
         // The X and Y offsets and the length allow -100000..100000. The sign bit in the decimal's
         // fourth int makes the Minimum negative.
         nbGrid_OffsetX.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Grid_X
+                (decimal) AppSettings.GetCurrent().ToolSensor_Grid_X
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbGrid_OffsetX.Maximum),
             nbGrid_OffsetX.Minimum);
         nbGrid_OffsetY.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Grid_Y
+                (decimal) AppSettings.GetCurrent().ToolSensor_Grid_Y
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbGrid_OffsetY.Maximum),
             nbGrid_OffsetY.Minimum);
         nbGrid_Length.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Grid_Length
+                (decimal) AppSettings.GetCurrent().ToolSensor_Grid_Length
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbGrid_Length.Maximum),
             nbGrid_Length.Minimum);
         // A negative stored return distance is shown as 0, and saving then writes 0 back.
         nbCoarsePenetrationDistance.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Grid_ReturnDistance
+                (decimal) AppSettings.GetCurrent().ToolSensor_Grid_ReturnDistance
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbCoarsePenetrationDistance.Maximum),
             nbCoarsePenetrationDistance.Minimum);
         // TopMost is set before ShowDialog so the dialog stays above the owner window.

@@ -163,15 +163,15 @@ public sealed class ToolSensorOffsetForm : Form
         // range throws.
         nbOffsetX.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Offset_X
+                (decimal) AppSettings.GetCurrent().ToolSensor_Offset_X
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbOffsetX.Maximum), nbOffsetX.Minimum);
         nbOffsetY.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Offset_Y
+                (decimal) AppSettings.GetCurrent().ToolSensor_Offset_Y
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbOffsetY.Maximum), nbOffsetY.Minimum);
         nbOffsetZ.Value = Math.Max(
             Math.Min(
-                (decimal) (double) AppSettings.GetCurrent().ToolSensor_Offset_Z
+                (decimal) AppSettings.GetCurrent().ToolSensor_Offset_Z
                     .ToVALUE(AppSettings.GetCurrent().UnitsCNC).Number, nbOffsetZ.Maximum), nbOffsetZ.Minimum);
         // TopMost is set before showing, so the modal dialog stays above the owner window.
         TopMost = true;

@@ -112,20 +112,20 @@ internal sealed class TubeMesh
             {
                 // The indices are written out of order (0, 2, 1) to give each triangle its
                 // winding.
-                Indices[6 * i + 0] = (UInt32)(2 * i);
-                Indices[6 * i + 2] = (UInt32)(2 * i + 1);
-                Indices[6 * i + 1] = (UInt32)(2 * (i + 1));
-                Indices[6 * i + 3] = (UInt32)(2 * (i + 1));
-                Indices[6 * i + 5] = (UInt32)(2 * i + 1);
-                Indices[6 * i + 4] = (UInt32)(2 * (i + 1) + 1);
+                Indices[6 * i + 0] = 2 * i;
+                Indices[6 * i + 2] = 2 * i + 1;
+                Indices[6 * i + 1] = 2 * (i + 1);
+                Indices[6 * i + 3] = 2 * (i + 1);
+                Indices[6 * i + 5] = 2 * i + 1;
+                Indices[6 * i + 4] = 2 * (i + 1) + 1;
             }
             else
             {
-                Indices[6 * i + 0] = (UInt32)(2 * i);
-                Indices[6 * i + 2] = (UInt32)(2 * i + 1);
+                Indices[6 * i + 0] = 2 * i;
+                Indices[6 * i + 2] = 2 * i + 1;
                 Indices[6 * i + 1] = (UInt32)(0);
                 Indices[6 * i + 3] = (UInt32)(0);
-                Indices[6 * i + 5] = (UInt32)(2 * i + 1);
+                Indices[6 * i + 5] = 2 * i + 1;
                 Indices[6 * i + 4] = (UInt32)(1);
 
             }

@@ -136,9 +136,9 @@ internal sealed class VectorMath
     public static Vector3 Abs(Vector3 p1)
     {
         Vector3 result = new Vector3();
-        result.X = (float)System.Math.Abs(p1.X);
-        result.Y = (float)System.Math.Abs(p1.Y);
-        result.Z = (float)System.Math.Abs(p1.Z);
+        result.X = System.Math.Abs(p1.X);
+        result.Y = System.Math.Abs(p1.Y);
+        result.Z = System.Math.Abs(p1.Z);
         return result;
     }
 
