@@ -24,7 +24,6 @@ internal struct AxisAngle : IEquatable<AxisAngle>
 		this.M41 = m41; this.M42 = m42; this.M43 = m43; this.M44 = m44;
 	}
 
-	public static AxisAngle mpj { get { return Identity; } }
 
 	public static AxisAngle CreateTranslation(Vector3 v)
 	{

@@ -26,8 +26,6 @@ public sealed partial class AxisMapper
 		public static readonly AxisScalar UnitX = new AxisScalar(1.0, 0.0, 0.0);
 		public static readonly AxisScalar MaxValue = new AxisScalar(double.MaxValue, double.MaxValue, double.MaxValue);
 		public static readonly AxisScalar MinValue = new AxisScalar(double.MinValue, double.MinValue, double.MinValue);
-		public static AxisScalar wyo { get { return One; } }
-		public static AxisScalar wyh { get { return UnitX; } }
 
 		public AxisScalar(double x, double y, double z) : this(x, y, z, UNITS.None)
 		{

@@ -952,23 +952,23 @@ public sealed class BitmapImportForm : Form
     public Document CreateTraceDocument()
     {
         var settings = new FitSettings();
-        settings.rwn = laserRadio.Checked;
-        settings.rwo = onlyEngraveCheckBox.Checked;
+        settings.removeBackground = laserRadio.Checked;
+        settings.applyMask = onlyEngraveCheckBox.Checked;
         // Unchecking Ignore Paper Color passes default(Color) rather than the RGB values.
-        settings.rwp = ignorePaperColorCheckBox.Checked ? Color.FromArgb((int)redNumeric.Value, (int)greenNumeric.Value, (int)blueNumeric.Value) : default(Color);
-        settings.rwk = (int)pathResolutionNumeric.Value;
-        settings.rwl = (double)pathResolutionSizeNumeric.Value;
-        settings.rwm = (int)paperToleranceNumeric.Value;
-        settings.rwq = (float)mergeToleranceNumeric.Value;
-        settings.rwr = (int)micronsNumeric.Value;
-        settings.rws = (float)angleStepNumeric.Value;
-        settings.rwt = (float)angleToleranceNumeric.Value;
-        settings.rwu = mergeDuplicatesCheckBox.Checked;
-        settings.rwv = (int)cornerSpeedNumeric.Value;
-        settings.rww = (float)minimumLineToleranceNumeric.Value;
-        settings.rwx = (float)pathStepNumeric.Value;
-        settings.rwy = (int)expandImageNumeric.Value;
-        settings.rwz = (float)minimumLineNumeric.Value;
+        settings.backgroundColor = ignorePaperColorCheckBox.Checked ? Color.FromArgb((int)redNumeric.Value, (int)greenNumeric.Value, (int)blueNumeric.Value) : default(Color);
+        settings.posterizeLevels = (int)pathResolutionNumeric.Value;
+        settings.posterizeGamma = (double)pathResolutionSizeNumeric.Value;
+        settings.colorQuantizeCount = (int)paperToleranceNumeric.Value;
+        settings.scaleFactor = (float)mergeToleranceNumeric.Value;
+        settings.minAreaPixels = (int)micronsNumeric.Value;
+        settings.smoothingAmount = (float)angleStepNumeric.Value;
+        settings.toleranceValue = (float)angleToleranceNumeric.Value;
+        settings.keepHoles = mergeDuplicatesCheckBox.Checked;
+        settings.maxContours = (int)cornerSpeedNumeric.Value;
+        settings.cornerThreshold = (float)minimumLineToleranceNumeric.Value;
+        settings.pathOmitThreshold = (float)pathStepNumeric.Value;
+        settings.layerCount = (int)expandImageNumeric.Value;
+        settings.lineThreshold = (float)minimumLineNumeric.Value;
         List<CurveResampler.ShapeGroup> groups;
         int layerCount = settings.ProcessImage(imagePath, out groups, progressCallback);
         // Images with no resolution recorded, or a failed load, leave DPI at zero. Using 72 DPI
@@ -995,16 +995,16 @@ public sealed class BitmapImportForm : Form
                 Layer layer;
                 // Every segment gets its own layer, so the layer count equals the total segment
                 // count across all groups.
-                document.mqh.Append(layer = new Layer());
+                document.Entities.Append(layer = new Layer());
                 if (segment.Kind == CurveResampler.SegmentKind.Line)
                 {
                     VertexEntity vertex;
                     layer.lof.Add(vertex = new VertexEntity());
                     // A straight segment keeps only its end points: stroke 0 is the start and
                     // stroke 3 the end; strokes 1 and 2 are ignored.
-                    vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[0].nmp, scaleY.Number * segment.Strokes[0].nmq, 0, AppSettings.GetDisplayUnits());
+                    vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[0].X, scaleY.Number * segment.Strokes[0].Y, 0, AppSettings.GetDisplayUnits());
                     layer.lof.Add(vertex = new VertexEntity());
-                    vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[3].nmp, scaleY.Number * segment.Strokes[3].nmq, 0, AppSettings.GetDisplayUnits());
+                    vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[3].X, scaleY.Number * segment.Strokes[3].Y, 0, AppSettings.GetDisplayUnits());
                 }
                 else
                 {
@@ -1014,10 +1014,10 @@ public sealed class BitmapImportForm : Form
                     // output point is divided by it again, so the resampled curve ends up back in
                     // machine units. A step count of zero uses a factor of 1 instead, so there is
                     // no division by zero.
-                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[0].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[0].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
-                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[1].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[1].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
-                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[2].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[2].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
-                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[3].nmp) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[3].nmq) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[0].X) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[0].Y) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[1].X) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[1].Y) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[2].X) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[2].Y) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
+                    controlPoints.Add(new AxisScalar((scaleX.Number * segment.Strokes[3].X) * (steps == 0.0 ? 1.0 : steps), (scaleY.Number * segment.Strokes[3].Y) * (steps == 0.0 ? 1.0 : steps), 0, AppSettings.GetDisplayUnits()));
                     List<AxisScalar> resampled;
                     CurveResampler.ResampleCurve(controlPoints, 4, steps, out resampled);
                     foreach (AxisScalar point in resampled)
@@ -1043,9 +1043,9 @@ public sealed class BitmapImportForm : Form
         }
         // The tracer may return more layers than the allowed maximum. The user is warned, but the
         // document built above is still returned.
-        if (layerCount > settings.rxa)
+        if (layerCount > settings.maxPixelCount)
         {
-            MessageDialog.Show(this, "A maximum of " + settings.rxa.ToString() + " layers is allowed, at this settings " + layerCount.ToString() + " layers have been returned and only the first layers will be imported.", AppContext.GetTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, true);
+            MessageDialog.Show(this, "A maximum of " + settings.maxPixelCount.ToString() + " layers is allowed, at this settings " + layerCount.ToString() + " layers have been returned and only the first layers will be imported.", AppContext.GetTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, true);
         }
         return document;
     }

@@ -18,10 +18,10 @@ internal struct Bounds
 	{
 		// Left and top come from the first point, right and bottom from the second, each narrowed
 		// to float.
-		this.Left = topLeftPixel.gyv;
-		this.Top = topLeftPixel.gyw;
-		this.Right = lowerRightPixel.gyv;
-		this.Bottom = lowerRightPixel.gyw;
+		this.Left = topLeftPixel.X;
+		this.Top = topLeftPixel.Y;
+		this.Right = lowerRightPixel.X;
+		this.Bottom = lowerRightPixel.Y;
 	}
 
 	/// <param name="left"></param>

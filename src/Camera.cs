@@ -33,7 +33,7 @@ internal sealed class Camera
 		// helper methods use only eye z as the viewing distance.
 		this.eye = new Vector3(0f, 0f, 5000f);
 		this.target = new Vector3(0f, 0f, 0f);
-		this.up = Vector3.hkg;
+		this.up = Vector3.UnitY;
 		this.scale = new Vector3(0f, 0f, 0f);
 		this.rotation = new Vector3(0f, 0f, 0f);
 		this.offset = new Vector3(0f, 0f, 0f);
@@ -47,12 +47,12 @@ internal sealed class Camera
 
 	public float EyeX()
 	{
-		return this.eye.hkc;
+		return this.eye.X;
 	}
 
 	public void EyeX(float value)
 	{
-		this.eye.hkc = value;
+		this.eye.X = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -61,12 +61,12 @@ internal sealed class Camera
 
 	public float EyeY()
 	{
-		return this.eye.hkd;
+		return this.eye.Y;
 	}
 
 	public void EyeY(float value)
 	{
-		this.eye.hkd = value;
+		this.eye.Y = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -75,12 +75,12 @@ internal sealed class Camera
 
 	public float EyeZ()
 	{
-		return this.eye.hke;
+		return this.eye.Z;
 	}
 
 	public void EyeZ(float value)
 	{
-		this.eye.hke = value;
+		this.eye.Z = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -103,12 +103,12 @@ internal sealed class Camera
 
 	public float TargetX()
 	{
-		return this.target.hkc;
+		return this.target.X;
 	}
 
 	public void TargetX(float value)
 	{
-		this.target.hkc = value;
+		this.target.X = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -117,12 +117,12 @@ internal sealed class Camera
 
 	public float TargetY()
 	{
-		return this.target.hkd;
+		return this.target.Y;
 	}
 
 	public void TargetY(float value)
 	{
-		this.target.hkd = value;
+		this.target.Y = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -131,12 +131,12 @@ internal sealed class Camera
 
 	public float TargetZ()
 	{
-		return this.target.hke;
+		return this.target.Z;
 	}
 
 	public void TargetZ(float value)
 	{
-		this.target.hke = value;
+		this.target.Z = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -159,12 +159,12 @@ internal sealed class Camera
 
 	public float UpX()
 	{
-		return this.up.hkc;
+		return this.up.X;
 	}
 
 	public void UpX(float value)
 	{
-		this.up.hkc = value;
+		this.up.X = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -173,12 +173,12 @@ internal sealed class Camera
 
 	public float UpY()
 	{
-		return this.up.hkd;
+		return this.up.Y;
 	}
 
 	public void UpY(float value)
 	{
-		this.up.hkd = value;
+		this.up.Y = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -187,12 +187,12 @@ internal sealed class Camera
 
 	public float UpZ()
 	{
-		return this.up.hke;
+		return this.up.Z;
 	}
 
 	public void UpZ(float value)
 	{
-		this.up.hke = value;
+		this.up.Z = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -215,12 +215,12 @@ internal sealed class Camera
 
 	public float RotationX()
 	{
-		return this.rotation.hkc;
+		return this.rotation.X;
 	}
 
 	public void RotationX(float value)
 	{
-		this.rotation.hkc = value;
+		this.rotation.X = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -229,12 +229,12 @@ internal sealed class Camera
 
 	public float RotationY()
 	{
-		return this.rotation.hkd;
+		return this.rotation.Y;
 	}
 
 	public void RotationY(float value)
 	{
-		this.rotation.hkd = value;
+		this.rotation.Y = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -243,12 +243,12 @@ internal sealed class Camera
 
 	public float RotationZ()
 	{
-		return this.rotation.hke;
+		return this.rotation.Z;
 	}
 
 	public void RotationZ(float value)
 	{
-		this.rotation.hke = value;
+		this.rotation.Z = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -271,12 +271,12 @@ internal sealed class Camera
 
 	public float OffsetX()
 	{
-		return this.offset.hkc;
+		return this.offset.X;
 	}
 
 	public void OffsetX(float value)
 	{
-		this.offset.hkc = value;
+		this.offset.X = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -285,12 +285,12 @@ internal sealed class Camera
 
 	public float OffsetY()
 	{
-		return this.offset.hkd;
+		return this.offset.Y;
 	}
 
 	public void OffsetY(float value)
 	{
-		this.offset.hkd = value;
+		this.offset.Y = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -299,12 +299,12 @@ internal sealed class Camera
 
 	public float OffsetZ()
 	{
-		return this.offset.hke;
+		return this.offset.Z;
 	}
 
 	public void OffsetZ(float value)
 	{
-		this.offset.hke = value;
+		this.offset.Z = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -327,12 +327,12 @@ internal sealed class Camera
 
 	public float ScaleX()
 	{
-		return this.scale.hkc;
+		return this.scale.X;
 	}
 
 	public void ScaleX(float value)
 	{
-		this.scale.hkc = value;
+		this.scale.X = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -341,12 +341,12 @@ internal sealed class Camera
 
 	public float ScaleY()
 	{
-		return this.scale.hkd;
+		return this.scale.Y;
 	}
 
 	public void ScaleY(float value)
 	{
-		this.scale.hkd = value;
+		this.scale.Y = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -355,12 +355,12 @@ internal sealed class Camera
 
 	public float ScaleZ()
 	{
-		return this.scale.hke;
+		return this.scale.Z;
 	}
 
 	public void ScaleZ(float value)
 	{
-		this.scale.hke = value;
+		this.scale.Z = value;
 		if (this.changed != null)
 		{
 			this.changed.Invoke(this, EventArgs.Empty);
@@ -533,7 +533,7 @@ internal sealed class Camera
 		// Matrix products do not commute, so this fixed order decides how zoom, pixel scale,
 		// rotation, scale and offset stack on the look-at built from eye, target and up. Rotation
 		// and offset enter negated.
-		return AxisAngle.CreateRotationZ(this.zoom) * AxisAngle.CreateScale(this.pixelScaleX, this.pixelScaleY, 1f) * AxisAngle.CreateTranslation(-this.rotation) * AxisAngle.CreateRotationX(this.scale.hkc) * AxisAngle.CreateRotationY(this.scale.hkd) * AxisAngle.CreateRotationZ(this.scale.hke) * AxisAngle.CreateTranslation(-this.offset) * AxisAngle.LookAt(this.eye, this.target, this.up);
+		return AxisAngle.CreateRotationZ(this.zoom) * AxisAngle.CreateScale(this.pixelScaleX, this.pixelScaleY, 1f) * AxisAngle.CreateTranslation(-this.rotation) * AxisAngle.CreateRotationX(this.scale.X) * AxisAngle.CreateRotationY(this.scale.Y) * AxisAngle.CreateRotationZ(this.scale.Z) * AxisAngle.CreateTranslation(-this.offset) * AxisAngle.LookAt(this.eye, this.target, this.up);
 	}
 
 	public AxisAngle ProjectionMatrix()
@@ -545,7 +545,7 @@ internal sealed class Camera
 			// g is the visible height at distance eye z, 2*tan(fov/2)*z; the defaults give
 			// 2*tan(0.01)*5000, about 100. The first pair passed is plus or minus g/2 times the
 			// aspect ratio, the second plus or minus g/2, so aspect 1.5 gives 75 and 50.
-			float g = 2f * (float)(System.Math.Tan((double)(0.5f * this.fieldOfView)) * (double)this.eye.hke);
+			float g = 2f * (float)(System.Math.Tan((double)(0.5f * this.fieldOfView)) * (double)this.eye.Z);
 			float i = g;
 			float j = -i / 2f * this.aspectRatio;
 			float m = i / 2f * this.aspectRatio;
@@ -566,7 +566,7 @@ internal sealed class Camera
 		// Any other projection value falls back to the same fixed matrix.
 		case global::Projection.Skalazott:
 		default:
-			return AxisAngle.mpj;
+			return AxisAngle.Identity;
 		}
 	}
 
@@ -578,7 +578,7 @@ internal sealed class Camera
 		// about 0.02 rad. An eye z of zero makes the quotient infinite, or NaN when factor is zero
 		// too.
 		double half = (double)factor / 2.0;
-		return (float)(2.0 * System.Math.Atan(half / (double)this.eye.hke));
+		return (float)(2.0 * System.Math.Atan(half / (double)this.eye.Z));
 	}
 
 	/// <param name="angle"></param>
@@ -588,7 +588,7 @@ internal sealed class Camera
 		// Gives the visible height for a full angle at distance eye z, so 0.02 at 5000 gives about
 		// 100.
 		double tangent = System.Math.Tan((double)angle / 2.0);
-		return (float)(2.0 * (tangent * (double)this.eye.hke));
+		return (float)(2.0 * (tangent * (double)this.eye.Z));
 	}
 
 	// The names the menu handlers (MainForm.FileAndView.cs, MainForm.Documents.cs) use for the same camera values.

@@ -186,7 +186,7 @@ public sealed class CircleElement2 : DrawableEntity
         _pattern.Visible = Visible;
         _pattern.Thickness = Thickness;
         // Only the three vertices describe the shape, so no command flags are set.
-        _pattern.loo = CommandFlags.None;
+        _pattern.Flags = CommandFlags.None;
         _pattern.lof.Add(_a0);
         _pattern.lof.Add(_a1);
         _pattern.lof.Add(_a2);

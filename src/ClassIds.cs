@@ -16,7 +16,6 @@ internal sealed class ClassIds
 	public static readonly Guid ComGuidE = new Guid(0xFCC152B7u, 0xF372, 0x11D0, 0x8E, 0x00, 0x00, 0xC0, 0x4F, 0xD7, 0xC0, 0x8B);
 
 	public static Guid SystemDeviceEnum { get { return ComGuidA; } }
-	public static Guid hpv { get { return SystemDeviceEnum; } }
 	public static Guid FilterGraph { get { return ComGuidB; } }
 	public static Guid CaptureGraphBuilder2 { get { return ComGuidC; } }
 	public static Guid SampleGrabber { get { return ComGuidD; } }

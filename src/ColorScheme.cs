@@ -16,7 +16,6 @@ public sealed class ColorScheme : ProfessionalColorTable
 	/// <summary>
 	/// Fill behind a checked button under the pointer (ToolStripFlatRenderer).
 	/// </summary>
-	public Color lkv { get { return HighlightDark; } }
 
 	public override Color ToolStripGradientBegin { get { return Background; } }
 	public override Color ToolStripGradientMiddle { get { return Background; } }

@@ -60,10 +60,10 @@ public sealed class ConfirmDialog : Form
             + Environment.NewLine + Environment.NewLine;
 
         string details = string.Empty;
-        if (!string.IsNullOrEmpty(segment.lfi))
+        if (!string.IsNullOrEmpty(segment.Subprogram))
         {
             details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #01:  ", "Kommando #01:  ")
-                + "  " + segment.lfi;
+                + "  " + segment.Subprogram;
             details += Environment.NewLine;
             details += Environment.NewLine;
         }
@@ -72,7 +72,7 @@ public sealed class ConfirmDialog : Form
         {
             // The pause kind is taken from the low byte of the number, so a value above 255 wraps
             // before the cast to the enum. Kinds not listed in the switch add no text.
-            AxisMapper.PauseCode PauseType = (AxisMapper.PauseCode)(byte)segment.lfe.Number;
+            AxisMapper.PauseCode PauseType = (AxisMapper.PauseCode)(byte)segment.Parameter.Number;
             switch (PauseType)
             {
                 case AxisMapper.PauseCode.UNTIL_NEXT_SOLID_STATEMENT:
@@ -82,11 +82,11 @@ public sealed class ConfirmDialog : Form
                     break;
                 case AxisMapper.PauseCode.SPINDLE_01_START:
                     details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #02:  ", "Kommando #02:  ")
-                        + "  " + segment.lez.ToString();
+                        + "  " + segment.SelectedTool.ToString();
                     details += Environment.NewLine;
                     string toolText = "  ";
 
-                    CncMachine.Tools ToolsWithNumber = AppSettings.GetSettings().Tools.FindByNumber(segment.lez);
+                    CncMachine.Tools ToolsWithNumber = AppSettings.GetSettings().Tools.FindByNumber(segment.SelectedTool);
                     foreach (CncMachine.Tool tl in ToolsWithNumber)
                     {
                         if (!string.IsNullOrEmpty(tl.Name))
@@ -142,7 +142,7 @@ public sealed class ConfirmDialog : Form
                 case AxisMapper.PauseCode.SPINDLE_02_START:
 
                     details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "M03/M04 on spindle #2.", "M03/M04 på spindel #2. Inte hanterat.");
-                    switch (segment.lew)
+                    switch (segment.SpindleDirection)
                     {
                         case AxisMapper.RotationDirection.CW:
                             details += "  " + ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Clockwise", "Medurs");
@@ -160,10 +160,10 @@ public sealed class ConfirmDialog : Form
                     break;
             }
         }
-        if (!string.IsNullOrEmpty(segment.ldw))
+        if (!string.IsNullOrEmpty(segment.Comment))
         {
             details += ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "Command #03:  ", "Kommando #03:  ")
-                + "  " + segment.ldw;
+                + "  " + segment.Comment;
             details += Environment.NewLine;
             details += Environment.NewLine;
         }

@@ -2,14 +2,14 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
 {
     public CubeMeshBuilder(RenderContext context)
     {
-        grb = context;
+        Context = context;
     }
     public void BuildBoxMesh(float halfWidth, float halfHeight, float halfDepth, CubeMeshBuilder.DetailLevel detail, float radius, System.Drawing.Color color, string name)
     {
         Reset();
-        grc = true;
-        grd = ((FillMode)(2));
-        gri = ((CullMode)(4));
+        IsVisible = true;
+        FillMode = ((FillMode)(2));
+        CullMode = ((CullMode)(4));
         OctahedronMesh.SubdivisionLevel subdivision = ((OctahedronMesh.SubdivisionLevel)(0));
         uint edgeDivisions = 0;
         // An unlisted detail value leaves subdivision 0 and no edge divisions, the same as
@@ -52,7 +52,7 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
         Vector3 cornerNPN = new Vector3(((-halfWidth) + radius), (halfHeight - radius), ((-halfDepth) + radius));
         Vector3 cornerNNP = new Vector3(((-halfWidth) + radius), ((-halfHeight) + radius), (halfDepth - radius));
         Vector3 cornerNNN = new Vector3(((-halfWidth) + radius), ((-halfHeight) + radius), ((-halfDepth) + radius));
-        Vector3 cornerCenter = Vector3.hki;
+        Vector3 cornerCenter = Vector3.Zero;
         OctahedronMesh.FaceIndex[] faces = new OctahedronMesh.FaceIndex[1];
         // Each corner takes a single octahedron face, which is one eighth of a sphere around that
         // corner centre. The face index chosen for a corner must match the octant its signs point
@@ -116,8 +116,8 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
             parts.Add(new ArrayPacker<MeshVertex>(ref cornerMesh.Vertices, ref cornerMesh.Indices));
         }
         SlerpMeshBuilder.CubeFace edgeFace = ((SlerpMeshBuilder.CubeFace)(10));
-        Vector3 edgeStart = Vector3.hki;
-        Vector3 edgeEnd = Vector3.hki;
+        Vector3 edgeStart = Vector3.Zero;
+        Vector3 edgeEnd = Vector3.Zero;
         // Cases 0-3 run along X, 4-7 along Y and 8-11 along Z. Each edge joins two corner centres
         // that differ in exactly one axis, and the face value selects which quarter cylinder it
         // builds.
@@ -204,63 +204,63 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
             2,
             3
         };
-        quad[0].mib = ColorConverter.ColorToUInt(color);
-        quad[1].mib = ColorConverter.ColorToUInt(color);
-        quad[2].mib = ColorConverter.ColorToUInt(color);
-        quad[3].mib = ColorConverter.ColorToUInt(color);
+        quad[0].Color = ColorConverter.ColorToUInt(color);
+        quad[1].Color = ColorConverter.ColorToUInt(color);
+        quad[2].Color = ColorConverter.ColorToUInt(color);
+        quad[3].Color = ColorConverter.ColorToUInt(color);
         // All six faces share these texture coordinates. The U values run from 0 to -1.
-        quad[0].mia = new TexCoord(0f, 1f);
-        quad[1].mia = new TexCoord(0f, 0f);
-        quad[2].mia = new TexCoord(-1f, 0f);
-        quad[3].mia = new TexCoord(-1f, 1f);
+        quad[0].TexCoord = new TexCoord(0f, 1f);
+        quad[1].TexCoord = new TexCoord(0f, 0f);
+        quad[2].TexCoord = new TexCoord(-1f, 0f);
+        quad[3].TexCoord = new TexCoord(-1f, 1f);
         // The +X face spans the four +X corner centres pushed out by radius, so it lies on x =
         // halfWidth. With a zero radius it matches the box face exactly, and the corners and edges
         // collapse to nothing.
-        quad[0].mhz = quad[1].mhz = quad[2].mhz = quad[3].mhz = Vector3.hkf;
-        quad[0].mhy = cornerPPP + new Vector3(radius, 0f, 0f);
-        quad[1].mhy = cornerPNP + new Vector3(radius, 0f, 0f);
-        quad[2].mhy = cornerPNN + new Vector3(radius, 0f, 0f);
-        quad[3].mhy = cornerPPN + new Vector3(radius, 0f, 0f);
+        quad[0].Normal = quad[1].Normal = quad[2].Normal = quad[3].Normal = Vector3.UnitX;
+        quad[0].Position = cornerPPP + new Vector3(radius, 0f, 0f);
+        quad[1].Position = cornerPNP + new Vector3(radius, 0f, 0f);
+        quad[2].Position = cornerPNN + new Vector3(radius, 0f, 0f);
+        quad[3].Position = cornerPPN + new Vector3(radius, 0f, 0f);
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         // The -X face uses the mirrored corners in reverse order, so its winding still faces
         // outward along -X.
-        quad[0].mhz = quad[1].mhz = quad[2].mhz = quad[3].mhz = -Vector3.hkf;
-        quad[0].mhy = cornerNPN - new Vector3(radius, 0f, 0f);
-        quad[1].mhy = cornerNNN - new Vector3(radius, 0f, 0f);
-        quad[2].mhy = cornerNNP - new Vector3(radius, 0f, 0f);
-        quad[3].mhy = cornerNPP - new Vector3(radius, 0f, 0f);
+        quad[0].Normal = quad[1].Normal = quad[2].Normal = quad[3].Normal = -Vector3.UnitX;
+        quad[0].Position = cornerNPN - new Vector3(radius, 0f, 0f);
+        quad[1].Position = cornerNNN - new Vector3(radius, 0f, 0f);
+        quad[2].Position = cornerNNP - new Vector3(radius, 0f, 0f);
+        quad[3].Position = cornerNPP - new Vector3(radius, 0f, 0f);
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         // The +Y face lies on y = halfHeight.
-        quad[0].mhz = quad[1].mhz = quad[2].mhz = quad[3].mhz = Vector3.hkg;
-        quad[0].mhy = cornerNPP + new Vector3(0f, radius, 0f);
-        quad[1].mhy = cornerPPP + new Vector3(0f, radius, 0f);
-        quad[2].mhy = cornerPPN + new Vector3(0f, radius, 0f);
-        quad[3].mhy = cornerNPN + new Vector3(0f, radius, 0f);
+        quad[0].Normal = quad[1].Normal = quad[2].Normal = quad[3].Normal = Vector3.UnitY;
+        quad[0].Position = cornerNPP + new Vector3(0f, radius, 0f);
+        quad[1].Position = cornerPPP + new Vector3(0f, radius, 0f);
+        quad[2].Position = cornerPPN + new Vector3(0f, radius, 0f);
+        quad[3].Position = cornerNPN + new Vector3(0f, radius, 0f);
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         // The -Y face lies on y = -halfHeight.
-        quad[0].mhz = quad[1].mhz = quad[2].mhz = quad[3].mhz = -Vector3.hkg;
-        quad[0].mhy = cornerNNN - new Vector3(0f, radius, 0f);
-        quad[1].mhy = cornerPNN - new Vector3(0f, radius, 0f);
-        quad[2].mhy = cornerPNP - new Vector3(0f, radius, 0f);
-        quad[3].mhy = cornerNNP - new Vector3(0f, radius, 0f);
+        quad[0].Normal = quad[1].Normal = quad[2].Normal = quad[3].Normal = -Vector3.UnitY;
+        quad[0].Position = cornerNNN - new Vector3(0f, radius, 0f);
+        quad[1].Position = cornerPNN - new Vector3(0f, radius, 0f);
+        quad[2].Position = cornerPNP - new Vector3(0f, radius, 0f);
+        quad[3].Position = cornerNNP - new Vector3(0f, radius, 0f);
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         // The +Z face lies on z = halfDepth.
-        quad[0].mhz = quad[1].mhz = quad[2].mhz = quad[3].mhz = Vector3.hkh;
-        quad[0].mhy = cornerNPP + new Vector3(0f, 0f, radius);
-        quad[1].mhy = cornerNNP + new Vector3(0f, 0f, radius);
-        quad[2].mhy = cornerPNP + new Vector3(0f, 0f, radius);
-        quad[3].mhy = cornerPPP + new Vector3(0f, 0f, radius);
+        quad[0].Normal = quad[1].Normal = quad[2].Normal = quad[3].Normal = Vector3.UnitZ;
+        quad[0].Position = cornerNPP + new Vector3(0f, 0f, radius);
+        quad[1].Position = cornerNNP + new Vector3(0f, 0f, radius);
+        quad[2].Position = cornerPNP + new Vector3(0f, 0f, radius);
+        quad[3].Position = cornerPPP + new Vector3(0f, 0f, radius);
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         // The -Z face lies on z = -halfDepth.
-        quad[0].mhz = quad[1].mhz = quad[2].mhz = quad[3].mhz = -Vector3.hkh;
-        quad[0].mhy = cornerPPN - new Vector3(0f, 0f, radius);
-        quad[1].mhy = cornerPNN - new Vector3(0f, 0f, radius);
-        quad[2].mhy = cornerNNN - new Vector3(0f, 0f, radius);
-        quad[3].mhy = cornerNPN - new Vector3(0f, 0f, radius);
+        quad[0].Normal = quad[1].Normal = quad[2].Normal = quad[3].Normal = -Vector3.UnitZ;
+        quad[0].Position = cornerPPN - new Vector3(0f, 0f, radius);
+        quad[1].Position = cornerPNN - new Vector3(0f, 0f, radius);
+        quad[2].Position = cornerNNN - new Vector3(0f, 0f, radius);
+        quad[3].Position = cornerNPN - new Vector3(0f, 0f, radius);
         parts.Add(new ArrayPacker<MeshVertex>(ref quad, ref quadIndices));
         MeshVertex[] vertices; uint[] indices;
         // This merges 8 corners, 12 edges and 6 faces into one vertex array and one index array.
         ArrayPacker<MeshVertex>.Pack(ref parts, out vertices, out indices);
-        grm<MeshVertex>(grb.IsVboSupported(), vertices, indices, name);
+        grm<MeshVertex>(Context.IsVboSupported(), vertices, indices, name);
     }
 }

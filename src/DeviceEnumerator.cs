@@ -31,7 +31,7 @@ sealed class DeviceEnumerator
         try
         {
             //Get a CLSID_SystemDeviceEnum type
-            Type _type = ComClassRegistry.GetTypeFromCLSID(ClassIds.hpv);
+            Type _type = ComClassRegistry.GetTypeFromCLSID(ClassIds.SystemDeviceEnum);
 
             //Check it
             if (_type == null)

@@ -13,7 +13,6 @@ public sealed partial class Document
     public ItemCollection<DrawableEntity> Entities = new ItemCollection<DrawableEntity>();
 
     public ItemCollection<DrawableEntity> Paths { get { return Entities; } }
-    public ItemCollection<DrawableEntity> mqh { get { return Entities; } }
 
     /// <summary>
     /// Reads one pair: a group-code line and a value line, both trimmed. False at the end of the

@@ -29,27 +29,27 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	}
 	public double VectorX()
 	{
-		return vector.hkv;
+		return vector.X;
 	}
 	public void VectorX(double value)
 	{
-		vector.hkv = value;
+		vector.X = value;
 	}
 	public double VectorY()
 	{
-		return vector.hkw;
+		return vector.Y;
 	}
 	public void VectorY(double value)
 	{
-		vector.hkw = value;
+		vector.Y = value;
 	}
 	public double VectorZ()
 	{
-		return vector.hkx;
+		return vector.Z;
 	}
 	public void VectorZ(double value)
 	{
-		vector.hkx = value;
+		vector.Z = value;
 	}
 	public double Scalar()
 	{
@@ -63,7 +63,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	{
 		DoublePoint4 angleAxis = ToAngleAxis();
 		axis = angleAxis.xtg();
-		angle = angleAxis.itx;
+		angle = angleAxis.W;
 	}
 	public DoublePoint4 ToAngleAxis()
 	{
@@ -78,7 +78,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 		result = default(DoublePoint4);
 		// Worked example: a scalar of 0.7071 gives 2 * acos(0.7071), which is pi/2, a quarter
 		// turn. The values are computed in float precision.
-		result.itx = 2f * (float)Math.Acos(normalized.Scalar());
+		result.W = 2f * (float)Math.Acos(normalized.Scalar());
 		float sine = (float)Math.Sqrt(1d - normalized.Scalar() * normalized.Scalar());
 		// Near the identity the sine of the half angle approaches zero and the axis is undefined,
 		// so a fixed axis is substituted rather than dividing by it.
@@ -88,7 +88,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 		}
 		else
 		{
-			result.iuf(DoubleVector3.hky);
+			result.iuf(DoubleVector3.UnitX);
 		}
 		return result;
 	}

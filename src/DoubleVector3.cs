@@ -22,10 +22,6 @@ internal struct DoubleVector3 : IEquatable<DoubleVector3>
 		this.Z = z;
 	}
 
-	public double hkv { get { return this.X; } set { this.X = value; } }
-	public double hkw { get { return this.Y; } set { this.Y = value; } }
-	public double hkx { get { return this.Z; } set { this.Z = value; } }
-	public static DoubleVector3 hky { get { return UnitX; } }
 
 	public double LengthSquared()
 	{
@@ -134,7 +130,6 @@ internal struct DoublePoint4
 		this.W = w;
 	}
 
-	public double itx { get { return this.W; } set { this.W = value; } }
 
 	public DoubleVector3 xtg()
 	{

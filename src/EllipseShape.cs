@@ -151,7 +151,7 @@ public sealed class EllipseShape : DrawableEntity
         AxisMapper.AxisScalar x = new AxisMapper.AxisScalar(Start.X, Start.Y, Start.Z);
         AxisMapper.AxisScalar o = new AxisMapper.AxisScalar(End.X, End.Y, End.Z);
         // The rotation is the angle between a fixed axis and the major-axis vector.
-        double rotation = AxisMapper.AxisScalar.AngleBetween(AxisMapper.AxisScalar.wyh, o);
+        double rotation = AxisMapper.AxisScalar.AngleBetween(AxisMapper.AxisScalar.UnitX, o);
 
         // Calculate an approx. size for the ellipse
         double ls = Math.Sqrt(Math.Pow(End.X, 2) + Math.Pow(End.Y, 2));

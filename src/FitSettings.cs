@@ -33,23 +33,6 @@ internal sealed class FitSettings
     public int maxPixelCount = 2500;
 
     // The fields under the names the image import dialog sets them by, in declaration order.
-    public int rwk { get { return posterizeLevels; } set { posterizeLevels = value; } }
-    public double rwl { get { return posterizeGamma; } set { posterizeGamma = value; } }
-    public int rwm { get { return colorQuantizeCount; } set { colorQuantizeCount = value; } }
-    public bool rwn { get { return removeBackground; } set { removeBackground = value; } }
-    public bool rwo { get { return applyMask; } set { applyMask = value; } }
-    public Color rwp { get { return backgroundColor; } set { backgroundColor = value; } }
-    public float rwq { get { return scaleFactor; } set { scaleFactor = value; } }
-    public int rwr { get { return minAreaPixels; } set { minAreaPixels = value; } }
-    public float rws { get { return smoothingAmount; } set { smoothingAmount = value; } }
-    public float rwt { get { return toleranceValue; } set { toleranceValue = value; } }
-    public bool rwu { get { return keepHoles; } set { keepHoles = value; } }
-    public int rwv { get { return maxContours; } set { maxContours = value; } }
-    public float rww { get { return cornerThreshold; } set { cornerThreshold = value; } }
-    public float rwx { get { return pathOmitThreshold; } set { pathOmitThreshold = value; } }
-    public int rwy { get { return layerCount; } set { layerCount = value; } }
-    public float rwz { get { return lineThreshold; } set { lineThreshold = value; } }
-    public int rxa { get { return maxPixelCount; } set { maxPixelCount = value; } }
 
     // The same fields under the names the curve fitter reads (autotrace-style fitting options),
     // matched by type, position and the dialog's defaults: depth scale 6, corner surround 4,

@@ -15,7 +15,7 @@ public sealed class LabelShape : DrawableEntity
     /// <summary>
     /// Extent starts from a fixed default vector in case the file gives no scale codes.
     /// </summary>
-    public AxisMapper.AxisScalar Extent = AxisMapper.AxisScalar.wyo;
+    public AxisMapper.AxisScalar Extent = AxisMapper.AxisScalar.One;
 
     public LabelShape()
     {

@@ -10,7 +10,6 @@ public class Layer : PathNode
     public new CommandFlags Flags;
 
     public CommandFlags CommandFlags { get { return Flags; } set { Flags = value; } }
-    public CommandFlags loo { get { return Flags; } set { Flags = value; } }
     public List<VertexEntity> lof { get { return Vertices; } }
     public List<VertexEntity> PathPoints { get { return Vertices; } }
 

@@ -37,8 +37,6 @@ public class LinearMove : StateBase
     public int vertexStart;
     public int vertexCount;
 
-    public int lbr { get { return vertexStart; } set { vertexStart = value; } }
-    public int lbs { get { return vertexCount; } set { vertexCount = value; } }
     public AxisMapper.AxisMotion GetStartPoint() { return GetStartPosition(); }
     public AxisMapper.AxisMotion GetEndPoint() { return GetEndPosition(); }
 

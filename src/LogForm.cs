@@ -144,9 +144,9 @@ public sealed class LogForm : Form
 
 		str += "nBuildVer: " + AppContext.GetMainForm().pej.ToString() + " nControlVer: " + AppContext.GetMainForm().pek.ToString();
 
-		if (AppContext.GetMainForm().pei.qsd != null)
+		if (AppContext.GetMainForm().pei.Renderer != null)
 		{
-			str += " (nEditVer: " + AppContext.GetMainForm().pei.qsd.GetGlVersion().ToString() + " nControlData: " + AppContext.GetMainForm().pei.qsd.IsVboSupported().ToString() + ")";
+			str += " (nEditVer: " + AppContext.GetMainForm().pei.Renderer.GetGlVersion().ToString() + " nControlData: " + AppContext.GetMainForm().pei.Renderer.IsVboSupported().ToString() + ")";
 		}
 
 		str += Environment.NewLine;

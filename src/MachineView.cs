@@ -28,7 +28,6 @@ internal class MachineView : UserControl
 	public RenderContext Display { get { return this.Renderer; } }
 	public RenderContext Viewer { get { return this.Renderer; } }
 	public RenderContext Scene { get { return this.Renderer; } }
-	public RenderContext qsd { get { return this.Renderer; } }
 
 	/// <summary>
 	/// The size of the GL control's client area in pixels.

@@ -12,13 +12,13 @@ public sealed partial class MainForm : Form
         AppContext.GetMachineSetup().SetRefPoint1(AppSettings.GetMachinePosition());
         // Every store handler calls vif(1f) so the view picks up the changed value right away.
         // ReloadMachineState instead passes zhg().
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void SaveMachineOrigin(object g, EventArgs i)
     {
         AppContext.GetMachineSetup().SetRefPoint2(AppSettings.GetMachinePosition());
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis1Position(object g, EventArgs i)
@@ -26,75 +26,75 @@ public sealed partial class MainForm : Form
         // The stored position includes the tool sensor offset. A stored value therefore differs
         // from xvr() by ToolSensor_OffsetPos unless that offset is zero.
         AppSettings.GetSettings().SetAxisStoredPos(1, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis2Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(2, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis3Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(3, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis4Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(4, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis5Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(5, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis6Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(6, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis7Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(7, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis8Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(8, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void StoreAxis9Position(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisStoredPos(9, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void ParkAxis1(object g, EventArgs i)
     {
         // Park positions use the same sum as stored positions, xvr() plus the tool sensor offset.
         AppSettings.GetSettings().SetAxisPark(1, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void ParkAxis2(object g, EventArgs i)
     {
         AppSettings.GetSettings().SetAxisPark(2, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void SaveWorkOriginWithOffset(object g, EventArgs i)
     {
         // This differs from SaveWorkOrigin only by adding the tool sensor offset before storing.
         AppContext.GetMachineSetup().SetRefPoint1(AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void SaveMachineOriginWithOffset(object g, EventArgs i)
@@ -102,7 +102,7 @@ public sealed partial class MainForm : Form
         // This differs from SaveMachineOrigin only by adding the tool sensor offset before
         // storing.
         AppContext.GetMachineSetup().SetRefPoint2(AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
-        MachineView.qsd.UpdatePositionMarkers(1f);
+        MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
     private void ReloadMachineState()
@@ -111,11 +111,11 @@ public sealed partial class MainForm : Form
         {
             // The order is zgj, then vif, then zgg, then vid, and Refresh comes last so the
             // control repaints only after all the state calls.
-            MachineView.qsd.ClearToolpath();
-            MachineView.qsd.LoadToolpath(AppContext.GetProgram());
-            MachineView.qsd.UpdateHomeMarkers();
+            MachineView.Renderer.ClearToolpath();
+            MachineView.Renderer.LoadToolpath(AppContext.GetProgram());
+            MachineView.Renderer.UpdateHomeMarkers();
             // redrawRequested is passed through unchanged from the form field.
-            MachineView.qsd.UpdateMachineTool(true, redrawRequested);
+            MachineView.Renderer.UpdateMachineTool(true, redrawRequested);
             MachineView.Refresh();
         }
         catch
@@ -323,7 +323,7 @@ public sealed partial class MainForm : Form
             // The dialog shows the offset in the units returned by xuw(). Its result from yxo() is
             // stored as returned, without converting back to machine units here.
             z.SetPosition(m.WithUnits(AppSettings.GetDisplayUnits()));
-            z.trr = AppContext.GetProgram();
+            z.Plan = AppContext.GetProgram();
             // Nothing is stored or redrawn unless the dialog closes with OK.
             if (z.Prompt(this, menuEditOffset.Text) == DialogResult.OK)
             {

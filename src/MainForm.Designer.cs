@@ -691,18 +691,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripButton axisToolButton5 { get { return this.goToPositionButton; } }
 	private ToolStripButton axisToolButton6 { get { return this.goToOffsetButton; } }
 	private CheckBox miActionViewSelectAll { get { return this.transformAllCheckBox; } }
-	private CheckBox oiv { get { return this.transformAllCheckBox; } }
-	private ToolStripButton osl { get { return this.option1Button; } }
-	private ToolStripButton osm { get { return this.option2Button; } }
-	private ToolStripButton osn { get { return this.option3Button; } }
-	private ToolStripButton oso { get { return this.option4Button; } }
-	private ToolStripButton osp { get { return this.option5Button; } }
-	private ToolStripButton osq { get { return this.option6Button; } }
-	private ToolStripButton osr { get { return this.option7Button; } }
 	private ToolStripMenuItem dryRunMenuItem { get { return this.stopMenuItem; } }
 	private ToolStripMenuItem runPauseMenuItem { get { return this.pauseMenuItem; } }
 	private ToolStripMenuItem miActionLiveStop { get { return this.optionsMenuItem; } }
-	private ToolStripMenuItem ost { get { return this.menuSetTool; } }
 	private ToolStripMenuItem miActionQuit { get { return this.exitMenuItem; } }
 	private ToolStripMenuItem RenameMenu { get { return this.ChangeSettingsMenu; } }
 	private Control inputToolTipAnchor { get { return this.searchBox; } }

@@ -79,7 +79,6 @@ public sealed partial class MainForm : Form
 	private bool pgi;
 	private bool pgj;
 	private bool pes;
-	private bool peq { get { return reloadPending; } set { reloadPending = value; } }
 	private bool pex;
 	private bool pfp;
 	private bool pfw;

@@ -616,7 +616,7 @@ public sealed partial class MainForm : Form
 
                     // When ldx is below 1, or fx is negative, or fx reaches the segment's travel,
                     // no interpolation is done and the tool is shown at leo.
-                    if (li.ldx >= 1)
+                    if (li.MotionMode >= 1)
                     {
                         if (fx >= 0)
                         {
@@ -645,32 +645,32 @@ public sealed partial class MainForm : Form
                             }
                             else
                             {
-                                mt = PointCollection.ApplyOffset(li.leo, AppSettings.GetSettings().AxisOffset, true, true);
+                                mt = PointCollection.ApplyOffset(li.Position, AppSettings.GetSettings().AxisOffset, true, true);
                             }
                         }
                         else
                         {
-                            mt = PointCollection.ApplyOffset(li.leo, AppSettings.GetSettings().AxisOffset, true, true);
+                            mt = PointCollection.ApplyOffset(li.Position, AppSettings.GetSettings().AxisOffset, true, true);
                         }
                     }
                     else
                     {
-                        mt = PointCollection.ApplyOffset(li.leo, AppSettings.GetSettings().AxisOffset, true, true);
+                        mt = PointCollection.ApplyOffset(li.Position, AppSettings.GetSettings().AxisOffset, true, true);
                     }
 
-                    this.MachineView.qsd.UpdateSimulationTool(false, mt, li.ley);
+                    this.MachineView.Renderer.UpdateSimulationTool(false, mt, li.ActiveTool);
 
                     if (AppSettings.GetSettings().DisplayViewFollowTool)
                     {
-                        this.MachineView.qsd.CenterOnTool();
+                        this.MachineView.Renderer.CenterOnTool();
                     }
 
                     // Index 10 is outside the 0..9 range that GetAxisOffsetForIndex looks up, so
                     // it selects the configured AxisOffset. Only a zero AxisOffset uses the
                     // segment's own index lep.
-                    int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? li.lep : 10;
+                    int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? li.CoordinateSystem : 10;
 
-                    this.MachineView.qsd.SetPosition(this.GetAxisOffsetForIndex(tno));
+                    this.MachineView.Renderer.SetPosition(this.GetAxisOffsetForIndex(tno));
 
                     // The check of each menu item follows the position in the drop-down, so item
                     // tno is checked. The loop stops at the first entry that is not a menu item,
@@ -701,10 +701,10 @@ public sealed partial class MainForm : Form
 
                         // ldv is a 1-based line number while list indices are 0-based. If it is
                         // out of range, the first line is selected instead.
-                        if (li.ldv > 0 && li.ldv <= this.fileList.Items.Count)
+                        if (li.LineNumber > 0 && li.LineNumber <= this.fileList.Items.Count)
                         {
-                            this.fileList.Items[li.ldv - 1].Selected = true;
-                            this.fileList.Items[li.ldv - 1].EnsureVisible();
+                            this.fileList.Items[li.LineNumber - 1].Selected = true;
+                            this.fileList.Items[li.LineNumber - 1].EnsureVisible();
                         }
                         else
                         {
@@ -728,7 +728,7 @@ public sealed partial class MainForm : Form
         // not left on screen.
         if (!bResult)
         {
-            this.MachineView.qsd.ClearSelection();
+            this.MachineView.Renderer.ClearSelection();
             this.statusLabel2.Text = string.Empty;
         }
 
@@ -782,7 +782,7 @@ public sealed partial class MainForm : Form
                         // When no selected line has motion and the last one comes before the first
                         // line with motion, the bar goes to Minimum. Otherwise a value of 0 may
                         // stay where it is if it is out of range.
-                        if (NO == 0 && segment.ldv < AppContext.GetProgram().GetFirstLineNumber())
+                        if (NO == 0 && segment.LineNumber < AppContext.GetProgram().GetFirstLineNumber())
                         {
                             NO = this.scrollBar.Minimum;
                         }
@@ -803,18 +803,18 @@ public sealed partial class MainForm : Form
 
                     if (segment != null)
                     {
-                        AxisMapper.AxisMotion pt = PointCollection.ApplyOffset(segment.leo, AppSettings.GetSettings().AxisOffset, true, true);
+                        AxisMapper.AxisMotion pt = PointCollection.ApplyOffset(segment.Position, AppSettings.GetSettings().AxisOffset, true, true);
 
-                        this.MachineView.qsd.UpdateSimulationTool(false, pt, segment.ley);
+                        this.MachineView.Renderer.UpdateSimulationTool(false, pt, segment.ActiveTool);
 
                         if (AppSettings.GetSettings().DisplayViewFollowTool)
                         {
-                            this.MachineView.qsd.CenterOnTool();
+                            this.MachineView.Renderer.CenterOnTool();
                         }
 
-                        int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? segment.lep : 10;
+                        int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? segment.CoordinateSystem : 10;
 
-                        this.MachineView.qsd.SetPosition(this.GetAxisOffsetForIndex(tno));
+                        this.MachineView.Renderer.SetPosition(this.GetAxisOffsetForIndex(tno));
 
                         foreach (ToolStripItem lkt in this.axisMenuItem.DropDownItems)
                         {
@@ -838,7 +838,7 @@ public sealed partial class MainForm : Form
 
         if (!bResult)
         {
-            this.MachineView.qsd.ClearSelection();
+            this.MachineView.Renderer.ClearSelection();
             this.statusLabel2.Text = string.Empty;
         }
 
@@ -853,7 +853,7 @@ public sealed partial class MainForm : Form
     /// <param name="segments">Segment collection.</param>
     private void ShowSegments(List<Segment3> segments)
     {
-        this.MachineView.qsd.ClearSelection();
+        this.MachineView.Renderer.ClearSelection();
         this.statusLabel2.Text = string.Empty;
 
         if (segments != null && segments.Count > 0)
@@ -869,7 +869,7 @@ public sealed partial class MainForm : Form
                 {
                     segment = segments[i];
 
-                    if (segments[i].ldx == 1 && !segments[i].HasLength() && segments[i].IsFeed())
+                    if (segments[i].MotionMode == 1 && !segments[i].HasLength() && segments[i].IsFeed())
                     {
                         segments.RemoveAt(i);
                     }
@@ -883,7 +883,7 @@ public sealed partial class MainForm : Form
                 this.statusLabel2.Text = this.DescribeSegment(segment);
             }
 
-            this.MachineView.qsd.LoadSelection(new MotionPlan(segments));
+            this.MachineView.Renderer.LoadSelection(new MotionPlan(segments));
 
             this.MachineView.Refresh();
         }
@@ -900,7 +900,7 @@ public sealed partial class MainForm : Form
 
         if (segment.GetLinearMove() != null)
         {
-            str += ("P" + segment.ldu);
+            str += ("P" + segment.SegmentIndex);
             str += ("  " + segment.GetLinearMove().GetTravel().ToVALUE(AxisMapper.UNITS.Millimeters).Number.ToString("0.000mm"));
             if (segment.GetArc() != null)
             {
@@ -946,10 +946,10 @@ public sealed partial class MainForm : Form
 
                 this.fileList.MultiSelect = false;
 
-                if (segment.ldv > 0 && segment.ldv <= this.fileList.Items.Count)
+                if (segment.LineNumber > 0 && segment.LineNumber <= this.fileList.Items.Count)
                 {
-                    this.fileList.Items[segment.ldv - 1].Selected = true;
-                    this.fileList.Items[segment.ldv - 1].EnsureVisible();
+                    this.fileList.Items[segment.LineNumber - 1].Selected = true;
+                    this.fileList.Items[segment.LineNumber - 1].EnsureVisible();
                 }
                 else
                 {

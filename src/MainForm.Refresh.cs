@@ -324,13 +324,13 @@ public sealed partial class MainForm : Form
 			ModeThreeButton.Checked = ModeThreeMenuItem.Checked;
 			ModeOneButton.Checked = ModeOneMenuItem.Checked;
 			ModeTwoButton.Checked = ModeTwoMenuItem.Checked;
-			osl.Checked = (AppSettings.xwk() & 1) == 1;
-			osm.Checked = (AppSettings.xwk() & 2) == 2;
-			osn.Checked = (AppSettings.xwk() & 4) == 4;
-			oso.Checked = (AppSettings.xwk() & 8) == 8;
-			osp.Checked = (AppSettings.xwk() & 0x10) == 16;
-			osq.Checked = (AppSettings.xwk() & 0x20) == 32;
-			osr.Checked = (AppSettings.xwk() & 0x40) == 64;
+			option1Button.Checked = (AppSettings.xwk() & 1) == 1;
+			option2Button.Checked = (AppSettings.xwk() & 2) == 2;
+			option3Button.Checked = (AppSettings.xwk() & 4) == 4;
+			option4Button.Checked = (AppSettings.xwk() & 8) == 8;
+			option5Button.Checked = (AppSettings.xwk() & 0x10) == 16;
+			option6Button.Checked = (AppSettings.xwk() & 0x20) == 32;
+			option7Button.Checked = (AppSettings.xwk() & 0x40) == 64;
 			oem.Checked = AppSettings.jqn();
 			odw.Checked = oem.Checked;
 			oeq.Checked = AppSettings.jqo();
@@ -373,15 +373,15 @@ public sealed partial class MainForm : Form
 
 			// The master checkbox shows Checked only when all three sub-boxes are checked,
 			// Unchecked when none are, and Indeterminate for a mix.
-			oiv.Enabled = axisOffsetUsable || workOffsetUsable || transformUsable;
+			transformAllCheckBox.Enabled = axisOffsetUsable || workOffsetUsable || transformUsable;
 			if (!(axisOffsetUsable || workOffsetUsable || transformUsable))
-				oiv.Checked = false;
+				transformAllCheckBox.Checked = false;
 			else if (checkAxisOffset.Checked && checkOffsetActive.Checked && transformCheckBox.Checked)
-				oiv.CheckState = CheckState.Checked;
+				transformAllCheckBox.CheckState = CheckState.Checked;
 			else if (!checkAxisOffset.Checked && !checkOffsetActive.Checked && !transformCheckBox.Checked)
-				oiv.CheckState = CheckState.Unchecked;
+				transformAllCheckBox.CheckState = CheckState.Unchecked;
 			else
-				oiv.CheckState = CheckState.Indeterminate;
+				transformAllCheckBox.CheckState = CheckState.Indeterminate;
 
 			// The transformation is applied first and then each enabled offset is subtracted, all
 			// in xuw() units.
@@ -432,12 +432,12 @@ public sealed partial class MainForm : Form
 			{
 				Tool tool = AppSettings.GetSettings().Tools.GetTool(AppSettings.GetToolNumber());
 				string toolLabel = ((tool.Number <= 0) ? StringTable.uvj(1491345202) : (tool.Number + StringTable.uvj(1491420909) + tool.Name));
-				ost.ShortcutKeyDisplayString = toolLabel;
+				menuSetTool.ShortcutKeyDisplayString = toolLabel;
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388125) + toolLabel;
 			}
 			else
 			{
-				ost.ShortcutKeyDisplayString = StringTable.uvj(1491345202);
+				menuSetTool.ShortcutKeyDisplayString = StringTable.uvj(1491345202);
 			}
 		}
 		catch (Exception)
@@ -482,7 +482,7 @@ public sealed partial class MainForm : Form
 			double done;
 			// Progress is estimated at the midpoint of the current segment, and only while more
 			// than 10 entries remain. It is clamped to the total length.
-			if (redrawRequested && AppSettings.GetBufferFree() < AppSettings.GetBufferSize() - 10 && AppSettings.GetCurrentSegment().GetLinearMove() != null && AppSettings.GetCurrentSegment().ldu > 0)
+			if (redrawRequested && AppSettings.GetBufferFree() < AppSettings.GetBufferSize() - 10 && AppSettings.GetCurrentSegment().GetLinearMove() != null && AppSettings.GetCurrentSegment().SegmentIndex > 0)
 			{
 				double segmentStart = AppSettings.GetCurrentSegment().GetLinearMove().GetFeedRate();
 				CncMachine.VALUE segmentLength = AppSettings.GetCurrentSegment().GetLinearMove().GetTravel();
@@ -543,14 +543,14 @@ public sealed partial class MainForm : Form
 			{
 				Segment3 segment = AppSettings.GetCurrentSegment();
 				// ldv is 1-based. The bounds check keeps ldv - 1 a valid list index.
-				if (segment.ldv > 0 && segment.ldv <= fileList.Items.Count && AppSettings.jpc() > 0 && segment.HasMotion() && segment.ldv > 0)
+				if (segment.LineNumber > 0 && segment.LineNumber <= fileList.Items.Count && AppSettings.jpc() > 0 && segment.HasMotion() && segment.LineNumber > 0)
 				{
 					// A lower index than the one seen last time means the program went back, and
 					// this raises segmentCount at most to elementCount + 1.
-					if (segment.ldv < skippedCount)
+					if (segment.LineNumber < skippedCount)
 						hasWarnings = true;
 
-					skippedCount = segment.ldv;
+					skippedCount = segment.LineNumber;
 					if (hasWarnings)
 					{
 						if (segmentCount <= elementCount)
@@ -562,7 +562,7 @@ public sealed partial class MainForm : Form
 					List<Segment3> list = new List<Segment3>();
 					list.Add(segment);
 					ShowSegments(list);
-					if (!fileList.Items[segment.ldv - 1].Selected)
+					if (!fileList.Items[segment.LineNumber - 1].Selected)
 					{
 						// Selection and scroll handlers are detached during these programmatic
 						// changes so that the user-change logic is not re-triggered. They are
@@ -570,8 +570,8 @@ public sealed partial class MainForm : Form
 						fileList.VirtualItemsSelectionRangeChanged -= OnVirtualSelectionChanged;
 						fileList.SelectedIndexChanged -= OnListSelectionChanged;
 						fileList.MultiSelect = false;
-						fileList.Items[segment.ldv - 1].Selected = true;
-						fileList.Items[segment.ldv - 1].EnsureVisible();
+						fileList.Items[segment.LineNumber - 1].Selected = true;
+						fileList.Items[segment.LineNumber - 1].EnsureVisible();
 						fileList.MultiSelect = true;
 						fileList.VirtualItemsSelectionRangeChanged += OnVirtualSelectionChanged;
 						fileList.SelectedIndexChanged += OnListSelectionChanged;
@@ -589,11 +589,11 @@ public sealed partial class MainForm : Form
 					}
 				}
 
-				MachineView.qsd.SetAxesPosition(GetAxisOffsetForIndex(AppSettings.GetCurrentSegment().lep));
-				MachineView.qsd.UpdateHomeMarkers();
-				MachineView.qsd.UpdateMachineTool(false, redrawRequested);
+				MachineView.Renderer.SetAxesPosition(GetAxisOffsetForIndex(AppSettings.GetCurrentSegment().CoordinateSystem));
+				MachineView.Renderer.UpdateHomeMarkers();
+				MachineView.Renderer.UpdateMachineTool(false, redrawRequested);
 				if (AppSettings.GetSettings().DisplayViewFollowTool)
-					MachineView.qsd.CenterOnTool();
+					MachineView.Renderer.CenterOnTool();
 
 				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
 				currentProgram = segment.Clone();
@@ -671,9 +671,9 @@ public sealed partial class MainForm : Form
 			pes = false;
 		}
 
-		if (peq && Form.ActiveForm != null && reloadPath != null)
+		if (reloadPending && Form.ActiveForm != null && reloadPath != null)
 		{
-			peq = false;
+			reloadPending = false;
 			bool changed = false;
 			byte[] array = null;
 			// FileShare.None is used so the hash is taken while no other writer has the file open.
@@ -707,7 +707,7 @@ public sealed partial class MainForm : Form
 			catch (IOException)
 			{
 				changed = false;
-				peq = File.Exists(reloadPath);
+				reloadPending = File.Exists(reloadPath);
 			}
 
 			if (changed)
@@ -753,9 +753,9 @@ public sealed partial class MainForm : Form
 		{
 			try
 			{
-				MachineView.qsd.UpdateMachineTool(false, redrawRequested);
+				MachineView.Renderer.UpdateMachineTool(false, redrawRequested);
 				if (AppSettings.GetSettings().DisplayViewFollowTool)
-					MachineView.qsd.CenterOnTool();
+					MachineView.Renderer.CenterOnTool();
 			}
 			catch (Exception ex10)
 			{
@@ -819,8 +819,8 @@ public sealed partial class MainForm : Form
 			// from the finished run.
 			AppSettings.jpb(0);
 			AppSettings.jpd(0);
-			AppSettings.GetCurrentSegment().ldu = 0;
-			AppSettings.GetCurrentSegment().ldv = 0;
+			AppSettings.GetCurrentSegment().SegmentIndex = 0;
+			AppSettings.GetCurrentSegment().LineNumber = 0;
 			AppSettings.jqk(0);
 		}
 

@@ -38,8 +38,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 			this.infoList.Groups.Add(new System.Windows.Forms.ListViewGroup(string.Empty, System.Windows.Forms.HorizontalAlignment.Left));
 		}
 		this.infoList.Groups[0].Header = header;
-		string text = segment.ldz.ToString();
-		switch (segment.ldz) {
+		string text = segment.Units.ToString();
+		switch (segment.Units) {
 		case AxisMapper.UNITS.Millimeters:
 			text = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_MILLIMETERS", "Millimeters");
 			break;
@@ -48,9 +48,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 			break;
 		}
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_UNITS", "Units"), text, 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCDIRECTION", "Arc Direction"), segment.lea, 0);
-		text = segment.leb.ToString();
-		switch (segment.leb) {
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCDIRECTION", "Arc Direction"), segment.ArcDirection, 0);
+		text = segment.PositionMode.ToString();
+		switch (segment.PositionMode) {
 		case AxisMapper.PositionMode.Incremental:
 			text = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_INCREMENTAL", "Incremental");
 			break;
@@ -59,15 +59,15 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 			break;
 		}
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ACCUMULATION", "Accumulation"), text, 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_AXISSPEED", "Axis Speed"), AppSettings.xvk().ToVALUE(segment.ldz).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_AXISSPEED", "Axis Speed"), AppSettings.xvk().ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture), 0);
 		// The "mm" suffix is appended whenever jqr is set, even when ldz has converted the value
 		// to inches.
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERX", "Center X"), segment.lee.ToVALUE(segment.ldz).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERY", "Center Y"), segment.led.ToVALUE(segment.ldz).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCRADIUS", "Arc radius"), (useDefaults ? (object)AppSettings.GetOutputTwoState() : segment.ler), 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCANGLE", "Arc Angle"), (useDefaults ? (object)AppSettings.GetOutputOneState() : segment.les), 0);
-		text = segment.lew.ToString();
-		switch (segment.lew) {
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERX", "Center X"), segment.OriginU.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERY", "Center Y"), segment.OriginV.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCRADIUS", "Arc radius"), (useDefaults ? (object)AppSettings.GetOutputTwoState() : segment.Radius), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCANGLE", "Arc Angle"), (useDefaults ? (object)AppSettings.GetOutputOneState() : segment.ArcAngle), 0);
+		text = segment.SpindleDirection.ToString();
+		switch (segment.SpindleDirection) {
 		case AxisMapper.RotationDirection.Stopped:
 			text = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_STOPPED", "Stopped");
 			break;
@@ -80,7 +80,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		}
 		// The bracketed speed appears only when leu is non-zero. It is rounded to one decimal, so
 		// 1200.25 shows as "(1200.3)".
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SPINDIRECTION", "Spin Direction"), text + ((segment.leu != 0.0) ? "(" + segment.leu.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + ")" : string.Empty), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SPINDIRECTION", "Spin Direction"), text + ((segment.SpindleSpeed != 0.0) ? "(" + segment.SpindleSpeed.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + ")" : string.Empty), 0);
 		AxisMapper.AxisMotion motion;
 		string suffix;
 		if (useRelative) {
@@ -89,7 +89,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		}
 		else {
 			AxisMapper.AxisMotion current = AppSettings.GetMachinePosition();
-			motion = current.WithUnits(segment.ldz);
+			motion = current.WithUnits(segment.Units);
 			suffix = string.Empty;
 		}
 		// Axis rows are added in hardware order A through I, one for each configured axis. With
@@ -125,7 +125,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		AxisMapper.AxisMotion axisOffset = AppSettings.GetSettings().AxisOffset;
 		// Offsets are converted into the segment's units so that they line up with the position
 		// rows above.
-		AxisMapper.AxisMotion offset = axisOffset.WithUnits(segment.ldz);
+		AxisMapper.AxisMotion offset = axisOffset.WithUnits(segment.Units);
 		if (AppSettings.GetSettings().NumberOfAxes > 0) {
 			this.AddListRowNumeric(offsetLabel + "(" + AxisMapper.AxisMotion.AxisName(CncMachine.HWAxis.A), offset.HwAxisToValue(CncMachine.HWAxis.A), 1);
 		}
@@ -153,9 +153,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		if (AppSettings.GetSettings().NumberOfAxes > 8) {
 			this.AddListRowNumeric(offsetLabel + "(" + AxisMapper.AxisMotion.AxisName(CncMachine.HWAxis.I), offset.HwAxisToValue(CncMachine.HWAxis.I), 1);
 		}
-		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint"), AppSettings.GetWorkOffset().WithUnits(segment.ldz).GetZ(), 1);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ABSOLUTE", "Absolute"), segment.lej.ToString(), 1);
-		int toolNumber = segment.lep;
+		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint"), AppSettings.GetWorkOffset().WithUnits(segment.Units).GetZ(), 1);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ABSOLUTE", "Absolute"), segment.UseOffset.ToString(), 1);
+		int toolNumber = segment.CoordinateSystem;
 		if (AppContext.GetMachineSetup() != null) {
 			// A tool number of 0 in the segment also falls back to the context tool, but only when
 			// a context tool exists.
@@ -164,24 +164,24 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 			}
 		}
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_TOOLNO", "Tool No."), toolNumber.ToString(), 2);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_TOOLRADIUSCOMPENSATION", "Tool radius compensation"), segment.leq.ToString(), 2);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_TOOL", "Tool"), segment.ley.ToString() + "(" + segment.lez.ToString() + ")", 3);
-		CncMachine.Tool tool = AppSettings.GetSettings().Tools.GetTool(segment.ley);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_TOOLRADIUSCOMPENSATION", "Tool radius compensation"), segment.ToolRadiusCompensation.ToString(), 2);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_TOOL", "Tool"), segment.ActiveTool.ToString() + "(" + segment.SelectedTool.ToString() + ")", 3);
+		CncMachine.Tool tool = AppSettings.GetSettings().Tools.GetTool(segment.ActiveTool);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_NAME", "Name"), tool.Name, 3);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SHAPE", "Shape"), tool.Shape, 3);
 		// Diameter is converted with xuw rather than the segment units, so it may show in
 		// different units from the surrounding rows.
 		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_DIAMETER", "Diameter"), tool.Diameter.ToVALUE(AppSettings.GetDisplayUnits()).Number, 3);
-		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint") + "-D", segment.lfb.ToVALUE(segment.ldz).Number, 3);
-		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint") + "-H", segment.lfa.ToVALUE(segment.ldz).Number, 3);
+		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint") + "-D", segment.ToolRadius.ToVALUE(segment.Units).Number, 3);
+		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint") + "-H", segment.ToolLength.ToVALUE(segment.Units).Number, 3);
 		if ((segment.GetLinearMove() != null) && (AppContext.GetProgram() != null)) {
 			// The done length is built as a millimetre value before conversion, so xzo plus
 			// progressOffset is treated as millimetres. With 50 mm done out of a 200 mm total, the
 			// row reads "25%(50/200".
 			CncMachine.VALUE doneValue = new CncMachine.VALUE(segment.GetLinearMove().GetFeedRate() + progressOffset, AxisMapper.UNITS.Millimeters);
-			double done = doneValue.ToVALUE(segment.ldz).Number;
+			double done = doneValue.ToVALUE(segment.Units).Number;
 			CncMachine.VALUE totalValue = AppContext.GetProgram().GetLength();
-			double total = totalValue.ToVALUE(segment.ldz).Number;
+			double total = totalValue.ToVALUE(segment.Units).Number;
 			string label = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_JOBPROGRESS", "Job progress");
 			// A total of zero gives an Infinity or NaN percentage, not an exception, because this
 			// is double division.
@@ -190,16 +190,16 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		else if (AppContext.GetProgram() != null) {
 			string msg = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_JOBPROGRESS", "Job progress");
 			CncMachine.VALUE jobLength = AppContext.GetProgram().GetLength();
-			double length = jobLength.ToVALUE(segment.ldz).Number;
+			double length = jobLength.ToVALUE(segment.Units).Number;
 			this.AddListRow(msg, length.ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture), 4);
 		}
 		else {
 			this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_JOBPROGRESS", "Job progress"), string.Empty, 4);
 		}
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SEQ", "SEQ"), segment.ldv.ToString(), 4);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_COMMENTS", "Comments"), (segment.ldw == null ? string.Empty : segment.ldw.Trim()), 4);
-		if (!string.IsNullOrEmpty(segment.lfi)) {
-			this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SUBPROGRAM", "Subprogram"), segment.lfi, 4);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SEQ", "SEQ"), segment.LineNumber.ToString(), 4);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_COMMENTS", "Comments"), (segment.Comment == null ? string.Empty : segment.Comment.Trim()), 4);
+		if (!string.IsNullOrEmpty(segment.Subprogram)) {
+			this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SUBPROGRAM", "Subprogram"), segment.Subprogram, 4);
 		}
 		else {
 			// A blank row is still added when there is no subprogram. This keeps the row count in

@@ -486,7 +486,7 @@ public sealed partial class MainForm : Form
 		Vector32 min, max;
 		slicer.GetBounds( out min, out max );
 		// The bounds are computed before rotation, so min is the pre-rotation corner.
-		slicer.RotateVertices( slicer.Settings.ihr, slicer.Settings.ihq / slicer.Settings.igd, min );
+		slicer.RotateVertices( slicer.Settings.RotationStep, slicer.Settings.ScaleX / slicer.Settings.ScaleY, min );
 		slicer.GetSize();
 		slicer.Slice();
 	}

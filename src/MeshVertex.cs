@@ -22,10 +22,6 @@ internal struct MeshVertex
 		this.Color = ColorConverter.ColorToUInt(color);
 	}
 
-	public Vector3 mhy { get { return this.Position; } set { this.Position = value; } }
-	public Vector3 mhz { get { return this.Normal; } set { this.Normal = value; } }
-	public TexCoord mia { get { return this.TexCoord; } set { this.TexCoord = value; } }
-	public uint mib { get { return this.Color; } set { this.Color = value; } }
 	public TexCoord Uv { get { return this.TexCoord; } set { this.TexCoord = value; } }
 }
 

@@ -356,10 +356,7 @@ internal sealed class ModelSlicer
 
 		// Names MainForm.TestJobs reads: the rotation angle in degrees and the two scales whose ratio
 		// sizes the model (a pairing by role; the names themselves say nothing).
-		public double ihr { get { return this.RotationStep; } }
 
-		public double ihq { get { return this.ScaleX; } }
 
-		public double igd { get { return this.ScaleY; } }
 	}
 }

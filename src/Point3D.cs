@@ -37,17 +37,17 @@ public sealed partial class Point3D
 
     public Point3D(FloatPoint3 _wcs)
     {
-        X = _wcs.hor;
-        Y = _wcs.hos;
-        Z = _wcs.hot;
+        X = _wcs.X;
+        Y = _wcs.Y;
+        Z = _wcs.Z;
         Kind = PointType.Default;
     }
 
     public Point3D(FloatPoint3 _wcs, PointType _unit)
     {
-        X = _wcs.hor;
-        Y = _wcs.hos;
-        Z = _wcs.hot;
+        X = _wcs.X;
+        Y = _wcs.Y;
+        Z = _wcs.Z;
 
         Kind = _unit;
     }

@@ -66,20 +66,20 @@ public sealed class PointCollection {
         // The start and end take different offsets depending on lel and lej. Where the shown
         // branches copy axes from the segment's start or end axis into a zero offset, only those
         // axes are offset and the transformation is skipped.
-        if (!segment.lel && segment.lej) {
+        if (!segment.UseAxisMask && segment.UseOffset) {
             start = ApplyOffset(start, offset, applyOffset, applyTransformation);
-        } else if (segment.lel && segment.lej) {
+        } else if (segment.UseAxisMask && segment.UseOffset) {
             start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.GetLinearMove().GetStartAxis(), offset), applyOffset, false);
-        } else if (segment.lel && !segment.lej) {
+        } else if (segment.UseAxisMask && !segment.UseOffset) {
             start = ApplyOffset(start, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.GetLinearMove().GetStartAxis(), offset), applyOffset, false);
         } else {
             start = ApplyOffset(start, offset, applyOffset, applyTransformation);
         }
-        if (!segment.lel && segment.lej) {
+        if (!segment.UseAxisMask && segment.UseOffset) {
             end = ApplyOffset(end, offset, applyOffset, applyTransformation);
-        } else if (segment.lel && segment.lej) {
+        } else if (segment.UseAxisMask && segment.UseOffset) {
             end = ApplyOffset(end, AxisMapper.AxisMotion.ZeroOffset.CopyAxes(segment.GetLinearMove().GetEndAxis(), offset), applyOffset, false);
-        } else if (segment.lel && !segment.lej) {
+        } else if (segment.UseAxisMask && !segment.UseOffset) {
             end = ApplyOffset(end, offset, applyOffset, applyTransformation);
         } else {
             end = ApplyOffset(end, offset, applyOffset, applyTransformation);

@@ -87,7 +87,6 @@ public sealed class PositionDialog : Form
 
 	// Names used by other callers for the same members.
 	public MotionPlan SourceProgram { get { return Plan; } set { Plan = value; } }
-	public MotionPlan trr { get { return Plan; } set { Plan = value; } }
 	public DialogResult Execute(Form owner, string title) { return Prompt(owner, title); }
 
 	private void InitializeComponent()

@@ -33,7 +33,6 @@ internal abstract class RenderableBase : IDisposable
         public int BufferId;
         public int ListId;
 
-        public Array vbos { get { return this.Vertices; } set { this.Vertices = value; } }
         public uint[] vbIndices { get { return this.Indices; } set { this.Indices = value; } }
         public int vbIndexCount { get { return this.Indices != null ? this.Indices.Length : 0; } }
         public int vboCount { get { return this.Vertices != null ? this.Vertices.Length : 0; } }
@@ -292,14 +291,10 @@ internal abstract class RenderableBase : IDisposable
     }
 
     // The names the subclasses and their users reach the same members under.
-    protected RenderContext grb { get { return this.Context; } set { this.Context = value; } }
     protected RenderContext m_renderContext { get { return this.Context; } set { this.Context = value; } }
     protected RenderContext renderContext { get { return this.Context; } set { this.Context = value; } }
     protected RenderContext mScene { get { return this.Context; } set { this.Context = value; } }
-    protected bool grc { get { return this.IsVisible; } set { this.IsVisible = value; } }
-    protected FillMode grd { get { return this.FillMode; } set { this.FillMode = value; } }
     protected FillMode Fill { get { return this.FillMode; } set { this.FillMode = value; } }
-    protected CullMode gri { get { return this.CullMode; } set { this.CullMode = value; } }
     protected CullMode m_cullMode { get { return this.CullMode; } set { this.CullMode = value; } }
     protected CullMode cullMode { get { return this.CullMode; } set { this.CullMode = value; } }
     protected bool m_lightingEnabled { get { return this.LightingEnabled; } set { this.LightingEnabled = value; } }

@@ -199,28 +199,4 @@ public class Segment3
     public bool IsCutting() { return IsFeed(); }
     public VALUE TotalLength { get { return Length; } }
     public AxisMapper.AxisMotion Travel { get { return Position; } }
-    public AxisMapper.AxisMotion leo { get { return Position; } }
-    public bool lel { get { return UseAxisMask; } set { UseAxisMask = value; } }
-    public bool lej { get { return UseOffset; } set { UseOffset = value; } }
-    public AxisMapper.UNITS ldz { get { return Units; } }
-    public AxisMapper.PositionMode leb { get { return PositionMode; } }
-    public VALUE lea { get { return ArcDirection; } }
-    public VALUE lee { get { return OriginU; } }
-    public VALUE led { get { return OriginV; } }
-    public VALUE ler { get { return Radius; } }
-    public double les { get { return ArcAngle; } }
-    public AxisMapper.RotationDirection lew { get { return SpindleDirection; } }
-    public double leu { get { return SpindleSpeed; } }
-    public int lep { get { return CoordinateSystem; } }
-    public int leq { get { return ToolRadiusCompensation; } }
-    public int ley { get { return ActiveTool; } }
-    public int lez { get { return SelectedTool; } }
-    public VALUE lfa { get { return ToolLength; } }
-    public VALUE lfb { get { return ToolRadius; } }
-    public VALUE lfe { get { return Parameter; } }
-    public int ldv { get { return LineNumber; } set { LineNumber = value; } }
-    public int ldu { get { return SegmentIndex; } set { SegmentIndex = value; } }
-    public int ldx { get { return MotionMode; } }
-    public string ldw { get { return Comment; } }
-    public string lfi { get { return Subprogram; } }
 }

@@ -14,9 +14,7 @@ internal static class Shapes
         public float Y;
         public float Z;
 
-        public float nmp { get { return X; } }
 
-        public float nmq { get { return Y; } }
     }
 
     /// <summary>A curve point with its chord-length parameter (0 at the start, 1 at the end).</summary>

@@ -210,7 +210,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
     private bool showOutline;
     public ToolHandleOverlay(RenderContext TargetRenderer)
     {
-        grb = TargetRenderer;
+        Context = TargetRenderer;
     }
     public System.Drawing.Color GetPrimaryColor()
     {
@@ -314,22 +314,22 @@ internal sealed class ToolHandleOverlay : RenderableBase
 
         if (this.positiveShaft == null)
         {
-            positiveShaft = new GizmoMesh(grb);
+            positiveShaft = new GizmoMesh(Context);
         }
         positiveShaft.iqu(new Vector3(0, 0, 0), l, d, w, GizmoMesh.Axis.Z, 18);
         if (this.positiveHandle == null)
         {
-            positiveHandle = new GizmoMesh(grb);
+            positiveHandle = new GizmoMesh(Context);
         }
         positiveHandle.iqu(new Vector3(0, 0, l), this.armLength * 10.0F, e, ww, GizmoMesh.Axis.Z, 18);
         if (this.negativeShaft == null)
         {
-            negativeShaft = new GizmoMesh(grb);
+            negativeShaft = new GizmoMesh(Context);
         }
         negativeShaft.iqu(new Vector3(0, 0, -l), l, w, d, GizmoMesh.Axis.Z, 18);
         if (this.negativeHandle == null)
         {
-            negativeHandle = new GizmoMesh(grb);
+            negativeHandle = new GizmoMesh(Context);
         }
         negativeHandle.iqu(new Vector3(0, 0, -l - this.armLength * 10.0F), this.armLength * 10.0F, ww, e, GizmoMesh.Axis.Z, 18);
 
@@ -344,7 +344,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
 
         if (this.label == null && !string.IsNullOrEmpty(this.labelText))
         {
-            this.label = new StrokeTextRenderer(grb);
+            this.label = new StrokeTextRenderer(Context);
             this.label.grm(1F);
             this.label.DrawText(this.labelText, new Vector3(0, 0, 0.03F + l + this.armLength * 10.0F), this.armLength * 1.5F, ColorUtil.ContrastColor(handleColor), true);
         }
@@ -425,7 +425,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
         else
         {
             SetPosition(new Vector3(CurrentLocation.GetX(), CurrentLocation.GetY(), CurrentLocation.GetZ()));
-            SetRotation(Vector3.hki);
+            SetRotation(Vector3.Zero);
         }
 
         this.showLinear = ShowLinear;
@@ -447,9 +447,9 @@ internal sealed class ToolHandleOverlay : RenderableBase
         if (this.showRotaryLink)
         {
             this.negativeShaft.SetPosition(new Vector3(CurrentLocation.GetU(), CurrentLocation.GetV(), CurrentLocation.GetW() - AppSettings.GetSettings().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number));
-            this.negativeShaft.SetRotation(Vector3.hki);
+            this.negativeShaft.SetRotation(Vector3.Zero);
             this.negativeHandle.SetPosition(new Vector3(CurrentLocation.GetU(), CurrentLocation.GetV(), CurrentLocation.GetW() - AppSettings.GetSettings().XYUVDistance.ToVALUE(AxisMapper.UNITS.Millimeters).Number));
-            this.negativeHandle.SetRotation(Vector3.hki);
+            this.negativeHandle.SetRotation(Vector3.Zero);
         }
     }
 }

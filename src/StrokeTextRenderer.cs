@@ -79,7 +79,7 @@ internal sealed class StrokeTextRenderer : RenderableBase
             createVBOModel<ClipVertex>(renderContext.GetActionObject(), vertices.ToArray(), indices, null);
 
             // Create the document model.
-            preservedModel.vbos = vertices.ToArray();
+            preservedModel.Vertices = vertices.ToArray();
             // Render takes its draw count from the index count when there is one, so these indices
             // must stay the same length as the vertex array.
             preservedModel.vbIndices = indices;

@@ -22,8 +22,6 @@ internal struct TexCoord : IEquatable<TexCoord>
 
 	public float U { get { return this.X; } set { this.X = value; } }
 	public float V { get { return this.Y; } set { this.Y = value; } }
-	public float gyv { get { return this.X; } set { this.X = value; } }
-	public float gyw { get { return this.Y; } set { this.Y = value; } }
 
 	public float Length()
 	{

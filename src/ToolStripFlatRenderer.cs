@@ -41,7 +41,7 @@ public sealed class ToolStripFlatRenderer : ToolStripProfessionalRenderer
                 Rectangle rect = new Rectangle(Point.Empty, ctsb.Bounds.Size);
                 rect.Inflate(-1, -1);
 
-                using (Brush brush = new SolidBrush(((ColorScheme)ColorTable).lkv))
+                using (Brush brush = new SolidBrush(((ColorScheme)ColorTable).HighlightDark))
                 {
                     g.Graphics.FillRectangle(brush, rect);
                 }

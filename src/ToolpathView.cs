@@ -234,7 +234,7 @@ internal sealed partial class ToolpathView
                                     break;
                                 }
                             }
-                            else if (plan.GetMove(n).ldx != 1 || limited)
+                            else if (plan.GetMove(n).MotionMode != 1 || limited)
                             {
                                 capacity += 2;
                             }
@@ -327,8 +327,8 @@ internal sealed partial class ToolpathView
                         // building the overlay.
                         if (!buildOverlay)
                         {
-                            move.GetLinearMove().lbr = vertexCount;
-                            move.GetLinearMove().lbs = verticesPerPoint * ((!move.IsLine()) ? (points.GetCount() + 1) : 2);
+                            move.GetLinearMove().vertexStart = vertexCount;
+                            move.GetLinearMove().vertexCount = verticesPerPoint * ((!move.IsLine()) ? (points.GetCount() + 1) : 2);
                         }
                         // Opens a new segment when the current one cannot hold this move. Math.Max
                         // ensures one oversized move still fits in a segment of its own.
@@ -408,7 +408,7 @@ internal sealed partial class ToolpathView
                                 startStrip = false;
                                 // In this case the first point of a move ends the move, so nothing
                                 // is drawn for it.
-                                if (move.ldx == 1 && !move.HasLength() && !limited)
+                                if (move.MotionMode == 1 && !move.HasLength() && !limited)
                                 {
                                     break;
                                 }
@@ -438,12 +438,12 @@ internal sealed partial class ToolpathView
                                     // Two triangles, (current, currentB, previousB) and (previous,
                                     // current, previousB), fill the quad between the two wires for
                                     // the preview surface.
-                                    overlayVertices.Add(new OverlayVertex(current, Vector3.hki));
-                                    overlayVertices.Add(new OverlayVertex(currentB, Vector3.hki));
-                                    overlayVertices.Add(new OverlayVertex(previousB, Vector3.hki));
-                                    overlayVertices.Add(new OverlayVertex(previous, Vector3.hki));
-                                    overlayVertices.Add(new OverlayVertex(current, Vector3.hki));
-                                    overlayVertices.Add(new OverlayVertex(previousB, Vector3.hki));
+                                    overlayVertices.Add(new OverlayVertex(current, Vector3.Zero));
+                                    overlayVertices.Add(new OverlayVertex(currentB, Vector3.Zero));
+                                    overlayVertices.Add(new OverlayVertex(previousB, Vector3.Zero));
+                                    overlayVertices.Add(new OverlayVertex(previous, Vector3.Zero));
+                                    overlayVertices.Add(new OverlayVertex(current, Vector3.Zero));
+                                    overlayVertices.Add(new OverlayVertex(previousB, Vector3.Zero));
                                 }
                             }
                         }
@@ -574,8 +574,8 @@ internal sealed partial class ToolpathView
                 {
                     if (move.GetLinearMove() != null)
                     {
-                        hoverStart = move.GetLinearMove().lbr;
-                        hoverCount = move.GetLinearMove().lbs;
+                        hoverStart = move.GetLinearMove().vertexStart;
+                        hoverCount = move.GetLinearMove().vertexCount;
                     }
                 }
             }

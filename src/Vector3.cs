@@ -35,13 +35,6 @@ internal partial struct Vector3 : IEquatable<Vector3>
 	public float x { get { return this.X; } set { this.X = value; } }
 	public float y { get { return this.Y; } set { this.Y = value; } }
 	public float z { get { return this.Z; } set { this.Z = value; } }
-	public float hkc { get { return this.X; } set { this.X = value; } }
-	public float hkd { get { return this.Y; } set { this.Y = value; } }
-	public float hke { get { return this.Z; } set { this.Z = value; } }
-	public static Vector3 hki { get { return Zero; } }
-	public static Vector3 hkf { get { return UnitX; } }
-	public static Vector3 hkg { get { return UnitY; } }
-	public static Vector3 hkh { get { return UnitZ; } }
 
 	public float GetSumOfSquares()
 	{

@@ -139,9 +139,9 @@ public class ImporterTests
         try
         {
             var settings = new FitSettings();
-            settings.rwp = System.Drawing.Color.FromArgb(255, 255, 255);
-            settings.rwq = 6; settings.rwr = 4; settings.rws = 60; settings.rwt = 100; settings.rwv = 4;
-            settings.rww = 0.01f; settings.rwx = 2; settings.rwy = 3; settings.rwz = 1;
+            settings.backgroundColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            settings.scaleFactor = 6; settings.minAreaPixels = 4; settings.smoothingAmount = 60; settings.toleranceValue = 100; settings.maxContours = 4;
+            settings.cornerThreshold = 0.01f; settings.pathOmitThreshold = 2; settings.layerCount = 3; settings.lineThreshold = 1;
             System.Collections.Generic.List<CurveResampler.ShapeGroup> groups;
             int contours = settings.ProcessImage(path, out groups, null);
             Assert.Equal(contours, groups.Count);
