@@ -1,5 +1,5 @@
 internal interface IContainmentTester
 {
     bool Contains(ExtendedOptions id);
-    bool Contains(ExtendedOptions id, bbs other);
+    bool Contains(ExtendedOptions id, ScreenResolution other);
 }

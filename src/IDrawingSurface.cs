@@ -17,10 +17,10 @@ internal interface IDrawingSurface : IDisposable
     [MethodImpl(MethodImplOptions.Synchronized)]
     void AddNotifyHandler(LegacyNotifyHandler handler);
     IInputDevice GetInputDevice();
-    qh GetWindowState();
-    void SetWindowState(qh value);
-    qc GetBorder();
-    void SetBorder(qc value);
+    NativeWindowState GetWindowState();
+    void SetWindowState(NativeWindowState value);
+    NativeWindowBorder GetBorder();
+    void SetBorder(NativeWindowBorder value);
     [MethodImpl(MethodImplOptions.Synchronized)]
     void RemoveNotifyHandler(LegacyNotifyHandler handler);
     [MethodImpl(MethodImplOptions.Synchronized)]

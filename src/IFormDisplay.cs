@@ -2,24 +2,24 @@ using System;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Adds the frame loop to IWindowHost; UpdateFrame and RenderFrame both take bcb arguments.
+/// Adds the frame loop to IWindowHost; UpdateFrame and RenderFrame both take FrameEventArgs arguments.
 /// </summary>
 internal interface IFormDisplay : IDisposable, IWindowHost
 {
     [MethodImpl(MethodImplOptions.Synchronized)]
-    void AddUpdateFrame(EventHandler<bcb> value);
+    void AddUpdateFrame(EventHandler<FrameEventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
     void AddLoad(EventHandler<EventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
-    void RemoveUpdateFrame(EventHandler<bcb> value);
+    void RemoveUpdateFrame(EventHandler<FrameEventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
     void RemoveLoad(EventHandler<EventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
-    void AddRenderFrame(EventHandler<bcb> value);
+    void AddRenderFrame(EventHandler<FrameEventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
     void AddUnload(EventHandler<EventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
-    void RemoveRenderFrame(EventHandler<bcb> value);
+    void RemoveRenderFrame(EventHandler<FrameEventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
     void RemoveUnload(EventHandler<EventArgs> value);
     /// <summary>

@@ -3,5 +3,5 @@
 /// </summary>
 internal interface ISolidFactory
 {
-    DrawContext Create(bik source, int width, int height, int depth, bik target, int level, bool flag);
+    DrawContext Create(ColorFormat source, int width, int height, int depth, ColorFormat target, int level, bool flag);
 }

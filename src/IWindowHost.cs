@@ -87,8 +87,8 @@ internal interface IWindowHost : IDisposable
     void SetIcon(Icon value);
     void SetTitle(string value);
     void SetVisible(bool value);
-    void SetWindowState(qh value);
-    void SetBorder(qc value);
+    void SetWindowState(NativeWindowState value);
+    void SetBorder(NativeWindowBorder value);
     /// <summary>
     /// SetBounds covers position and size together, while SetLeft, SetTop, SetWidth and SetHeight
     /// change one value each.

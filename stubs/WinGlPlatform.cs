@@ -45,8 +45,8 @@ internal sealed class ArcNode : IWindowHost
     public void SetIcon(Icon value) { }
     public void SetTitle(string value) { }
     public void SetVisible(bool value) { }
-    public void SetWindowState(qh value) { }
-    public void SetBorder(qc value) { }
+    public void SetWindowState(NativeWindowState value) { }
+    public void SetBorder(NativeWindowBorder value) { }
     public void SetBounds(Rectangle value) { }
     public void SetSize(Size value) { }
     public void SetLeft(int value) { }
@@ -82,12 +82,12 @@ internal sealed class CurveNode : ISurfaceContext, IProcAddressResolver
 internal sealed class NullStream : IContainmentTester
 {
     public bool Contains(ExtendedOptions device) { return false; }
-    public bool Contains(ExtendedOptions device, bbs resolution) { return false; }
+    public bool Contains(ExtendedOptions device, ScreenResolution resolution) { return false; }
 }
 
 internal sealed class NullProcessor : ISolidFactory
 {
-    public DrawContext Create(bik color, int depth, int stencil, int samples, bik accum, int buffers, bool stereo)
+    public DrawContext Create(ColorFormat color, int depth, int stencil, int samples, ColorFormat accum, int buffers, bool stereo)
     {
         return DrawContext.CreateDefault();
     }

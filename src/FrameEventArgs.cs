@@ -3,6 +3,6 @@ using System;
 /// <summary>
 /// Arguments of a frame update or render.
 /// </summary>
-internal class bcb : EventArgs
+internal class FrameEventArgs : EventArgs
 {
 }

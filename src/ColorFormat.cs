@@ -1,6 +1,6 @@
 /// <summary>
 /// The bits per channel of a colour buffer.
 /// </summary>
-internal struct bik
+internal struct ColorFormat
 {
 }

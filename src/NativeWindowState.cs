@@ -1,7 +1,7 @@
 /// <summary>
 /// The state of a native window.
 /// </summary>
-internal enum qh
+internal enum NativeWindowState
 {
     Normal = 0,
     Minimized,

@@ -1,6 +1,6 @@
 /// <summary>
 /// A display resolution: size, colour depth and refresh rate.
 /// </summary>
-internal sealed class bbs
+internal sealed class ScreenResolution
 {
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// The border of a native window.
 /// </summary>
-internal enum qc
+internal enum NativeWindowBorder
 {
     Resizable = 0,
     Fixed,
