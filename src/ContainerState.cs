@@ -11,5 +11,5 @@ internal sealed class ContainerState
     public int Count;
     public int Flags;
     public long Size;
-    public et Node;
+    public BitmapInfoHeader Node;
 }

@@ -266,7 +266,7 @@ internal abstract class RenderableBase : IDisposable
             if (vertex is ClipVertex)
             {
                 ClipVertex v = (ClipVertex)vertex;
-                if (vertexColors) GlApi.vod(new ck(v.Color));
+                if (vertexColors) GlApi.vod(new ByteColor(v.Color));
                 GlApi.vof(v.Position);
             }
             else if (vertex is OverlayVertex)
@@ -278,7 +278,7 @@ internal abstract class RenderableBase : IDisposable
             else if (vertex is MeshVertex)
             {
                 MeshVertex v = (MeshVertex)vertex;
-                if (vertexColors) GlApi.vod(new ck(v.Color));
+                if (vertexColors) GlApi.vod(new ByteColor(v.Color));
                 GlApi.Normal(v.Normal);
                 GlApi.vof(v.Position);
             }

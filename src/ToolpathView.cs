@@ -520,7 +520,7 @@ internal sealed partial class ToolpathView
         segment.gpuHandle = GlApi.zix(1);
         GlApi.voc(segment.gpuHandle, agn.Compile);
         GlApi.voc(this.mode);
-        ck vertexColor;
+        ByteColor vertexColor;
         for (int i = 0; i < segment.count; i++)
         {
             vertexColor = ColorConverter.ipw(segment.vertices[i].Flags);

@@ -60,7 +60,7 @@ internal static class GlApi
     public static void vof(Vector3 vertex) { }
     public static void vod(Color color) { SetColor(color); }
     public static void vog(float width) { }
-    public static void vod(ck color) { }
+    public static void vod(ByteColor color) { }
 
     // glNormal3, glPushMatrix / glPopMatrix, glTranslate, glRotate, glScale, glDrawElements
     public static void Normal(Vector3 normal) { }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// BITMAPINFOHEADER: the bitmap header at the end of a VIDEOINFOHEADER (ContainerState).
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 2)]
-internal struct et
+internal struct BitmapInfoHeader
 {
     public int Size;
     public int Width;

@@ -2,14 +2,14 @@
 /// A vertex colour for glColor4ub: red, green, blue and alpha bytes, unpacked from the packed
 /// colour the toolpath vertices carry (red in the low byte, alpha in the top byte).
 /// </summary>
-internal struct ck
+internal struct ByteColor
 {
 	public byte R;
 	public byte G;
 	public byte B;
 	public byte A;
 
-	public ck(uint packed)
+	public ByteColor(uint packed)
 	{
 		this.R = (byte)(packed & 0xFF);
 		this.G = (byte)((packed >> 8) & 0xFF);
