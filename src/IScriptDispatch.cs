@@ -9,7 +9,7 @@ public interface IScriptDispatch
 {
     void SetEnabled(bool mVal);
     void SetIndex(int lVal);
-    void SetOwner(iu mVal);
+    void SetOwner(ScriptControlState mVal);
     void SetLevel(int lVal);
     void SetFlag(bool lVal);
     [DispId(0x7d0)]

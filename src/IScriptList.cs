@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 public interface IScriptList : IEnumerable
 {
     int Count();
-    va GetItem(object data);
+    IScriptProcedure GetItem(object data);
     [DispId(-4), TypeLibFunc((short) 64)]
     new IEnumerator GetEnumerator();
 }

@@ -14,7 +14,7 @@ internal sealed class ScriptControl : IScriptDispatch
     private Engine engine;
     private bool allowUI = true;
     private int siteWindow;
-    private iu state;
+    private ScriptControlState state;
     private int timeout = 10000;
     private bool safeSubset;
 
@@ -36,7 +36,7 @@ internal sealed class ScriptControl : IScriptDispatch
 
     public void SetEnabled(bool mVal) { allowUI = mVal; }
     public void SetIndex(int lVal) { siteWindow = lVal; }
-    public void SetOwner(iu mVal) { state = mVal; }
+    public void SetOwner(ScriptControlState mVal) { state = mVal; }
     public void SetLevel(int lVal) { timeout = lVal; }
     public void SetFlag(bool lVal) { safeSubset = lVal; }
 
