@@ -5,7 +5,7 @@ public sealed partial class Geometry2
 	/// <summary>
 	/// Handler for an item added to or removed from a FastList.
 	/// </summary>
-	public delegate void fyc<T>(T item);
+	public delegate void FastListItemHandler<T>(T item);
 
 	public partial class FastList<T>
 	{

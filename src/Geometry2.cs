@@ -588,8 +588,8 @@ public sealed partial class Geometry2
 			Children = new FastList<TreeNode<T0>>();
 			// Adding a node to Children calls OnChildAdded, which points the child's Parent at
 			// this node.
-			Children.OnFastListAdd += new fyc<TreeNode<T0>>(OnChildAdded);
-			Children.OnFastListRemove += new fyc<TreeNode<T0>>(OnChildRemoved<TreeNode<T0>>);
+			Children.OnFastListAdd += new FastListItemHandler<TreeNode<T0>>(OnChildAdded);
+			Children.OnFastListRemove += new FastListItemHandler<TreeNode<T0>>(OnChildRemoved<TreeNode<T0>>);
 		}
 
 		private void OnChildAdded(object child)
@@ -721,15 +721,15 @@ public sealed partial class Geometry2
 		/// Items are kept in append order and the indexer reads them backwards, so the newest item
 		/// is index 0. positions maps each item to its place in items.
 		/// </summary>
-		private fyc<T> addHandlers;
+		private FastListItemHandler<T> addHandlers;
 
-		private fyc<T> removeHandlers;
+		private FastListItemHandler<T> removeHandlers;
 
 		private List<T> items = new List<T>();
 
 		private Hashtable positions = new Hashtable();
 
-		public event fyc<T> OnFastListAdd
+		public event FastListItemHandler<T> OnFastListAdd
 		{
 			// Synchronized locks on the instance, so concurrent subscribe and unsubscribe calls
 			// cannot lose a handler.
@@ -745,7 +745,7 @@ public sealed partial class Geometry2
 			}
 		}
 
-		public event fyc<T> OnFastListRemove
+		public event FastListItemHandler<T> OnFastListRemove
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add

@@ -60,7 +60,7 @@ public enum FillType {
 }
 
 /// <summary>Side of a clipping edge (TreeNode2.Content).</summary>
-public enum ctv {
+public enum EdgeSide {
     Left,
     Right
 }

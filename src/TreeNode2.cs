@@ -15,7 +15,7 @@ internal sealed class TreeNode2
     /// Owner holds the polygon role this node belongs to.
     /// </summary>
     public PolygonRole Owner;
-    public ctv Content;
+    public EdgeSide Content;
     public int Depth;
     public int Order;
     public int Rank;
