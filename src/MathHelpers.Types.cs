@@ -13,20 +13,20 @@ internal enum ModeKind : byte
 /// <summary>
 /// USB device class code of the device descriptor.
 /// </summary>
-internal enum cwk : byte
+internal enum UsbDeviceClass : byte
 {
 }
 
 /// <summary>
 /// Base of the native USB handles: a handle of 0 or -1 is invalid.
 /// </summary>
-internal abstract class bti : SafeHandleZeroOrMinusOneIsInvalid
+internal abstract class UsbSafeHandle : SafeHandleZeroOrMinusOneIsInvalid
 {
-    protected bti() : base(true)
+    protected UsbSafeHandle() : base(true)
     {
     }
 
-    protected bti(IntPtr handle, bool ownsHandle) : base(ownsHandle)
+    protected UsbSafeHandle(IntPtr handle, bool ownsHandle) : base(ownsHandle)
     {
         SetHandle(handle);
     }
@@ -35,7 +35,7 @@ internal abstract class bti : SafeHandleZeroOrMinusOneIsInvalid
 /// <summary>
 /// Byte order and text helpers for the USB records.
 /// </summary>
-internal static class xk
+internal static class UsbRecordHelpers
 {
     /// <summary>
     /// USB fields are little-endian: the value is swapped only on a big-endian host.
@@ -66,11 +66,11 @@ internal static class xk
 /// <summary>
 /// Pins an object so its address can be read; Dispose releases the pin.
 /// </summary>
-internal sealed class yk : IDisposable
+internal sealed class PinnedObject : IDisposable
 {
     private GCHandle pin;
 
-    public yk(object value)
+    public PinnedObject(object value)
     {
         pin = GCHandle.Alloc(value, GCHandleType.Pinned);
     }

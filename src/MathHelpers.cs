@@ -319,7 +319,7 @@ public static class MathHelpers
 /// Releases the handle through btf.sjs at most once, then marks it invalid so a second release does
 /// nothing.
 /// </summary>
-internal sealed class NativeHandle2 : bti
+internal sealed class NativeHandle2 : UsbSafeHandle
 {
 	protected override bool ReleaseHandle()
 	{
@@ -360,20 +360,20 @@ internal sealed class UnmanagedRecord
 	public void WriteSecondByte(byte value) { Marshal.WriteByte(pointer, secondByteOffset, value); }
 
 	/// <summary>
-	/// Every short goes through xk.lgm in both directions, so the stored representation differs
+	/// Every short goes through UsbRecordHelpers.lgm in both directions, so the stored representation differs
 	/// from the value passed in.
 	/// </summary>
-	public short ReadFirstShort() { return xk.lgm(Marshal.ReadInt16(pointer, firstShortOffset)); }
+	public short ReadFirstShort() { return UsbRecordHelpers.lgm(Marshal.ReadInt16(pointer, firstShortOffset)); }
 
-	public void WriteFirstShort(short value) { Marshal.WriteInt16(pointer, firstShortOffset, xk.lgm(value)); }
+	public void WriteFirstShort(short value) { Marshal.WriteInt16(pointer, firstShortOffset, UsbRecordHelpers.lgm(value)); }
 
-	public short ReadSecondShort() { return xk.lgm(Marshal.ReadInt16(pointer, secondShortOffset)); }
+	public short ReadSecondShort() { return UsbRecordHelpers.lgm(Marshal.ReadInt16(pointer, secondShortOffset)); }
 
-	public void WriteSecondShort(short value) { Marshal.WriteInt16(pointer, secondShortOffset, xk.lgm(value)); }
+	public void WriteSecondShort(short value) { Marshal.WriteInt16(pointer, secondShortOffset, UsbRecordHelpers.lgm(value)); }
 
-	public short ReadThirdShort() { return xk.lgm(Marshal.ReadInt16(pointer, thirdShortOffset)); }
+	public short ReadThirdShort() { return UsbRecordHelpers.lgm(Marshal.ReadInt16(pointer, thirdShortOffset)); }
 
-	public void WriteThirdShort(short value) { Marshal.WriteInt16(pointer, thirdShortOffset, xk.lgm(value)); }
+	public void WriteThirdShort(short value) { Marshal.WriteInt16(pointer, thirdShortOffset, UsbRecordHelpers.lgm(value)); }
 
 	/// <summary>
 	/// The data area starts immediately after the header, at offset Size.
@@ -386,7 +386,7 @@ internal sealed class UnmanagedRecord
 	/// </summary>
 	public void WriteObjectBytes(object value, int offset, int count)
 	{
-		yk pinned = new yk(value);
+		PinnedObject pinned = new PinnedObject(value);
 		byte[] buffer = new byte[count];
 		Marshal.Copy(IntPtr.Add(pinned.lhn(), offset), buffer, 0, count);
 		pinned.Dispose();
@@ -401,7 +401,7 @@ internal sealed class UnmanagedRecord
 	}
 }
 
-internal sealed class AllocatedRecordHandle : bti
+internal sealed class AllocatedRecordHandle : UsbSafeHandle
 {
 	private UnmanagedRecord record;
 
@@ -466,7 +466,7 @@ internal sealed class PacketHeader
 	public byte Flags;
 	public ModeKind Kind;
 	public readonly short Width;
-	public readonly cwk Source;
+	public readonly UsbDeviceClass Source;
 	public readonly byte Mode;
 	public readonly byte Level;
 	public readonly byte Phase;
@@ -497,6 +497,6 @@ internal sealed class PacketHeader
 			StringTable.uvj(1491540737), StringTable.uvj(1491540796), StringTable.uvj(1491540781), StringTable.uvj(1491540829),
 			StringTable.uvj(1491540813), StringTable.uvj(1491540847), StringTable.uvj(1491540102), StringTable.uvj(1491540158)
 		};
-		return xk.lgm(string.Empty, labels, StringTable.uvj(1491414828), values, StringTable.uvj(1491444213));
+		return UsbRecordHelpers.lgm(string.Empty, labels, StringTable.uvj(1491414828), values, StringTable.uvj(1491444213));
 	}
 }
