@@ -8,9 +8,9 @@ using System.Runtime.CompilerServices;
 internal interface IStatusNotifier
 {
     [MethodImpl(MethodImplOptions.Synchronized)]
-    void StatusChanged(EventHandler<xl> value);
+    void StatusChanged(EventHandler<StatusChangedEventArgs> value);
     [MethodImpl(MethodImplOptions.Synchronized)]
-    void StatusChangedRemoved(EventHandler<xl> value);
+    void StatusChangedRemoved(EventHandler<StatusChangedEventArgs> value);
     /// <summary>
     /// IsActive has both a getter and a setter overload under one name, told apart only by their
     /// signatures.

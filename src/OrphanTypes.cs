@@ -50,7 +50,7 @@ internal struct ahs
 }
 
 /// <summary>Event data of IStatusNotifier.StatusChanged.</summary>
-internal sealed class xl : EventArgs
+internal sealed class StatusChangedEventArgs : EventArgs
 {
 }
 
