@@ -126,6 +126,6 @@ public class DeviceSequencerTests : IDisposable
             RunAndPoll(-10);
             Assert.True(SimulatedBoard.Instance.Flood);
         }
-        finally { settings.CoolantM8_OutputPin = 0; }
+        finally { settings.CoolantM8_OutputPin = 0; SimulatedBoard.Instance.Flood = false; }
     }
 }
