@@ -190,9 +190,9 @@ public static partial class AppSettings
     public static bool IsSpeedOverrideEnabled() { return IsSpeedOverrideActive(); }
     public static bool SpeedOverride() { return IsSpeedOverrideActive(); }
     public static void SetSpeedOverride(bool value) { speedOverrideActive = value; }
-    public static CncMachine.VALUE xvk() { return axisSpeed; }
+    public static CncMachine.VALUE GetAxisSpeed() { return axisSpeed; }
     public static void SetAxisSpeed(CncMachine.VALUE value) { axisSpeed = value; }
-    public static CncMachine.VALUE xvv() { return testDepth; }
+    public static CncMachine.VALUE GetTestDepth() { return testDepth; }
     public static void SetTestDepth(CncMachine.VALUE value) { testDepth = value; }
 
     // Spindle and outputs.
@@ -210,7 +210,7 @@ public static partial class AppSettings
     public static AxisMapper.SwitchState GetOutputTwoState() { return outputTwo; }
     public static void SetOutputTwoState(AxisMapper.SwitchState state) { outputTwo = state; }
     public static AxisMapper.SwitchState GetModeTwoState() { return GetOutputTwoState(); }
-    public static int xwk() { return auxMask; }
+    public static int GetAuxMask() { return auxMask; }
     public static void SetAuxMask(int mask) { auxMask = mask; }
     public static int GetToolNumber() { return toolNumber; }
     public static void SetToolNumber(int number) { toolNumber = number; }
@@ -241,6 +241,6 @@ public static partial class AppSettings
     public static uint GetAckCount() { return ackCount; }
     public static void SetPacketCounts(uint sent, uint acknowledged) { sentCount = sent; ackCount = acknowledged; }
     public static uint GetPendingCount() { return sentCount - ackCount; }
-    public static int xxt() { return completedVertices; }
+    public static int GetCompletedVertices() { return completedVertices; }
     public static void SetCompletedVertices(int count) { completedVertices = count; }
 }

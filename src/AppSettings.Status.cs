@@ -47,58 +47,58 @@ public static partial class AppSettings
     public static void RequestStatus(int kind) { statusRequest = kind; }
     public static int GetStatusRequest() { return statusRequest; }
 
-    public static int jpb() { return runCount; }
-    public static void jpb(int value) { runCount = value; }
-    public static int jpc() { return cpuLoad; }
-    public static void jpc(int value) { cpuLoad = value; }
-    public static int jpd() { return cpuLoadPeak; }
-    public static void jpd(int value) { cpuLoadPeak = value; }
-    public static int jpp() { return messageCount; }
-    public static void jpp(int value) { messageCount = value; }
-    public static int jqk() { return pendingJob; }
-    public static void jqk(int value) { pendingJob = value; }
-    public static bool jqn() { return busyFlag; }
-    public static void jqn(bool value) { busyFlag = value; }
-    public static bool jqo() { return holdFlag; }
-    public static void jqo(bool value) { holdFlag = value; }
-    public static bool jqp() { return limitFlag; }
-    public static void jqp(bool value) { limitFlag = value; }
-    public static bool jqq() { return probeFlag; }
-    public static void jqq(bool value) { probeFlag = value; }
-    public static bool jqr() { return feedTimeFlag; }
-    public static void jqr(bool value) { feedTimeFlag = value; }
-    public static double xuy() { return elapsed; }
-    public static void xuy(double value) { elapsed = value; }
-    public static bool xva() { return bootFlag; }
-    public static void xva(bool value) { bootFlag = value; }
-    public static uint xvf() { return delayTicks; }
-    public static void xvf(uint value) { delayTicks = value; }
-    public static double xvl() { return cycleTime; }
-    public static void xvl(double value) { cycleTime = value; }
-    public static int xvm() { return spindleHigh; }
-    public static void xvm(int value) { spindleHigh = value; }
-    public static int xvn() { return spindleLow; }
-    public static void xvn(int value) { spindleLow = value; }
-    public static uint xvt() { return checksum; }
-    public static void xvt(uint value) { checksum = value; }
-    public static bool xvx() { return checksumFlag; }
-    public static void xvx(bool value) { checksumFlag = value; }
-    public static int xvy() { return changeCount; }
-    public static void xvy(int value) { changeCount = value; }
-    public static uint xwb() { return spindleChecksum; }
-    public static void xwb(uint value) { spindleChecksum = value; }
-    public static bool xxb() { return spindleChecksumFlag; }
-    public static void xxb(bool value) { spindleChecksumFlag = value; }
-    public static uint xwe() { return queuedMoves; }
-    public static void xwe(uint value) { queuedMoves = value; }
-    public static int xwg() { return inputWord1; }
-    public static void xwg(int value) { inputWord1 = value; }
-    public static int xwi() { return inputWord2; }
-    public static void xwi(int value) { inputWord2 = value; }
-    public static int xwq() { return rotationX; }
-    public static void xwq(int value) { rotationX = value; }
-    public static int xwo() { return rotationA; }
-    public static void xwo(int value) { rotationA = value; }
-    public static int xxs() { return spindleSpeed; }
-    public static void xxs(int value) { spindleSpeed = value; }
+    public static int GetRunCount() { return runCount; }
+    public static void SetRunCount(int value) { runCount = value; }
+    public static int GetCpuLoad() { return cpuLoad; }
+    public static void SetCpuLoad(int value) { cpuLoad = value; }
+    public static int GetCpuLoadPeak() { return cpuLoadPeak; }
+    public static void SetCpuLoadPeak(int value) { cpuLoadPeak = value; }
+    public static int GetMessageCount() { return messageCount; }
+    public static void SetMessageCount(int value) { messageCount = value; }
+    public static int GetPendingJob() { return pendingJob; }
+    public static void SetPendingJob(int value) { pendingJob = value; }
+    public static bool GetBusyFlag() { return busyFlag; }
+    public static void SetBusyFlag(bool value) { busyFlag = value; }
+    public static bool GetHoldFlag() { return holdFlag; }
+    public static void SetHoldFlag(bool value) { holdFlag = value; }
+    public static bool GetLimitFlag() { return limitFlag; }
+    public static void SetLimitFlag(bool value) { limitFlag = value; }
+    public static bool GetProbeFlag() { return probeFlag; }
+    public static void SetProbeFlag(bool value) { probeFlag = value; }
+    public static bool GetFeedTimeFlag() { return feedTimeFlag; }
+    public static void SetFeedTimeFlag(bool value) { feedTimeFlag = value; }
+    public static double GetElapsed() { return elapsed; }
+    public static void SetElapsed(double value) { elapsed = value; }
+    public static bool GetBootFlag() { return bootFlag; }
+    public static void SetBootFlag(bool value) { bootFlag = value; }
+    public static uint GetDelayTicks() { return delayTicks; }
+    public static void SetDelayTicks(uint value) { delayTicks = value; }
+    public static double GetCycleTime() { return cycleTime; }
+    public static void SetCycleTime(double value) { cycleTime = value; }
+    public static int GetSpindleHigh() { return spindleHigh; }
+    public static void SetSpindleHigh(int value) { spindleHigh = value; }
+    public static int GetSpindleLow() { return spindleLow; }
+    public static void SetSpindleLow(int value) { spindleLow = value; }
+    public static uint GetChecksum() { return checksum; }
+    public static void SetChecksum(uint value) { checksum = value; }
+    public static bool GetChecksumFlag() { return checksumFlag; }
+    public static void SetChecksumFlag(bool value) { checksumFlag = value; }
+    public static int GetChangeCount() { return changeCount; }
+    public static void SetChangeCount(int value) { changeCount = value; }
+    public static uint GetSpindleChecksum() { return spindleChecksum; }
+    public static void SetSpindleChecksum(uint value) { spindleChecksum = value; }
+    public static bool GetSpindleChecksumFlag() { return spindleChecksumFlag; }
+    public static void SetSpindleChecksumFlag(bool value) { spindleChecksumFlag = value; }
+    public static uint GetQueuedMoves() { return queuedMoves; }
+    public static void SetQueuedMoves(uint value) { queuedMoves = value; }
+    public static int GetInputWord1() { return inputWord1; }
+    public static void SetInputWord1(int value) { inputWord1 = value; }
+    public static int GetInputWord2() { return inputWord2; }
+    public static void SetInputWord2(int value) { inputWord2 = value; }
+    public static int GetRotationX() { return rotationX; }
+    public static void SetRotationX(int value) { rotationX = value; }
+    public static int GetRotationA() { return rotationA; }
+    public static void SetRotationA(int value) { rotationA = value; }
+    public static int GetSpindleSpeed() { return spindleSpeed; }
+    public static void SetSpindleSpeed(int value) { spindleSpeed = value; }
 }

@@ -651,7 +651,7 @@ public sealed class AxisCalibrationForm : Form
     private void RefreshTimerTick(object sender, EventArgs e)
     {
         bool busy = false;
-        busy |= AppSettings.jqn();
+        busy |= AppSettings.GetBusyFlag();
         // Next is enabled only when none of these checks report the machine as still busy. This
         // stops a step being taken while the test move is still running.
         busy |= AppSettings.xvc() != AppSettings.xvq();

@@ -54,7 +54,7 @@ public sealed class BoundsCommandHandler : PrioritizedItem {
         if (state != null) {
             currentX = state.getLast_X();
             currentY = state.Get_Last_Y();
-            dCode = state.ocg();
+            dCode = state.GetFunctionCode();
         }
         // With trailing zeros omitted, the expected digit count is the integer count plus the
         // decimal count, so the scanner can pad the number to full width.
@@ -62,50 +62,50 @@ public sealed class BoundsCommandHandler : PrioritizedItem {
         if (position >= 0 && position <= line.Length) {
             string text;
             int digits = 0;
-            if (state.yjn() == CoordinateMode.TrailingZerosOmitted) {
-                digits = state.yjy() + state.ocj();
+            if (state.GetZeroMode() == CoordinateMode.TrailingZerosOmitted) {
+                digits = state.GetXIntegerDigits() + state.GetXDecimalDigits();
             }
             if (!MarkerScanner.ReadCoordinate(line, position, digits, ref value, out text, ref position)) {
                 return 133;
             }
-            currentX = ApplyDecimals(value, state.yjy(), state.ocj());
+            currentX = ApplyDecimals(value, state.GetXIntegerDigits(), state.GetXDecimalDigits());
             if (state.GetUnits() == AxisMapper.UNITS.Inches) {
                 currentX *= 25.4f;
             }
-            if (state.yjm() == Polarity.Incremental) {
+            if (state.GetNotation() == Polarity.Incremental) {
                 currentX += state.getLast_X();
             }
             // Keeps the drawing bounds in millimetres as the smallest and largest X seen, after
             // scaling and the incremental offset are applied.
             if (currentX < state.get_minX()) {
-                state.ocp(currentX);
+                state.SetMinX(currentX);
             }
             if (currentX > state.get_maxX()) {
-                state.ocr(currentX);
+                state.SetMaxX(currentX);
             }
         }
         position = MarkerScanner.FindMarker(line, 'Y', 0);
         if (position >= 0 && position <= line.Length) {
             string text;
             int digits = 0;
-            if (state.yjn() == CoordinateMode.TrailingZerosOmitted) {
-                digits = state.oci() + state.ock();
+            if (state.GetZeroMode() == CoordinateMode.TrailingZerosOmitted) {
+                digits = state.GetYIntegerDigits() + state.GetYDecimalDigits();
             }
             if (!MarkerScanner.ReadCoordinate(line, position, digits, ref value, out text, ref position)) {
                 return 233;
             }
-            currentY = ApplyDecimals(value, state.oci(), state.ock());
+            currentY = ApplyDecimals(value, state.GetYIntegerDigits(), state.GetYDecimalDigits());
             if (state.GetUnits() == AxisMapper.UNITS.Inches) {
                 currentY *= 25.4f;
             }
-            if (state.yjm() == Polarity.Incremental) {
+            if (state.GetNotation() == Polarity.Incremental) {
                 currentY += state.Get_Last_Y();
             }
-            if (currentY < state.ocq()) {
-                state.ocq(currentY);
+            if (currentY < state.GetMinY()) {
+                state.SetMinY(currentY);
             }
-            if (currentY > state.ocs()) {
-                state.ocs(currentY);
+            if (currentY > state.GetMaxY()) {
+                state.SetMaxY(currentY);
             }
         }
         // The D number is taken from the first 'D' in the line and is kept for later reads.

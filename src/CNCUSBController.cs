@@ -254,7 +254,7 @@ public sealed class FlagParser : PrioritizedItem
 				return 0;
 			}
 			// Only an exact 1 switches the option on; 0, 2 or any other number switches it off.
-			buffer.ocg( result == 1 );
+			buffer.SetMirrorA( result == 1 );
 		}
 		// The search restarts at the start of the string, so 'A' and 'B' may appear in either
 		// order.
@@ -269,7 +269,7 @@ public sealed class FlagParser : PrioritizedItem
 			{
 				return 0;
 			}
-			buffer.och( result == 1 );
+			buffer.SetMirrorB( result == 1 );
 		}
 		return 0;
 	}

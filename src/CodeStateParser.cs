@@ -19,47 +19,47 @@ public sealed partial class CodeStateParser : PrioritizedItem {
         for (int index = 2; index < chars.Length; index++) {
             switch (chars[index]) {
             case 'L':
-                state.ocg(CoordinateMode.LeadingZerosOmitted);
+                state.SetZeroMode(CoordinateMode.LeadingZerosOmitted);
                 parseState = ParseState.None;
                 break;
             case 'T':
-                state.ocg(CoordinateMode.TrailingZerosOmitted);
+                state.SetZeroMode(CoordinateMode.TrailingZerosOmitted);
                 parseState = ParseState.None;
                 break;
             case 'A':
-                state.ocg(Polarity.Absolute);
+                state.SetNotation(Polarity.Absolute);
                 parseState = ParseState.None;
                 break;
             case 'I':
-                state.ocg(Polarity.Incremental);
+                state.SetNotation(Polarity.Incremental);
                 parseState = ParseState.None;
                 break;
             case 'N':
                 try {
                     // If the letter is the last character, the index goes past the end and the
                     // exception is swallowed, so the setting stays unchanged.
-                    state.ocl((int)char.GetNumericValue(chars[index + 1]));
+                    state.SetNDigits((int)char.GetNumericValue(chars[index + 1]));
                 } catch {
                 }
                 parseState = ParseState.None;
                 break;
             case 'G':
                 try {
-                    state.ocm((int)char.GetNumericValue(chars[index + 1]));
+                    state.SetGDigits((int)char.GetNumericValue(chars[index + 1]));
                 } catch {
                 }
                 parseState = ParseState.None;
                 break;
             case 'D':
                 try {
-                    state.ocn((int)char.GetNumericValue(chars[index + 1]));
+                    state.SetDDigits((int)char.GetNumericValue(chars[index + 1]));
                 } catch {
                 }
                 parseState = ParseState.None;
                 break;
             case 'M':
                 try {
-                    state.oco((int)char.GetNumericValue(chars[index + 1]));
+                    state.SetMDigits((int)char.GetNumericValue(chars[index + 1]));
                 } catch {
                 }
                 parseState = ParseState.None;
@@ -75,25 +75,25 @@ public sealed partial class CodeStateParser : PrioritizedItem {
                 // count, and then parsing returns to None. Any further digits are ignored.
                 if (parseState == ParseState.XInteger) {
                     try {
-                        state.och((int)char.GetNumericValue(chars[index]));
+                        state.SetXIntegerDigits((int)char.GetNumericValue(chars[index]));
                     } catch {
                     }
                     parseState = ParseState.XDecimal;
                 } else if (parseState == ParseState.XDecimal) {
                     try {
-                        state.ocj((int)char.GetNumericValue(chars[index]));
+                        state.SetXDecimalDigits((int)char.GetNumericValue(chars[index]));
                     } catch {
                     }
                     parseState = ParseState.None;
                 } else if (parseState == ParseState.YInteger) {
                     try {
-                        state.oci((int)char.GetNumericValue(chars[index]));
+                        state.SetYIntegerDigits((int)char.GetNumericValue(chars[index]));
                     } catch {
                     }
                     parseState = ParseState.YDecimal;
                 } else if (parseState == ParseState.YDecimal) {
                     try {
-                        state.ock((int)char.GetNumericValue(chars[index]));
+                        state.SetYDecimalDigits((int)char.GetNumericValue(chars[index]));
                     } catch {
                     }
                     parseState = ParseState.None;

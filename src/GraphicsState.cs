@@ -50,41 +50,41 @@ public sealed class GraphicsState {
     public void Set_Last_Y(float value) { lastY = value; }
 
     public void Set_Current_Function_Code(int value) { functionCode = value; }
-    public int ocg() { return functionCode; }
+    public int GetFunctionCode() { return functionCode; }
 
-    public CoordinateMode yjn() { return zeroMode; }
-    public void ocg(CoordinateMode value) { zeroMode = value; }
+    public CoordinateMode GetZeroMode() { return zeroMode; }
+    public void SetZeroMode(CoordinateMode value) { zeroMode = value; }
 
-    public Polarity yjm() { return notation; }
-    public void ocg(Polarity value) { notation = value; }
+    public Polarity GetNotation() { return notation; }
+    public void SetNotation(Polarity value) { notation = value; }
 
-    public int yjy() { return xIntegerDigits; }
-    public void och(int value) { xIntegerDigits = value; }
-    public int ocj() { return xDecimalDigits; }
-    public void ocj(int value) { xDecimalDigits = value; }
-    public int oci() { return yIntegerDigits; }
-    public void oci(int value) { yIntegerDigits = value; }
-    public int ock() { return yDecimalDigits; }
-    public void ock(int value) { yDecimalDigits = value; }
-    public void ocl(int value) { nDigits = value; }
-    public void ocm(int value) { gDigits = value; }
-    public void ocn(int value) { dDigits = value; }
-    public void oco(int value) { mDigits = value; }
+    public int GetXIntegerDigits() { return xIntegerDigits; }
+    public void SetXIntegerDigits(int value) { xIntegerDigits = value; }
+    public int GetXDecimalDigits() { return xDecimalDigits; }
+    public void SetXDecimalDigits(int value) { xDecimalDigits = value; }
+    public int GetYIntegerDigits() { return yIntegerDigits; }
+    public void SetYIntegerDigits(int value) { yIntegerDigits = value; }
+    public int GetYDecimalDigits() { return yDecimalDigits; }
+    public void SetYDecimalDigits(int value) { yDecimalDigits = value; }
+    public void SetNDigits(int value) { nDigits = value; }
+    public void SetGDigits(int value) { gDigits = value; }
+    public void SetDDigits(int value) { dDigits = value; }
+    public void SetMDigits(int value) { mDigits = value; }
 
-    public void ocg(bool value) { mirrorA = value; }
-    public void och(bool value) { mirrorB = value; }
+    public void SetMirrorA(bool value) { mirrorA = value; }
+    public void SetMirrorB(bool value) { mirrorB = value; }
 
     public AxisMapper.UNITS GetUnits() { return units; }
     public void SetUnits(AxisMapper.UNITS value) { units = value; }
 
     public float get_minX() { return minX; }
-    public void ocp(float value) { minX = value; }
-    public float ocq() { return minY; }
-    public void ocq(float value) { minY = value; }
+    public void SetMinX(float value) { minX = value; }
+    public float GetMinY() { return minY; }
+    public void SetMinY(float value) { minY = value; }
     public float get_maxX() { return maxX; }
-    public void ocr(float value) { maxX = value; }
-    public float ocs() { return maxY; }
-    public void ocs(float value) { maxY = value; }
+    public void SetMaxX(float value) { maxX = value; }
+    public float GetMaxY() { return maxY; }
+    public void SetMaxY(float value) { maxY = value; }
 
     public void SetMode(MediaKind value) { mediaKind = value; }
     public void SetMode(ColorMode value) { colorMode = value; }
@@ -96,7 +96,7 @@ public sealed class GraphicsState {
     public void SetAXISofWCO(float value) { workOffsetA = value; }
     public void SetBXISofWCO(float value) { workOffsetB = value; }
 
-    public Dictionary<string, ApertureDefinition> yjv() { return macros; }
+    public Dictionary<string, ApertureDefinition> GetMacros() { return macros; }
 
     public ApertureRegistry get_apertures() { return apertures; }
 

@@ -162,26 +162,26 @@ public sealed class LogForm : Form
 		// returns 0, or X:1000 when it returns 200.
 		int x = AppSettings.GetBufferSize() - AppSettings.GetBufferFree();
 		int y = AppSettings.GetBufferSize();
-		int z = AppSettings.jpb();
+		int z = AppSettings.GetRunCount();
 		string str = "Position: X:" + x.ToString() + " A:" + y.ToString() + " B:" + z.ToString();
 
-		str += " Rot: X:" + AppSettings.xwq().ToString() + " A:" + AppSettings.xwo().ToString();
+		str += " Rot: X:" + AppSettings.GetRotationX().ToString() + " A:" + AppSettings.GetRotationA().ToString();
 
-		uint w1 = AppSettings.xvf();
+		uint w1 = AppSettings.GetDelayTicks();
 		// Decimal values use the invariant culture so the separator is always '.', so 1.5 prints
 		// as "1.500".
-		str += " C:" + String.Format(CultureInfo.InvariantCulture, "{0:0.000}", AppSettings.xvl()) + " D:" + w1.ToString();
-		CncMachine.VALUE value = AppSettings.xvk();
+		str += " C:" + String.Format(CultureInfo.InvariantCulture, "{0:0.000}", AppSettings.GetCycleTime()) + " D:" + w1.ToString();
+		CncMachine.VALUE value = AppSettings.GetAxisSpeed();
 		str += " Z-Speed: " + String.Format(CultureInfo.InvariantCulture, "{0:0.000}", value.ToVALUE(AppSettings.GetDisplayUnits()).Number);
 
-		str += " Sp.H:" + AppSettings.xvm().ToString() + " P:" + AppSettings.xvn().ToString();
-		str += " Cmp:" + AppSettings.xvt().ToString("X8") + (AppSettings.xvx() ? " *" : String.Empty);
-		str += " SP-Cmp:" + AppSettings.xwb().ToString("X8") + (AppSettings.xxb() ? " *" : String.Empty);
-		str += " BS:" + AppSettings.xwk().ToString("X4");
+		str += " Sp.H:" + AppSettings.GetSpindleHigh().ToString() + " P:" + AppSettings.GetSpindleLow().ToString();
+		str += " Cmp:" + AppSettings.GetChecksum().ToString("X8") + (AppSettings.GetChecksumFlag() ? " *" : String.Empty);
+		str += " SP-Cmp:" + AppSettings.GetSpindleChecksum().ToString("X8") + (AppSettings.GetSpindleChecksumFlag() ? " *" : String.Empty);
+		str += " BS:" + AppSettings.GetAuxMask().ToString("X4");
 
 		str += " Time:" + AppSettings.xvc().ToString("u") + " " + AppSettings.GetDeviceMode().ToString();
 
-		str += " CPU:" + AppSettings.jpc().ToString() + "(" + AppSettings.jpd().ToString();
+		str += " CPU:" + AppSettings.GetCpuLoad().ToString() + "(" + AppSettings.GetCpuLoadPeak().ToString();
 		str += " ZW:" + AppSettings.GetMachinePosition().ToString();
 
 		AppendMessage(str);

@@ -18,8 +18,8 @@ internal sealed partial class MachineController
         AppSettings.SetLicenseDate(report.Stamp);
         AppSettings.SetBufferFree(report.FreeBuffer);
         AppSettings.SetBufferSize(report.BufferSize);
-        AppSettings.jqn(report.IsBusy());
-        AppSettings.xvt(report.Checksum);
+        AppSettings.SetBusyFlag(report.IsBusy());
+        AppSettings.SetChecksum(report.Checksum);
         AppSettings.SetJobPaused(report.IsPaused());
         if ((report.Flags & DeviceStatus.FlagSpindle) == 0)
             AppSettings.SetSpindleRotation(RotationDirection.Stopped);

@@ -178,7 +178,7 @@ public sealed partial class MainForm : Form
 
 		try
 		{
-			if (isBusy && AppSettings.GetDeviceMode() != 0 && !AppSettings.xva())
+			if (isBusy && AppSettings.GetDeviceMode() != 0 && !AppSettings.GetBootFlag())
 			{
 				isBusy = false;
 				// Outputs are reset only when xvc() differs from xvq().
@@ -223,34 +223,34 @@ public sealed partial class MainForm : Form
 
 			// ofa collects the status flags. Each flag appends the separator only when text is
 			// already present, so the result never starts with a separator.
-			if (AppSettings.jpb() != 0)
+			if (AppSettings.GetRunCount() != 0)
 			{
 				if (pgi)
-					ofa.Text = StringTable.uvj(1491352040) + AppSettings.jpb().ToString(StringTable.uvj(1491439677));
+					ofa.Text = StringTable.uvj(1491352040) + AppSettings.GetRunCount().ToString(StringTable.uvj(1491439677));
 				else
-					ofa.Text = StringTable.uvj(1491351834) + AppSettings.jpb().ToString();
+					ofa.Text = StringTable.uvj(1491351834) + AppSettings.GetRunCount().ToString();
 			}
 			else
 			{
 				ofa.Text = string.Empty;
 			}
 
-			if (AppSettings.jqn())
+			if (AppSettings.GetBusyFlag())
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351860);
 			}
 
-			if (AppSettings.jqo())
+			if (AppSettings.GetHoldFlag())
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491457749);
 			}
 
-			if (AppSettings.jqq())
+			if (AppSettings.GetProbeFlag())
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351847);
 			}
 
-			if (AppSettings.jqp())
+			if (AppSettings.GetLimitFlag())
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351850);
 			}
@@ -265,36 +265,36 @@ public sealed partial class MainForm : Form
 				}
 			}
 
-			if (AppSettings.xwk() != 0)
+			if (AppSettings.GetAuxMask() != 0)
 			{
 				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351886);
 				// Each bit from 0x01 to 0x40 of xwk() appends its own label. Bits above 0x40 are
 				// not shown.
-				if ((AppSettings.xwk() & 1) == 1)
+				if ((AppSettings.GetAuxMask() & 1) == 1)
 					ofa.Text += StringTable.uvj(1491420720);
 
-				if ((AppSettings.xwk() & 2) == 2)
+				if ((AppSettings.GetAuxMask() & 2) == 2)
 					ofa.Text += StringTable.uvj(1491441979);
 
-				if ((AppSettings.xwk() & 4) == 4)
+				if ((AppSettings.GetAuxMask() & 4) == 4)
 					ofa.Text += StringTable.uvj(1491441921);
 
-				if ((AppSettings.xwk() & 8) == 8)
+				if ((AppSettings.GetAuxMask() & 8) == 8)
 					ofa.Text += StringTable.uvj(1491441943);
 
-				if ((AppSettings.xwk() & 0x10) == 16)
+				if ((AppSettings.GetAuxMask() & 0x10) == 16)
 					ofa.Text += StringTable.uvj(1491442173);
 
-				if ((AppSettings.xwk() & 0x20) == 32)
+				if ((AppSettings.GetAuxMask() & 0x20) == 32)
 					ofa.Text += StringTable.uvj(1491442115);
 
-				if ((AppSettings.xwk() & 0x40) == 64)
+				if ((AppSettings.GetAuxMask() & 0x40) == 64)
 					ofa.Text += StringTable.uvj(1491442089);
 			}
 
-			if (AppSettings.jpp() != 0)
+			if (AppSettings.GetMessageCount() != 0)
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.jpp();
+				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.GetMessageCount();
 			}
 
 			if (AppSettings.GetOutputOneState() == SwitchState.On)
@@ -315,7 +315,7 @@ public sealed partial class MainForm : Form
 			// Spindle speed appears only while the spindle turns in either direction. xxs() is
 			// divided by 1000 before formatting.
 			if (AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW)
-				ofa.Text = ofa.Text + StringTable.uvj(1491388079) + (AppSettings.xxs() / 1000.0).ToString(StringTable.uvj(1491388118));
+				ofa.Text = ofa.Text + StringTable.uvj(1491388079) + (AppSettings.GetSpindleSpeed() / 1000.0).ToString(StringTable.uvj(1491388118));
 
 			oku.Text = okt.Value + StringTable.uvj(1491433960) + okt.Maximum + StringTable.uvj(1491420728);
 			ModeThreeMenuItem.Checked = AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW;
@@ -324,16 +324,16 @@ public sealed partial class MainForm : Form
 			ModeThreeButton.Checked = ModeThreeMenuItem.Checked;
 			ModeOneButton.Checked = ModeOneMenuItem.Checked;
 			ModeTwoButton.Checked = ModeTwoMenuItem.Checked;
-			option1Button.Checked = (AppSettings.xwk() & 1) == 1;
-			option2Button.Checked = (AppSettings.xwk() & 2) == 2;
-			option3Button.Checked = (AppSettings.xwk() & 4) == 4;
-			option4Button.Checked = (AppSettings.xwk() & 8) == 8;
-			option5Button.Checked = (AppSettings.xwk() & 0x10) == 16;
-			option6Button.Checked = (AppSettings.xwk() & 0x20) == 32;
-			option7Button.Checked = (AppSettings.xwk() & 0x40) == 64;
-			oem.Checked = AppSettings.jqn();
+			option1Button.Checked = (AppSettings.GetAuxMask() & 1) == 1;
+			option2Button.Checked = (AppSettings.GetAuxMask() & 2) == 2;
+			option3Button.Checked = (AppSettings.GetAuxMask() & 4) == 4;
+			option4Button.Checked = (AppSettings.GetAuxMask() & 8) == 8;
+			option5Button.Checked = (AppSettings.GetAuxMask() & 0x10) == 16;
+			option6Button.Checked = (AppSettings.GetAuxMask() & 0x20) == 32;
+			option7Button.Checked = (AppSettings.GetAuxMask() & 0x40) == 64;
+			oem.Checked = AppSettings.GetBusyFlag();
 			odw.Checked = oem.Checked;
-			oeq.Checked = AppSettings.jqo();
+			oeq.Checked = AppSettings.GetHoldFlag();
 			oec.Checked = oeq.Checked;
 			bool axisOffsetUsable = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset, workOffsetUsable = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset, transformUsable = AppSettings.GetSettings().Transformation_Valid && AppSettings.GetSettings().Transformation_Enabled;
 			checkAxisOffset.Enabled = axisOffsetUsable;
@@ -400,11 +400,11 @@ public sealed partial class MainForm : Form
 			double number = 0.0;
 			// Feed is shown only while a program is unfinished or xwe() is nonzero, and it is 0
 			// while jqo() is set.
-			if (AppSettings.GetBufferFree() != AppSettings.GetBufferSize() || AppSettings.xwe() > 0u)
+			if (AppSettings.GetBufferFree() != AppSettings.GetBufferSize() || AppSettings.GetQueuedMoves() > 0u)
 			{
-				if (!AppSettings.jqo())
+				if (!AppSettings.GetHoldFlag())
 				{
-					CncMachine.VALUE value = AppSettings.xvk();
+					CncMachine.VALUE value = AppSettings.GetAxisSpeed();
 					number = value.ToVALUE(AppSettings.GetDisplayUnits()).Number;
 				}
 			}
@@ -413,21 +413,21 @@ public sealed partial class MainForm : Form
 			// The tool field is not overwritten while the user is typing in it.
 			if (!toolPanel.tap().Focused)
 			{
-				toolPanel.tap().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number);
+				toolPanel.tap().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number);
 			}
 
-			if (pfq != AppSettings.xvv())
+			if (pfq != AppSettings.GetTestDepth())
 			{
 				PopulateSummaryList();
 			}
 
-			pfq = AppSettings.xvv();
-			if (pfr != AppSettings.xvt())
+			pfq = AppSettings.GetTestDepth();
+			if (pfr != AppSettings.GetChecksum())
 			{
 				UpdateMenuState();
 			}
 
-			pfr = AppSettings.xvt();
+			pfr = AppSettings.GetChecksum();
 			if (AppSettings.GetToolNumber() > 0)
 			{
 				Tool tool = AppSettings.GetSettings().Tools.GetTool(AppSettings.GetToolNumber());
@@ -446,7 +446,7 @@ public sealed partial class MainForm : Form
 
 		try
 		{
-			if (AppSettings.xvy() > 0)
+			if (AppSettings.GetChangeCount() > 0)
 			{
 				if (!pfw)
 					pfw = true;
@@ -510,11 +510,11 @@ public sealed partial class MainForm : Form
 				double fraction = done / total;
 				statusLabel.Text = statusLabel.Text + (100.0 * fraction).ToString(StringTable.uvj(1491420925)) + StringTable.uvj(1491422083);
 				TimeSpan timeSpan;
-				if (AppSettings.jqr() && AppSettings.xvv().Number > 0.0)
+				if (AppSettings.GetFeedTimeFlag() && AppSettings.GetTestDepth().Number > 0.0)
 				{
 					// With feed-based calculation, remaining minutes = factor × (1 − fraction) ×
 					// length ÷ feed. For example, 1.0 × 0.5 × 1000 mm ÷ 500 gives 1 minute.
-					timeSpan = TimeSpan.FromMinutes((double)(AppSettings.GetSettings().TimeCalcFactor * (1.0 - fraction) * AppContext.GetProgram().GetLength() / AppSettings.xvv().Number));
+					timeSpan = TimeSpan.FromMinutes((double)(AppSettings.GetSettings().TimeCalcFactor * (1.0 - fraction) * AppContext.GetProgram().GetLength() / AppSettings.GetTestDepth().Number));
 				}
 				else
 				{
@@ -543,7 +543,7 @@ public sealed partial class MainForm : Form
 			{
 				Segment3 segment = AppSettings.GetCurrentSegment();
 				// ldv is 1-based. The bounds check keeps ldv - 1 a valid list index.
-				if (segment.LineNumber > 0 && segment.LineNumber <= fileList.Items.Count && AppSettings.jpc() > 0 && segment.HasMotion() && segment.LineNumber > 0)
+				if (segment.LineNumber > 0 && segment.LineNumber <= fileList.Items.Count && AppSettings.GetCpuLoad() > 0 && segment.HasMotion() && segment.LineNumber > 0)
 				{
 					// A lower index than the one seen last time means the program went back, and
 					// this raises segmentCount at most to elementCount + 1.
@@ -614,7 +614,7 @@ public sealed partial class MainForm : Form
 			if (pfy)
 			{
 				pfy = false;
-				if (AppSettings.jqo())
+				if (AppSettings.GetHoldFlag())
 				{
 					if (pdy == null)
 					{
@@ -733,23 +733,23 @@ public sealed partial class MainForm : Form
 		if (isBusy2 && AppContext.IsDebug() && !fileList.Focused)
 		{
 			// The diagnostic line is rebuilt only while the list does not have focus.
-			statusLabel2.Text = StringTable.uvj(1491456360) + (int)AppSettings.xuy() + StringTable.uvj(1491421976) + StringTable.uvj(1491443583) + (AppSettings.GetBufferSize() - AppSettings.GetBufferFree()) + StringTable.uvj(1491433960) + AppSettings.GetBufferSize();
-			if (AppSettings.jqo())
+			statusLabel2.Text = StringTable.uvj(1491456360) + (int)AppSettings.GetElapsed() + StringTable.uvj(1491421976) + StringTable.uvj(1491443583) + (AppSettings.GetBufferSize() - AppSettings.GetBufferFree()) + StringTable.uvj(1491433960) + AppSettings.GetBufferSize();
+			if (AppSettings.GetHoldFlag())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388021);
 
-			if (AppSettings.jqn())
+			if (AppSettings.GetBusyFlag())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388028);
 
-			if (AppSettings.jqq())
+			if (AppSettings.GetProbeFlag())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388003);
 
-			if (AppSettings.jqp())
+			if (AppSettings.GetLimitFlag())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388010);
 
-			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.jpb() + StringTable.uvj(1491442839) + AppSettings.xwq() + StringTable.uvj(1491433960) + AppSettings.xwo() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.xvl()) + StringTable.uvj(1491442864) + AppSettings.xvf() + StringTable.uvj(1491442856) + AppSettings.xvm() + StringTable.uvj(1491442908) + AppSettings.xvn() + StringTable.uvj(1491442880) + AppSettings.xvt().ToString(StringTable.uvj(1491442932)) + (AppSettings.xvx() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.xwb().ToString(StringTable.uvj(1491442932)) + (AppSettings.xxb() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.xwg().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.xwi().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.xwk().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.GetDeviceMode() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.GetControlType() + StringTable.uvj(1491388351) + AppContext.vkc.GetQueuedCount().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.jpc() + StringTable.uvj(1491433926) + AppSettings.jpd() + StringTable.uvj(1491388323);
+			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.GetRunCount() + StringTable.uvj(1491442839) + AppSettings.GetRotationX() + StringTable.uvj(1491433960) + AppSettings.GetRotationA() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetCycleTime()) + StringTable.uvj(1491442864) + AppSettings.GetDelayTicks() + StringTable.uvj(1491442856) + AppSettings.GetSpindleHigh() + StringTable.uvj(1491442908) + AppSettings.GetSpindleLow() + StringTable.uvj(1491442880) + AppSettings.GetChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.GetSpindleChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetSpindleChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.GetInputWord1().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.GetInputWord2().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.GetAuxMask().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.GetDeviceMode() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.GetControlType() + StringTable.uvj(1491388351) + AppContext.vkc.GetQueuedCount().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.GetCpuLoad() + StringTable.uvj(1491433926) + AppSettings.GetCpuLoadPeak() + StringTable.uvj(1491388323);
 		}
 
-		if (pgc != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.jqn()))
+		if (pgc != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.GetBusyFlag()))
 		{
 			try
 			{
@@ -794,7 +794,7 @@ public sealed partial class MainForm : Form
 					{
 						try
 						{
-							runner.iek(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.jqn(), pgd);
+							runner.iek(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.GetBusyFlag(), pgd);
 							if (runner.GetState().StartExec)
 							{
 								RunProgram(AppContext.GetProgram(), default(MotionSequencer.RunMode), 1, 0, false, null, null);
@@ -817,11 +817,11 @@ public sealed partial class MainForm : Form
 			pge = started;
 			// The run counters are cleared after the script, so the script still sees the values
 			// from the finished run.
-			AppSettings.jpb(0);
-			AppSettings.jpd(0);
+			AppSettings.SetRunCount(0);
+			AppSettings.SetCpuLoadPeak(0);
 			AppSettings.GetCurrentSegment().SegmentIndex = 0;
 			AppSettings.GetCurrentSegment().LineNumber = 0;
-			AppSettings.jqk(0);
+			AppSettings.SetPendingJob(0);
 		}
 
 		// These snapshots feed the change checks on the next tick, so they must be taken after

@@ -59,11 +59,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 			break;
 		}
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ACCUMULATION", "Accumulation"), text, 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_AXISSPEED", "Axis Speed"), AppSettings.xvk().ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_AXISSPEED", "Axis Speed"), AppSettings.GetAxisSpeed().ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture), 0);
 		// The "mm" suffix is appended whenever jqr is set, even when ldz has converted the value
 		// to inches.
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERX", "Center X"), segment.OriginU.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
-		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERY", "Center Y"), segment.OriginV.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.jqr() ? "mm" : string.Empty), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERX", "Center X"), segment.OriginU.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.GetFeedTimeFlag() ? "mm" : string.Empty), 0);
+		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERY", "Center Y"), segment.OriginV.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.GetFeedTimeFlag() ? "mm" : string.Empty), 0);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCRADIUS", "Arc radius"), (useDefaults ? (object)AppSettings.GetOutputTwoState() : segment.Radius), 0);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ARCANGLE", "Arc Angle"), (useDefaults ? (object)AppSettings.GetOutputOneState() : segment.ArcAngle), 0);
 		text = segment.SpindleDirection.ToString();

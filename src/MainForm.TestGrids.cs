@@ -23,8 +23,8 @@ public sealed partial class MainForm : Form
                 step = 3;
                 // Both values are cast to int when written, so fractions are dropped. For example,
                 // a setting of 7.9 writes 7 and its half writes 3.
-                fullValue = AppSettings.xvv().Number;
-                halfValue = AppSettings.xvv().Number / 2;
+                fullValue = AppSettings.GetTestDepth().Number;
+                halfValue = AppSettings.GetTestDepth().Number / 2;
                 // Only the step changes with the unit. The values written after each move are used
                 // as read from the setting, without conversion.
                 if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
@@ -97,8 +97,8 @@ public sealed partial class MainForm : Form
                 step = 30;
                 // Both values read the same setting and are never changed afterwards, so both are
                 // written as the same whole number.
-                firstValue = AppSettings.xvv().Number;
-                secondValue = AppSettings.xvv().Number;
+                firstValue = AppSettings.GetTestDepth().Number;
+                secondValue = AppSettings.GetTestDepth().Number;
                 if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                 {
                     step = 1;
@@ -175,7 +175,7 @@ public sealed partial class MainForm : Form
                 // Step is 50 mm, or 2 in when the unit setting is inches. The pattern stays inside
                 // a square from 0 to 2*step, which is 100 mm or 4 in.
                 step = 50;
-                halfValue = AppSettings.xvv().Number / 2;
+                halfValue = AppSettings.GetTestDepth().Number / 2;
                 // Only the step depends on the unit. halfValue is taken from the setting as it
                 // stands.
                 if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
@@ -255,11 +255,11 @@ public sealed partial class MainForm : Form
                     {
                         // InvariantCulture keeps the decimal point as '.' whatever the Windows
                         // locale is. A comma there would not read as a number in the G-code.
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // This traces a V shape from (0,0) to (length, spacing), then to (0,
@@ -309,11 +309,11 @@ public sealed partial class MainForm : Form
                     writer.WriteLine(StringTable.uvj(1491422083));
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // This is the same V as frame one with the axes swapped. The long leg runs
@@ -345,7 +345,7 @@ public sealed partial class MainForm : Form
                 #region data...
                 // The side is the setting in the current unit divided by 4*sqrt(2), about 5.657. A
                 // setting of 100 gives a side of about 17.68.
-                side = AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number / (4 * Math.Sqrt(2));
+                side = AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number / (4 * Math.Sqrt(2));
                 #endregion
 
                 stream.SetCloseBase(false);
@@ -355,11 +355,11 @@ public sealed partial class MainForm : Form
                     writer.WriteLine(StringTable.uvj(1491422083));
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // The points (0,0), (s, s+1), (2s, 0) and (s, -s-1) form a closed four-sided
@@ -392,7 +392,7 @@ public sealed partial class MainForm : Form
                 #region data...
                 // The same side calculation as the plus pattern, so both star shapes share the
                 // same width of 2*side.
-                side = AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number / (4 * Math.Sqrt(2));
+                side = AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number / (4 * Math.Sqrt(2));
                 #endregion
 
                 stream.SetCloseBase(false);
@@ -402,11 +402,11 @@ public sealed partial class MainForm : Form
                     writer.WriteLine(StringTable.uvj(1491422083));
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.xvv().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
                     // The loop is the same as the plus pattern, but the top and bottom points are

@@ -320,10 +320,10 @@ public sealed partial class MainForm : Form {
 		System.IO.MemoryStream fs = new System.IO.MemoryStream();
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			int step = 30;
-			double level = AppSettings.xvv().Number;
+			double level = AppSettings.GetTestDepth().Number;
 			// Depths are cast to int when written, so the fraction is dropped: a level of 5 gives
 			// 5 and 2, and a level of 1 gives 1 and 0.
-			double halfLevel = AppSettings.xvv().Number / 2;
+			double halfLevel = AppSettings.GetTestDepth().Number / 2;
 			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				step = 1;
 			}
@@ -385,8 +385,8 @@ public sealed partial class MainForm : Form {
 		System.IO.MemoryStream fs = new System.IO.MemoryStream();
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			int step = 30;
-			double level = AppSettings.xvv().Number;
-			double halfLevel = AppSettings.xvv().Number / 2;
+			double level = AppSettings.GetTestDepth().Number;
+			double halfLevel = AppSettings.GetTestDepth().Number / 2;
 			if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches) {
 				step = 1;
 			}

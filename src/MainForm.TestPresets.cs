@@ -19,8 +19,8 @@ public sealed partial class MainForm : Form
             // x and y are truncated to int where they are written, so a fractional setting loses
             // its fraction. For example, Number 25 gives x 25 and y 12 (12.5 truncated). The two
             // values alternate on successive segments.
-            double x = AppSettings.xvv().Number;
-            double y = AppSettings.xvv().Number / 2;
+            double x = AppSettings.GetTestDepth().Number;
+            double y = AppSettings.GetTestDepth().Number / 2;
 
             // With base closing switched off, the writer's Close and Dispose must leave the memory
             // stream readable for OpenFile.
@@ -92,8 +92,8 @@ public sealed partial class MainForm : Form
     {
         using (System.IO.MemoryStream mem = new System.IO.MemoryStream())
         {
-            double x = AppSettings.xvv().Number;
-            double y = AppSettings.xvv().Number / 2;
+            double x = AppSettings.GetTestDepth().Number;
+            double y = AppSettings.GetTestDepth().Number / 2;
 
             using (ConditionalCloseStream cstream = new ConditionalCloseStream(mem))
             {

@@ -41,10 +41,10 @@ public sealed class ShapeCommandParser : PrioritizedItem {
         // A name that is not a built-in shape must already be in the definition table, filled in
         // earlier by DefinitionCommandHandler; otherwise the line fails with 522.
         if (shape == null) {
-            if (!state.yjv().ContainsKey(shapeName)) {
+            if (!state.GetMacros().ContainsKey(shapeName)) {
                 return 522;
             }
-            ApertureDefinition definition = state.yjv()[shapeName];
+            ApertureDefinition definition = state.GetMacros()[shapeName];
             if (definition == null) {
                 return 522;
             }

@@ -596,15 +596,15 @@ internal sealed partial class ToolpathView
             // Recolours the vertices already completed, up to the global vertex count xxt(), which
             // runs across all segments. Only the part of each segment before that count is
             // recoloured.
-            if (current.isComplete && AppSettings.GetSettings().DisplayViewCompleted && !this.preview && !picking && AppSettings.xxt() > 0 && AppSettings.GetSettings().MachineType != MachineTypeEnum.Foam && offset <= AppSettings.xxt())
+            if (current.isComplete && AppSettings.GetSettings().DisplayViewCompleted && !this.preview && !picking && AppSettings.GetCompletedVertices() > 0 && AppSettings.GetSettings().MachineType != MachineTypeEnum.Foam && offset <= AppSettings.GetCompletedVertices())
             {
-                if (offset + current.count < AppSettings.xxt())
+                if (offset + current.count < AppSettings.GetCompletedVertices())
                 {
                     this.DrawSegment(current, this.completedColor, false, 0, current.count);
                 }
                 else
                 {
-                    this.DrawSegment(current, this.completedColor, false, 0, AppSettings.xxt() - offset);
+                    this.DrawSegment(current, this.completedColor, false, 0, AppSettings.GetCompletedVertices() - offset);
                 }
             }
             // offset is the running global vertex index at the start of each segment, which is
