@@ -8,26 +8,26 @@ using System.Globalization;
 /// from it (xqe) gets its parameters (hqw) and outlines the hull of the macro's primitives.
 /// </summary>
 public sealed class ApertureDefinition : Entity3 {
-    public string hqr;
+    public string name;
     private string body;
     private List<float> parameters = new List<float>();
     private float scale = 1f;
 
     public ApertureDefinition(string name, string body) {
-        this.hqr = name;
+        this.name = name;
         this.body = body;
     }
 
     /// <summary>A new aperture from this macro.</summary>
-    public Entity3 xqe() {
-        return new ApertureDefinition(hqr, body);
+    public Entity3 CreateAperture() {
+        return new ApertureDefinition(name, body);
     }
 
     /// <summary>
     /// Takes the X-separated parameter values ($1, $2, ...); in inch files the macro's lengths are
     /// scaled to millimetres.
     /// </summary>
-    public void hqw(GraphicsState state, string values) {
+    public void SetParameters(GraphicsState state, string values) {
         parameters.Clear();
         scale = state.GetUnits() == AxisMapper.UNITS.Inches ? 25.4f : 1f;
         if (values == null) {

@@ -23,7 +23,7 @@ internal sealed class ArrowRenderer : RenderableBase
             {
                 this.cones[i] = new GizmoMesh(this.Context);
             }
-            this.cones[i].iqu(Vector3.Zero, 5f * size, size, 0f, axes[i], 18);
+            this.cones[i].BuildTube(Vector3.Zero, 5f * size, size, 0f, axes[i], 18);
         }
     }
 

@@ -57,12 +57,12 @@ public sealed partial class AxisMapper
 		/// <summary>
 		/// Component by index 0..2; any other index reads Z.
 		/// </summary>
-		public double wyp(int index)
+		public double GetComponent(int index)
 		{
 			return index == 0 ? X : index == 1 ? Y : Z;
 		}
 
-		public void wyp(int index, double value)
+		public void SetComponent(int index, double value)
 		{
 			if (index == 0) X = value;
 			else if (index == 1) Y = value;
@@ -185,7 +185,7 @@ public sealed partial class AxisMapper
 		/// <summary>
 		/// Turns a point by the rotary axis angles (degrees): A about X, B about Y, C about Z.
 		/// </summary>
-		public static AxisScalar wyp(AxisScalar A, double a) { return RotateXYZ(A, a, 0.0, 0.0); }
+		public static AxisScalar RotateA(AxisScalar A, double a) { return RotateXYZ(A, a, 0.0, 0.0); }
 
 		/// <summary>
 		/// The P, Q and R transforms turn about X, Y and Z by an angle in radians; the plain forms

@@ -77,7 +77,7 @@ internal sealed class UnmanagedBufferAccessor : UnmanagedBuffer
 
         LanguageIDs = new Int16[arrayLength];
 
-        Int32 offset = BufferLayout.ljc;
+        Int32 offset = BufferLayout.HeaderSize;
 
         for (Int32 i = 0; i < LanguageIDs.Length; ++i)
             LanguageIDs[i] = Marshal.ReadInt16(Pointer(), offset + 2 * i);
@@ -102,8 +102,8 @@ internal sealed class UnmanagedBufferAccessor : UnmanagedBuffer
         if (!ReadBytes(out rawData))
             return false;
 
-        if (rawData.Length > BufferLayout.ljc)
-            text = System.Text.Encoding.Unicode.GetString(rawData, BufferLayout.ljc, rawData.Length - BufferLayout.ljc);
+        if (rawData.Length > BufferLayout.HeaderSize)
+            text = System.Text.Encoding.Unicode.GetString(rawData, BufferLayout.HeaderSize, rawData.Length - BufferLayout.HeaderSize);
         else
             text = string.Empty;
 

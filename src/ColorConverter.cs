@@ -67,7 +67,7 @@ internal static class ColorConverter
     public static uint ToUInt(System.Drawing.Color color) { return ColorToUInt(color); }
     public static uint ToUInt(int argb) { return IntToArgb(argb); }
     public static System.Drawing.Color ToColor(uint value) { return UIntToColor(value); }
-    public static ByteColor ipw(uint value) { return new ByteColor(value); }
+    public static ByteColor ToByteColor(uint value) { return new ByteColor(value); }
     public static uint Convert(System.Drawing.Color color) { return ColorToUInt(color); }
     public static uint FromColor(System.Drawing.Color color) { return ColorToUInt(color); }
     public static uint ToPackedColor(System.Drawing.Color color) { return ColorToUInt(color); }

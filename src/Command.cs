@@ -21,7 +21,7 @@ public partial class Command
 
     protected ref byte[] hdata => ref data;
     protected ref byte[] _rsiArray => ref data;
-    protected ref byte[] ssn => ref data;
+    protected ref byte[] PacketBytes => ref data;
     protected ref byte[] _payload => ref data;
     protected ref byte[] FSerializedData => ref data;
     protected ref byte[] dataBytes => ref data;

@@ -261,6 +261,6 @@ internal sealed partial class CubeMeshBuilder : RenderableBase
         MeshVertex[] vertices; uint[] indices;
         // This merges 8 corners, 12 edges and 6 faces into one vertex array and one index array.
         ArrayPacker<MeshVertex>.Pack(ref parts, out vertices, out indices);
-        grm<MeshVertex>(Context.IsVboSupported(), vertices, indices, name);
+        CreateMesh<MeshVertex>(Context.IsVboSupported(), vertices, indices, name);
     }
 }

@@ -13,8 +13,8 @@ public sealed class DefinitionCommandHandler : PrioritizedItem {
         if (starIndex > 1) {
             ApertureDefinition definition = new ApertureDefinition(line.Substring(2, starIndex - 2), line.Substring(starIndex));
             // If the same name comes twice, the first definition is kept.
-            if (!state.GetMacros().ContainsKey(definition.hqr)) {
-                state.GetMacros().Add(definition.hqr, definition);
+            if (!state.GetMacros().ContainsKey(definition.name)) {
+                state.GetMacros().Add(definition.name, definition);
             }
         }
         return 0;

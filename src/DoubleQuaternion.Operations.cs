@@ -62,7 +62,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	public void Decompose(out DoubleVector3 axis, out double angle)
 	{
 		DoublePoint4 angleAxis = ToAngleAxis();
-		axis = angleAxis.xtg();
+		axis = angleAxis.GetXyz();
 		angle = angleAxis.W;
 	}
 	public DoublePoint4 ToAngleAxis()
@@ -84,11 +84,11 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 		// so a fixed axis is substituted rather than dividing by it.
 		if (sine > 0.0001f)
 		{
-			result.iuf(normalized.Vector() / (double)sine);
+			result.SetXyz(normalized.Vector() / (double)sine);
 		}
 		else
 		{
-			result.iuf(DoubleVector3.UnitX);
+			result.SetXyz(DoubleVector3.UnitX);
 		}
 		return result;
 	}

@@ -131,12 +131,12 @@ internal struct DoublePoint4
 	}
 
 
-	public DoubleVector3 xtg()
+	public DoubleVector3 GetXyz()
 	{
 		return new DoubleVector3(this.X, this.Y, this.Z);
 	}
 
-	public void iuf(DoubleVector3 value)
+	public void SetXyz(DoubleVector3 value)
 	{
 		this.X = value.X;
 		this.Y = value.Y;

@@ -46,7 +46,7 @@ public sealed class Evaluator : Arithmetic
 		// Throws until Parse has produced a tree.
 		if (this.root != null)
 		{
-			this.root.hqp(name, value);
+			this.root.SetVariable(name, value);
 			return;
 		}
 		CalcException error = new CalcException(StringTable.uvj(1491456021));
@@ -81,7 +81,7 @@ public sealed class Evaluator : Arithmetic
 			CalcException error = new CalcException(StringTable.uvj(1491456009));
 			throw error;
 		}
-		this.root.hqp();
+		this.root.CheckVariablesAssigned();
 		return this.Evaluate(this.root);
 	}
 
@@ -94,22 +94,22 @@ public sealed class Evaluator : Arithmetic
 			CalcException error = new CalcException(StringTable.uvj(1491456009));
 			throw error;
 		}
-		if (expression.hqm == Token.TokenKind.Operator)
+		if (expression.kind == Token.TokenKind.Operator)
 		{
 			// The left subtree is evaluated before the right, and every operator node needs both
 			// children.
-			double left = this.Evaluate(expression.hqn);
-			double right = this.Evaluate(expression.hqo);
+			double left = this.Evaluate(expression.left);
+			double right = this.Evaluate(expression.right);
 			// A supplied calculator takes precedence; otherwise the Apply inherited from
 			// Arithmetic is used.
 			if (this.calculator != null)
 			{
-				return this.calculator.Apply(expression.hqk.ToString(), left, right);
+				return this.calculator.Apply(expression.value.ToString(), left, right);
 			}
-			return this.Apply(expression.hqk.ToString(), left, right);
+			return this.Apply(expression.value.ToString(), left, right);
 		}
 		// Leaves are converted with the invariant culture, so the result does not depend on the
 		// user's locale.
-		return System.Convert.ToDouble(expression.hqk, System.Globalization.CultureInfo.InvariantCulture);
+		return System.Convert.ToDouble(expression.value, System.Globalization.CultureInfo.InvariantCulture);
 	}
 }

@@ -219,7 +219,7 @@ internal abstract partial class FirmwareImage : IDisposable
     protected void DecryptInto(Stream input, Stream output)
     {
         // An input that StreamPacker rejects throws here, before any output is written.
-        if (!StreamPacker.ipl(input))
+        if (!StreamPacker.IsPackage(input))
         {
             throw new Exception(StringTable.uvj(1491459595));
         }
@@ -233,7 +233,7 @@ internal abstract partial class FirmwareImage : IDisposable
             string PassWord = prefix + separator + second.ToString(StringTable.uvj(1491459622));
             // The year difference does not depend on the current date, because both operands move
             // with the same year, so the password is the same on every run.
-            StreamPacker.ipk(input, encoded, string.Empty, PassWord + (DateTime.Now.AddYears(18).Year - DateTime.Now.AddYears(-214).Year).ToString());
+            StreamPacker.ExtractEntry(input, encoded, string.Empty, PassWord + (DateTime.Now.AddYears(18).Year - DateTime.Now.AddYears(-214).Year).ToString());
             encoded.Position = 0;
         }
         catch

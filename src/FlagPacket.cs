@@ -12,7 +12,7 @@ public sealed class FlagPacket : Command {
         if (this.flag) {
             b |= 1;
         }
-        Command.WriteByte(ref this.ssn, 5, b);
-        return this.ssn;
+        Command.WriteByte(ref this.PacketBytes, 5, b);
+        return this.PacketBytes;
     }
 }

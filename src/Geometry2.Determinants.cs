@@ -28,17 +28,17 @@ public sealed partial class Geometry2
 	/// </summary>
 	public sealed partial class Determinants
 	{
-		private static uint xcs;
+		private static uint savedControlWord;
 
 		// With round-to-nearest doubles: epsilon = 2^-53, splitter = 2^27 + 1.
 		private const double Epsilon = 1.1102230246251565E-16;
 		private const double Splitter = 134217729d;
-		private static readonly double xde = (16d + 224d * Epsilon) * Epsilon;
-		private static readonly double xdf = (5d + 72d * Epsilon) * Epsilon;
-		private static readonly double xdg = (71d + 1408d * Epsilon) * Epsilon * Epsilon;
-		private static readonly double xcu = (3d + 8d * Epsilon) * Epsilon;
+		private static readonly double inSphereErrorBoundA = (16d + 224d * Epsilon) * Epsilon;
+		private static readonly double inSphereErrorBoundB = (5d + 72d * Epsilon) * Epsilon;
+		private static readonly double inSphereErrorBoundC = (71d + 1408d * Epsilon) * Epsilon * Epsilon;
+		private static readonly double resultErrorBound = (3d + 8d * Epsilon) * Epsilon;
 
-		private static double xdh(double a)
+		private static double Abs(double a)
 		{
 			return a >= 0d ? a : -a;
 		}
@@ -54,7 +54,7 @@ public sealed partial class Geometry2
 		/// <summary>
 		/// x + y = a * b exactly.
 		/// </summary>
-		private static void xdm(double a, double b, out double x, out double y)
+		private static void TwoProduct(double a, double b, out double x, out double y)
 		{
 			x = a * b;
 			double ahi, alo, bhi, blo;
@@ -80,7 +80,7 @@ public sealed partial class Geometry2
 		/// <summary>
 		/// The rounding error y of x = a - b.
 		/// </summary>
-		private static void xdk(double a, double b, double x, out double y)
+		private static void TwoDiffTail(double a, double b, double x, out double y)
 		{
 			double bvirt = a - x;
 			double avirt = x + bvirt;
@@ -92,7 +92,7 @@ public sealed partial class Geometry2
 		private static void TwoDiff(double a, double b, out double x, out double y)
 		{
 			x = a - b;
-			xdk(a, b, x, out y);
+			TwoDiffTail(a, b, x, out y);
 		}
 
 		private static void TwoSum(double a, double b, out double x, out double y)
@@ -122,7 +122,7 @@ public sealed partial class Geometry2
 		/// <summary>
 		/// x3..x0 = (a1 + a0) - (b1 + b0) exactly.
 		/// </summary>
-		private static void xdi(double a1, double a0, double b1, double b0, out double x3, out double x2, out double x1, out double x0)
+		private static void TwoTwoDiff(double a1, double a0, double b1, double b0, out double x3, out double x2, out double x1, out double x0)
 		{
 			double j, k;
 			TwoOneDiff(a1, a0, b0, out j, out k, out x0);
@@ -132,7 +132,7 @@ public sealed partial class Geometry2
 		/// <summary>
 		/// h = e + f (fast expansion sum, zero components dropped); returns the length of h.
 		/// </summary>
-		private static int xdh(int elen, double[] e, int flen, double[] f, double[] h)
+		private static int FastExpansionSumZeroElim(int elen, double[] e, int flen, double[] f, double[] h)
 		{
 			double q, qnew, hh;
 			int eindex = 0, findex = 0, hindex = 0;
@@ -214,7 +214,7 @@ public sealed partial class Geometry2
 		/// <summary>
 		/// h = e * b (zero components dropped); returns the length of h.
 		/// </summary>
-		private static int xdh(int elen, double[] e, double b, double[] h)
+		private static int ScaleExpansionZeroElim(int elen, double[] e, double b, double[] h)
 		{
 			double q, hh, product1, product0, sum;
 			double bhi, blo;
@@ -249,7 +249,7 @@ public sealed partial class Geometry2
 		/// <summary>
 		/// The sum of an expansion's components, an approximation of its value.
 		/// </summary>
-		private static double xdh(int elen, double[] e)
+		private static double Estimate(int elen, double[] e)
 		{
 			double q = e[0];
 			for (int i = 1; i < elen; i++)

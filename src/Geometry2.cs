@@ -84,187 +84,187 @@ public sealed partial class Geometry2
 			double[] deter = new double[5760];
 			int deterlen;
 
-			xdm(pa[0], pb[1], out axby1, out axby0);
-			xdm(pb[0], pa[1], out bxay1, out bxay0);
-			xdi(axby1, axby0, bxay1, bxay0, out ab[3], out ab[2], out ab[1], out ab[0]);
-			xdm(pb[0], pc[1], out bxcy1, out bxcy0);
-			xdm(pc[0], pb[1], out cxby1, out cxby0);
-			xdi(bxcy1, bxcy0, cxby1, cxby0, out bc[3], out bc[2], out bc[1], out bc[0]);
-			xdm(pc[0], pd[1], out cxdy1, out cxdy0);
-			xdm(pd[0], pc[1], out dxcy1, out dxcy0);
-			xdi(cxdy1, cxdy0, dxcy1, dxcy0, out cd[3], out cd[2], out cd[1], out cd[0]);
-			xdm(pd[0], pe[1], out dxey1, out dxey0);
-			xdm(pe[0], pd[1], out exdy1, out exdy0);
-			xdi(dxey1, dxey0, exdy1, exdy0, out de[3], out de[2], out de[1], out de[0]);
-			xdm(pe[0], pa[1], out exay1, out exay0);
-			xdm(pa[0], pe[1], out axey1, out axey0);
-			xdi(exay1, exay0, axey1, axey0, out ea[3], out ea[2], out ea[1], out ea[0]);
-			xdm(pa[0], pc[1], out axcy1, out axcy0);
-			xdm(pc[0], pa[1], out cxay1, out cxay0);
-			xdi(axcy1, axcy0, cxay1, cxay0, out ac[3], out ac[2], out ac[1], out ac[0]);
-			xdm(pb[0], pd[1], out bxdy1, out bxdy0);
-			xdm(pd[0], pb[1], out dxby1, out dxby0);
-			xdi(bxdy1, bxdy0, dxby1, dxby0, out bd[3], out bd[2], out bd[1], out bd[0]);
-			xdm(pc[0], pe[1], out cxey1, out cxey0);
-			xdm(pe[0], pc[1], out excy1, out excy0);
-			xdi(cxey1, cxey0, excy1, excy0, out ce[3], out ce[2], out ce[1], out ce[0]);
-			xdm(pd[0], pa[1], out dxay1, out dxay0);
-			xdm(pa[0], pd[1], out axdy1, out axdy0);
-			xdi(dxay1, dxay0, axdy1, axdy0, out da[3], out da[2], out da[1], out da[0]);
-			xdm(pe[0], pb[1], out exby1, out exby0);
-			xdm(pb[0], pe[1], out bxey1, out bxey0);
-			xdi(exby1, exby0, bxey1, bxey0, out eb[3], out eb[2], out eb[1], out eb[0]);
+			TwoProduct(pa[0], pb[1], out axby1, out axby0);
+			TwoProduct(pb[0], pa[1], out bxay1, out bxay0);
+			TwoTwoDiff(axby1, axby0, bxay1, bxay0, out ab[3], out ab[2], out ab[1], out ab[0]);
+			TwoProduct(pb[0], pc[1], out bxcy1, out bxcy0);
+			TwoProduct(pc[0], pb[1], out cxby1, out cxby0);
+			TwoTwoDiff(bxcy1, bxcy0, cxby1, cxby0, out bc[3], out bc[2], out bc[1], out bc[0]);
+			TwoProduct(pc[0], pd[1], out cxdy1, out cxdy0);
+			TwoProduct(pd[0], pc[1], out dxcy1, out dxcy0);
+			TwoTwoDiff(cxdy1, cxdy0, dxcy1, dxcy0, out cd[3], out cd[2], out cd[1], out cd[0]);
+			TwoProduct(pd[0], pe[1], out dxey1, out dxey0);
+			TwoProduct(pe[0], pd[1], out exdy1, out exdy0);
+			TwoTwoDiff(dxey1, dxey0, exdy1, exdy0, out de[3], out de[2], out de[1], out de[0]);
+			TwoProduct(pe[0], pa[1], out exay1, out exay0);
+			TwoProduct(pa[0], pe[1], out axey1, out axey0);
+			TwoTwoDiff(exay1, exay0, axey1, axey0, out ea[3], out ea[2], out ea[1], out ea[0]);
+			TwoProduct(pa[0], pc[1], out axcy1, out axcy0);
+			TwoProduct(pc[0], pa[1], out cxay1, out cxay0);
+			TwoTwoDiff(axcy1, axcy0, cxay1, cxay0, out ac[3], out ac[2], out ac[1], out ac[0]);
+			TwoProduct(pb[0], pd[1], out bxdy1, out bxdy0);
+			TwoProduct(pd[0], pb[1], out dxby1, out dxby0);
+			TwoTwoDiff(bxdy1, bxdy0, dxby1, dxby0, out bd[3], out bd[2], out bd[1], out bd[0]);
+			TwoProduct(pc[0], pe[1], out cxey1, out cxey0);
+			TwoProduct(pe[0], pc[1], out excy1, out excy0);
+			TwoTwoDiff(cxey1, cxey0, excy1, excy0, out ce[3], out ce[2], out ce[1], out ce[0]);
+			TwoProduct(pd[0], pa[1], out dxay1, out dxay0);
+			TwoProduct(pa[0], pd[1], out axdy1, out axdy0);
+			TwoTwoDiff(dxay1, dxay0, axdy1, axdy0, out da[3], out da[2], out da[1], out da[0]);
+			TwoProduct(pe[0], pb[1], out exby1, out exby0);
+			TwoProduct(pb[0], pe[1], out bxey1, out bxey0);
+			TwoTwoDiff(exby1, exby0, bxey1, bxey0, out eb[3], out eb[2], out eb[1], out eb[0]);
 
-			temp8alen = xdh(4, bc, pa[2], temp8a);
-			temp8blen = xdh(4, ac, -pb[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, bc, pa[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, ac, -pb[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
 			// temp8a is reused here only after the previous line has consumed it into temp16. The
 			// same reuse repeats in every block, so these lines cannot be reordered.
-			temp8alen = xdh(4, ab, pc[2], temp8a);
-			abclen = xdh(temp8alen, temp8a, temp16len, temp16, abc);
+			temp8alen = ScaleExpansionZeroElim(4, ab, pc[2], temp8a);
+			abclen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, abc);
 
-			temp8alen = xdh(4, cd, pb[2], temp8a);
-			temp8blen = xdh(4, bd, -pc[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, bc, pd[2], temp8a);
-			bcdlen = xdh(temp8alen, temp8a, temp16len, temp16, bcd);
+			temp8alen = ScaleExpansionZeroElim(4, cd, pb[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, bd, -pc[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, bc, pd[2], temp8a);
+			bcdlen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, bcd);
 
-			temp8alen = xdh(4, de, pc[2], temp8a);
-			temp8blen = xdh(4, ce, -pd[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, cd, pe[2], temp8a);
-			cdelen = xdh(temp8alen, temp8a, temp16len, temp16, cde);
+			temp8alen = ScaleExpansionZeroElim(4, de, pc[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, ce, -pd[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, cd, pe[2], temp8a);
+			cdelen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, cde);
 
-			temp8alen = xdh(4, ea, pd[2], temp8a);
-			temp8blen = xdh(4, da, -pe[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, de, pa[2], temp8a);
-			dealen = xdh(temp8alen, temp8a, temp16len, temp16, dea);
+			temp8alen = ScaleExpansionZeroElim(4, ea, pd[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, da, -pe[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, de, pa[2], temp8a);
+			dealen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, dea);
 
-			temp8alen = xdh(4, ab, pe[2], temp8a);
-			temp8blen = xdh(4, eb, -pa[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, ea, pb[2], temp8a);
-			eablen = xdh(temp8alen, temp8a, temp16len, temp16, eab);
+			temp8alen = ScaleExpansionZeroElim(4, ab, pe[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, eb, -pa[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, ea, pb[2], temp8a);
+			eablen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, eab);
 
-			temp8alen = xdh(4, bd, pa[2], temp8a);
-			temp8blen = xdh(4, da, pb[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, ab, pd[2], temp8a);
-			abdlen = xdh(temp8alen, temp8a, temp16len, temp16, abd);
+			temp8alen = ScaleExpansionZeroElim(4, bd, pa[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, da, pb[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, ab, pd[2], temp8a);
+			abdlen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, abd);
 
-			temp8alen = xdh(4, ce, pb[2], temp8a);
-			temp8blen = xdh(4, eb, pc[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, bc, pe[2], temp8a);
-			bcelen = xdh(temp8alen, temp8a, temp16len, temp16, bce);
+			temp8alen = ScaleExpansionZeroElim(4, ce, pb[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, eb, pc[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, bc, pe[2], temp8a);
+			bcelen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, bce);
 
-			temp8alen = xdh(4, da, pc[2], temp8a);
-			temp8blen = xdh(4, ac, pd[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, cd, pa[2], temp8a);
-			cdalen = xdh(temp8alen, temp8a, temp16len, temp16, cda);
+			temp8alen = ScaleExpansionZeroElim(4, da, pc[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, ac, pd[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, cd, pa[2], temp8a);
+			cdalen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, cda);
 
-			temp8alen = xdh(4, eb, pd[2], temp8a);
-			temp8blen = xdh(4, bd, pe[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, de, pb[2], temp8a);
-			deblen = xdh(temp8alen, temp8a, temp16len, temp16, deb);
+			temp8alen = ScaleExpansionZeroElim(4, eb, pd[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, bd, pe[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, de, pb[2], temp8a);
+			deblen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, deb);
 
-			temp8alen = xdh(4, ac, pe[2], temp8a);
-			temp8blen = xdh(4, ce, pa[2], temp8b);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp8alen = xdh(4, ea, pc[2], temp8a);
-			eaclen = xdh(temp8alen, temp8a, temp16len, temp16, eac);
+			temp8alen = ScaleExpansionZeroElim(4, ac, pe[2], temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, ce, pa[2], temp8b);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp8alen = ScaleExpansionZeroElim(4, ea, pc[2], temp8a);
+			eaclen = FastExpansionSumZeroElim(temp8alen, temp8a, temp16len, temp16, eac);
 
-			temp48alen = xdh(cdelen, cde, bcelen, bce, temp48a);
-			temp48blen = xdh(deblen, deb, bcdlen, bcd, temp48b);
+			temp48alen = FastExpansionSumZeroElim(cdelen, cde, bcelen, bce, temp48a);
+			temp48blen = FastExpansionSumZeroElim(deblen, deb, bcdlen, bcd, temp48b);
 			// The second pair enters with the opposite sign. The flip is done in place, and
 			// temp48b is rebuilt in the next block before it is read again.
 			for (int k = 0; k < temp48blen; k++)
 			{
 				temp48b[k] = -temp48b[k];
 			}
-			bcdelen = xdh(temp48alen, temp48a, temp48blen, temp48b, bcde);
+			bcdelen = FastExpansionSumZeroElim(temp48alen, temp48a, temp48blen, temp48b, bcde);
 			// Scaling twice by each coordinate of pa, once per axis, builds x²+y²+z² times the
 			// cofactor without forming the lift as a single double.
-			xlen = xdh(bcdelen, bcde, pa[0], temp192);
-			xlen = xdh(xlen, temp192, pa[0], det384x);
-			ylen = xdh(bcdelen, bcde, pa[1], temp192);
-			ylen = xdh(ylen, temp192, pa[1], det384y);
-			zlen = xdh(bcdelen, bcde, pa[2], temp192);
-			zlen = xdh(zlen, temp192, pa[2], det384z);
-			xylen = xdh(xlen, det384x, ylen, det384y, detxy);
-			alen = xdh(xylen, detxy, zlen, det384z, adet);
+			xlen = ScaleExpansionZeroElim(bcdelen, bcde, pa[0], temp192);
+			xlen = ScaleExpansionZeroElim(xlen, temp192, pa[0], det384x);
+			ylen = ScaleExpansionZeroElim(bcdelen, bcde, pa[1], temp192);
+			ylen = ScaleExpansionZeroElim(ylen, temp192, pa[1], det384y);
+			zlen = ScaleExpansionZeroElim(bcdelen, bcde, pa[2], temp192);
+			zlen = ScaleExpansionZeroElim(zlen, temp192, pa[2], det384z);
+			xylen = FastExpansionSumZeroElim(xlen, det384x, ylen, det384y, detxy);
+			alen = FastExpansionSumZeroElim(xylen, detxy, zlen, det384z, adet);
 
-			temp48alen = xdh(dealen, dea, cdalen, cda, temp48a);
-			temp48blen = xdh(eaclen, eac, cdelen, cde, temp48b);
+			temp48alen = FastExpansionSumZeroElim(dealen, dea, cdalen, cda, temp48a);
+			temp48blen = FastExpansionSumZeroElim(eaclen, eac, cdelen, cde, temp48b);
 			for (int k = 0; k < temp48blen; k++)
 			{
 				temp48b[k] = -temp48b[k];
 			}
-			cdealen = xdh(temp48alen, temp48a, temp48blen, temp48b, cdea);
-			xlen = xdh(cdealen, cdea, pb[0], temp192);
-			xlen = xdh(xlen, temp192, pb[0], det384x);
-			ylen = xdh(cdealen, cdea, pb[1], temp192);
-			ylen = xdh(ylen, temp192, pb[1], det384y);
-			zlen = xdh(cdealen, cdea, pb[2], temp192);
-			zlen = xdh(zlen, temp192, pb[2], det384z);
-			xylen = xdh(xlen, det384x, ylen, det384y, detxy);
-			blen = xdh(xylen, detxy, zlen, det384z, bdet);
+			cdealen = FastExpansionSumZeroElim(temp48alen, temp48a, temp48blen, temp48b, cdea);
+			xlen = ScaleExpansionZeroElim(cdealen, cdea, pb[0], temp192);
+			xlen = ScaleExpansionZeroElim(xlen, temp192, pb[0], det384x);
+			ylen = ScaleExpansionZeroElim(cdealen, cdea, pb[1], temp192);
+			ylen = ScaleExpansionZeroElim(ylen, temp192, pb[1], det384y);
+			zlen = ScaleExpansionZeroElim(cdealen, cdea, pb[2], temp192);
+			zlen = ScaleExpansionZeroElim(zlen, temp192, pb[2], det384z);
+			xylen = FastExpansionSumZeroElim(xlen, det384x, ylen, det384y, detxy);
+			blen = FastExpansionSumZeroElim(xylen, detxy, zlen, det384z, bdet);
 
-			temp48alen = xdh(eablen, eab, deblen, deb, temp48a);
-			temp48blen = xdh(abdlen, abd, dealen, dea, temp48b);
+			temp48alen = FastExpansionSumZeroElim(eablen, eab, deblen, deb, temp48a);
+			temp48blen = FastExpansionSumZeroElim(abdlen, abd, dealen, dea, temp48b);
 			for (int k = 0; k < temp48blen; k++)
 			{
 				temp48b[k] = -temp48b[k];
 			}
-			deablen = xdh(temp48alen, temp48a, temp48blen, temp48b, deab);
-			xlen = xdh(deablen, deab, pc[0], temp192);
-			xlen = xdh(xlen, temp192, pc[0], det384x);
-			ylen = xdh(deablen, deab, pc[1], temp192);
-			ylen = xdh(ylen, temp192, pc[1], det384y);
-			zlen = xdh(deablen, deab, pc[2], temp192);
-			zlen = xdh(zlen, temp192, pc[2], det384z);
-			xylen = xdh(xlen, det384x, ylen, det384y, detxy);
-			clen = xdh(xylen, detxy, zlen, det384z, cdet);
+			deablen = FastExpansionSumZeroElim(temp48alen, temp48a, temp48blen, temp48b, deab);
+			xlen = ScaleExpansionZeroElim(deablen, deab, pc[0], temp192);
+			xlen = ScaleExpansionZeroElim(xlen, temp192, pc[0], det384x);
+			ylen = ScaleExpansionZeroElim(deablen, deab, pc[1], temp192);
+			ylen = ScaleExpansionZeroElim(ylen, temp192, pc[1], det384y);
+			zlen = ScaleExpansionZeroElim(deablen, deab, pc[2], temp192);
+			zlen = ScaleExpansionZeroElim(zlen, temp192, pc[2], det384z);
+			xylen = FastExpansionSumZeroElim(xlen, det384x, ylen, det384y, detxy);
+			clen = FastExpansionSumZeroElim(xylen, detxy, zlen, det384z, cdet);
 
-			temp48alen = xdh(abclen, abc, eaclen, eac, temp48a);
-			temp48blen = xdh(bcelen, bce, eablen, eab, temp48b);
+			temp48alen = FastExpansionSumZeroElim(abclen, abc, eaclen, eac, temp48a);
+			temp48blen = FastExpansionSumZeroElim(bcelen, bce, eablen, eab, temp48b);
 			for (int k = 0; k < temp48blen; k++)
 			{
 				temp48b[k] = -temp48b[k];
 			}
-			eabclen = xdh(temp48alen, temp48a, temp48blen, temp48b, eabc);
-			xlen = xdh(eabclen, eabc, pd[0], temp192);
-			xlen = xdh(xlen, temp192, pd[0], det384x);
-			ylen = xdh(eabclen, eabc, pd[1], temp192);
-			ylen = xdh(ylen, temp192, pd[1], det384y);
-			zlen = xdh(eabclen, eabc, pd[2], temp192);
-			zlen = xdh(zlen, temp192, pd[2], det384z);
-			xylen = xdh(xlen, det384x, ylen, det384y, detxy);
-			dlen = xdh(xylen, detxy, zlen, det384z, ddet);
+			eabclen = FastExpansionSumZeroElim(temp48alen, temp48a, temp48blen, temp48b, eabc);
+			xlen = ScaleExpansionZeroElim(eabclen, eabc, pd[0], temp192);
+			xlen = ScaleExpansionZeroElim(xlen, temp192, pd[0], det384x);
+			ylen = ScaleExpansionZeroElim(eabclen, eabc, pd[1], temp192);
+			ylen = ScaleExpansionZeroElim(ylen, temp192, pd[1], det384y);
+			zlen = ScaleExpansionZeroElim(eabclen, eabc, pd[2], temp192);
+			zlen = ScaleExpansionZeroElim(zlen, temp192, pd[2], det384z);
+			xylen = FastExpansionSumZeroElim(xlen, det384x, ylen, det384y, detxy);
+			dlen = FastExpansionSumZeroElim(xylen, detxy, zlen, det384z, ddet);
 
-			temp48alen = xdh(bcdlen, bcd, abdlen, abd, temp48a);
-			temp48blen = xdh(cdalen, cda, abclen, abc, temp48b);
+			temp48alen = FastExpansionSumZeroElim(bcdlen, bcd, abdlen, abd, temp48a);
+			temp48blen = FastExpansionSumZeroElim(cdalen, cda, abclen, abc, temp48b);
 			for (int k = 0; k < temp48blen; k++)
 			{
 				temp48b[k] = -temp48b[k];
 			}
-			abcdlen = xdh(temp48alen, temp48a, temp48blen, temp48b, abcd);
-			xlen = xdh(abcdlen, abcd, pe[0], temp192);
-			xlen = xdh(xlen, temp192, pe[0], det384x);
-			ylen = xdh(abcdlen, abcd, pe[1], temp192);
-			ylen = xdh(ylen, temp192, pe[1], det384y);
-			zlen = xdh(abcdlen, abcd, pe[2], temp192);
-			zlen = xdh(zlen, temp192, pe[2], det384z);
-			xylen = xdh(xlen, det384x, ylen, det384y, detxy);
-			elen = xdh(xylen, detxy, zlen, det384z, edet);
+			abcdlen = FastExpansionSumZeroElim(temp48alen, temp48a, temp48blen, temp48b, abcd);
+			xlen = ScaleExpansionZeroElim(abcdlen, abcd, pe[0], temp192);
+			xlen = ScaleExpansionZeroElim(xlen, temp192, pe[0], det384x);
+			ylen = ScaleExpansionZeroElim(abcdlen, abcd, pe[1], temp192);
+			ylen = ScaleExpansionZeroElim(ylen, temp192, pe[1], det384y);
+			zlen = ScaleExpansionZeroElim(abcdlen, abcd, pe[2], temp192);
+			zlen = ScaleExpansionZeroElim(zlen, temp192, pe[2], det384z);
+			xylen = FastExpansionSumZeroElim(xlen, det384x, ylen, det384y, detxy);
+			elen = FastExpansionSumZeroElim(xylen, detxy, zlen, det384z, edet);
 
-			ablen = xdh(alen, adet, blen, bdet, abdet);
-			cdlen = xdh(clen, cdet, dlen, ddet, cddet);
-			cdelen = xdh(cdlen, cddet, elen, edet, cdedet);
-			deterlen = xdh(ablen, abdet, cdelen, cdedet, deter);
+			ablen = FastExpansionSumZeroElim(alen, adet, blen, bdet, abdet);
+			cdlen = FastExpansionSumZeroElim(clen, cdet, dlen, ddet, cddet);
+			cdelen = FastExpansionSumZeroElim(cdlen, cddet, elen, edet, cdedet);
+			deterlen = FastExpansionSumZeroElim(ablen, abdet, cdelen, cdedet, deter);
 			return deter[deterlen - 1];
 		}
 
@@ -323,102 +323,102 @@ public sealed partial class Geometry2
 			double cez = pc[2] - pe[2];
 			double dez = pd[2] - pe[2];
 
-			xdm(aex, bey, out aexbey1, out aexbey0);
-			xdm(bex, aey, out bexaey1, out bexaey0);
+			TwoProduct(aex, bey, out aexbey1, out aexbey0);
+			TwoProduct(bex, aey, out bexaey1, out bexaey0);
 			// The top term is also kept as a scalar, like ab3 here, because the tail correction
 			// further down uses it directly.
-			xdi(aexbey1, aexbey0, bexaey1, bexaey0, out ab3, out ab[2], out ab[1], out ab[0]);
+			TwoTwoDiff(aexbey1, aexbey0, bexaey1, bexaey0, out ab3, out ab[2], out ab[1], out ab[0]);
 			ab[3] = ab3;
-			xdm(bex, cey, out bexcey1, out bexcey0);
-			xdm(cex, bey, out cexbey1, out cexbey0);
-			xdi(bexcey1, bexcey0, cexbey1, cexbey0, out bc3, out bc[2], out bc[1], out bc[0]);
+			TwoProduct(bex, cey, out bexcey1, out bexcey0);
+			TwoProduct(cex, bey, out cexbey1, out cexbey0);
+			TwoTwoDiff(bexcey1, bexcey0, cexbey1, cexbey0, out bc3, out bc[2], out bc[1], out bc[0]);
 			bc[3] = bc3;
-			xdm(cex, dey, out cexdey1, out cexdey0);
-			xdm(dex, cey, out dexcey1, out dexcey0);
-			xdi(cexdey1, cexdey0, dexcey1, dexcey0, out cd3, out cd[2], out cd[1], out cd[0]);
+			TwoProduct(cex, dey, out cexdey1, out cexdey0);
+			TwoProduct(dex, cey, out dexcey1, out dexcey0);
+			TwoTwoDiff(cexdey1, cexdey0, dexcey1, dexcey0, out cd3, out cd[2], out cd[1], out cd[0]);
 			cd[3] = cd3;
-			xdm(dex, aey, out dexaey1, out dexaey0);
-			xdm(aex, dey, out aexdey1, out aexdey0);
-			xdi(dexaey1, dexaey0, aexdey1, aexdey0, out da3, out da[2], out da[1], out da[0]);
+			TwoProduct(dex, aey, out dexaey1, out dexaey0);
+			TwoProduct(aex, dey, out aexdey1, out aexdey0);
+			TwoTwoDiff(dexaey1, dexaey0, aexdey1, aexdey0, out da3, out da[2], out da[1], out da[0]);
 			da[3] = da3;
-			xdm(aex, cey, out aexcey1, out aexcey0);
-			xdm(cex, aey, out cexaey1, out cexaey0);
-			xdi(aexcey1, aexcey0, cexaey1, cexaey0, out ac3, out ac[2], out ac[1], out ac[0]);
+			TwoProduct(aex, cey, out aexcey1, out aexcey0);
+			TwoProduct(cex, aey, out cexaey1, out cexaey0);
+			TwoTwoDiff(aexcey1, aexcey0, cexaey1, cexaey0, out ac3, out ac[2], out ac[1], out ac[0]);
 			ac[3] = ac3;
-			xdm(bex, dey, out bexdey1, out bexdey0);
-			xdm(dex, bey, out dexbey1, out dexbey0);
-			xdi(bexdey1, bexdey0, dexbey1, dexbey0, out bd3, out bd[2], out bd[1], out bd[0]);
+			TwoProduct(bex, dey, out bexdey1, out bexdey0);
+			TwoProduct(dex, bey, out dexbey1, out dexbey0);
+			TwoTwoDiff(bexdey1, bexdey0, dexbey1, dexbey0, out bd3, out bd[2], out bd[1], out bd[0]);
 			bd[3] = bd3;
 
 			// Array sizes follow the largest possible length at each step. Four terms times a
 			// scalar give 8, 8+8 gives 16 and 8+16 gives 24. 24 times a scalar gives 48, then 96;
 			// 96+96 gives 192, plus 96 gives 288, then 576 and 1152. Changing any step means
 			// resizing its target.
-			temp8alen = xdh(4, cd, bez, temp8a);
-			temp8blen = xdh(4, bd, -cez, temp8b);
-			temp8clen = xdh(4, bc, dez, temp8c);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp24len = xdh(temp8clen, temp8c, temp16len, temp16, temp24);
-			temp48len = xdh(temp24len, temp24, aex, temp48);
+			temp8alen = ScaleExpansionZeroElim(4, cd, bez, temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, bd, -cez, temp8b);
+			temp8clen = ScaleExpansionZeroElim(4, bc, dez, temp8c);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp24len = FastExpansionSumZeroElim(temp8clen, temp8c, temp16len, temp16, temp24);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, aex, temp48);
 			// Multiplying twice by the same coordinate, the second time with a minus, gives this
 			// block its squared lift with a minus. That matches the minus on alift * bcd in
 			// Determinant4; the b and d blocks keep a plus.
-			xlen = xdh(temp48len, temp48, -aex, xdet);
-			temp48len = xdh(temp24len, temp24, aey, temp48);
-			ylen = xdh(temp48len, temp48, -aey, ydet);
-			temp48len = xdh(temp24len, temp24, aez, temp48);
-			zlen = xdh(temp48len, temp48, -aez, zdet);
-			xylen = xdh(xlen, xdet, ylen, ydet, xydet);
-			alen = xdh(xylen, xydet, zlen, zdet, adet);
+			xlen = ScaleExpansionZeroElim(temp48len, temp48, -aex, xdet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, aey, temp48);
+			ylen = ScaleExpansionZeroElim(temp48len, temp48, -aey, ydet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, aez, temp48);
+			zlen = ScaleExpansionZeroElim(temp48len, temp48, -aez, zdet);
+			xylen = FastExpansionSumZeroElim(xlen, xdet, ylen, ydet, xydet);
+			alen = FastExpansionSumZeroElim(xylen, xydet, zlen, zdet, adet);
 
-			temp8alen = xdh(4, da, cez, temp8a);
-			temp8blen = xdh(4, ac, dez, temp8b);
-			temp8clen = xdh(4, cd, aez, temp8c);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp24len = xdh(temp8clen, temp8c, temp16len, temp16, temp24);
-			temp48len = xdh(temp24len, temp24, bex, temp48);
-			xlen = xdh(temp48len, temp48, bex, xdet);
-			temp48len = xdh(temp24len, temp24, bey, temp48);
-			ylen = xdh(temp48len, temp48, bey, ydet);
-			temp48len = xdh(temp24len, temp24, bez, temp48);
-			zlen = xdh(temp48len, temp48, bez, zdet);
-			xylen = xdh(xlen, xdet, ylen, ydet, xydet);
-			blen = xdh(xylen, xydet, zlen, zdet, bdet);
+			temp8alen = ScaleExpansionZeroElim(4, da, cez, temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, ac, dez, temp8b);
+			temp8clen = ScaleExpansionZeroElim(4, cd, aez, temp8c);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp24len = FastExpansionSumZeroElim(temp8clen, temp8c, temp16len, temp16, temp24);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, bex, temp48);
+			xlen = ScaleExpansionZeroElim(temp48len, temp48, bex, xdet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, bey, temp48);
+			ylen = ScaleExpansionZeroElim(temp48len, temp48, bey, ydet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, bez, temp48);
+			zlen = ScaleExpansionZeroElim(temp48len, temp48, bez, zdet);
+			xylen = FastExpansionSumZeroElim(xlen, xdet, ylen, ydet, xydet);
+			blen = FastExpansionSumZeroElim(xylen, xydet, zlen, zdet, bdet);
 
-			temp8alen = xdh(4, ab, dez, temp8a);
-			temp8blen = xdh(4, bd, aez, temp8b);
-			temp8clen = xdh(4, da, bez, temp8c);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp24len = xdh(temp8clen, temp8c, temp16len, temp16, temp24);
-			temp48len = xdh(temp24len, temp24, cex, temp48);
-			xlen = xdh(temp48len, temp48, -cex, xdet);
-			temp48len = xdh(temp24len, temp24, cey, temp48);
-			ylen = xdh(temp48len, temp48, -cey, ydet);
-			temp48len = xdh(temp24len, temp24, cez, temp48);
-			zlen = xdh(temp48len, temp48, -cez, zdet);
-			xylen = xdh(xlen, xdet, ylen, ydet, xydet);
-			clen = xdh(xylen, xydet, zlen, zdet, cdet);
+			temp8alen = ScaleExpansionZeroElim(4, ab, dez, temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, bd, aez, temp8b);
+			temp8clen = ScaleExpansionZeroElim(4, da, bez, temp8c);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp24len = FastExpansionSumZeroElim(temp8clen, temp8c, temp16len, temp16, temp24);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, cex, temp48);
+			xlen = ScaleExpansionZeroElim(temp48len, temp48, -cex, xdet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, cey, temp48);
+			ylen = ScaleExpansionZeroElim(temp48len, temp48, -cey, ydet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, cez, temp48);
+			zlen = ScaleExpansionZeroElim(temp48len, temp48, -cez, zdet);
+			xylen = FastExpansionSumZeroElim(xlen, xdet, ylen, ydet, xydet);
+			clen = FastExpansionSumZeroElim(xylen, xydet, zlen, zdet, cdet);
 
-			temp8alen = xdh(4, bc, aez, temp8a);
-			temp8blen = xdh(4, ac, -bez, temp8b);
-			temp8clen = xdh(4, ab, cez, temp8c);
-			temp16len = xdh(temp8alen, temp8a, temp8blen, temp8b, temp16);
-			temp24len = xdh(temp8clen, temp8c, temp16len, temp16, temp24);
-			temp48len = xdh(temp24len, temp24, dex, temp48);
-			xlen = xdh(temp48len, temp48, dex, xdet);
-			temp48len = xdh(temp24len, temp24, dey, temp48);
-			ylen = xdh(temp48len, temp48, dey, ydet);
-			temp48len = xdh(temp24len, temp24, dez, temp48);
-			zlen = xdh(temp48len, temp48, dez, zdet);
-			xylen = xdh(xlen, xdet, ylen, ydet, xydet);
-			dlen = xdh(xylen, xydet, zlen, zdet, ddet);
+			temp8alen = ScaleExpansionZeroElim(4, bc, aez, temp8a);
+			temp8blen = ScaleExpansionZeroElim(4, ac, -bez, temp8b);
+			temp8clen = ScaleExpansionZeroElim(4, ab, cez, temp8c);
+			temp16len = FastExpansionSumZeroElim(temp8alen, temp8a, temp8blen, temp8b, temp16);
+			temp24len = FastExpansionSumZeroElim(temp8clen, temp8c, temp16len, temp16, temp24);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, dex, temp48);
+			xlen = ScaleExpansionZeroElim(temp48len, temp48, dex, xdet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, dey, temp48);
+			ylen = ScaleExpansionZeroElim(temp48len, temp48, dey, ydet);
+			temp48len = ScaleExpansionZeroElim(temp24len, temp24, dez, temp48);
+			zlen = ScaleExpansionZeroElim(temp48len, temp48, dez, zdet);
+			xylen = FastExpansionSumZeroElim(xlen, xdet, ylen, ydet, xydet);
+			dlen = FastExpansionSumZeroElim(xylen, xydet, zlen, zdet, ddet);
 
-			ablen = xdh(alen, adet, blen, bdet, abdet);
-			cdlen = xdh(clen, cdet, dlen, ddet, cddet);
-			int finlength = xdh(ablen, abdet, cdlen, cddet, fin1);
+			ablen = FastExpansionSumZeroElim(alen, adet, blen, bdet, abdet);
+			cdlen = FastExpansionSumZeroElim(clen, cdet, dlen, ddet, cddet);
+			int finlength = FastExpansionSumZeroElim(ablen, abdet, cdlen, cddet, fin1);
 
-			double det = xdh(finlength, fin1);
-			double errbound = xdf * permanent;
+			double det = Estimate(finlength, fin1);
+			double errbound = inSphereErrorBoundB * permanent;
 			// Inclusive comparison here, unlike the strict one in Determinant4.
 			if (det >= errbound || -det >= errbound)
 			{
@@ -429,18 +429,18 @@ public sealed partial class Geometry2
 			double bextail, beytail, beztail;
 			double cextail, ceytail, ceztail;
 			double dextail, deytail, deztail;
-			xdk(pa[0], pe[0], aex, out aextail);
-			xdk(pa[1], pe[1], aey, out aeytail);
-			xdk(pa[2], pe[2], aez, out aeztail);
-			xdk(pb[0], pe[0], bex, out bextail);
-			xdk(pb[1], pe[1], bey, out beytail);
-			xdk(pb[2], pe[2], bez, out beztail);
-			xdk(pc[0], pe[0], cex, out cextail);
-			xdk(pc[1], pe[1], cey, out ceytail);
-			xdk(pc[2], pe[2], cez, out ceztail);
-			xdk(pd[0], pe[0], dex, out dextail);
-			xdk(pd[1], pe[1], dey, out deytail);
-			xdk(pd[2], pe[2], dez, out deztail);
+			TwoDiffTail(pa[0], pe[0], aex, out aextail);
+			TwoDiffTail(pa[1], pe[1], aey, out aeytail);
+			TwoDiffTail(pa[2], pe[2], aez, out aeztail);
+			TwoDiffTail(pb[0], pe[0], bex, out bextail);
+			TwoDiffTail(pb[1], pe[1], bey, out beytail);
+			TwoDiffTail(pb[2], pe[2], bez, out beztail);
+			TwoDiffTail(pc[0], pe[0], cex, out cextail);
+			TwoDiffTail(pc[1], pe[1], cey, out ceytail);
+			TwoDiffTail(pc[2], pe[2], cez, out ceztail);
+			TwoDiffTail(pd[0], pe[0], dex, out dextail);
+			TwoDiffTail(pd[1], pe[1], dey, out deytail);
+			TwoDiffTail(pd[2], pe[2], dez, out deztail);
 			// When all twelve tails are zero, the first-stage det is returned without the
 			// correction or the exact stage.
 			if (aextail == 0d && aeytail == 0d && aeztail == 0d && bextail == 0d && beytail == 0d && beztail == 0d && cextail == 0d && ceytail == 0d && ceztail == 0d && dextail == 0d && deytail == 0d && deztail == 0d)
@@ -450,7 +450,7 @@ public sealed partial class Geometry2
 
 			// Bound for the corrected det. A result still inside it falls through to the exact
 			// computation.
-			errbound = xdg * permanent + xcu * xdh(det);
+			errbound = inSphereErrorBoundC * permanent + resultErrorBound * Abs(det);
 			double abeps = aex * beytail + bey * aextail - (aey * bextail + bex * aeytail);
 			double bceps = bex * ceytail + cey * bextail - (bey * cextail + cex * beytail);
 			double cdeps = cex * deytail + dey * cextail - (cey * dextail + dex * ceytail);
@@ -486,7 +486,7 @@ public sealed partial class Geometry2
 		{
 			// Calling _controlfp with a zero mask changes nothing and returns the current control
 			// word. That word is saved in xcs so both return paths below can put it back.
-			xcs = ControlFp(0u, 0u);
+			savedControlWord = ControlFp(0u, 0u);
 			// The control word is changed only for the duration of this call, so any return path
 			// added here must restore xcs first, as the two existing ones do.
 			ControlFp(65536u, 196608u);
@@ -536,38 +536,38 @@ public sealed partial class Geometry2
 			// bound below grows with the size of the terms that were subtracted.
 			double det = dlift * abc - clift * dab + (blift * cda - alift * bcd);
 
-			double aezplus = xdh(aez);
-			double bezplus = xdh(bez);
-			double cezplus = xdh(cez);
-			double dezplus = xdh(dez);
-			double aexbeyplus = xdh(aexbey);
-			double bexaeyplus = xdh(bexaey);
-			double bexceyplus = xdh(bexcey);
-			double cexbeyplus = xdh(cexbey);
-			double cexdeyplus = xdh(cexdey);
-			double dexceyplus = xdh(dexcey);
-			double dexaeyplus = xdh(dexaey);
-			double aexdeyplus = xdh(aexdey);
-			double aexceyplus = xdh(aexcey);
-			double cexaeyplus = xdh(cexaey);
-			double bexdeyplus = xdh(bexdey);
-			double dexbeyplus = xdh(dexbey);
+			double aezplus = Abs(aez);
+			double bezplus = Abs(bez);
+			double cezplus = Abs(cez);
+			double dezplus = Abs(dez);
+			double aexbeyplus = Abs(aexbey);
+			double bexaeyplus = Abs(bexaey);
+			double bexceyplus = Abs(bexcey);
+			double cexbeyplus = Abs(cexbey);
+			double cexdeyplus = Abs(cexdey);
+			double dexceyplus = Abs(dexcey);
+			double dexaeyplus = Abs(dexaey);
+			double aexdeyplus = Abs(aexdey);
+			double aexceyplus = Abs(aexcey);
+			double cexaeyplus = Abs(cexaey);
+			double bexdeyplus = Abs(bexdey);
+			double dexbeyplus = Abs(dexbey);
 			double permanent = ((cexdeyplus + dexceyplus) * bezplus + (dexbeyplus + bexdeyplus) * cezplus + (bexceyplus + cexbeyplus) * dezplus) * alift
 				+ ((dexaeyplus + aexdeyplus) * cezplus + (aexceyplus + cexaeyplus) * dezplus + (cexdeyplus + dexceyplus) * aezplus) * blift
 				+ ((aexbeyplus + bexaeyplus) * dezplus + (bexdeyplus + dexbeyplus) * aezplus + (dexaeyplus + aexdeyplus) * bezplus) * clift
 				+ ((bexceyplus + cexbeyplus) * aezplus + (cexaeyplus + aexceyplus) * bezplus + (aexbeyplus + bexaeyplus) * cezplus) * dlift;
 			// The comparison is strict, so a det exactly on the bound goes on to the adaptive
 			// stage.
-			double errbound = xde * permanent;
+			double errbound = inSphereErrorBoundA * permanent;
 			if (det > errbound || -det > errbound)
 			{
-				ControlFp(xcs, 1048575u);
+				ControlFp(savedControlWord, 1048575u);
 				return det;
 			}
 			// permanent is passed on so the later stages scale their bounds from the same
 			// magnitude instead of recomputing it.
 			double result = AdaptiveDeterminant(pa, pb, pc, pd, pe, permanent);
-			ControlFp(xcs, 1048575u);
+			ControlFp(savedControlWord, 1048575u);
 			return result;
 		}
 	}

@@ -19,7 +19,7 @@ internal sealed class GizmoMesh : RenderableBase
     /// Builds the ring from center along axis: height long, bottomRadius at the center end and
     /// radius at the far end, with segments slices round it. Both sides are drawn.
     /// </summary>
-    public void iqu(Vector3 center, float height, float bottomRadius, float radius, Axis axis, uint segments)
+    public void BuildTube(Vector3 center, float height, float bottomRadius, float radius, Axis axis, uint segments)
     {
         this.Reset();
         this.FillMode = FillMode.Fill;

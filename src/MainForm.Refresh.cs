@@ -794,7 +794,7 @@ public sealed partial class MainForm : Form
 					{
 						try
 						{
-							runner.iek(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.GetBusyFlag(), pgd);
+							runner.Run(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.GetBusyFlag(), pgd);
 							if (runner.GetState().StartExec)
 							{
 								RunProgram(AppContext.GetProgram(), default(MotionSequencer.RunMode), 1, 0, false, null, null);

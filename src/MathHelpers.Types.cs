@@ -40,7 +40,7 @@ internal static class UsbRecordHelpers
     /// <summary>
     /// USB fields are little-endian: the value is swapped only on a big-endian host.
     /// </summary>
-    public static short lgm(short value)
+    public static short SwapIfBigEndian(short value)
     {
         if (BitConverter.IsLittleEndian)
         {
@@ -52,7 +52,7 @@ internal static class UsbRecordHelpers
     /// <summary>
     /// One line per field: prefix, label, separator, value, line end.
     /// </summary>
-    public static string lgm(string prefix, string[] labels, string separator, object[] values, string lineEnd)
+    public static string FormatFields(string prefix, string[] labels, string separator, object[] values, string lineEnd)
     {
         StringBuilder text = new StringBuilder();
         for (int i = 0; i < labels.Length; i++)
@@ -75,7 +75,7 @@ internal sealed class PinnedObject : IDisposable
         pin = GCHandle.Alloc(value, GCHandleType.Pinned);
     }
 
-    public IntPtr lhn()
+    public IntPtr GetAddress()
     {
         return pin.AddrOfPinnedObject();
     }

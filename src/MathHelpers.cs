@@ -201,8 +201,8 @@ public static class MathHelpers
 					AxisMapper.AxisScalar source = sources[index];
 					// The third component is set to 1 before it is read, so the constant term of
 					// the affine map takes part in the sums.
-					source.wyp(2, 1);
-					rightSide[row, column] += source.wyp(row) * targets[index].wyp(column);
+					source.SetComponent(2, 1);
+					rightSide[row, column] += source.GetComponent(row) * targets[index].GetComponent(column);
 				}
 			}
 		}
@@ -212,13 +212,13 @@ public static class MathHelpers
 		{
 			point = sources[pointIndex];
 			extended = point;
-			extended.wyp(2, 1);
+			extended.SetComponent(2, 1);
 			int rowIndex, columnIndex;
 			for (rowIndex = 0; rowIndex < dimension + 1; rowIndex++)
 			{
 				for (columnIndex = 0; columnIndex < dimension + 1; columnIndex++)
 				{
-					normal[rowIndex, columnIndex] += extended.wyp(rowIndex) * extended.wyp(columnIndex);
+					normal[rowIndex, columnIndex] += extended.GetComponent(rowIndex) * extended.GetComponent(columnIndex);
 				}
 			}
 		}
@@ -316,7 +316,7 @@ public static class MathHelpers
 }
 
 /// <summary>
-/// Releases the handle through btf.sjs at most once, then marks it invalid so a second release does
+/// Releases the handle through btf.FreeHandle at most once, then marks it invalid so a second release does
 /// nothing.
 /// </summary>
 internal sealed class NativeHandle2 : UsbSafeHandle
@@ -325,7 +325,7 @@ internal sealed class NativeHandle2 : UsbSafeHandle
 	{
 		if (!IsInvalid)
 		{
-			btf.sjs(handle);
+			btf.FreeHandle(handle);
 			SetHandleAsInvalid();
 		}
 		return true;
@@ -360,20 +360,20 @@ internal sealed class UnmanagedRecord
 	public void WriteSecondByte(byte value) { Marshal.WriteByte(pointer, secondByteOffset, value); }
 
 	/// <summary>
-	/// Every short goes through UsbRecordHelpers.lgm in both directions, so the stored representation differs
+	/// Every short goes through UsbRecordHelpers.SwapIfBigEndian in both directions, so the stored representation differs
 	/// from the value passed in.
 	/// </summary>
-	public short ReadFirstShort() { return UsbRecordHelpers.lgm(Marshal.ReadInt16(pointer, firstShortOffset)); }
+	public short ReadFirstShort() { return UsbRecordHelpers.SwapIfBigEndian(Marshal.ReadInt16(pointer, firstShortOffset)); }
 
-	public void WriteFirstShort(short value) { Marshal.WriteInt16(pointer, firstShortOffset, UsbRecordHelpers.lgm(value)); }
+	public void WriteFirstShort(short value) { Marshal.WriteInt16(pointer, firstShortOffset, UsbRecordHelpers.SwapIfBigEndian(value)); }
 
-	public short ReadSecondShort() { return UsbRecordHelpers.lgm(Marshal.ReadInt16(pointer, secondShortOffset)); }
+	public short ReadSecondShort() { return UsbRecordHelpers.SwapIfBigEndian(Marshal.ReadInt16(pointer, secondShortOffset)); }
 
-	public void WriteSecondShort(short value) { Marshal.WriteInt16(pointer, secondShortOffset, UsbRecordHelpers.lgm(value)); }
+	public void WriteSecondShort(short value) { Marshal.WriteInt16(pointer, secondShortOffset, UsbRecordHelpers.SwapIfBigEndian(value)); }
 
-	public short ReadThirdShort() { return UsbRecordHelpers.lgm(Marshal.ReadInt16(pointer, thirdShortOffset)); }
+	public short ReadThirdShort() { return UsbRecordHelpers.SwapIfBigEndian(Marshal.ReadInt16(pointer, thirdShortOffset)); }
 
-	public void WriteThirdShort(short value) { Marshal.WriteInt16(pointer, thirdShortOffset, UsbRecordHelpers.lgm(value)); }
+	public void WriteThirdShort(short value) { Marshal.WriteInt16(pointer, thirdShortOffset, UsbRecordHelpers.SwapIfBigEndian(value)); }
 
 	/// <summary>
 	/// The data area starts immediately after the header, at offset Size.
@@ -388,7 +388,7 @@ internal sealed class UnmanagedRecord
 	{
 		PinnedObject pinned = new PinnedObject(value);
 		byte[] buffer = new byte[count];
-		Marshal.Copy(IntPtr.Add(pinned.lhn(), offset), buffer, 0, count);
+		Marshal.Copy(IntPtr.Add(pinned.GetAddress(), offset), buffer, 0, count);
 		pinned.Dispose();
 		Marshal.Copy(buffer, 0, DataPointer(), count);
 	}
@@ -497,6 +497,6 @@ internal sealed class PacketHeader
 			StringTable.uvj(1491540737), StringTable.uvj(1491540796), StringTable.uvj(1491540781), StringTable.uvj(1491540829),
 			StringTable.uvj(1491540813), StringTable.uvj(1491540847), StringTable.uvj(1491540102), StringTable.uvj(1491540158)
 		};
-		return UsbRecordHelpers.lgm(string.Empty, labels, StringTable.uvj(1491414828), values, StringTable.uvj(1491444213));
+		return UsbRecordHelpers.FormatFields(string.Empty, labels, StringTable.uvj(1491414828), values, StringTable.uvj(1491444213));
 	}
 }

@@ -72,7 +72,7 @@ public sealed class NineSlotPacker
         }
     }
 
-    static int abs(int g) {
+    static int Abs(int g) {
         if (g < 0)
             return -g;
         return g;
@@ -157,7 +157,7 @@ public sealed class NineSlotPacker
 
         int[] sizes = this.GetSizes();
         for (int k = 0; k < 9; k++)
-            this.doubled[k] = abs(sizes[k]) << 1;
+            this.doubled[k] = Abs(sizes[k]) << 1;
 
         int[] signs = this.GetSigns();
         // The lowest-numbered slot with the largest length drives, so ties go to the earlier slot;

@@ -12,10 +12,10 @@ public sealed class OvalAperture : Entity3 {
     private float holeX;
     private float holeY;
 
-    public void htr(float value) { width = value; }
-    public void hts(float value) { height = value; }
-    public void htt(float value) { holeX = value; }
-    public void htu(float value) { holeY = value; }
+    public void SetWidth(float value) { width = value; }
+    public void SetHeight(float value) { height = value; }
+    public void SetHoleX(float value) { holeX = value; }
+    public void SetHoleY(float value) { holeY = value; }
 
     /// <summary>
     /// Two half circles joined along the longer side, segmentCount points in all.

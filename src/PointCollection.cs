@@ -326,6 +326,6 @@ public sealed class PointCollection {
         }
     }
     public static void AddDrawPoints(Segment3 segment, double resolution, PointCollection points) {
-        SegmentWalker.rig(segment, resolution, points);
+        SegmentWalker.FillArcStepPoints(segment, resolution, points);
     }
 }

@@ -13,11 +13,11 @@ public sealed class PolygonAperture : Entity3 {
     private float holeX;
     private float holeY;
 
-    public void hst(float value) { diameter = value; }
-    public void hst(int value) { vertices = value; }
-    public void hsu(float value) { rotation = value; }
-    public void hsv(float value) { holeX = value; }
-    public void hsw(float value) { holeY = value; }
+    public void SetDiameter(float value) { diameter = value; }
+    public void SetVertexCount(int value) { vertices = value; }
+    public void SetRotation(float value) { rotation = value; }
+    public void SetHoleX(float value) { holeX = value; }
+    public void SetHoleY(float value) { holeY = value; }
 
     /// <summary>The vertices on the outer circle, the first at the rotation angle.</summary>
     public override void BuildOutline(List<PointF> points, float startAngle, int segmentCount, float offset) {

@@ -3,13 +3,13 @@ internal struct RawHeaderBlock {
     internal RawFooter Footer;
 
     /// <summary>
-    /// Copies the first BlockLimits.spg bytes from the start of Header as raw memory, so the field
+    /// Copies the first BlockLimits.BlockSize bytes from the start of Header as raw memory, so the field
     /// layout sets the byte order.
     /// </summary>
     internal unsafe byte[] ToBytes() {
-        byte[] bytes = new byte[BlockLimits.spg];
-        fixed (RawDeviceType* source = &Header.hth) {
-            for (int index = 0; index < BlockLimits.spg; index++) {
+        byte[] bytes = new byte[BlockLimits.BlockSize];
+        fixed (RawDeviceType* source = &Header.reportType) {
+            for (int index = 0; index < BlockLimits.BlockSize; index++) {
                 bytes[index] = ((byte*)source)[index];
             }
         }

@@ -49,18 +49,18 @@ internal enum CoordinateBox
 }
 
 /// <summary>
-/// RAWINPUTHEADER. hth is the report type (dwType).
+/// RAWINPUTHEADER. reportType is the report type (dwType).
 /// </summary>
 internal struct RawHeader
 {
-    internal RawDeviceType hth;
+    internal RawDeviceType reportType;
     internal int dwSize;
     internal IntPtr hDevice;
     internal IntPtr wParam;
 
     internal RawDeviceType dwType
     {
-        get { return hth; }
+        get { return reportType; }
     }
 }
 
@@ -98,13 +98,13 @@ internal struct RawKeyboard
     internal ushort MakeCode;
     internal ushort Flags;
     internal ushort Reserved;
-    internal ushort vkey;
+    internal ushort VirtualKey;
     internal uint Message;
     internal uint ExtraInformation;
 
     internal CncMachine.Display.Input.KeyCode VKey
     {
-        get { return (CncMachine.Display.Input.KeyCode)vkey; }
+        get { return (CncMachine.Display.Input.KeyCode)VirtualKey; }
     }
 }
 
@@ -172,7 +172,7 @@ internal static class BlockLimits
     internal static readonly int DeviceSize = Marshal.SizeOf(typeof(CoordinateValue));
     internal static readonly int HeaderSize = Marshal.SizeOf(typeof(RawHeader));
     internal static readonly int RawInputSize = Marshal.SizeOf(typeof(RawHeaderBlock));
-    internal static readonly int spg = RawInputSize;
+    internal static readonly int BlockSize = RawInputSize;
 }
 
 /// <summary>

@@ -10,10 +10,10 @@ public sealed class RectangleAperture : Entity3 {
     private float holeX;
     private float holeY;
 
-    public void hre(float value) { width = value; }
-    public void hrf(float value) { height = value; }
-    public void hrg(float value) { holeX = value; }
-    public void hrh(float value) { holeY = value; }
+    public void SetWidth(float value) { width = value; }
+    public void SetHeight(float value) { height = value; }
+    public void SetHoleX(float value) { holeX = value; }
+    public void SetHoleY(float value) { holeY = value; }
 
     /// <summary>The four corners, grown by offset on every side.</summary>
     public override void BuildOutline(List<PointF> points, float startAngle, int segmentCount, float offset) {

@@ -303,10 +303,10 @@ internal abstract class RenderableBase : IDisposable
     protected Model preservedModel { get { return this.Mesh; } }
     protected void BeginGeometry() { this.Reset(); }
     protected void ensureBoardExists() { this.EnsureMesh(); }
-    protected void grm<T>(bool useBuffers, T[] vertices, uint[] indices, string name) where T : struct { this.CreateBuffers<T>(useBuffers, vertices, indices, name); }
+    protected void CreateMesh<T>(bool useBuffers, T[] vertices, uint[] indices, string name) where T : struct { this.CreateBuffers<T>(useBuffers, vertices, indices, name); }
     protected void createVBOModel<T>(bool useBuffers, T[] vertices, uint[] indices, string name) where T : struct { this.CreateBuffers<T>(useBuffers, vertices, indices, name); }
     protected void CompileObjects<T>(bool useBuffers, T[] vertices, uint[] indices, string name) where T : struct { this.CreateBuffers<T>(useBuffers, vertices, indices, name); }
     protected void drawVBO(int count, int first, bool picking, Color color, Color altColor, float lineWidth, float scaleXY, float scaleZ) { this.DrawMesh(count, first, picking, color, altColor, lineWidth, scaleXY, scaleZ); }
-    public void grm(float lineWidth) { this.LineWidth = lineWidth; }
-    public void grn(Color color) { this.Draw(color, Color.Empty); }
+    public void SetLineWidth(float lineWidth) { this.LineWidth = lineWidth; }
+    public void DrawInColor(Color color) { this.Draw(color, Color.Empty); }
 }

@@ -33,7 +33,7 @@ internal sealed class ScriptRunner : IDisposable
 
     public void Run(string text, Segment3 current, MotionPlan plan) { Run(text, current, plan, 0, false, false); }
     public void Run(string text, Segment3 current, MotionPlan plan, int pass) { Run(text, current, plan, pass, false, false); }
-    public void iek(string text, Segment3 current, MotionPlan plan, bool busy, bool stopped) { Run(text, current, plan, 0, busy, stopped); }
+    public void Run(string text, Segment3 current, MotionPlan plan, bool busy, bool stopped) { Run(text, current, plan, 0, busy, stopped); }
 
     public void Run(string text, Segment3 current, MotionPlan plan, int pass, bool busy, bool stopped)
     {

@@ -584,7 +584,7 @@ public sealed partial class SegmentWalker {
 	/// resolution steps per millimetre: the start, then one point per step. Other segments leave
 	/// the collection empty.
 	/// </summary>
-	public static void rig(Segment3 segment,double resolution,PointCollection points){
+	public static void FillArcStepPoints(Segment3 segment,double resolution,PointCollection points){
 		points.Clear();
 		ArcPath arc=(segment==null)?null:segment.GetArc();
 		if (arc==null){

@@ -50,13 +50,13 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             }
             // The shape comes from the stored definition and gets the text after the name, with
             // the stars trimmed, as its parameters.
-            shape = definition.xqe();
+            shape = definition.CreateAperture();
             shape.EntityId(apertureId);
             string parameters = null;
             if (line.Length > position + 1) {
                 parameters = line.Substring(position + 1).Trim('*');
             }
-            ((ApertureDefinition)(object)shape).hqw(state, parameters);
+            ((ApertureDefinition)(object)shape).SetParameters(state, parameters);
             state.get_apertures().AddAperture(shape);
             return 0;
         }
@@ -115,7 +115,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             }
             // The oval and the rectangle need their first two values, and a missing second value
             // returns 1431 or 1631, unlike the circle.
-            oval.htr(inches ? value * 25.4f : value);
+            oval.SetWidth(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 1431;
             }
@@ -126,7 +126,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 144;
             }
-            oval.hts(inches ? value * 25.4f : value);
+            oval.SetHeight(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -137,7 +137,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 145;
             }
-            oval.htt(inches ? value * 25.4f : value);
+            oval.SetHoleX(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -148,7 +148,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
-            oval.htu(inches ? value * 25.4f : value);
+            oval.SetHoleY(inches ? value * 25.4f : value);
             return 0;
         }
 
@@ -157,7 +157,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 163;
             }
-            rectangle.hre(inches ? value * 25.4f : value);
+            rectangle.SetWidth(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
@@ -168,7 +168,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 164;
             }
-            rectangle.hrf(inches ? value * 25.4f : value);
+            rectangle.SetHeight(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -179,7 +179,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 165;
             }
-            rectangle.hrg(inches ? value * 25.4f : value);
+            rectangle.SetHoleX(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -190,7 +190,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
-            rectangle.hrh(inches ? value * 25.4f : value);
+            rectangle.SetHoleY(inches ? value * 25.4f : value);
             return 0;
         }
 
@@ -199,7 +199,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 163;
             }
-            polygon.hst(inches ? value * 25.4f : value);
+            polygon.SetDiameter(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
@@ -212,7 +212,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadInt(line, position, ref intValue, ref position)) {
                 return 164;
             }
-            polygon.hst(intValue);
+            polygon.SetVertexCount(intValue);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -223,7 +223,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 165;
             }
-            polygon.hsu(value);
+            polygon.SetRotation(value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -234,7 +234,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
-            polygon.hsv(inches ? value * 25.4f : value);
+            polygon.SetHoleX(inches ? value * 25.4f : value);
             if (position < 0 || position > line.Length) {
                 return 0;
             }
@@ -245,7 +245,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (!MarkerScanner.ReadFloat(line, position, ref value, ref position)) {
                 return 0;
             }
-            polygon.hsw(inches ? value * 25.4f : value);
+            polygon.SetHoleY(inches ? value * 25.4f : value);
             return 0;
         }
         // A shape type this method does not handle gives 173.

@@ -60,7 +60,7 @@ internal sealed class SolidMaterialRenderer : RenderableBase
     /// Gives every triangle of a Triangles list its face normal (counter-clockwise winding); other
     /// primitives are left as they are.
     /// </summary>
-    public static void ior(CullMode mode, OverlayVertex[] vertices)
+    public static void ComputeFaceNormals(CullMode mode, OverlayVertex[] vertices)
     {
         if (mode != CullMode.Triangles)
         {

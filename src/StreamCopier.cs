@@ -316,22 +316,22 @@ internal sealed class ToolHandleOverlay : RenderableBase
         {
             positiveShaft = new GizmoMesh(Context);
         }
-        positiveShaft.iqu(new Vector3(0, 0, 0), l, d, w, GizmoMesh.Axis.Z, 18);
+        positiveShaft.BuildTube(new Vector3(0, 0, 0), l, d, w, GizmoMesh.Axis.Z, 18);
         if (this.positiveHandle == null)
         {
             positiveHandle = new GizmoMesh(Context);
         }
-        positiveHandle.iqu(new Vector3(0, 0, l), this.armLength * 10.0F, e, ww, GizmoMesh.Axis.Z, 18);
+        positiveHandle.BuildTube(new Vector3(0, 0, l), this.armLength * 10.0F, e, ww, GizmoMesh.Axis.Z, 18);
         if (this.negativeShaft == null)
         {
             negativeShaft = new GizmoMesh(Context);
         }
-        negativeShaft.iqu(new Vector3(0, 0, -l), l, w, d, GizmoMesh.Axis.Z, 18);
+        negativeShaft.BuildTube(new Vector3(0, 0, -l), l, w, d, GizmoMesh.Axis.Z, 18);
         if (this.negativeHandle == null)
         {
             negativeHandle = new GizmoMesh(Context);
         }
-        negativeHandle.iqu(new Vector3(0, 0, -l - this.armLength * 10.0F), this.armLength * 10.0F, ww, e, GizmoMesh.Axis.Z, 18);
+        negativeHandle.BuildTube(new Vector3(0, 0, -l - this.armLength * 10.0F), this.armLength * 10.0F, ww, e, GizmoMesh.Axis.Z, 18);
 
         this.positiveShaft.SetRotation(new Vector3(0, 90, 0));
         positiveHandle.SetRotation(new Vector3(0, 90, 0));
@@ -345,7 +345,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
         if (this.label == null && !string.IsNullOrEmpty(this.labelText))
         {
             this.label = new StrokeTextRenderer(Context);
-            this.label.grm(1F);
+            this.label.SetLineWidth(1F);
             this.label.DrawText(this.labelText, new Vector3(0, 0, 0.03F + l + this.armLength * 10.0F), this.armLength * 1.5F, ColorUtil.ContrastColor(handleColor), true);
         }
 
@@ -362,7 +362,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
         {
             if (this.positiveShaft != null)
             {
-                this.positiveShaft.grn(primaryColor);
+                this.positiveShaft.DrawInColor(primaryColor);
             }
             if (this.positiveHandle != null && AppSettings.GetSettings().DisplayViewToolHandle)
             {
@@ -376,7 +376,7 @@ internal sealed class ToolHandleOverlay : RenderableBase
         {
             if (this.negativeShaft != null)
             {
-                this.negativeShaft.grn(this.primaryColor);
+                this.negativeShaft.DrawInColor(this.primaryColor);
             }
             if (this.negativeHandle != null && AppSettings.GetSettings().DisplayViewToolHandle)
             {

@@ -2,17 +2,17 @@ using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 
 /// <summary>
-/// The packed (password-protected zip) wrapper around an embedded resource: ipl tells whether a
-/// stream is such a package, ipk unpacks one entry of it (the first file when no name is given).
+/// The packed (password-protected zip) wrapper around an embedded resource: IsPackage tells whether a
+/// stream is such a package, ExtractEntry unpacks one entry of it (the first file when no name is given).
 /// </summary>
 internal static class StreamPacker
 {
-    public static bool ipl(Stream input)
+    public static bool IsPackage(Stream input)
     {
         return input != null && ArchiveReader.IsArchive(input);
     }
 
-    public static void ipk(Stream input, Stream output, string entryName, string password)
+    public static void ExtractEntry(Stream input, Stream output, string entryName, string password)
     {
         ZipFile zip = new ZipFile(input);
         zip.IsStreamOwner = false;

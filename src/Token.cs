@@ -13,52 +13,52 @@ public sealed class Token
 	}
 
 	/// <summary>Value: the number, the operator text, or the variable's value once set.</summary>
-	public object hqk;
+	public object value;
 
 	/// <summary>Name of a variable.</summary>
-	public string hql;
+	public string name;
 
-	public TokenKind hqm;
+	public TokenKind kind;
 
-	public Token hqn;
+	public Token left;
 
-	public Token hqo;
+	public Token right;
 
 	/// <summary>
 	/// Gives every variable of this name in the tree its value.
 	/// </summary>
-	public void hqp(string name, double value)
+	public void SetVariable(string name, double value)
 	{
-		if (this.hqm == TokenKind.Fuggveny && this.hql == name)
+		if (this.kind == TokenKind.Fuggveny && this.name == name)
 		{
-			this.hqk = value;
+			this.value = value;
 		}
-		if (this.hqn != null)
+		if (this.left != null)
 		{
-			this.hqn.hqp(name, value);
+			this.left.SetVariable(name, value);
 		}
-		if (this.hqo != null)
+		if (this.right != null)
 		{
-			this.hqo.hqp(name, value);
+			this.right.SetVariable(name, value);
 		}
 	}
 
 	/// <summary>
 	/// Before evaluation: every variable in the tree must have a value (an assigned one gets -1 from the parser).
 	/// </summary>
-	public void hqp()
+	public void CheckVariablesAssigned()
 	{
-		if (this.hqm == TokenKind.Fuggveny && this.hqk == null)
+		if (this.kind == TokenKind.Fuggveny && this.value == null)
 		{
-			throw new CalcException("no value for variable " + this.hql);
+			throw new CalcException("no value for variable " + this.name);
 		}
-		if (this.hqn != null)
+		if (this.left != null)
 		{
-			this.hqn.hqp();
+			this.left.CheckVariablesAssigned();
 		}
-		if (this.hqo != null)
+		if (this.right != null)
 		{
-			this.hqo.hqp();
+			this.right.CheckVariablesAssigned();
 		}
 	}
 }

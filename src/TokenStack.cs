@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Fixed-size stack of tokens for Tokenizer: hsz(Token) pushes, xqg pops, hta peeks, hsz() tells whether it is empty.
+/// Fixed-size stack of tokens for Tokenizer: Push pushes, Pop pops, Peek peeks, IsEmpty tells whether it is empty.
 /// </summary>
 public sealed class TokenStack
 {
@@ -13,24 +13,24 @@ public sealed class TokenStack
 		this.items = new Token[capacity];
 	}
 
-	public void hsz(Token token)
+	public void Push(Token token)
 	{
 		this.items[this.count++] = token;
 	}
 
-	public bool hsz()
+	public bool IsEmpty()
 	{
 		return this.count == 0;
 	}
 
-	public Token xqg()
+	public Token Pop()
 	{
 		Token top = this.items[--this.count];
 		this.items[this.count] = null;
 		return top;
 	}
 
-	public Token hta()
+	public Token Peek()
 	{
 		return this.items[this.count - 1];
 	}

@@ -46,30 +46,30 @@ public sealed class Tokenizer : ExpressionParser
 	/// </summary>
 	private void ReduceOperator()
 	{
-		Token op = this.operatorStack.xqg();
-		op.hqo = this.outputStack.xqg();
+		Token op = this.operatorStack.Pop();
+		op.right = this.outputStack.Pop();
 		// For this operator the left side must be a Fuggveny token without both children, and its
-		// hqk is replaced by -1.
-		if (op.hqk.ToString() == StringTable.uvj(1491403877))
+		// value is replaced by -1.
+		if (op.value.ToString() == StringTable.uvj(1491403877))
 		{
-			Token operand = this.outputStack.xqg();
-			if (operand.hqm != Token.TokenKind.Fuggveny)
+			Token operand = this.outputStack.Pop();
+			if (operand.kind != Token.TokenKind.Fuggveny)
 			{
 				CalcException kindError = new CalcException(StringTable.uvj(1491456428));
 				throw kindError;
 			}
-			if (operand.hqn != null && operand.hqo != null)
+			if (operand.left != null && operand.right != null)
 			{
 				CalcException operandError = new CalcException(StringTable.uvj(1491456491));
 				throw operandError;
 			}
-			operand.hqk = -1;
-			op.hqn = operand;
-			this.outputStack.hsz(op);
+			operand.value = -1;
+			op.left = operand;
+			this.outputStack.Push(op);
 			return;
 		}
-		op.hqn = this.outputStack.xqg();
-		this.outputStack.hsz(op);
+		op.left = this.outputStack.Pop();
+		this.outputStack.Push(op);
 	}
 
 	/// <param name="operatorToken"></param>
@@ -126,66 +126,66 @@ public sealed class Tokenizer : ExpressionParser
 			case ParserState.Number:
 			{
 				Token numberToken = new Token();
-				numberToken.hqk = this.numberValue;
-				numberToken.hqm = Token.TokenKind.Szam;
-				this.outputStack.hsz(numberToken);
+				numberToken.value = this.numberValue;
+				numberToken.kind = Token.TokenKind.Szam;
+				this.outputStack.Push(numberToken);
 				continue;
 			}
 			case ParserState.Operator:
 			{
 				Token operatorToken = new Token();
-				operatorToken.hqk = this.operatorText;
-				operatorToken.hqm = Token.TokenKind.Operator;
+				operatorToken.value = this.operatorText;
+				operatorToken.kind = Token.TokenKind.Operator;
 				// This token goes straight onto the operator stack and acts as a barrier where
 				// reductions stop.
 				if (this.operatorText == StringTable.uvj(1491456360))
 				{
-					this.operatorStack.hsz(operatorToken);
+					this.operatorStack.Push(operatorToken);
 					continue;
 				}
 				if (this.operatorText == StringTable.uvj(1491421976))
 				{
 					// Everything above the barrier is reduced, then the barrier itself is dropped.
-					while (StringTable.uvj(1491456360) != (string)this.operatorStack.hta().hqk)
+					while (StringTable.uvj(1491456360) != (string)this.operatorStack.Peek().value)
 					{
 						this.ReduceOperator();
 					}
-					this.operatorStack.xqg();
+					this.operatorStack.Pop();
 					continue;
 				}
-				if (this.operatorStack.hsz())
+				if (this.operatorStack.IsEmpty())
 				{
-					this.operatorStack.hsz(operatorToken);
+					this.operatorStack.Push(operatorToken);
 					continue;
 				}
 				// Nothing is reduced across a barrier.
-				if ((string)this.operatorStack.hta().hqk == StringTable.uvj(1491456360))
+				if ((string)this.operatorStack.Peek().value == StringTable.uvj(1491456360))
 				{
-					this.operatorStack.hsz(operatorToken);
+					this.operatorStack.Push(operatorToken);
 					continue;
 				}
 				// Equal precedence reduces first, so operators of one level group to the left. 2
 				// pow 3 pow 2, using the operator Apply maps to Math.Pow, gives (2 pow 3) pow 2 =
 				// 64, not 512.
-				if (this.Precedence(this.operatorStack.hta().hqk.ToString()) < this.Precedence(operatorToken.hqk.ToString()))
+				if (this.Precedence(this.operatorStack.Peek().value.ToString()) < this.Precedence(operatorToken.value.ToString()))
 				{
-					this.operatorStack.hsz(operatorToken);
+					this.operatorStack.Push(operatorToken);
 					continue;
 				}
 				do
 				{
 					this.ReduceOperator();
 				}
-				while (!this.operatorStack.hsz() && (string)this.operatorStack.hta().hqk != StringTable.uvj(1491456360) && this.Precedence(this.operatorStack.hta().hqk.ToString()) >= this.Precedence(operatorToken.hqk.ToString()));
-				this.operatorStack.hsz(operatorToken);
+				while (!this.operatorStack.IsEmpty() && (string)this.operatorStack.Peek().value != StringTable.uvj(1491456360) && this.Precedence(this.operatorStack.Peek().value.ToString()) >= this.Precedence(operatorToken.value.ToString()));
+				this.operatorStack.Push(operatorToken);
 				continue;
 			}
 			case ParserState.Function:
 			{
 				Token functionToken = new Token();
-				functionToken.hql = this.functionName;
-				functionToken.hqm = Token.TokenKind.Fuggveny;
-				this.outputStack.hsz(functionToken);
+				functionToken.name = this.functionName;
+				functionToken.kind = Token.TokenKind.Fuggveny;
+				this.outputStack.Push(functionToken);
 				continue;
 			}
 			}
@@ -193,12 +193,12 @@ public sealed class Tokenizer : ExpressionParser
 		while (this.NextToken() != ParserState.Nothing);
 		// Operators left over at the end of input are reduced, and the root of the tree is then on
 		// top of the output stack.
-		while (!(this.operatorStack.hsz()))
+		while (!(this.operatorStack.IsEmpty()))
 		{
 			this.ReduceOperator();
 		}
 		// The root is peeked, not popped, so the tree stays on the stack until Reset.
-		return this.outputStack.hta();
+		return this.outputStack.Peek();
 	}
 
 	/// <summary>
@@ -215,13 +215,13 @@ public sealed class Tokenizer : ExpressionParser
 		this.numberValue = 0.0;
 		this.position = 0;
 		this.remaining = null;
-		while (!(this.operatorStack.hsz()))
+		while (!(this.operatorStack.IsEmpty()))
 		{
-			this.operatorStack.xqg();
+			this.operatorStack.Pop();
 		}
-		while (!(this.outputStack.hsz()))
+		while (!(this.outputStack.IsEmpty()))
 		{
-			this.outputStack.xqg();
+			this.outputStack.Pop();
 		}
 	}
 

@@ -387,7 +387,7 @@ internal sealed partial class ToolpathView
                             previous = current;
                             if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Rotary)
                             {
-                                current = (AxisMapper.AxisScalar.wyp(point.GetFirst() - AppSettings.GetSettings().AxisOffset.GetFirst(), point.GetA()) + AppSettings.GetSettings().AxisOffset.GetFirst()).ToVector();
+                                current = (AxisMapper.AxisScalar.RotateA(point.GetFirst() - AppSettings.GetSettings().AxisOffset.GetFirst(), point.GetA()) + AppSettings.GetSettings().AxisOffset.GetFirst()).ToVector();
                             }
                             else if (AppSettings.GetSettings().MachineType == MachineTypeEnum.RotaryABC)
                             {
@@ -421,18 +421,18 @@ internal sealed partial class ToolpathView
                             {
                                 // Each vertex stores the move index, which is the value PickAt
                                 // later reads back as the pixel colour.
-                                primary.hmq(new NativeBorderInfo(previous, color, (uint)index));
+                                primary.AddVertex(new NativeBorderInfo(previous, color, (uint)index));
                                 vertexCount++;
                             }
-                            primary.hmq(new NativeBorderInfo(current, color, (uint)index));
+                            primary.AddVertex(new NativeBorderInfo(current, color, (uint)index));
                             vertexCount++;
                             if (AppSettings.GetSettings().MachineType == MachineTypeEnum.Foam)
                             {
                                 if (this.mode == CullMode.Lines)
                                 {
-                                    secondary.hmq(new NativeBorderInfo(previousB, color2, (uint)index));
+                                    secondary.AddVertex(new NativeBorderInfo(previousB, color2, (uint)index));
                                 }
-                                secondary.hmq(new NativeBorderInfo(currentB, color2, (uint)index));
+                                secondary.AddVertex(new NativeBorderInfo(currentB, color2, (uint)index));
                                 if (buildOverlay)
                                 {
                                     // Two triangles, (current, currentB, previousB) and (previous,
@@ -500,7 +500,7 @@ internal sealed partial class ToolpathView
         {
             return;
         }
-        SolidMaterialRenderer.ior(this.overlayMode, vertices);
+        SolidMaterialRenderer.ComputeFaceNormals(this.overlayMode, vertices);
         this.overlay = new ToolpathView.OverlayBuffer();
         GlApi.voi(1, out this.overlay.bufferHandle);
         GlApi.voc(yc.ArrayBuffer, this.overlay.bufferHandle);
@@ -523,7 +523,7 @@ internal sealed partial class ToolpathView
         ByteColor vertexColor;
         for (int i = 0; i < segment.count; i++)
         {
-            vertexColor = ColorConverter.ipw(segment.vertices[i].Flags);
+            vertexColor = ColorConverter.ToByteColor(segment.vertices[i].Flags);
             GlApi.vod(vertexColor);
             GlApi.vof(segment.vertices[i].Handle);
         }
@@ -746,7 +746,7 @@ internal sealed partial class ToolpathView
         /// <summary>
         /// Appends a vertex after the ones written so far.
         /// </summary>
-        public void hmq(NativeBorderInfo vertex)
+        public void AddVertex(NativeBorderInfo vertex)
         {
             this.vertices[this.count++] = vertex;
         }

@@ -14,17 +14,17 @@ public sealed class TripleSlotPacker
     int dy2;
     int dz2;
 
-    int cx;
-    int cy;
-    int cz;
+    int positionX;
+    int positionY;
+    int positionZ;
 
     int errX;
     int errY;
     int errZ;
 
-    int xa;
-    int ya;
-    int za;
+    int directionX;
+    int directionY;
+    int directionZ;
 
     int x_ua;
     int y_ua;
@@ -50,7 +50,7 @@ public sealed class TripleSlotPacker
         return 0;
     }
 
-    static int abs(int g)
+    static int Abs(int g)
     {
         if (g < 0)
             return -g;
@@ -72,23 +72,23 @@ public sealed class TripleSlotPacker
         Delta2 = 0;
         IsFinished = false;
 
-        cx = 0;
-        cy = 0;
-        cz = 0;
+        positionX = 0;
+        positionY = 0;
+        positionZ = 0;
 
         dx2 = lX;
         dy2 = lY;
         dz2 = lZ;
 
-        xa=sgn(dx2);
-        ya = sgn(dy2);
-        za = sgn(dz2);
+        directionX=sgn(dx2);
+        directionY = sgn(dy2);
+        directionZ = sgn(dz2);
 
         // Doubling lets the half-step start error stay in integers; for lengths 5 and 3 the
         // doubled values are 10 and 6, and the start error is 6 - 5 = 1.
-        x_ua = abs(dx2) << 1;
-        y_ua = abs(dy2) << 1;
-        z_ua = abs(dz2) << 1;
+        x_ua = Abs(dx2) << 1;
+        y_ua = Abs(dy2) << 1;
+        z_ua = Abs(dz2) << 1;
 
         // Ties go to X, then Y, then Z, so exactly one driving axis is picked whenever any length
         // is nonzero; with all three zero X drives and the first Step only sets IsFinished.
@@ -137,15 +137,15 @@ public sealed class TripleSlotPacker
                 
                 // A zero-length driving axis never steps and only raises IsFinished, so a zero
                 // move needs one Step call.
-                if (cx != dx2)
+                if (positionX != dx2)
                 {                        
                     // ChosenStep, Delta1 and Delta2 report the X, Y and Z step of this tick as -1,
                     // 0 or +1 whatever axis drives.
-                    ChosenStep = xa;
+                    ChosenStep = directionX;
                     if (errY >= 0)
                     {
-                        cy += ya;
-                        Delta1 = ya;
+                        positionY += directionY;
+                        Delta1 = directionY;
                         // Subtract the driving span before adding the minor span below, so each
                         // error stays within one span of zero and the minor axis ends on its
                         // target.
@@ -153,16 +153,16 @@ public sealed class TripleSlotPacker
                     }
                     if (errZ >= 0)
                     {
-                        cz += za;
-                        Delta2 = za;
+                        positionZ += directionZ;
+                        Delta2 = directionZ;
                         errZ -= x_ua;
                     }
                     // The driving axis advances on every tick, so the move takes exactly |driving
                     // length| ticks.
-                    cx += xa;
+                    positionX += directionX;
                     errY += y_ua;
                     errZ += z_ua;
-                    if (cx == dx2)
+                    if (positionX == dx2)
                         IsFinished = true;
                 }
                 else
@@ -170,25 +170,25 @@ public sealed class TripleSlotPacker
                 break;
             case TripleSlot.SK_SY:
 
-                if (cy != dy2)
+                if (positionY != dy2)
                 {
-                    Delta1 = ya;
+                    Delta1 = directionY;
                     if (errX >= 0)
                     {
-                        cx += xa;
-                        ChosenStep = xa;
+                        positionX += directionX;
+                        ChosenStep = directionX;
                         errX -= y_ua;
                     }
                     if (errZ >= 0)
                     {
-                        cz += za;
-                        Delta2 = za;
+                        positionZ += directionZ;
+                        Delta2 = directionZ;
                         errZ -= y_ua;
                     }
-                    cy += ya;
+                    positionY += directionY;
                     errX += x_ua;
                     errZ += z_ua;
-                    if (cy == dy2)
+                    if (positionY == dy2)
                         IsFinished = true;
                 }
                 else
@@ -196,25 +196,25 @@ public sealed class TripleSlotPacker
                 break;
             case TripleSlot.SK_SZ:
 
-                if (cz != dz2)
+                if (positionZ != dz2)
                 {
-                    Delta2 = za;
+                    Delta2 = directionZ;
                     if (errY >= 0)
                     {
-                        cy += ya;
-                        Delta1 = ya;
+                        positionY += directionY;
+                        Delta1 = directionY;
                         errY -= z_ua;
                     }
                     if (errX >= 0)
                     {
-                        cx += xa;
-                        ChosenStep = xa;
+                        positionX += directionX;
+                        ChosenStep = directionX;
                         errX -= z_ua;
                     }
-                    cz += za;
+                    positionZ += directionZ;
                     errY += y_ua;
                     errX += x_ua;
-                    if (cz == dz2)
+                    if (positionZ == dz2)
                         IsFinished = true;
 
                 }

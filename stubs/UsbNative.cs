@@ -1,10 +1,10 @@
-// Stand-in for the native USB driver call that frees a device handle (btf.sjs). There is no USB
+// Stand-in for the native USB driver call that frees a device handle (btf.FreeHandle). There is no USB
 // driver here; the handle is only forgotten.
 using System;
 
 internal static class btf
 {
-    public static bool sjs(IntPtr handle)
+    public static bool FreeHandle(IntPtr handle)
     {
         return true;
     }

@@ -34,9 +34,9 @@ public class ScriptTests
     {
         using (ScriptRunner runner = new ScriptRunner())
         {
-            runner.iek("if (!Stopped) StartExec = true;", null, null, false, false);
+            runner.Run("if (!Stopped) StartExec = true;", null, null, false, false);
             Assert.True(runner.GetState().StartExec);
-            Assert.Throws<ErrorDetailException>(() => runner.iek("StartExec = ;", null, null, false, false));
+            Assert.Throws<ErrorDetailException>(() => runner.Run("StartExec = ;", null, null, false, false));
         }
     }
 }
