@@ -159,6 +159,16 @@ public class DialogTests
         }
     }
 
+    // Refuses to grow past 1 MB, so an export that never ends fails instead of running on.
+    private sealed class BoundedStream : System.IO.MemoryStream
+    {
+        public override void Write(byte[] buffer, int offset, int count)
+        {
+            if (Length + count > 1 << 20) throw new System.IO.IOException("the export does not end");
+            base.Write(buffer, offset, count);
+        }
+    }
+
     // A finish pass or a step down of 0, which the boxes allow, still ends the hole export.
     [Fact]
     public void HoleExportEndsWithAZeroFinishPassOrStepDown()
@@ -169,9 +179,8 @@ public class DialogTests
             {
                 Find<NumericUpDown>(dialog, box).Value = 0;
                 System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                typeof(ExportSettingsForm).GetField("outputStream", flags).SetValue(dialog, System.IO.Stream.Null);
-                System.Reflection.MethodInfo save = typeof(ExportSettingsForm).GetMethod("OnSaveClick", flags);
-                Assert.True(System.Threading.Tasks.Task.Run(() => save.Invoke(dialog, new object[] { null, EventArgs.Empty })).Wait(5000));
+                typeof(ExportSettingsForm).GetField("outputStream", flags).SetValue(dialog, new BoundedStream());
+                typeof(ExportSettingsForm).GetMethod("OnSaveClick", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
             }
         }
     }
