@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Globalization;
 
 /// <summary>
-/// A Gerber aperture macro: its name (hqr) and body as read from the definition. An aperture made
-/// from it (xqe) gets its parameters (hqw) and outlines the hull of the macro's primitives.
+/// A Gerber aperture macro: its name (name) and body as read from the definition. An aperture made
+/// from it (CreateAperture) gets its parameters (SetParameters) and outlines the hull of the macro's primitives.
 /// </summary>
 public sealed class ApertureDefinition : Entity3 {
     public string name;

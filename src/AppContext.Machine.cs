@@ -1,5 +1,5 @@
 static partial class AppContext
 {
     /// <summary>The controller as the debug status line reads it.</summary>
-    internal static MachineController vkc { get { return GetController(); } }
+    internal static MachineController Controller { get { return GetController(); } }
 }

@@ -21,7 +21,7 @@ public static partial class AppContext
     /// </summary>
     internal static RenderContext GetMainView()
     {
-        return GetMainForm().pei.Renderer;
+        return GetMainForm().ViewControl.Renderer;
     }
 
     public static MainForm MainForm() { return GetMainForm(); }

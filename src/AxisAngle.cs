@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// 4x4 float matrix (OpenTK Matrix4 layout: row-major, row vectors, so A * B applies A first and
-/// the 16 floats load into GL as they are). The obfuscated names forward to the full ones.
+/// the 16 floats load into GL as they are).
 /// </summary>
 [Serializable]
 [StructLayout(LayoutKind.Sequential)]

@@ -999,11 +999,11 @@ public sealed class BitmapImportForm : Form
                 if (segment.Kind == CurveResampler.SegmentKind.Line)
                 {
                     VertexEntity vertex;
-                    layer.lof.Add(vertex = new VertexEntity());
+                    layer.VertexList.Add(vertex = new VertexEntity());
                     // A straight segment keeps only its end points: stroke 0 is the start and
                     // stroke 3 the end; strokes 1 and 2 are ignored.
                     vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[0].X, scaleY.Number * segment.Strokes[0].Y, 0, AppSettings.GetDisplayUnits());
-                    layer.lof.Add(vertex = new VertexEntity());
+                    layer.VertexList.Add(vertex = new VertexEntity());
                     vertex.Point = new AxisScalar(scaleX.Number * segment.Strokes[3].X, scaleY.Number * segment.Strokes[3].Y, 0, AppSettings.GetDisplayUnits());
                 }
                 else
@@ -1023,7 +1023,7 @@ public sealed class BitmapImportForm : Form
                     foreach (AxisScalar point in resampled)
                     {
                         VertexEntity vertex;
-                        layer.lof.Add(vertex = new VertexEntity());
+                        layer.VertexList.Add(vertex = new VertexEntity());
                         // Dividing undoes the step multiplication applied to the control points.
                         vertex.Point = point / (steps == 0.0 ? 1.0 : steps);
                     }

@@ -187,9 +187,9 @@ public sealed class CircleElement2 : DrawableEntity
         _pattern.Thickness = Thickness;
         // Only the three vertices describe the shape, so no command flags are set.
         _pattern.Flags = CommandFlags.None;
-        _pattern.lof.Add(_a0);
-        _pattern.lof.Add(_a1);
-        _pattern.lof.Add(_a2);
+        _pattern.VertexList.Add(_a0);
+        _pattern.VertexList.Add(_a1);
+        _pattern.VertexList.Add(_a2);
 
         return _list;
     }

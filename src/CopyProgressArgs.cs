@@ -17,7 +17,7 @@ public sealed class CopyProgressArgs
     public long Total { get; private set; }
     public bool Continue { get; set; }
 
-    public bool xrl() { return this.Continue; }
+    public bool ShouldContinue() { return this.Continue; }
 }
 
 /// <summary>

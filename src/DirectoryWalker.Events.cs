@@ -13,7 +13,7 @@ public class PathEventArgs : EventArgs
         Name = name;
     }
 
-    public bool xrk()
+    public bool ShouldContinue()
     {
         return ContinueRunning;
     }
@@ -44,7 +44,7 @@ public sealed class ErrorEventArgs : EventArgs
         Exception = e;
     }
 
-    public bool xrp()
+    public bool ShouldContinue()
     {
         return ContinueRunning;
     }

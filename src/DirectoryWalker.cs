@@ -39,7 +39,7 @@ public sealed class DirectoryWalker
     }
 
     /// <summary>
-    /// With no handler attached the caller rethrows. With a handler, the walk continues only if xrp
+    /// With no handler attached the caller rethrows. With a handler, the walk continues only if ShouldContinue
     /// returns true.
     /// </summary>
     private bool OnDirectoryError(string directory, Exception e)
@@ -50,7 +50,7 @@ public sealed class DirectoryWalker
         {
             ErrorEventArgs args = new ErrorEventArgs(directory, e);
             handler(this, args);
-            alive = args.xrp();
+            alive = args.ShouldContinue();
         }
         return handled;
     }
@@ -63,7 +63,7 @@ public sealed class DirectoryWalker
         {
             ErrorEventArgs args = new ErrorEventArgs(file, e);
             handler(this, args);
-            alive = args.xrp();
+            alive = args.ShouldContinue();
         }
         return handled;
     }
@@ -75,7 +75,7 @@ public sealed class DirectoryWalker
         {
             PathEventArgs args = new PathEventArgs(file);
             handler(this, args);
-            alive = args.xrk();
+            alive = args.ShouldContinue();
         }
     }
 
@@ -86,7 +86,7 @@ public sealed class DirectoryWalker
         {
             DirectoryEventArgs args = new DirectoryEventArgs(directory, hasMatchingFiles);
             handler(this, args);
-            alive = args.xrk();
+            alive = args.ShouldContinue();
         }
     }
 

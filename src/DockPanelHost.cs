@@ -29,8 +29,8 @@ public sealed class DockLayout : Panel
 }
 
 /// <summary>
-/// Owner of the dockable bars: the owner form (yuu) and its four docking strips, left (yuv), right (tct),
-/// bottom (tcv) and top (tcu); tcw shows the bars' menu at a screen point.
+/// Owner of the dockable bars: the owner form (GetForm) and its four docking strips, left (GetLeftLayout), right (GetRightLayout),
+/// bottom (GetBottomLayout) and top (GetTopLayout); ShowBarsMenu shows the bars' menu at a screen point.
 /// </summary>
 public sealed class DockPanelHost
 {
@@ -50,27 +50,27 @@ public sealed class DockPanelHost
         form.Controls.AddRange(new Control[] { left, right, bottom, top });
     }
 
-    public Form yuu()
+    public Form GetForm()
     {
         return form;
     }
 
-    public DockLayout yuv()
+    public DockLayout GetLeftLayout()
     {
         return left;
     }
 
-    public DockLayout tct()
+    public DockLayout GetRightLayout()
     {
         return right;
     }
 
-    public DockLayout tcv()
+    public DockLayout GetBottomLayout()
     {
         return bottom;
     }
 
-    public DockLayout tcu()
+    public DockLayout GetTopLayout()
     {
         return top;
     }
@@ -78,7 +78,7 @@ public sealed class DockPanelHost
     /// <summary>
     /// A menu of the bars docked in the four strips, each checked while shown; choosing one shows or hides it.
     /// </summary>
-    public void tcw(Point screenPoint)
+    public void ShowBarsMenu(Point screenPoint)
     {
         ContextMenuStrip menu = new ContextMenuStrip();
         foreach (DockLayout area in new DockLayout[] { top, bottom, left, right })

@@ -2,8 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Three doubles (OpenTK Vector3d). hkv/hkw/hkx = X/Y/Z, hky = UnitX, hlg = LengthSquared,
-/// xot = Normalize, hln = Cross, xow = Dot.
+/// Three doubles (OpenTK Vector3d).
 /// </summary>
 [Serializable]
 [StructLayout(LayoutKind.Sequential)]
@@ -110,7 +109,7 @@ internal struct DoubleVector3 : IEquatable<DoubleVector3>
 }
 
 /// <summary>
-/// Four doubles (OpenTK Vector4d). itx = W (the angle of an axis-angle pair), xtg()/iuf() get and
+/// Four doubles (OpenTK Vector4d). W = W (the angle of an axis-angle pair), GetXyz()/SetXyz() get and
 /// set X/Y/Z (the axis).
 /// </summary>
 [Serializable]

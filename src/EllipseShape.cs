@@ -205,7 +205,7 @@ public sealed class EllipseShape : DrawableEntity
             v.Visible = Visible;
             v.Thickness = Thickness;
             v.Point = new AxisMapper.AxisScalar(valueX, valueY, x.Z);
-            graphics.lof.Add(v);
+            graphics.VertexList.Add(v);
 
             // Get next angle
             t += step;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// Drop-down list of the installed font families, for FontFamilyPicker; lly() reads and lly(family) sets the chosen one.
+/// Drop-down list of the installed font families, for FontFamilyPicker; GetSelectedFontFamily reads and SetSelectedFontFamily sets the chosen one.
 /// </summary>
 public sealed class FontComboBox : ComboBox
 {
@@ -14,12 +14,12 @@ public sealed class FontComboBox : ComboBox
 		Items.AddRange(FontFamily.Families);
 	}
 
-	public FontFamily lly()
+	public FontFamily GetSelectedFontFamily()
 	{
 		return SelectedItem as FontFamily;
 	}
 
-	public void lly(FontFamily fontFamily)
+	public void SetSelectedFontFamily(FontFamily fontFamily)
 	{
 		for (int i = 0; i < Items.Count; i++)
 		{

@@ -38,7 +38,7 @@ public sealed class FontFamilyPicker : ToolStripControlHost
 	}
 	public System.Drawing.FontFamily GetFontFamily()
 	{
-		return comboBox.lly();
+		return comboBox.GetSelectedFontFamily();
 	}
 	/// <summary>
 	/// The handler is detached while the value is set, so a programmatic change raises no
@@ -47,7 +47,7 @@ public sealed class FontFamilyPicker : ToolStripControlHost
 	public void SetFontFamily(System.Drawing.FontFamily fontFamily)
 	{
 		comboBox.SelectedIndexChanged -= OnComboBoxSelectedIndexChanged;
-		comboBox.lly(fontFamily);
+		comboBox.SetSelectedFontFamily(fontFamily);
 		comboBox.SelectedIndexChanged += OnComboBoxSelectedIndexChanged;
 	}
 

@@ -485,10 +485,10 @@ public sealed partial class Geometry2
 		public static double Determinant4(double[] pa, double[] pb, double[] pc, double[] pd, double[] pe)
 		{
 			// Calling _controlfp with a zero mask changes nothing and returns the current control
-			// word. That word is saved in xcs so both return paths below can put it back.
+			// word. That word is saved in savedControlWord so both return paths below can put it back.
 			savedControlWord = ControlFp(0u, 0u);
 			// The control word is changed only for the duration of this call, so any return path
-			// added here must restore xcs first, as the two existing ones do.
+			// added here must restore savedControlWord first, as the two existing ones do.
 			ControlFp(65536u, 196608u);
 			double aex = pa[0] - pe[0];
 			double bex = pb[0] - pe[0];

@@ -36,19 +36,19 @@ public sealed class JogWindowHost : System.Windows.Forms.UserControl
         SetManager(host);
         if (dockStyle == DockStyle.Left)
         {
-            layout = host.yuv();
+            layout = host.GetLeftLayout();
         }
         else if (dockStyle == DockStyle.Right)
         {
-            layout = host.tct();
+            layout = host.GetRightLayout();
         }
         else if (dockStyle == DockStyle.Bottom)
         {
-            layout = host.tcv();
+            layout = host.GetBottomLayout();
         }
         else
         {
-            layout = host.tcu();
+            layout = host.GetTopLayout();
         }
         // Must be set before SetDockPosition below, since UpdateLayout reads dockedControl and
         // would fail on null.
@@ -61,7 +61,7 @@ public sealed class JogWindowHost : System.Windows.Forms.UserControl
         // Placeholder size only; HandleSizeChanged later keeps the form's size equal to this
         // control's size.
         GetHostForm().ClientSize = new System.Drawing.Size(10, 10);
-        GetManager().yuu().AddOwnedForm(GetHostForm());
+        GetManager().GetForm().AddOwnedForm(GetHostForm());
         SetDockPosition(dockStyle);
         // Runs while the host form is still hidden, so SetCaption stores the text without
         // repainting.
@@ -485,7 +485,7 @@ public sealed class JogWindowHost : System.Windows.Forms.UserControl
             if (IsPointInHandle(new System.Drawing.Point(e.X, e.Y)))
             {
                 // The point is converted to screen coordinates before it reaches the manager.
-                this.GetManager().tcw(this.PointToScreen(new System.Drawing.Point(e.X, e.Y)));
+                this.GetManager().ShowBarsMenu(this.PointToScreen(new System.Drawing.Point(e.X, e.Y)));
             }
         }
 

@@ -10,7 +10,7 @@ public class Layer : PathNode
     public new CommandFlags Flags;
 
     public CommandFlags CommandFlags { get { return Flags; } set { Flags = value; } }
-    public List<VertexEntity> lof { get { return Vertices; } }
+    public List<VertexEntity> VertexList { get { return Vertices; } }
     public List<VertexEntity> PathPoints { get { return Vertices; } }
 
     public Layer()

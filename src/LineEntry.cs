@@ -50,8 +50,8 @@ public sealed class LineEntry
         return HasMove;
     }
 
-    public bool xrb() { return IsLast; }
-    public bool ifa() { return FlagS; }
-    public bool iey() { return FlagD; }
-    public bool iez() { return FlagR; }
+    public bool IsLastLine() { return IsLast; }
+    public bool HasFlagS() { return FlagS; }
+    public bool HasFlagD() { return FlagD; }
+    public bool HasFlagR() { return FlagR; }
 }

@@ -16,7 +16,7 @@ public sealed class LogEntryList : List<LogEntry>
 		return item;
 	}
 	/// <summary>
-	/// Each entry gives a message line, with its label in parentheses when vkv() is set. Then come
+	/// Each entry gives a message line, with its label in parentheses when IsDebug() is set. Then come
 	/// the count and note lines, and the detail line prefixed with "[F1] ". The report ends with a
 	/// blank line.
 	/// </summary>

@@ -142,11 +142,11 @@ public sealed class LogForm : Form
 		str += "nCONSTRUCTION: " + MachineKeyCodec.QueryWmiProperty(Appz.SlashOption, Appz.ToolPath) + Environment.NewLine;
 		str += "nCONSTRUCTIONHelp: " + MachineKeyCodec.QueryWmiProperty(Appz.SlashOption, Appz.PlugPath) + " (" + MachineKeyCodec.QueryWmiProperty(Appz.SlashOption, Appz.PlugHelpPath) + ")" + Environment.NewLine;
 
-		str += "nBuildVer: " + AppContext.GetMainForm().pej.ToString() + " nControlVer: " + AppContext.GetMainForm().pek.ToString();
+		str += "nBuildVer: " + AppContext.GetMainForm().ViewWidth.ToString() + " nControlVer: " + AppContext.GetMainForm().ViewHeight.ToString();
 
-		if (AppContext.GetMainForm().pei.Renderer != null)
+		if (AppContext.GetMainForm().ViewControl.Renderer != null)
 		{
-			str += " (nEditVer: " + AppContext.GetMainForm().pei.Renderer.GetGlVersion().ToString() + " nControlData: " + AppContext.GetMainForm().pei.Renderer.IsVboSupported().ToString() + ")";
+			str += " (nEditVer: " + AppContext.GetMainForm().ViewControl.Renderer.GetGlVersion().ToString() + " nControlData: " + AppContext.GetMainForm().ViewControl.Renderer.IsVboSupported().ToString() + ")";
 		}
 
 		str += Environment.NewLine;
@@ -158,7 +158,7 @@ public sealed class LogForm : Form
 
 	private void Option()
 	{
-		// X is the difference of two readings. For example, 1200 and 200 give X:1200 A:1200 if joz
+		// X is the difference of two readings. For example, 1200 and 200 give X:1200 A:1200 if GetBufferFree
 		// returns 0, or X:1000 when it returns 200.
 		int x = AppSettings.GetBufferSize() - AppSettings.GetBufferFree();
 		int y = AppSettings.GetBufferSize();

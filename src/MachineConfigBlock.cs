@@ -5,7 +5,7 @@ using AxisMotion = AxisMapper.AxisMotion;
 using UNITS = AxisMapper.UNITS;
 
 /// <summary>
-/// Builds the machine settings block from the current AppSettings.joy() values, writing each field
+/// Builds the machine settings block from the current AppSettings.GetSettings() values, writing each field
 /// at a fixed byte offset inside dataBytes.
 /// </summary>
 public sealed class MachineConfigBlock : Command

@@ -10,8 +10,8 @@ public sealed partial class MainForm : Form
     {
         // The current value is stored as is, with no sensor offset added.
         AppContext.GetMachineSetup().SetRefPoint1(AppSettings.GetMachinePosition());
-        // Every store handler calls vif(1f) so the view picks up the changed value right away.
-        // ReloadMachineState instead passes zhg().
+        // Every store handler calls UpdatePositionMarkers(1f) so the view picks up the changed value right away.
+        // ReloadMachineState instead passes GetProgram().
         MachineView.Renderer.UpdatePositionMarkers(1f);
     }
 
@@ -24,7 +24,7 @@ public sealed partial class MainForm : Form
     private void StoreAxis1Position(object g, EventArgs i)
     {
         // The stored position includes the tool sensor offset. A stored value therefore differs
-        // from xvr() by ToolSensor_OffsetPos unless that offset is zero.
+        // from GetMachinePosition() by ToolSensor_OffsetPos unless that offset is zero.
         AppSettings.GetSettings().SetAxisStoredPos(1, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
         MachineView.Renderer.UpdatePositionMarkers(1f);
     }
@@ -79,7 +79,7 @@ public sealed partial class MainForm : Form
 
     private void ParkAxis1(object g, EventArgs i)
     {
-        // Park positions use the same sum as stored positions, xvr() plus the tool sensor offset.
+        // Park positions use the same sum as stored positions, GetMachinePosition() plus the tool sensor offset.
         AppSettings.GetSettings().SetAxisPark(1, AppSettings.GetMachinePosition() + AppSettings.GetSettings().ToolSensor_OffsetPos);
         MachineView.Renderer.UpdatePositionMarkers(1f);
     }
@@ -109,7 +109,7 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            // The order is zgj, then vif, then zgg, then vid, and Refresh comes last so the
+            // The order is ClearToolpath, then LoadToolpath, then UpdateHomeMarkers, then UpdateMachineTool, and Refresh comes last so the
             // control repaints only after all the state calls.
             MachineView.Renderer.ClearToolpath();
             MachineView.Renderer.LoadToolpath(AppContext.GetProgram());
@@ -320,7 +320,7 @@ public sealed partial class MainForm : Form
         using (var z = new PositionDialog())
         {
             var m = AppSettings.GetSettings().AxisOffset;
-            // The dialog shows the offset in the units returned by xuw(). Its result from yxo() is
+            // The dialog shows the offset in the units returned by GetDisplayUnits(). Its result from GetPosition() is
             // stored as returned, without converting back to machine units here.
             z.SetPosition(m.WithUnits(AppSettings.GetDisplayUnits()));
             z.Plan = AppContext.GetProgram();
@@ -358,7 +358,7 @@ public sealed partial class MainForm : Form
         if (!menuToolWidth.Enabled) return;
         var m = AppSettings.GetSettings().AxisOffset;
         var x = AppSettings.GetMachinePosition();
-        // The new first component is the xvr() value's first component plus the sensor size in
+        // The new first component is the GetMachinePosition() value's first component plus the sensor size in
         // millimetres, not the stored offset plus it, so repeated clicks do not add up. With 10
         // there and a 3 mm sensor the result is 13 each time.
         var y = x.GetX(Units.Machine) + (double)AppSettings.GetSettings().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
@@ -441,7 +441,7 @@ public sealed partial class MainForm : Form
         if (!menuToolLength.Enabled) return;
         var m = AppSettings.GetSettings().AxisOffset;
         var x = AppSettings.GetMachinePosition();
-        // This works on the second component. The result is xvr()'s second component plus the
+        // This works on the second component. The result is GetMachinePosition()'s second component plus the
         // sensor size in millimetres, so a 3 mm sensor at 20 gives 23 however often it is clicked.
         var y = x.GetY(Units.Machine) + (double)AppSettings.GetSettings().ToolSensor_Movable_Size.ToVALUE(Units.Millimeters);
         var z = m.GetZ(Units.Machine);

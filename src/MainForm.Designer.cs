@@ -34,7 +34,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ListView infoList;
 	private ColumnHeader infoNameColumn;
 	private ColumnHeader infoValueColumn;
-	private AxisScrollPanel onv;
+	private AxisScrollPanel axisPanel;
 	private FlowLayoutPanel optionsPanel;
 	private CheckBox checkAxisOffset;
 	private CheckBox checkOffsetActive;
@@ -53,10 +53,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private StatusStrip statusStrip;
 	private ToolStripStatusLabel statusLabel;
 	private ToolStripStatusLabel statusLabel2;
-	private ToolStripStatusLabel ofa;
+	private ToolStripStatusLabel statusFlagsLabel;
 	private ToolStripProgressBar progressBar;
-	private ToolStripProgressBar okt;
-	private ToolStripStatusLabel oku;
+	private ToolStripProgressBar bufferProgressBar;
+	private ToolStripStatusLabel bufferLabel;
 	private Timer refreshTimer;
 	private OpenFileDialog openFileDialog;
 	private OpenFileDialog importFileDialog;
@@ -531,10 +531,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	private ToolStripButton toolSensorCycleButton;
 	private ToolStripButton sensorReturnButton;
 	private ToolStripButton sensorMeasureButton;
-	private ToolStripMenuItem oem;
-	private ToolStripMenuItem oeq;
-	private ToolStripButton odw;
-	private ToolStripButton oec;
+	private ToolStripMenuItem input1MenuItem;
+	private ToolStripMenuItem input2MenuItem;
+	private ToolStripButton input1Button;
+	private ToolStripButton input2Button;
 	private ToolStripMenuItem testDrillMenuItem;
 	private ToolStripMenuItem testFacingMenuItem;
 	private ToolStripMenuItem testFrameMenuItem;
@@ -733,7 +733,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.infoList = new ListView();
 		this.infoNameColumn = new ColumnHeader();
 		this.infoValueColumn = new ColumnHeader();
-		this.onv = new AxisScrollPanel();
+		this.axisPanel = new AxisScrollPanel();
 		this.optionsPanel = new FlowLayoutPanel();
 		this.checkAxisOffset = new CheckBox();
 		this.checkOffsetActive = new CheckBox();
@@ -751,10 +751,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.statusStrip = new StatusStrip();
 		this.statusLabel = new ToolStripStatusLabel();
 		this.statusLabel2 = new ToolStripStatusLabel();
-		this.ofa = new ToolStripStatusLabel();
+		this.statusFlagsLabel = new ToolStripStatusLabel();
 		this.progressBar = new ToolStripProgressBar();
-		this.okt = new ToolStripProgressBar();
-		this.oku = new ToolStripStatusLabel();
+		this.bufferProgressBar = new ToolStripProgressBar();
+		this.bufferLabel = new ToolStripStatusLabel();
 		this.refreshTimer = new Timer(this.components);
 		this.openFileDialog = new OpenFileDialog();
 		this.importFileDialog = new OpenFileDialog();
@@ -1229,10 +1229,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.toolSensorCycleButton = new ToolStripButton();
 		this.sensorReturnButton = new ToolStripButton();
 		this.sensorMeasureButton = new ToolStripButton();
-		this.oem = new ToolStripMenuItem();
-		this.oeq = new ToolStripMenuItem();
-		this.odw = new ToolStripButton();
-		this.oec = new ToolStripButton();
+		this.input1MenuItem = new ToolStripMenuItem();
+		this.input2MenuItem = new ToolStripMenuItem();
+		this.input1Button = new ToolStripButton();
+		this.input2Button = new ToolStripButton();
 		this.testDrillMenuItem = new ToolStripMenuItem();
 		this.testFacingMenuItem = new ToolStripMenuItem();
 		this.testFrameMenuItem = new ToolStripMenuItem();
@@ -2114,10 +2114,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.sensorReturnButton.Click += new EventHandler(this.RunSensorReturn);
 		this.sensorMeasureButton.Text = "Sensor";
 		this.sensorMeasureButton.Click += new EventHandler(this.RunSensorMeasure);
-		this.oem.Text = "Input 1";
-		this.oeq.Text = "Input 2";
-		this.odw.Text = "I1";
-		this.oec.Text = "I2";
+		this.input1MenuItem.Text = "Input 1";
+		this.input2MenuItem.Text = "Input 2";
+		this.input1Button.Text = "I1";
+		this.input2Button.Text = "I2";
 		this.testDrillMenuItem.Text = "Drill square";
 		this.testDrillMenuItem.Click += new EventHandler(this.GenerateDrillProgram);
 		this.testFacingMenuItem.Text = "Facing passes";
@@ -2176,7 +2176,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.padPanelRight.Controls.Add(this.jogDistanceButton);
 		this.padPanelRight.Controls.Add(this.toolPanel);
 		this.padPanelRight.Controls.Add(this.navigationBar);
-		this.padPanelRight.Controls.Add(this.onv);
+		this.padPanelRight.Controls.Add(this.axisPanel);
 		this.viewPanel.Dock = DockStyle.Fill;
 		this.toolPanel.Dock = DockStyle.Top;
 		this.jogDistanceButton.Dock = DockStyle.Top;
@@ -2244,7 +2244,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.searchBox.Enter += new EventHandler(this.HighlightSearchBox);
 		this.searchBox.Leave += new EventHandler(this.HighlightSearchBox);
 		this.searchBox.TextChanged += new EventHandler(this.UpdateInputTooltip);
-		this.onv.Dock = DockStyle.Top;
+		this.axisPanel.Dock = DockStyle.Top;
 		this.optionsPanel.Dock = DockStyle.Top;
 		this.optionsPanel.AutoSize = true;
 		this.optionsPanel.Controls.AddRange(new Control[] { this.transformAllCheckBox, this.checkAxisOffset, this.checkOffsetActive, this.transformCheckBox, this.jogCheckBox, this.setOffsetCheckBox });
@@ -2276,9 +2276,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		this.infoList.Columns.AddRange(new ColumnHeader[] { this.infoNameColumn, this.infoValueColumn });
 		this.infoNameColumn.Width = 120;
 		this.infoValueColumn.Width = 120;
-		this.statusStrip.Items.AddRange(new ToolStripItem[] { this.statusLabel, this.statusLabel2, this.ofa, this.progressBar, this.okt, this.oku });
-		this.ofa.Spring = true;
-		this.ofa.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.statusStrip.Items.AddRange(new ToolStripItem[] { this.statusLabel, this.statusLabel2, this.statusFlagsLabel, this.progressBar, this.bufferProgressBar, this.bufferLabel });
+		this.statusFlagsLabel.Spring = true;
+		this.statusFlagsLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		this.refreshTimer.Interval = 100;
 		this.refreshTimer.Tick += new EventHandler(this.OnTimerTick);
 		this.AllowDrop = true;
@@ -2806,8 +2806,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 					this.option5Button,
 					this.option6Button,
 					this.option7Button,
-					this.odw,
-					this.oec
+					this.input1Button,
+					this.input2Button
 				});
 		this.leftToolBarFirst.Items.AddRange(new ToolStripItem[] {
 					this.zoomInButton,

@@ -72,23 +72,23 @@ public sealed partial class MainForm : Form
 	private readonly DateTime StartTime = DateTime.Now;
 
 	// Previous-tick snapshots and flags of RefreshMachineState.
-	private bool pga;
-	private bool pgc;
-	private bool pgd;
-	private bool pge;
+	private bool menuUpdatePending;
+	private bool wasRunActive;
+	private bool runStopped;
+	private bool onStopScriptStartedRun;
 	private bool pgi;
-	private bool pgj;
-	private bool pes;
+	private bool progressShown;
+	private bool sensorModePending;
 	private bool pex;
-	private bool pfp;
-	private bool pfw;
-	private bool pfy;
-	private DateTime pgf;
-	private SensorMode pev;
-	private AxisMapper.AxisMotion pfm;
-	private AxisMapper.AxisMotion pfn;
-	private AxisMapper.AxisMotion pfo;
-	private VALUE pfq;
-	private uint pfr;
-	private ConfirmDialog pdy;
+	private bool lastTransformEnabled;
+	private bool hasChanges;
+	private bool pauseDialogUpdatePending;
+	private DateTime runEndFlashStart;
+	private SensorMode pendingSensorMode;
+	private AxisMapper.AxisMotion lastMachinePosition;
+	private AxisMapper.AxisMotion lastAxisOffset;
+	private AxisMapper.AxisMotion lastWorkOffset;
+	private VALUE lastTestDepth;
+	private uint lastChecksum;
+	private ConfirmDialog pauseDialog;
 }

@@ -17,7 +17,7 @@ public sealed partial class MainForm : Form
     {
         // Tag is set in RetrieveVirtualItem only for rows that have a LineEntry. Rows without one
         // are drawn as plain lines.
-        bool isLastLine = e.Item.Tag is LineEntry && ((LineEntry)e.Item.Tag).xrb();
+        bool isLastLine = e.Item.Tag is LineEntry && ((LineEntry)e.Item.Tag).IsLastLine();
         bool isError = e.Item.Tag is LineEntry && ((LineEntry)e.Item.Tag).IsFlagged();
         Color backClr = Color.White;
 
@@ -377,22 +377,22 @@ public sealed partial class MainForm : Form
                 e.Item.Tag = vi;
             }
 
-            if (AppContext.IsDebug() && vi.ifa())
+            if (AppContext.IsDebug() && vi.HasFlagS())
             {
                 att += "S";
             }
 
             // When both flags are set, the attribute text is "[DR]"; otherwise it is "D" or "R"
-            // alone. "S" is added first only when vkw() holds.
-            if (vi.iey() && vi.iez())
+            // alone. "S" is added first only when IsDebug() holds.
+            if (vi.HasFlagD() && vi.HasFlagR())
             {
                 att += "[DR]";
             }
-            else if (vi.iey())
+            else if (vi.HasFlagD())
             {
                 att += "D";
             }
-            else if (vi.iez())
+            else if (vi.HasFlagR())
             {
                 att += "R";
             }
@@ -614,8 +614,8 @@ public sealed partial class MainForm : Form
                     double fx = NO - li.GetLinearMove().GetFeedRate();
                     AxisMapper.AxisMotion mt = default(AxisMapper.AxisMotion);
 
-                    // When ldx is below 1, or fx is negative, or fx reaches the segment's travel,
-                    // no interpolation is done and the tool is shown at leo.
+                    // When MotionMode is below 1, or fx is negative, or fx reaches the segment's travel,
+                    // no interpolation is done and the tool is shown at Position.
                     if (li.MotionMode >= 1)
                     {
                         if (fx >= 0)
@@ -667,7 +667,7 @@ public sealed partial class MainForm : Form
 
                     // Index 10 is outside the 0..9 range that GetAxisOffsetForIndex looks up, so
                     // it selects the configured AxisOffset. Only a zero AxisOffset uses the
-                    // segment's own index lep.
+                    // segment's own index CoordinateSystem.
                     int tno = AppSettings.GetSettings().AxisOffset == AxisMapper.AxisMotion.ZeroOffset ? li.CoordinateSystem : 10;
 
                     this.MachineView.Renderer.SetPosition(this.GetAxisOffsetForIndex(tno));
@@ -699,7 +699,7 @@ public sealed partial class MainForm : Form
 
                         this.fileList.MultiSelect = false;
 
-                        // ldv is a 1-based line number while list indices are 0-based. If it is
+                        // LineNumber is a 1-based line number while list indices are 0-based. If it is
                         // out of range, the first line is selected instead.
                         if (li.LineNumber > 0 && li.LineNumber <= this.fileList.Items.Count)
                         {
@@ -860,8 +860,8 @@ public sealed partial class MainForm : Form
         {
             Segment3 segment = segments[0];
 
-            // The first segment for which yav() holds is used for the summary; if there is none,
-            // the first segment is used. A matching segment with ldx 1, !lfm() and lfo() is
+            // The first segment for which HasMotion() holds is used for the summary; if there is none,
+            // the first segment is used. A matching segment with MotionMode 1, !HasLength() and IsFeed() is
             // removed from the drawing but still described.
             for (int i = 0; i < segments.Count; i++)
             {
@@ -877,7 +877,7 @@ public sealed partial class MainForm : Form
                 }
             }
 
-            // The summary is only shown while both isBusy2 and vkw() hold.
+            // The summary is only shown while both isBusy2 and IsDebug() hold.
             if (this.isBusy2 && AppContext.IsDebug())
             {
                 this.statusLabel2.Text = this.DescribeSegment(segment);
@@ -971,7 +971,7 @@ public sealed partial class MainForm : Form
     /// <returns>coordinates</returns>
     private AxisMapper.AxisMotion GetAxisOffsetForIndex(int tno)
     {
-        // Indices 0..9 are looked up through zhh(); 10 or above means the configured AxisOffset.
+        // Indices 0..9 are looked up through GetMachineSetup(); 10 or above means the configured AxisOffset.
         if (tno <= 9)
         {
             AxisMapper.AxisMotion xs = AppContext.GetMachineSetup().GetWorkOffset(tno);

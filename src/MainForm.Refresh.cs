@@ -22,35 +22,35 @@ public sealed partial class MainForm : Form
 
 		ShowSplash = false;
 		needsRedraw = false;
-		// pgc keeps the previous tick's redrawRequested, so the code below can detect the edge
+		// wasRunActive keeps the previous tick's redrawRequested, so the code below can detect the edge
 		// where a run starts or stops.
-		pgc = redrawRequested;
-		// A run counts as active while the queue still holds entries or joz() is below xuz(). The
-		// order of these two lines matters: swapping them would make pgc always equal
+		wasRunActive = redrawRequested;
+		// A run counts as active while the queue still holds entries or GetBufferFree() is below GetBufferSize(). The
+		// order of these two lines matters: swapping them would make wasRunActive always equal
 		// redrawRequested and hide every transition.
 		redrawRequested = AppContext.GetController().GetQueuedCount() > 0 || AppSettings.GetBufferFree() < AppSettings.GetBufferSize();
 		// Flash the navigation bar red only on a tick where the run was active before and now has
-		// joz() == xuz(). pgf records when the flash started.
-		if (redrawRequested && pgc && AppSettings.GetBufferFree() == AppSettings.GetBufferSize())
+		// GetBufferFree() == GetBufferSize(). runEndFlashStart records when the flash started.
+		if (redrawRequested && wasRunActive && AppSettings.GetBufferFree() == AppSettings.GetBufferSize())
 		{
-			navigationBar.tap().BackColor = Color.Red;
-			pgf = DateTime.Now;
+			navigationBar.GetValueBox().BackColor = Color.Red;
+			runEndFlashStart = DateTime.Now;
 		}
 
-		if (navigationBar.tap().BackColor == Color.Red)
+		if (navigationBar.GetValueBox().BackColor == Color.Red)
 		{
-			TimeSpan elapsed = DateTime.Now - pgf;
+			TimeSpan elapsed = DateTime.Now - runEndFlashStart;
 			// TimeSpan.Seconds is only the seconds component and wraps at 60, so a red bar left
 			// for a minute or more may not be restored on that tick.
 			if (elapsed.Seconds > 3)
-				navigationBar.tap().BackColor = navigationBar.tap().yui();
+				navigationBar.GetValueBox().BackColor = navigationBar.GetValueBox().GetNormalBackColor();
 		}
 
 		// Device handshake section. It runs once per busy period, because deviceBusy is cleared
-		// inside it after zbt() is checked a second time.
+		// inside it after IsOpen() is checked a second time.
 		if (deviceBusy && AppContext.GetConnection().IsOpen() && AppSettings.xvc() == AppSettings.xvq())
 		{
-			// Order matters here: the wait, the reset of zby(), jss(true), and then the zbt()
+			// Order matters here: the wait, the reset of GetWatchdog(), Initialize(true), and then the IsOpen()
 			// check are all done before any command is sent.
 			AppContext.GetController().Wait(5);
 			AppContext.GetConnection().GetWatchdog().Reset();
@@ -123,7 +123,7 @@ public sealed partial class MainForm : Form
 						// Any answer other than Yes counts as rejected, and that includes closing
 						// the dialog.
 						bool rejected = !(MessageDialog.Show(this, message, AppContext.GetTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, true) == DialogResult.Yes);
-						// After jsr, the pauses of 10, the xxw() call and the re-send of command
+						// After WriteSetup, the pauses of 10, the SendSettings() call and the re-send of command
 						// 158 repeat the earlier handshake so the device picks up the new
 						// settings.
 						AppContext.GetController().WriteSetup(AppSettings.GetControlType(), (ProbeMode)(ykz() ? 1 : 0), serial, rejected);
@@ -169,8 +169,8 @@ public sealed partial class MainForm : Form
 				}
 			}
 
-			// The settings value is reset in xuw() units, and the view and menus are redrawn even
-			// when the second zbt() check failed.
+			// The settings value is reset in GetDisplayUnits() units, and the view and menus are redrawn even
+			// when the second IsOpen() check failed.
 			AppSettings.SetTestDepth(CncMachine.VALUE.Empty(AppSettings.GetDisplayUnits()));
 			RefreshView(false);
 			UpdateMenuState();
@@ -197,62 +197,62 @@ public sealed partial class MainForm : Form
 			{
 				try
 				{
-					// Maximum is set before Value, so Value = xuz() - joz() stays in range. If
-					// joz() is larger, Maximum is raised so it can never fall below joz().
-					if (AppSettings.GetBufferSize() != okt.Maximum)
-						okt.Maximum = AppSettings.GetBufferSize();
+					// Maximum is set before Value, so Value = GetBufferSize() - GetBufferFree() stays in range. If
+					// GetBufferFree() is larger, Maximum is raised so it can never fall below GetBufferFree().
+					if (AppSettings.GetBufferSize() != bufferProgressBar.Maximum)
+						bufferProgressBar.Maximum = AppSettings.GetBufferSize();
 
-					if (AppSettings.GetBufferFree() > okt.Maximum)
-						okt.Maximum = AppSettings.GetBufferFree();
+					if (AppSettings.GetBufferFree() > bufferProgressBar.Maximum)
+						bufferProgressBar.Maximum = AppSettings.GetBufferFree();
 
-					// When joz() > xuz() the progress value is left unchanged. Any out-of-range
+					// When GetBufferFree() > GetBufferSize() the progress value is left unchanged. Any out-of-range
 					// exception makes the bar show full.
 					if (AppSettings.GetBufferFree() <= AppSettings.GetBufferSize())
-						okt.Value = AppSettings.GetBufferSize() - AppSettings.GetBufferFree();
+						bufferProgressBar.Value = AppSettings.GetBufferSize() - AppSettings.GetBufferFree();
 				}
 				catch
 				{
-					okt.Value = okt.Maximum;
+					bufferProgressBar.Value = bufferProgressBar.Maximum;
 				}
 			}
 			else
 			{
-				// A negative joz() is treated as complete.
-				okt.Value = okt.Maximum;
+				// A negative GetBufferFree() is treated as complete.
+				bufferProgressBar.Value = bufferProgressBar.Maximum;
 			}
 
-			// ofa collects the status flags. Each flag appends the separator only when text is
+			// statusFlagsLabel collects the status flags. Each flag appends the separator only when text is
 			// already present, so the result never starts with a separator.
 			if (AppSettings.GetRunCount() != 0)
 			{
 				if (pgi)
-					ofa.Text = StringTable.uvj(1491352040) + AppSettings.GetRunCount().ToString(StringTable.uvj(1491439677));
+					statusFlagsLabel.Text = StringTable.uvj(1491352040) + AppSettings.GetRunCount().ToString(StringTable.uvj(1491439677));
 				else
-					ofa.Text = StringTable.uvj(1491351834) + AppSettings.GetRunCount().ToString();
+					statusFlagsLabel.Text = StringTable.uvj(1491351834) + AppSettings.GetRunCount().ToString();
 			}
 			else
 			{
-				ofa.Text = string.Empty;
+				statusFlagsLabel.Text = string.Empty;
 			}
 
 			if (AppSettings.GetBusyFlag())
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351860);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351860);
 			}
 
 			if (AppSettings.GetHoldFlag())
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491457749);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491457749);
 			}
 
 			if (AppSettings.GetProbeFlag())
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351847);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351847);
 			}
 
 			if (AppSettings.GetLimitFlag())
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351850);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351850);
 			}
 
 			if (AppSettings.GetSettings().JogShuttleAxis != 0)
@@ -260,64 +260,64 @@ public sealed partial class MainForm : Form
 				AxisFlags shuttleAxes = AxisMotion.ToAxisFlags((HWAxis)AppSettings.GetSettings().JogShuttleAxis);
 				if (shuttleAxes != 0)
 				{
-					ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351902);
-					ofa.Text += shuttleAxes.ToString();
+					statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351902);
+					statusFlagsLabel.Text += shuttleAxes.ToString();
 				}
 			}
 
 			if (AppSettings.GetAuxMask() != 0)
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351886);
-				// Each bit from 0x01 to 0x40 of xwk() appends its own label. Bits above 0x40 are
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351886);
+				// Each bit from 0x01 to 0x40 of GetAuxMask() appends its own label. Bits above 0x40 are
 				// not shown.
 				if ((AppSettings.GetAuxMask() & 1) == 1)
-					ofa.Text += StringTable.uvj(1491420720);
+					statusFlagsLabel.Text += StringTable.uvj(1491420720);
 
 				if ((AppSettings.GetAuxMask() & 2) == 2)
-					ofa.Text += StringTable.uvj(1491441979);
+					statusFlagsLabel.Text += StringTable.uvj(1491441979);
 
 				if ((AppSettings.GetAuxMask() & 4) == 4)
-					ofa.Text += StringTable.uvj(1491441921);
+					statusFlagsLabel.Text += StringTable.uvj(1491441921);
 
 				if ((AppSettings.GetAuxMask() & 8) == 8)
-					ofa.Text += StringTable.uvj(1491441943);
+					statusFlagsLabel.Text += StringTable.uvj(1491441943);
 
 				if ((AppSettings.GetAuxMask() & 0x10) == 16)
-					ofa.Text += StringTable.uvj(1491442173);
+					statusFlagsLabel.Text += StringTable.uvj(1491442173);
 
 				if ((AppSettings.GetAuxMask() & 0x20) == 32)
-					ofa.Text += StringTable.uvj(1491442115);
+					statusFlagsLabel.Text += StringTable.uvj(1491442115);
 
 				if ((AppSettings.GetAuxMask() & 0x40) == 64)
-					ofa.Text += StringTable.uvj(1491442089);
+					statusFlagsLabel.Text += StringTable.uvj(1491442089);
 			}
 
 			if (AppSettings.GetMessageCount() != 0)
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.GetMessageCount();
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.GetMessageCount();
 			}
 
 			if (AppSettings.GetOutputOneState() == SwitchState.On)
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351907);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351907);
 			}
 
 			if (AppSettings.GetOutputTwoState() == SwitchState.On)
 			{
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388052);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388052);
 			}
 
 			if (AppSettings.GetSpindleRotation() == RotationDirection.CW)
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388036);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388036);
 			else if (AppSettings.GetSpindleRotation() == RotationDirection.CCW)
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388082);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388082);
 
-			// Spindle speed appears only while the spindle turns in either direction. xxs() is
+			// Spindle speed appears only while the spindle turns in either direction. GetSpindleSpeed() is
 			// divided by 1000 before formatting.
 			if (AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW)
-				ofa.Text = ofa.Text + StringTable.uvj(1491388079) + (AppSettings.GetSpindleSpeed() / 1000.0).ToString(StringTable.uvj(1491388118));
+				statusFlagsLabel.Text = statusFlagsLabel.Text + StringTable.uvj(1491388079) + (AppSettings.GetSpindleSpeed() / 1000.0).ToString(StringTable.uvj(1491388118));
 
-			oku.Text = okt.Value + StringTable.uvj(1491433960) + okt.Maximum + StringTable.uvj(1491420728);
+			bufferLabel.Text = bufferProgressBar.Value + StringTable.uvj(1491433960) + bufferProgressBar.Maximum + StringTable.uvj(1491420728);
 			ModeThreeMenuItem.Checked = AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW;
 			ModeOneMenuItem.Checked = AppSettings.GetOutputOneState() == SwitchState.On;
 			ModeTwoMenuItem.Checked = AppSettings.GetOutputTwoState() == SwitchState.On;
@@ -331,22 +331,22 @@ public sealed partial class MainForm : Form
 			option5Button.Checked = (AppSettings.GetAuxMask() & 0x10) == 16;
 			option6Button.Checked = (AppSettings.GetAuxMask() & 0x20) == 32;
 			option7Button.Checked = (AppSettings.GetAuxMask() & 0x40) == 64;
-			oem.Checked = AppSettings.GetBusyFlag();
-			odw.Checked = oem.Checked;
-			oeq.Checked = AppSettings.GetHoldFlag();
-			oec.Checked = oeq.Checked;
+			input1MenuItem.Checked = AppSettings.GetBusyFlag();
+			input1Button.Checked = input1MenuItem.Checked;
+			input2MenuItem.Checked = AppSettings.GetHoldFlag();
+			input2Button.Checked = input2MenuItem.Checked;
 			bool axisOffsetUsable = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset, workOffsetUsable = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset, transformUsable = AppSettings.GetSettings().Transformation_Valid && AppSettings.GetSettings().Transformation_Enabled;
 			checkAxisOffset.Enabled = axisOffsetUsable;
 			checkOffsetActive.Enabled = workOffsetUsable;
 			transformCheckBox.Enabled = transformUsable;
-			// When the previous-tick snapshots pfn/pfo/pfp show that a value changed, the
+			// When the previous-tick snapshots lastAxisOffset, lastWorkOffset and lastTransformEnabled show that a value changed, the
 			// checkboxes are resynced from current settings. On an unchanged tick the user's
 			// manual check state is kept.
 			if (!axisOffsetUsable)
 			{
 				checkAxisOffset.Checked = false;
 			}
-			else if (AppSettings.GetSettings().AxisOffset != pfn)
+			else if (AppSettings.GetSettings().AxisOffset != lastAxisOffset)
 			{
 				checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
 				checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
@@ -356,7 +356,7 @@ public sealed partial class MainForm : Form
 			{
 				checkOffsetActive.Checked = false;
 			}
-			else if (AppSettings.GetWorkOffset() != pfo)
+			else if (AppSettings.GetWorkOffset() != lastWorkOffset)
 			{
 				checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
 				checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
@@ -366,7 +366,7 @@ public sealed partial class MainForm : Form
 			{
 				transformCheckBox.Checked = false;
 			}
-			else if (AppSettings.GetSettings().Transformation_Valid && AppSettings.GetSettings().Transformation_Enabled != pfp)
+			else if (AppSettings.GetSettings().Transformation_Valid && AppSettings.GetSettings().Transformation_Enabled != lastTransformEnabled)
 			{
 				transformCheckBox.Checked = AppSettings.GetSettings().Transformation_Enabled;
 			}
@@ -384,7 +384,7 @@ public sealed partial class MainForm : Form
 				transformAllCheckBox.CheckState = CheckState.Indeterminate;
 
 			// The transformation is applied first and then each enabled offset is subtracted, all
-			// in xuw() units.
+			// in GetDisplayUnits() units.
 			AxisMotion position = (!transformCheckBox.Checked) ? AppSettings.GetMachinePosition().WithUnits(AppSettings.GetDisplayUnits()) : AppSettings.InverseTransform(AppSettings.GetMachinePosition()).WithUnits(AppSettings.GetDisplayUnits());
 			if (checkAxisOffset.Checked)
 			{
@@ -396,10 +396,10 @@ public sealed partial class MainForm : Form
 				position -= AppSettings.GetWorkOffset();
 			}
 
-			onv.ApplyAxisState(position);
+			axisPanel.ApplyAxisState(position);
 			double number = 0.0;
-			// Feed is shown only while a program is unfinished or xwe() is nonzero, and it is 0
-			// while jqo() is set.
+			// Feed is shown only while a program is unfinished or GetQueuedMoves() is nonzero, and it is 0
+			// while GetHoldFlag() is set.
 			if (AppSettings.GetBufferFree() != AppSettings.GetBufferSize() || AppSettings.GetQueuedMoves() > 0u)
 			{
 				if (!AppSettings.GetHoldFlag())
@@ -411,29 +411,29 @@ public sealed partial class MainForm : Form
 
 			navigationBar.Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), number);
 			// The tool field is not overwritten while the user is typing in it.
-			if (!toolPanel.tap().Focused)
+			if (!toolPanel.GetValueBox().Focused)
 			{
-				toolPanel.tap().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number);
+				toolPanel.GetValueBox().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number);
 			}
 
-			if (pfq != AppSettings.GetTestDepth())
+			if (lastTestDepth != AppSettings.GetTestDepth())
 			{
 				PopulateSummaryList();
 			}
 
-			pfq = AppSettings.GetTestDepth();
-			if (pfr != AppSettings.GetChecksum())
+			lastTestDepth = AppSettings.GetTestDepth();
+			if (lastChecksum != AppSettings.GetChecksum())
 			{
 				UpdateMenuState();
 			}
 
-			pfr = AppSettings.GetChecksum();
+			lastChecksum = AppSettings.GetChecksum();
 			if (AppSettings.GetToolNumber() > 0)
 			{
 				Tool tool = AppSettings.GetSettings().Tools.GetTool(AppSettings.GetToolNumber());
 				string toolLabel = ((tool.Number <= 0) ? StringTable.uvj(1491345202) : (tool.Number + StringTable.uvj(1491420909) + tool.Name));
 				menuSetTool.ShortcutKeyDisplayString = toolLabel;
-				ofa.Text = ofa.Text + (ofa.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388125) + toolLabel;
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388125) + toolLabel;
 			}
 			else
 			{
@@ -448,12 +448,12 @@ public sealed partial class MainForm : Form
 		{
 			if (AppSettings.GetChangeCount() > 0)
 			{
-				if (!pfw)
-					pfw = true;
+				if (!hasChanges)
+					hasChanges = true;
 			}
 			else
 			{
-				pfw = false;
+				hasChanges = false;
 			}
 		}
 		catch (Exception ex7)
@@ -498,7 +498,7 @@ public sealed partial class MainForm : Form
 
 			if (done > 0.0 && total > 0.0)
 			{
-				pgj = true;
+				progressShown = true;
 				statusLabel.Text = string.Empty;
 				// Example: segment 2 of 3 at 25% produces the prefix "2", separator, "3" before
 				// the percentage.
@@ -524,12 +524,12 @@ public sealed partial class MainForm : Form
 				if (timeSpan.Ticks > 0)
 					statusLabel.Text = statusLabel.Text + StringTable.uvj(1491420728) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388138), (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
 			}
-			else if (pgj)
+			else if (progressShown)
 			{
 				statusLabel.Text = string.Empty;
 				progressBar.Value = 0;
 				progressBar.Maximum = 0;
-				pgj = false;
+				progressShown = false;
 			}
 		}
 		catch (Exception ex8)
@@ -539,10 +539,10 @@ public sealed partial class MainForm : Form
 
 		try
 		{
-			if (AppSettings.GetCurrentSegment() != currentProgram || AppSettings.GetMachinePosition() != pfm || AppSettings.GetWorkOffset() != pfo || AppSettings.GetSettings().Transformation_Enabled != pfp)
+			if (AppSettings.GetCurrentSegment() != currentProgram || AppSettings.GetMachinePosition() != lastMachinePosition || AppSettings.GetWorkOffset() != lastWorkOffset || AppSettings.GetSettings().Transformation_Enabled != lastTransformEnabled)
 			{
 				Segment3 segment = AppSettings.GetCurrentSegment();
-				// ldv is 1-based. The bounds check keeps ldv - 1 a valid list index.
+				// LineNumber is 1-based. The bounds check keeps LineNumber - 1 a valid list index.
 				if (segment.LineNumber > 0 && segment.LineNumber <= fileList.Items.Count && AppSettings.GetCpuLoad() > 0 && segment.HasMotion() && segment.LineNumber > 0)
 				{
 					// A lower index than the one seen last time means the program went back, and
@@ -603,31 +603,31 @@ public sealed partial class MainForm : Form
 		{
 		}
 
-		if (pga)
+		if (menuUpdatePending)
 		{
-			pga = false;
+			menuUpdatePending = false;
 			UpdateMenuState();
 		}
 
 		try
 		{
-			if (pfy)
+			if (pauseDialogUpdatePending)
 			{
-				pfy = false;
+				pauseDialogUpdatePending = false;
 				if (AppSettings.GetHoldFlag())
 				{
-					if (pdy == null)
+					if (pauseDialog == null)
 					{
-						pdy = new ConfirmDialog();
-						pdy.FormClosing += phn;
+						pauseDialog = new ConfirmDialog();
+						pauseDialog.FormClosing += OnPauseDialogClosing;
 					}
 
 					if (AppSettings.GetSettings().PauseDialog && !settingsDialog.Visible)
-						pdy.ShowReport(this, AppContext.GetTitle(), AppSettings.GetCurrentSegment());
+						pauseDialog.ShowReport(this, AppContext.GetTitle(), AppSettings.GetCurrentSegment());
 				}
-				else if (pdy != null && pdy.Visible)
+				else if (pauseDialog != null && pauseDialog.Visible)
 				{
-					pdy.Close();
+					pauseDialog.Close();
 				}
 			}
 		}
@@ -636,11 +636,11 @@ public sealed partial class MainForm : Form
 			throw new Exception(StringTable.uvj(1491387991), ex9);
 		}
 
-		if (pes)
+		if (sensorModePending)
 		{
 			// Sensor modes 6 and 8 resync the offset checkboxes and reload state. An out-of-memory
 			// error during the reload is reported instead of propagating.
-			switch (pev)
+			switch (pendingSensorMode)
 			{
 			case (SensorMode)6:
 			case (SensorMode)8:
@@ -668,7 +668,7 @@ public sealed partial class MainForm : Form
 				break;
 			}
 
-			pes = false;
+			sensorModePending = false;
 		}
 
 		if (reloadPending && Form.ActiveForm != null && reloadPath != null)
@@ -746,10 +746,10 @@ public sealed partial class MainForm : Form
 			if (AppSettings.GetLimitFlag())
 				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388010);
 
-			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.GetRunCount() + StringTable.uvj(1491442839) + AppSettings.GetRotationX() + StringTable.uvj(1491433960) + AppSettings.GetRotationA() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetCycleTime()) + StringTable.uvj(1491442864) + AppSettings.GetDelayTicks() + StringTable.uvj(1491442856) + AppSettings.GetSpindleHigh() + StringTable.uvj(1491442908) + AppSettings.GetSpindleLow() + StringTable.uvj(1491442880) + AppSettings.GetChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.GetSpindleChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetSpindleChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.GetInputWord1().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.GetInputWord2().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.GetAuxMask().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.GetDeviceMode() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.GetControlType() + StringTable.uvj(1491388351) + AppContext.vkc.GetQueuedCount().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.GetCpuLoad() + StringTable.uvj(1491433926) + AppSettings.GetCpuLoadPeak() + StringTable.uvj(1491388323);
+			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.GetRunCount() + StringTable.uvj(1491442839) + AppSettings.GetRotationX() + StringTable.uvj(1491433960) + AppSettings.GetRotationA() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetCycleTime()) + StringTable.uvj(1491442864) + AppSettings.GetDelayTicks() + StringTable.uvj(1491442856) + AppSettings.GetSpindleHigh() + StringTable.uvj(1491442908) + AppSettings.GetSpindleLow() + StringTable.uvj(1491442880) + AppSettings.GetChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.GetSpindleChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetSpindleChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.GetInputWord1().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.GetInputWord2().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.GetAuxMask().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.GetDeviceMode() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.GetControlType() + StringTable.uvj(1491388351) + AppContext.Controller.GetQueuedCount().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.GetCpuLoad() + StringTable.uvj(1491433926) + AppSettings.GetCpuLoadPeak() + StringTable.uvj(1491388323);
 		}
 
-		if (pgc != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.GetBusyFlag()))
+		if (wasRunActive != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.GetBusyFlag()))
 		{
 			try
 			{
@@ -781,12 +781,12 @@ public sealed partial class MainForm : Form
 			}
 		}
 
-		// On the tick a run stops, the on-stop script runs at most once. pge is carried forward
+		// On the tick a run stops, the on-stop script runs at most once. onStopScriptStartedRun is carried forward
 		// only when that script starts a new run.
-		if (pgc && !redrawRequested)
+		if (wasRunActive && !redrawRequested)
 		{
 			bool started = false;
-			if (AppSettings.GetSettings().ScriptsMachineOnStopEnabled && pge && !busy)
+			if (AppSettings.GetSettings().ScriptsMachineOnStopEnabled && onStopScriptStartedRun && !busy)
 			{
 				try
 				{
@@ -794,7 +794,7 @@ public sealed partial class MainForm : Form
 					{
 						try
 						{
-							runner.Run(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.GetBusyFlag(), pgd);
+							runner.Run(AppSettings.GetSettings().ScriptsMachineOnStop, null, null, AppSettings.GetBusyFlag(), runStopped);
 							if (runner.GetState().StartExec)
 							{
 								RunProgram(AppContext.GetProgram(), default(MotionSequencer.RunMode), 1, 0, false, null, null);
@@ -813,8 +813,8 @@ public sealed partial class MainForm : Form
 				}
 			}
 
-			pgd = false;
-			pge = started;
+			runStopped = false;
+			onStopScriptStartedRun = started;
 			// The run counters are cleared after the script, so the script still sees the values
 			// from the finished run.
 			AppSettings.SetRunCount(0);
@@ -826,10 +826,10 @@ public sealed partial class MainForm : Form
 
 		// These snapshots feed the change checks on the next tick, so they must be taken after
 		// every comparison above.
-		pfm = AppSettings.GetMachinePosition();
-		pfn = AppSettings.GetSettings().AxisOffset;
-		pfo = AppSettings.GetWorkOffset();
-		pfp = AppSettings.GetSettings().Transformation_Enabled;
+		lastMachinePosition = AppSettings.GetMachinePosition();
+		lastAxisOffset = AppSettings.GetSettings().AxisOffset;
+		lastWorkOffset = AppSettings.GetWorkOffset();
+		lastTransformEnabled = AppSettings.GetSettings().Transformation_Enabled;
 		MachineView.Refresh();
 		ShowSplash = true;
 	}

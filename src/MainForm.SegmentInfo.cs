@@ -11,7 +11,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 	private void PopulateInfo(string header, Segment3 segment, bool useRelative, AxisMapper.AxisMotion relativeMotion, double progressOffset) {
 		bool useDefaults = false;
 		bool keepSegmentTool = true;
-		// The segment's own tool number is dropped in favour of the context tool when zhd reports
+		// The segment's own tool number is dropped in favour of the context tool when GetController reports
 		// nothing positive. The setting comparison decides this, and only while the view is
 		// neither frozen nor detailed. In the other cases keepSegmentTool stays true.
 		if ((!this.isFrozen) && (!this.isDetailed) && ((AppContext.GetController() == null) || (AppContext.GetController().GetQueuedCount() <= 0))) {
@@ -60,7 +60,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		}
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_ACCUMULATION", "Accumulation"), text, 0);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_AXISSPEED", "Axis Speed"), AppSettings.GetAxisSpeed().ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture), 0);
-		// The "mm" suffix is appended whenever jqr is set, even when ldz has converted the value
+		// The "mm" suffix is appended whenever GetFeedTimeFlag() is set, even when Units has converted the value
 		// to inches.
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERX", "Center X"), segment.OriginU.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.GetFeedTimeFlag() ? "mm" : string.Empty), 0);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_CENTERY", "Center Y"), segment.OriginV.ToVALUE(segment.Units).ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture) + (AppSettings.GetFeedTimeFlag() ? "mm" : string.Empty), 0);
@@ -78,7 +78,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 			text = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SPINRIGHTCCW", "Spin right(CCW)");
 			break;
 		}
-		// The bracketed speed appears only when leu is non-zero. It is rounded to one decimal, so
+		// The bracketed speed appears only when SpindleSpeed is non-zero. It is rounded to one decimal, so
 		// 1200.25 shows as "(1200.3)".
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SPINDIRECTION", "Spin Direction"), text + ((segment.SpindleSpeed != 0.0) ? "(" + segment.SpindleSpeed.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + ")" : string.Empty), 0);
 		AxisMapper.AxisMotion motion;
@@ -169,13 +169,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		CncMachine.Tool tool = AppSettings.GetSettings().Tools.GetTool(segment.ActiveTool);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_NAME", "Name"), tool.Name, 3);
 		this.AddListRow(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_SHAPE", "Shape"), tool.Shape, 3);
-		// Diameter is converted with xuw rather than the segment units, so it may show in
+		// Diameter is converted with GetDisplayUnits rather than the segment units, so it may show in
 		// different units from the surrounding rows.
 		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_DIAMETER", "Diameter"), tool.Diameter.ToVALUE(AppSettings.GetDisplayUnits()).Number, 3);
 		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint") + "-D", segment.ToolRadius.ToVALUE(segment.Units).Number, 3);
 		this.AddListRowNumeric(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, "IDS_RANGECONSTRAINT", "Range constraint") + "-H", segment.ToolLength.ToVALUE(segment.Units).Number, 3);
 		if ((segment.GetLinearMove() != null) && (AppContext.GetProgram() != null)) {
-			// The done length is built as a millimetre value before conversion, so xzo plus
+			// The done length is built as a millimetre value before conversion, so GetFeedRate plus
 			// progressOffset is treated as millimetres. With 50 mm done out of a 200 mm total, the
 			// row reads "25%(50/200".
 			CncMachine.VALUE doneValue = new CncMachine.VALUE(segment.GetLinearMove().GetFeedRate() + progressOffset, AxisMapper.UNITS.Millimeters);

@@ -119,13 +119,13 @@ public sealed partial class MainForm : Form
 	/// The answer of the pause dialog: continue resumes the job, abort stops it, pause keeps it
 	/// paused.
 	/// </summary>
-	private void phn(object sender, FormClosingEventArgs e)
+	private void OnPauseDialogClosing(object sender, FormClosingEventArgs e)
 	{
-		if (this.pdy.IsDeclined())
+		if (this.pauseDialog.IsDeclined())
 		{
 			AppContext.GetController().Resume();
 		}
-		else if (this.pdy.IsAborted())
+		else if (this.pauseDialog.IsAborted())
 		{
 			AppContext.GetController().Halt(false, false);
 		}
@@ -458,9 +458,9 @@ public sealed partial class MainForm : Form
 	}
 
 	// The view and its size as the diagnostics window reads them.
-	internal MachineView pei { get { return this.MachineView; } }
-	internal int pej { get { return this.MachineWidth; } }
-	internal int pek { get { return this.MachineHeight; } }
+	internal MachineView ViewControl { get { return this.MachineView; } }
+	internal int ViewWidth { get { return this.MachineWidth; } }
+	internal int ViewHeight { get { return this.MachineHeight; } }
 
 	/// <summary>
 	/// The theme gives the tool-strip panels a transparent colour (ApplyTheme). .NET's panels allow

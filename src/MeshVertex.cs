@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Lit, textured mesh vertex: position, normal, texture coordinate and packed colour (36 bytes).
-/// mhy/mhz/mia/mib are the obfuscated names of the four parts.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 internal struct MeshVertex

@@ -51,7 +51,7 @@ public sealed class PointCollection {
             return;
         }
         AxisMapper.AxisMotion start, end;
-        // For lines, the segment's own yax() offset is added on top of the global axis offset.
+        // For lines, the segment's own CoordinateOffset() offset is added on top of the global axis offset.
         // Arcs use only the global offset.
         AxisMapper.AxisMotion offset = AppSettings.GetSettings().AxisOffset + segment.CoordinateOffset();
         // The surface distance is added to the first row of both ends before any offset or
@@ -63,7 +63,7 @@ public sealed class PointCollection {
             start = segment.GetLinearMove().GetStartPosition();
             end = segment.GetLinearMove().GetEndPosition();
         }
-        // The start and end take different offsets depending on lel and lej. Where the shown
+        // The start and end take different offsets depending on UseAxisMask and UseOffset. Where the shown
         // branches copy axes from the segment's start or end axis into a zero offset, only those
         // axes are offset and the transformation is skipped.
         if (!segment.UseAxisMask && segment.UseOffset) {

@@ -4,7 +4,7 @@ using CncMachine;
 /// <summary>
 /// One block of a program as the loader left it: the modal state in force at the block (units,
 /// distance mode, plane, feed, spindle, tool, offsets), the command it carries and, for a move,
-/// its straight or arc path. The obfuscated names used by some callers are one-line forwards.
+/// its straight or arc path. Other names used by some callers are one-line forwards.
 /// </summary>
 public class Segment3
 {

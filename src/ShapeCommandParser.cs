@@ -207,7 +207,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
             if (position < 0 || position > line.Length) {
                 return 1631;
             }
-            // The second polygon value, the vertex count, is read as an integer (hst(int)), and the
+            // The second polygon value, the vertex count, is read as an integer (SetVertexCount(int)), and the
             // third, the rotation in degrees, is not scaled for inches.
             if (!MarkerScanner.ReadInt(line, position, ref intValue, ref position)) {
                 return 164;

@@ -173,7 +173,7 @@ public sealed class StreamCopier
                 //make notification...check if need to stop
                 Args = new CopyProgressArgs(description, pos, total);
                 reportCallback(arg, Args);
-                done = !Args.xrl();
+                done = !Args.ShouldContinue();
             }
         }
 

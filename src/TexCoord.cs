@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Two floats (OpenTK-style Vector2): texture coordinates (U/V) and the 2D points of the Bezier
-/// curves. U/V and the obfuscated gyv/gyw forward to X/Y.
+/// curves. U/V forward to X/Y.
 /// </summary>
 [Serializable]
 [StructLayout(LayoutKind.Sequential)]

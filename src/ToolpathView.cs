@@ -178,7 +178,7 @@ internal sealed partial class ToolpathView
         try
         {
             bool startStrip = true;
-            // Vertex budget per segment: 32768 when zgi() is false, otherwise 262143. Preview
+            // Vertex budget per segment: 32768 when IsVboSupported() is false, otherwise 262143. Preview
             // stops building once this many vertices are written.
             int maxVertices = (!this.context.IsVboSupported()) ? 32768 : 262143;
             int capacity = maxVertices;
@@ -460,7 +460,7 @@ internal sealed partial class ToolpathView
 
     void UploadSegments(List<Segment> list)
     {
-        // Without zgi() no buffers are made. Segments stay not complete and are drawn later
+        // Without IsVboSupported() no buffers are made. Segments stay not complete and are drawn later
         // through display lists compiled from the vertex arrays.
         if (!this.context.IsVboSupported())
         {
@@ -593,7 +593,7 @@ internal sealed partial class ToolpathView
             }
             GlApi.vog(width);
             this.DrawSegment(current, System.Drawing.Color.Transparent, picking, 0, current.count);
-            // Recolours the vertices already completed, up to the global vertex count xxt(), which
+            // Recolours the vertices already completed, up to the global vertex count GetCompletedVertices(), which
             // runs across all segments. Only the part of each segment before that count is
             // recoloured.
             if (current.isComplete && AppSettings.GetSettings().DisplayViewCompleted && !this.preview && !picking && AppSettings.GetCompletedVertices() > 0 && AppSettings.GetSettings().MachineType != MachineTypeEnum.Foam && offset <= AppSettings.GetCompletedVertices())
@@ -608,7 +608,7 @@ internal sealed partial class ToolpathView
                 }
             }
             // offset is the running global vertex index at the start of each segment, which is
-            // what lbr and xxt() are measured against.
+            // what vertexStart and GetCompletedVertices() are measured against.
             offset += current.count;
         }
         offset = 0;

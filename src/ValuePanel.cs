@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// A captioned value box of the main window (the feed and the tool readouts). The box is reached
-/// through tap(); a jog pad placed inside the panel is reached
+/// through GetValueBox(); a jog pad placed inside the panel is reached
 /// through GetJogPanel().
 /// </summary>
 public sealed class ValuePanel : UserControl
@@ -25,7 +25,7 @@ public sealed class ValuePanel : UserControl
 		this.Height = this.box.Height + 4;
 			}
 
-	public ValueBox tap()
+	public ValueBox GetValueBox()
 	{
 		return this.box;
 	}
@@ -59,7 +59,7 @@ public sealed class ValuePanel : UserControl
 }
 
 /// <summary>
-/// The box of a value panel; yui() is its normal colour, which a highlight goes back to.
+/// The box of a value panel; GetNormalBackColor() is its normal colour, which a highlight goes back to.
 /// </summary>
 public sealed class ValueBox : TextBox
 {
@@ -70,7 +70,7 @@ public sealed class ValueBox : TextBox
 		this.normalBackColor = this.BackColor;
 	}
 
-	public Color yui()
+	public Color GetNormalBackColor()
 	{
 		return this.normalBackColor;
 	}

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Three floats (12 bytes, the layout the GL vertex formats rely on): OpenTK-style vector with the
-/// project's degree rotations. The lower-case and obfuscated names forward to X/Y/Z.
+/// project's degree rotations. The lower-case names forward to X/Y/Z.
 /// </summary>
 [Serializable]
 [StructLayout(LayoutKind.Sequential)]

@@ -123,7 +123,7 @@ public class MainFormMachineTests : IDisposable
             AppContext.GetController().Refresh(0);
             Assert.True(Field<bool>(form, "isBusy"));
             Call(form, "RefreshMachineState");
-            Assert.Equal("12.000", Field<TextBox>(Field<AxisScrollPanel>(form, "onv").TopAxis(), "valueBox").Text);
+            Assert.Equal("12.000", Field<TextBox>(Field<AxisScrollPanel>(form, "axisPanel").TopAxis(), "valueBox").Text);
             Assert.Single(boxes);
             Assert.False(AppSettings.Current().Spindle_I2C);
 
