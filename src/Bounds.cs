@@ -65,7 +65,7 @@ internal struct Bounds
 	/// <returns></returns>
 	public override string ToString()
 	{
-		string format = StringTable.uvj(1491413375);
+		string format = StringTable.Get(1491413375);
 		object[] args = new object[4];
 		args[0] = this.Left;
 		args[1] = this.Top;

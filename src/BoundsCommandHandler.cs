@@ -46,7 +46,7 @@ public sealed class BoundsCommandHandler : PrioritizedItem {
         if (line == null) {
             return 100;
         }
-        if (!line.StartsWith(StringTable.uvj(1491458133)) && !line.StartsWith(StringTable.uvj(1491406872)) && !line.StartsWith(StringTable.uvj(1491406848)) && !line.StartsWith(StringTable.uvj(1491435863))) {
+        if (!line.StartsWith(StringTable.Get(1491458133)) && !line.StartsWith(StringTable.Get(1491406872)) && !line.StartsWith(StringTable.Get(1491406848)) && !line.StartsWith(StringTable.Get(1491435863))) {
             return 200;
         }
         // Starts from the position stored in the state, so an axis missing from the line keeps its

@@ -43,11 +43,11 @@ internal struct ByteQuad2
 		return string.Concat(new object[]
 		{
 			this.First,
-			StringTable.uvj(1491411775),
+			StringTable.Get(1491411775),
 			this.Second,
-			StringTable.uvj(1491411775),
+			StringTable.Get(1491411775),
 			this.Third,
-			StringTable.uvj(1491411775),
+			StringTable.Get(1491411775),
 			this.Fourth
 		});
 	}

@@ -197,7 +197,7 @@ public sealed class MarkerParser : PrioritizedItem
 		{
 			return 100;
 		}
-		if( valueString.StartsWith( StringTable.uvj(1491460464) ) == false ) 
+		if( valueString.StartsWith( StringTable.Get(1491460464) ) == false ) 
 		{
 			return 200;
 		}
@@ -236,7 +236,7 @@ public sealed class FlagParser : PrioritizedItem
 		{
 			return 100;
 		}
-		if( valueString.StartsWith( StringTable.uvj(1491435897) ) == false ) 
+		if( valueString.StartsWith( StringTable.Get(1491435897) ) == false ) 
 		{
 			return 200;
 		}

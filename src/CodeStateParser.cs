@@ -9,7 +9,7 @@ public sealed partial class CodeStateParser : PrioritizedItem {
         if (line == null) {
             return 100;
         }
-        if (!line.StartsWith(StringTable.uvj(1491435890))) {
+        if (!line.StartsWith(StringTable.Get(1491435890))) {
             return 200;
         }
         char[] chars = line.ToCharArray();

@@ -612,7 +612,7 @@ internal sealed class ColorQuantizer {
 			for (int y = 0; y < src.Height; y++) {
 				for (int x = 0; x < src.Width; x++) {
 					if (progress != null) {
-						progress.Invoke(y * src.Width + x, src.Height * src.Width, StringTable.uvj(1491566251), 100);
+						progress.Invoke(y * src.Width + x, src.Height * src.Width, StringTable.Get(1491566251), 100);
 					}
 
 					Color pixel = src.GetPixel(x, y);
@@ -645,7 +645,7 @@ internal sealed class ColorQuantizer {
 
 			for (int i = 0; i < bytes.Length; i++) {
 				if (progress != null) {
-					progress.Invoke(i, bytes.Length, StringTable.uvj(1491566251), 100);
+					progress.Invoke(i, bytes.Length, StringTable.Get(1491566251), 100);
 				}
 
 				// 8bpp data is treated as grey: the byte value goes in on all three axes, and the

@@ -120,7 +120,7 @@ internal sealed class ContourTracer
 			{
 				// Progress is reported as the current pixel index out of Width * Height.
 				if (settings.GetProgressCallback() != null)
-					settings.GetProgressCallback().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.uvj(1491566302), 100);
+					settings.GetProgressCallback().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.Get(1491566302), 100);
 				Edge edge;
 				System.Drawing.Color color = GetColor(bitmap, y, x);
 				bool ignored = !ignoreColor.IsEmpty && color == ignoreColor;
@@ -211,7 +211,7 @@ internal sealed class ContourTracer
 			// and can start several chains.
 			while (x < bitmap.Width) {
 				if (settings.GetProgressCallback() != null)
-					settings.GetProgressCallback().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.uvj(1491566272), 100);
+					settings.GetProgressCallback().Invoke(y * bitmap.Width + x, bitmap.Height * bitmap.Width, StringTable.Get(1491566272), 100);
 				Contour contour;
 				Direction direction = Direction.Right;
 				System.Drawing.Color color = GetColor(bitmap, y, x);

@@ -5,6 +5,6 @@ internal struct CoordinateValue {
     internal System.IntPtr Rotation;
 
     public override string ToString() {
-        return string.Format(StringTable.uvj(1491418569), Left, Top, Extent, Rotation);
+        return string.Format(StringTable.Get(1491418569), Left, Top, Extent, Rotation);
     }
 }

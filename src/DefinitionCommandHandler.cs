@@ -4,7 +4,7 @@ public sealed class DefinitionCommandHandler : PrioritizedItem {
         if (line == null) {
             return 100;
         }
-        if (!line.StartsWith(StringTable.uvj(1491435844))) {
+        if (!line.StartsWith(StringTable.Get(1491435844))) {
             return 200;
         }
         // The name is the text between the two-character prefix and the first star, and the body

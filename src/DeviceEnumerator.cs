@@ -35,7 +35,7 @@ sealed class DeviceEnumerator
 
             //Check it
             if (_type == null)
-                throw new NotImplementedException(StringTable.uvj(1491413006));
+                throw new NotImplementedException(StringTable.Get(1491413006));
 
             //Create an instance for CLSID_SystemDeviceEnum
             _instance = Activator.CreateInstance(_type);
@@ -48,7 +48,7 @@ sealed class DeviceEnumerator
 
             //Check it
             if (_hr != 0)
-                throw new NotSupportedException(StringTable.uvj(1491413039));
+                throw new NotSupportedException(StringTable.Get(1491413039));
 
             //For checking the device number
             IntPtr _fetched = IntPtr.Zero;
@@ -148,7 +148,7 @@ sealed class DeviceEnumerator
             // The value starts as a string so the property bag has a variant type to fill.
             object _obj = String.Empty;
 
-            int _hr = _propertyBag.Read(StringTable.uvj(1491413070), ref _obj, IntPtr.Zero);
+            int _hr = _propertyBag.Read(StringTable.Get(1491413070), ref _obj, IntPtr.Zero);
 
             if (_hr != 0)
                 Marshal.ThrowExceptionForHR(_hr);
@@ -157,7 +157,7 @@ sealed class DeviceEnumerator
 
             // An empty or missing name is treated as a failure and becomes null.
             if (_name == null || _name.Length < 1)
-                throw new NotImplementedException(StringTable.uvj(1491413115));
+                throw new NotImplementedException(StringTable.Get(1491413115));
 
             return _name;
         }

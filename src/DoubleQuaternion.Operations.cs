@@ -311,7 +311,7 @@ internal partial struct DoubleQuaternion : IEquatable<DoubleQuaternion>
 	}
 	public override string ToString()
 	{
-		return String.Format(StringTable.uvj(1491453937), Vector(), Scalar());
+		return String.Format(StringTable.Get(1491453937), Vector(), Scalar());
 	}
 	public override bool Equals(object obj)
 	{

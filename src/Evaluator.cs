@@ -49,7 +49,7 @@ public sealed class Evaluator : Arithmetic
 			this.root.SetVariable(name, value);
 			return;
 		}
-		CalcException error = new CalcException(StringTable.uvj(1491456021));
+		CalcException error = new CalcException(StringTable.Get(1491456021));
 		throw error;
 	}
 
@@ -78,7 +78,7 @@ public sealed class Evaluator : Arithmetic
 	{
 		if (this.root == null)
 		{
-			CalcException error = new CalcException(StringTable.uvj(1491456009));
+			CalcException error = new CalcException(StringTable.Get(1491456009));
 			throw error;
 		}
 		this.root.CheckVariablesAssigned();
@@ -91,7 +91,7 @@ public sealed class Evaluator : Arithmetic
 	{
 		if (expression == null)
 		{
-			CalcException error = new CalcException(StringTable.uvj(1491456009));
+			CalcException error = new CalcException(StringTable.Get(1491456009));
 			throw error;
 		}
 		if (expression.kind == Token.TokenKind.Operator)

@@ -60,7 +60,7 @@ public sealed class FileSizeDateFilter : FileFilter
     {
         if (value < 0L || maxSize < value)
         {
-            throw new ArgumentOutOfRangeException(StringTable.uvj(1491427924));
+            throw new ArgumentOutOfRangeException(StringTable.Get(1491427924));
         }
         minSize = value;
     }
@@ -74,7 +74,7 @@ public sealed class FileSizeDateFilter : FileFilter
     {
         if (value < 0L || minSize > value)
         {
-            throw new ArgumentOutOfRangeException(StringTable.uvj(1491427924));
+            throw new ArgumentOutOfRangeException(StringTable.Get(1491427924));
         }
         maxSize = value;
     }
@@ -88,7 +88,7 @@ public sealed class FileSizeDateFilter : FileFilter
     {
         if (value > maxDate)
         {
-            throw new ArgumentOutOfRangeException(StringTable.uvj(1491427924), StringTable.uvj(1491427928));
+            throw new ArgumentOutOfRangeException(StringTable.Get(1491427924), StringTable.Get(1491427928));
         }
         minDate = value;
     }
@@ -102,7 +102,7 @@ public sealed class FileSizeDateFilter : FileFilter
     {
         if (minDate > value)
         {
-            throw new ArgumentOutOfRangeException(StringTable.uvj(1491427924), StringTable.uvj(1491427954));
+            throw new ArgumentOutOfRangeException(StringTable.Get(1491427924), StringTable.Get(1491427954));
         }
         maxDate = value;
     }

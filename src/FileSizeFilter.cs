@@ -42,7 +42,7 @@ public sealed class FileSizeFilter : FileFilter
     {
         if (value < 0L || maxSize < value)
         {
-            throw new ArgumentOutOfRangeException(StringTable.uvj(1491427924));
+            throw new ArgumentOutOfRangeException(StringTable.Get(1491427924));
         }
         minSize = value;
     }
@@ -56,7 +56,7 @@ public sealed class FileSizeFilter : FileFilter
     {
         if (value < 0L || minSize > value)
         {
-            throw new ArgumentOutOfRangeException(StringTable.uvj(1491427924));
+            throw new ArgumentOutOfRangeException(StringTable.Get(1491427924));
         }
         maxSize = value;
     }

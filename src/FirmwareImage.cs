@@ -221,16 +221,16 @@ internal abstract partial class FirmwareImage : IDisposable
         // An input that StreamPacker rejects throws here, before any output is written.
         if (!StreamPacker.IsPackage(input))
         {
-            throw new Exception(StringTable.uvj(1491459595));
+            throw new Exception(StringTable.Get(1491459595));
         }
         MemoryStream encoded = new MemoryStream();
         try
         {
             int first = 43;
-            string prefix = first.ToString(StringTable.uvj(1491459622));
-            string separator = StringTable.uvj(1491459629);
+            string prefix = first.ToString(StringTable.Get(1491459622));
+            string separator = StringTable.Get(1491459629);
             int second = 23;
-            string PassWord = prefix + separator + second.ToString(StringTable.uvj(1491459622));
+            string PassWord = prefix + separator + second.ToString(StringTable.Get(1491459622));
             // The year difference does not depend on the current date, because both operands move
             // with the same year, so the password is the same on every run.
             StreamPacker.ExtractEntry(input, encoded, string.Empty, PassWord + (DateTime.Now.AddYears(18).Year - DateTime.Now.AddYears(-214).Year).ToString());
@@ -251,7 +251,7 @@ internal abstract partial class FirmwareImage : IDisposable
                 // The salt is the fixed array from Key(). The key and IV must be drawn in this
                 // order, 32 bytes then 16, from the same generator, or decryption yields different
                 // bytes.
-                PasswordDeriveBytes generateKey = new PasswordDeriveBytes(__Length.ToString() + StringTable.uvj(1491459674) + (DateTime.Now.Year - DateTime.Now.AddYears(-214).Year).ToString(), Key());
+                PasswordDeriveBytes generateKey = new PasswordDeriveBytes(__Length.ToString() + StringTable.Get(1491459674) + (DateTime.Now.Year - DateTime.Now.AddYears(-214).Year).ToString(), Key());
                 using (Rijndael d = Rijndael.Create())
                 {
                     d.Key = generateKey.GetBytes(32);

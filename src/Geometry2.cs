@@ -678,8 +678,8 @@ public sealed partial class Geometry2
 			Label = null;
 			Line = 0;
 			Depth = 0;
-			HeaderText = StringTable.uvj(1491438715);
-			FooterText = StringTable.uvj(1491438690);
+			HeaderText = StringTable.Get(1491438715);
+			FooterText = StringTable.Get(1491438690);
 		}
 
 		public byte ReadByte()

@@ -389,7 +389,7 @@ internal sealed class ImageRegionProcessor
         for (y = 0; y < height; y++) {
             for (x = 0; x < width; x++) {
                 if (progress != null) {
-                    progress.Invoke(y * width + x, height * width, StringTable.uvj(1491566238), 100);
+                    progress.Invoke(y * width + x, height * width, StringTable.Get(1491566238), 100);
                 }
                 if (marks[y * width + x] == 0) {
                     int size = MeasureRegionRgb(GetPixelRgb(3 * (y * width + x), pixels), x, y, width, height, pixels, marks);
@@ -423,7 +423,7 @@ internal sealed class ImageRegionProcessor
         for (y = 0; y < height; y++) {
             for (x = 0; x < width; x++) {
                 if (progress != null) {
-                    progress.Invoke(y * width + x, height * width, StringTable.uvj(1491566238), 100);
+                    progress.Invoke(y * width + x, height * width, StringTable.Get(1491566238), 100);
                 }
                 if (marks[y * width + x] == 0) {
                     int size = MeasureRegionGray(GetPixelGray(y * width + x, pixels), x, y, width, height, pixels, marks);

@@ -85,7 +85,7 @@ public sealed class ImageTile : IDisposable
 
         // The resource name is joined from the assembly name, a separator string and the resource
         // name; the lookup always uses the executing assembly.
-        using (System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + StringTable.uvj(1491421952) + resourceName))
+        using (System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + StringTable.Get(1491421952) + resourceName))
             if (stream != null)
                 using (Image loaded = Image.FromStream(stream)) bitmap = new Bitmap(loaded);
 
@@ -97,7 +97,7 @@ public sealed class ImageTile : IDisposable
         ImageTile imageInfo = new ImageTile();
 
         // Unlike LoadBitmap, a missing resource gives a null stream and Image.FromStream throws.
-        using (System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + StringTable.uvj(1491421952) + resourceName))
+        using (System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + StringTable.Get(1491421952) + resourceName))
         {
             imageInfo.SetTransparent(vertical);
             imageInfo.SetTileSize(cellSize);

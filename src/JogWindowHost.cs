@@ -81,16 +81,16 @@ public sealed class JogWindowHost : System.Windows.Forms.UserControl
         // contentPanel
         // 
         this.contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.contentPanel.Name = StringTable.uvj(1491414265);
+        this.contentPanel.Name = StringTable.Get(1491414265);
         this.contentPanel.Size = new Size(384, 40);
         this.contentPanel.TabIndex = 0;
         this.BackColor = System.Drawing.SystemColors.ControlLight;
         this.Controls.AddRange(
             new System.Windows.Forms.Control[]{
                                                this.contentPanel});
-        this.Font = new Font(StringTable.uvj(1491414252), 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,
+        this.Font = new Font(StringTable.Get(1491414252), 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,
             ((byte)(0)));
-        this.Name = StringTable.uvj(1491414017);
+        this.Name = StringTable.Get(1491414017);
         this.Size = new Size(384, 40);
         this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.HandleMouseUp);
         this.Paint += new System.Windows.Forms.PaintEventHandler(this.HandlePaint);
@@ -505,7 +505,7 @@ public sealed class JogWindowHost : System.Windows.Forms.UserControl
         // means not yet measured.
         if (JogWindowHost.minCaptionWidth == 0)
         {
-            JogWindowHost.minCaptionWidth = (int) graphics.MeasureString(StringTable.uvj(1491414073), this.Font).Width;
+            JogWindowHost.minCaptionWidth = (int) graphics.MeasureString(StringTable.Get(1491414073), this.Font).Width;
         }
 
         // A box narrower than the measured minimum shows no caption at all rather than a clipped

@@ -158,7 +158,7 @@ internal sealed class KeyboardState : InputDeviceBase
 
     public override string ToString()
     {
-        return string.Format(StringTable.uvj(1491415536), GetHandle(), GetName(), GetMajor(), GetMinor(), GetRevision());
+        return string.Format(StringTable.Get(1491415536), GetHandle(), GetName(), GetMajor(), GetMinor(), GetRevision());
     }
 
     /// <summary>

@@ -185,7 +185,7 @@ public sealed partial class MainForm : Form
             {
                 // Only running out of memory is turned into a message. Any other exception from
                 // the reload propagates to the caller after the cursor is reset.
-                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -195,7 +195,7 @@ public sealed partial class MainForm : Form
 
         // The info panel and the checked menu item are refreshed even when the reload ran out of
         // memory, so the settings and menu state still match what was stored.
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -227,7 +227,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -235,7 +235,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -339,7 +339,7 @@ public sealed partial class MainForm : Form
                     }
                     catch (OutOfMemoryException)
                     {
-                        MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                        MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
                     }
                 }
                 finally
@@ -347,7 +347,7 @@ public sealed partial class MainForm : Form
                     Cursor = Cursors.Default;
                 }
 
-                PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+                PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
                 ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
             }
         }
@@ -384,7 +384,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -392,7 +392,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -424,7 +424,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -432,7 +432,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -466,7 +466,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -474,7 +474,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 
@@ -506,7 +506,7 @@ public sealed partial class MainForm : Form
             }
             catch (OutOfMemoryException)
             {
-                MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+                MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
             }
         }
         finally
@@ -514,7 +514,7 @@ public sealed partial class MainForm : Form
             Cursor = Cursors.Default;
         }
 
-        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
+        PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0d);
         ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
     }
 }

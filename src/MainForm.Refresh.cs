@@ -64,7 +64,7 @@ public sealed partial class MainForm : Form
 				}
 				catch (Exception ex)
 				{
-					throw new Exception(StringTable.uvj(1491352173), ex);
+					throw new Exception(StringTable.Get(1491352173), ex);
 				}
 
 				try
@@ -74,7 +74,7 @@ public sealed partial class MainForm : Form
 				}
 				catch (Exception ex2)
 				{
-					throw new Exception(StringTable.uvj(1491352493), ex2);
+					throw new Exception(StringTable.Get(1491352493), ex2);
 				}
 
 				// This branch only runs for MK1 hardware whose xve() is exactly 10000, with
@@ -114,12 +114,12 @@ public sealed partial class MainForm : Form
 					}
 					catch (Exception ex3)
 					{
-						throw new Exception(StringTable.uvj(1491352558), ex3);
+						throw new Exception(StringTable.Get(1491352558), ex3);
 					}
 
 					try
 					{
-						string message = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491352354), StringTable.uvj(1491352409));
+						string message = ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491352354), StringTable.Get(1491352409));
 						// Any answer other than Yes counts as rejected, and that includes closing
 						// the dialog.
 						bool rejected = !(MessageDialog.Show(this, message, AppContext.GetTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, true) == DialogResult.Yes);
@@ -135,7 +135,7 @@ public sealed partial class MainForm : Form
 					}
 					catch (Exception ex4)
 					{
-						throw new Exception(StringTable.uvj(1491351592), ex4);
+						throw new Exception(StringTable.Get(1491351592), ex4);
 					}
 				}
 
@@ -143,7 +143,7 @@ public sealed partial class MainForm : Form
 				{
 					// VersionHW is built from mode, xve, control type and xvc. A suffix from pgz
 					// or a fallback string is appended further down.
-					AppSettings.GetSettings().VersionHW = AppSettings.GetDeviceMode().ToString() + StringTable.uvj(1491351660) + AppSettings.xve().ToString() + StringTable.uvj(1491444173) + AppSettings.GetControlType().ToString().ToUpper() + StringTable.uvj(1491351954) + AppSettings.xvc().ToString(StringTable.uvj(1491447795));
+					AppSettings.GetSettings().VersionHW = AppSettings.GetDeviceMode().ToString() + StringTable.Get(1491351660) + AppSettings.xve().ToString() + StringTable.Get(1491444173) + AppSettings.GetControlType().ToString().ToUpper() + StringTable.Get(1491351954) + AppSettings.xvc().ToString(StringTable.Get(1491447795));
 					if (AppSettings.xvc() == AppSettings.xvq())
 					{
 						// Key data is only derived for xve above 10000, or for MK2 hardware above
@@ -158,14 +158,14 @@ public sealed partial class MainForm : Form
 						AppSettings.GetSettings().Serial = AppSettings.xve();
 						UpdateDeviceState(true);
 						if (pgz != null)
-							AppSettings.GetSettings().VersionHW = AppSettings.GetSettings().VersionHW + StringTable.uvj(1491444173) + pgz.gvo;
+							AppSettings.GetSettings().VersionHW = AppSettings.GetSettings().VersionHW + StringTable.Get(1491444173) + pgz.gvo;
 						else
-							AppSettings.GetSettings().VersionHW += StringTable.uvj(1491351960);
+							AppSettings.GetSettings().VersionHW += StringTable.Get(1491351960);
 					}
 				}
 				catch (Exception ex5)
 				{
-					throw new Exception(StringTable.uvj(1491351949), ex5);
+					throw new Exception(StringTable.Get(1491351949), ex5);
 				}
 			}
 
@@ -188,7 +188,7 @@ public sealed partial class MainForm : Form
 		}
 		catch (Exception ex6)
 		{
-			throw new Exception(StringTable.uvj(1491352003), ex6);
+			throw new Exception(StringTable.Get(1491352003), ex6);
 		}
 
 		try
@@ -226,9 +226,9 @@ public sealed partial class MainForm : Form
 			if (AppSettings.GetRunCount() != 0)
 			{
 				if (pgi)
-					statusFlagsLabel.Text = StringTable.uvj(1491352040) + AppSettings.GetRunCount().ToString(StringTable.uvj(1491439677));
+					statusFlagsLabel.Text = StringTable.Get(1491352040) + AppSettings.GetRunCount().ToString(StringTable.Get(1491439677));
 				else
-					statusFlagsLabel.Text = StringTable.uvj(1491351834) + AppSettings.GetRunCount().ToString();
+					statusFlagsLabel.Text = StringTable.Get(1491351834) + AppSettings.GetRunCount().ToString();
 			}
 			else
 			{
@@ -237,22 +237,22 @@ public sealed partial class MainForm : Form
 
 			if (AppSettings.GetBusyFlag())
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351860);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351860);
 			}
 
 			if (AppSettings.GetHoldFlag())
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491457749);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491457749);
 			}
 
 			if (AppSettings.GetProbeFlag())
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351847);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351847);
 			}
 
 			if (AppSettings.GetLimitFlag())
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351850);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351850);
 			}
 
 			if (AppSettings.GetSettings().JogShuttleAxis != 0)
@@ -260,64 +260,64 @@ public sealed partial class MainForm : Form
 				AxisFlags shuttleAxes = AxisMotion.ToAxisFlags((HWAxis)AppSettings.GetSettings().JogShuttleAxis);
 				if (shuttleAxes != 0)
 				{
-					statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351902);
+					statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351902);
 					statusFlagsLabel.Text += shuttleAxes.ToString();
 				}
 			}
 
 			if (AppSettings.GetAuxMask() != 0)
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351886);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351886);
 				// Each bit from 0x01 to 0x40 of GetAuxMask() appends its own label. Bits above 0x40 are
 				// not shown.
 				if ((AppSettings.GetAuxMask() & 1) == 1)
-					statusFlagsLabel.Text += StringTable.uvj(1491420720);
+					statusFlagsLabel.Text += StringTable.Get(1491420720);
 
 				if ((AppSettings.GetAuxMask() & 2) == 2)
-					statusFlagsLabel.Text += StringTable.uvj(1491441979);
+					statusFlagsLabel.Text += StringTable.Get(1491441979);
 
 				if ((AppSettings.GetAuxMask() & 4) == 4)
-					statusFlagsLabel.Text += StringTable.uvj(1491441921);
+					statusFlagsLabel.Text += StringTable.Get(1491441921);
 
 				if ((AppSettings.GetAuxMask() & 8) == 8)
-					statusFlagsLabel.Text += StringTable.uvj(1491441943);
+					statusFlagsLabel.Text += StringTable.Get(1491441943);
 
 				if ((AppSettings.GetAuxMask() & 0x10) == 16)
-					statusFlagsLabel.Text += StringTable.uvj(1491442173);
+					statusFlagsLabel.Text += StringTable.Get(1491442173);
 
 				if ((AppSettings.GetAuxMask() & 0x20) == 32)
-					statusFlagsLabel.Text += StringTable.uvj(1491442115);
+					statusFlagsLabel.Text += StringTable.Get(1491442115);
 
 				if ((AppSettings.GetAuxMask() & 0x40) == 64)
-					statusFlagsLabel.Text += StringTable.uvj(1491442089);
+					statusFlagsLabel.Text += StringTable.Get(1491442089);
 			}
 
 			if (AppSettings.GetMessageCount() != 0)
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351935) + AppSettings.GetMessageCount();
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351935) + AppSettings.GetMessageCount();
 			}
 
 			if (AppSettings.GetOutputOneState() == SwitchState.On)
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491351907);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491351907);
 			}
 
 			if (AppSettings.GetOutputTwoState() == SwitchState.On)
 			{
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388052);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491388052);
 			}
 
 			if (AppSettings.GetSpindleRotation() == RotationDirection.CW)
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388036);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491388036);
 			else if (AppSettings.GetSpindleRotation() == RotationDirection.CCW)
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388082);
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491388082);
 
 			// Spindle speed appears only while the spindle turns in either direction. GetSpindleSpeed() is
 			// divided by 1000 before formatting.
 			if (AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW)
-				statusFlagsLabel.Text = statusFlagsLabel.Text + StringTable.uvj(1491388079) + (AppSettings.GetSpindleSpeed() / 1000.0).ToString(StringTable.uvj(1491388118));
+				statusFlagsLabel.Text = statusFlagsLabel.Text + StringTable.Get(1491388079) + (AppSettings.GetSpindleSpeed() / 1000.0).ToString(StringTable.Get(1491388118));
 
-			bufferLabel.Text = bufferProgressBar.Value + StringTable.uvj(1491433960) + bufferProgressBar.Maximum + StringTable.uvj(1491420728);
+			bufferLabel.Text = bufferProgressBar.Value + StringTable.Get(1491433960) + bufferProgressBar.Maximum + StringTable.Get(1491420728);
 			ModeThreeMenuItem.Checked = AppSettings.GetSpindleRotation() == RotationDirection.CW || AppSettings.GetSpindleRotation() == RotationDirection.CCW;
 			ModeOneMenuItem.Checked = AppSettings.GetOutputOneState() == SwitchState.On;
 			ModeTwoMenuItem.Checked = AppSettings.GetOutputTwoState() == SwitchState.On;
@@ -409,11 +409,11 @@ public sealed partial class MainForm : Form
 				}
 			}
 
-			navigationBar.Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), number);
+			navigationBar.Text = string.Format(CultureInfo.InvariantCulture, StringTable.Get(1491442831), number);
 			// The tool field is not overwritten while the user is typing in it.
 			if (!toolPanel.GetValueBox().Focused)
 			{
-				toolPanel.GetValueBox().Text = string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number);
+				toolPanel.GetValueBox().Text = string.Format(CultureInfo.InvariantCulture, StringTable.Get(1491442831), AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number);
 			}
 
 			if (lastTestDepth != AppSettings.GetTestDepth())
@@ -431,13 +431,13 @@ public sealed partial class MainForm : Form
 			if (AppSettings.GetToolNumber() > 0)
 			{
 				Tool tool = AppSettings.GetSettings().Tools.GetTool(AppSettings.GetToolNumber());
-				string toolLabel = ((tool.Number <= 0) ? StringTable.uvj(1491345202) : (tool.Number + StringTable.uvj(1491420909) + tool.Name));
+				string toolLabel = ((tool.Number <= 0) ? StringTable.Get(1491345202) : (tool.Number + StringTable.Get(1491420909) + tool.Name));
 				menuSetTool.ShortcutKeyDisplayString = toolLabel;
-				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.uvj(1491351822) : string.Empty) + StringTable.uvj(1491388125) + toolLabel;
+				statusFlagsLabel.Text = statusFlagsLabel.Text + (statusFlagsLabel.Text.Length > 0 ? StringTable.Get(1491351822) : string.Empty) + StringTable.Get(1491388125) + toolLabel;
 			}
 			else
 			{
-				menuSetTool.ShortcutKeyDisplayString = StringTable.uvj(1491345202);
+				menuSetTool.ShortcutKeyDisplayString = StringTable.Get(1491345202);
 			}
 		}
 		catch (Exception)
@@ -458,7 +458,7 @@ public sealed partial class MainForm : Form
 		}
 		catch (Exception ex7)
 		{
-			throw new Exception(StringTable.uvj(1491388096), ex7);
+			throw new Exception(StringTable.Get(1491388096), ex7);
 		}
 
 		try
@@ -503,12 +503,12 @@ public sealed partial class MainForm : Form
 				// Example: segment 2 of 3 at 25% produces the prefix "2", separator, "3" before
 				// the percentage.
 				if (segmentCount > 0 && pathCount > 1)
-					statusLabel.Text = statusLabel.Text + segmentCount + StringTable.uvj(1491433960) + pathCount + StringTable.uvj(1491420909);
+					statusLabel.Text = statusLabel.Text + segmentCount + StringTable.Get(1491433960) + pathCount + StringTable.Get(1491420909);
 
 				progressBar.Maximum = (int)total;
 				progressBar.Value = (int)done;
 				double fraction = done / total;
-				statusLabel.Text = statusLabel.Text + (100.0 * fraction).ToString(StringTable.uvj(1491420925)) + StringTable.uvj(1491422083);
+				statusLabel.Text = statusLabel.Text + (100.0 * fraction).ToString(StringTable.Get(1491420925)) + StringTable.Get(1491422083);
 				TimeSpan timeSpan;
 				if (AppSettings.GetFeedTimeFlag() && AppSettings.GetTestDepth().Number > 0.0)
 				{
@@ -522,7 +522,7 @@ public sealed partial class MainForm : Form
 				}
 
 				if (timeSpan.Ticks > 0)
-					statusLabel.Text = statusLabel.Text + StringTable.uvj(1491420728) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388138), (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
+					statusLabel.Text = statusLabel.Text + StringTable.Get(1491420728) + string.Format(CultureInfo.InvariantCulture, StringTable.Get(1491388138), (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
 			}
 			else if (progressShown)
 			{
@@ -534,7 +534,7 @@ public sealed partial class MainForm : Form
 		}
 		catch (Exception ex8)
 		{
-			throw new Exception(StringTable.uvj(1491387919), ex8);
+			throw new Exception(StringTable.Get(1491387919), ex8);
 		}
 
 		try
@@ -595,7 +595,7 @@ public sealed partial class MainForm : Form
 				if (AppSettings.GetSettings().DisplayViewFollowTool)
 					MachineView.Renderer.CenterOnTool();
 
-				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
 				currentProgram = segment.Clone();
 			}
 		}
@@ -633,7 +633,7 @@ public sealed partial class MainForm : Form
 		}
 		catch (Exception ex9)
 		{
-			throw new Exception(StringTable.uvj(1491387991), ex9);
+			throw new Exception(StringTable.Get(1491387991), ex9);
 		}
 
 		if (sensorModePending)
@@ -655,7 +655,7 @@ public sealed partial class MainForm : Form
 					}
 					catch (OutOfMemoryException)
 					{
-						MessageDialog.Show(this, StringTable.uvj(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+						MessageDialog.Show(this, StringTable.Get(1491349860), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
 					}
 				}
 				finally
@@ -663,7 +663,7 @@ public sealed partial class MainForm : Form
 					Cursor = Cursors.Default;
 				}
 
-				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
 				ApplyCheckedDropDownItem(axisOffsetMenuItem, EventArgs.Empty);
 				break;
 			}
@@ -733,20 +733,20 @@ public sealed partial class MainForm : Form
 		if (isBusy2 && AppContext.IsDebug() && !fileList.Focused)
 		{
 			// The diagnostic line is rebuilt only while the list does not have focus.
-			statusLabel2.Text = StringTable.uvj(1491456360) + (int)AppSettings.GetElapsed() + StringTable.uvj(1491421976) + StringTable.uvj(1491443583) + (AppSettings.GetBufferSize() - AppSettings.GetBufferFree()) + StringTable.uvj(1491433960) + AppSettings.GetBufferSize();
+			statusLabel2.Text = StringTable.Get(1491456360) + (int)AppSettings.GetElapsed() + StringTable.Get(1491421976) + StringTable.Get(1491443583) + (AppSettings.GetBufferSize() - AppSettings.GetBufferFree()) + StringTable.Get(1491433960) + AppSettings.GetBufferSize();
 			if (AppSettings.GetHoldFlag())
-				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388021);
+				statusLabel2.Text = statusLabel2.Text + StringTable.Get(1491388021);
 
 			if (AppSettings.GetBusyFlag())
-				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388028);
+				statusLabel2.Text = statusLabel2.Text + StringTable.Get(1491388028);
 
 			if (AppSettings.GetProbeFlag())
-				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388003);
+				statusLabel2.Text = statusLabel2.Text + StringTable.Get(1491388003);
 
 			if (AppSettings.GetLimitFlag())
-				statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491388010);
+				statusLabel2.Text = statusLabel2.Text + StringTable.Get(1491388010);
 
-			statusLabel2.Text = statusLabel2.Text + StringTable.uvj(1491443555) + AppSettings.GetRunCount() + StringTable.uvj(1491442839) + AppSettings.GetRotationX() + StringTable.uvj(1491433960) + AppSettings.GetRotationA() + StringTable.uvj(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491442831), AppSettings.GetCycleTime()) + StringTable.uvj(1491442864) + AppSettings.GetDelayTicks() + StringTable.uvj(1491442856) + AppSettings.GetSpindleHigh() + StringTable.uvj(1491442908) + AppSettings.GetSpindleLow() + StringTable.uvj(1491442880) + AppSettings.GetChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491442915) + AppSettings.GetSpindleChecksum().ToString(StringTable.uvj(1491442932)) + (AppSettings.GetSpindleChecksumFlag() ? StringTable.uvj(1491442939) : string.Empty) + StringTable.uvj(1491388305) + AppSettings.GetInputWord1().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491388293) + AppSettings.GetInputWord2().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491442711) + AppSettings.GetAuxMask().ToString(StringTable.uvj(1491442715)) + StringTable.uvj(1491447759) + AppSettings.xvc().ToString(StringTable.uvj(1491447795)) + StringTable.uvj(1491420728) + AppSettings.GetDeviceMode() + StringTable.uvj(1491388298) + AppSettings.xve() + StringTable.uvj(1491420728) + AppSettings.GetControlType() + StringTable.uvj(1491388351) + AppContext.Controller.GetQueuedCount().ToString() + StringTable.uvj(1491422083) + StringTable.uvj(1491442690) + AppSettings.GetCpuLoad() + StringTable.uvj(1491433926) + AppSettings.GetCpuLoadPeak() + StringTable.uvj(1491388323);
+			statusLabel2.Text = statusLabel2.Text + StringTable.Get(1491443555) + AppSettings.GetRunCount() + StringTable.Get(1491442839) + AppSettings.GetRotationX() + StringTable.Get(1491433960) + AppSettings.GetRotationA() + StringTable.Get(1491442843) + string.Format(CultureInfo.InvariantCulture, StringTable.Get(1491442831), AppSettings.GetCycleTime()) + StringTable.Get(1491442864) + AppSettings.GetDelayTicks() + StringTable.Get(1491442856) + AppSettings.GetSpindleHigh() + StringTable.Get(1491442908) + AppSettings.GetSpindleLow() + StringTable.Get(1491442880) + AppSettings.GetChecksum().ToString(StringTable.Get(1491442932)) + (AppSettings.GetChecksumFlag() ? StringTable.Get(1491442939) : string.Empty) + StringTable.Get(1491442915) + AppSettings.GetSpindleChecksum().ToString(StringTable.Get(1491442932)) + (AppSettings.GetSpindleChecksumFlag() ? StringTable.Get(1491442939) : string.Empty) + StringTable.Get(1491388305) + AppSettings.GetInputWord1().ToString(StringTable.Get(1491442715)) + StringTable.Get(1491388293) + AppSettings.GetInputWord2().ToString(StringTable.Get(1491442715)) + StringTable.Get(1491442711) + AppSettings.GetAuxMask().ToString(StringTable.Get(1491442715)) + StringTable.Get(1491447759) + AppSettings.xvc().ToString(StringTable.Get(1491447795)) + StringTable.Get(1491420728) + AppSettings.GetDeviceMode() + StringTable.Get(1491388298) + AppSettings.xve() + StringTable.Get(1491420728) + AppSettings.GetControlType() + StringTable.Get(1491388351) + AppContext.Controller.GetQueuedCount().ToString() + StringTable.Get(1491422083) + StringTable.Get(1491442690) + AppSettings.GetCpuLoad() + StringTable.Get(1491433926) + AppSettings.GetCpuLoadPeak() + StringTable.Get(1491388323);
 		}
 
 		if (wasRunActive != redrawRequested || (!redrawRequested && AppSettings.xvc() > DateTime.MinValue && !runMenuItem.Enabled && !AppSettings.GetBusyFlag()))
@@ -759,7 +759,7 @@ public sealed partial class MainForm : Form
 			}
 			catch (Exception ex10)
 			{
-				throw new Exception(StringTable.uvj(1491388329), ex10);
+				throw new Exception(StringTable.Get(1491388329), ex10);
 			}
 
 			try
@@ -768,16 +768,16 @@ public sealed partial class MainForm : Form
 			}
 			catch (Exception ex11)
 			{
-				throw new Exception(StringTable.uvj(1491388404), ex11);
+				throw new Exception(StringTable.Get(1491388404), ex11);
 			}
 
 			try
 			{
-				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491350353), StringTable.uvj(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
+				PopulateInfo(ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491350353), StringTable.Get(1491366336)), null, false, AxisMotion.ZeroOffset, 0.0);
 			}
 			catch (Exception ex12)
 			{
-				throw new Exception(StringTable.uvj(1491388189), ex12);
+				throw new Exception(StringTable.Get(1491388189), ex12);
 			}
 		}
 
@@ -803,13 +803,13 @@ public sealed partial class MainForm : Form
 						}
 						catch (ErrorDetailException ex)
 						{
-							MessageDialog.Show(AppContext.GetMainForm(), StringTable.uvj(1491409926) + (ex.Detail == null ? string.Empty : StringTable.uvj(1491409970) + ex.Detail) + (ex.Title == null ? string.Empty : StringTable.uvj(1491409967) + ex.Title), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+							MessageDialog.Show(AppContext.GetMainForm(), StringTable.Get(1491409926) + (ex.Detail == null ? string.Empty : StringTable.Get(1491409970) + ex.Detail) + (ex.Title == null ? string.Empty : StringTable.Get(1491409967) + ex.Title), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
 						}
 					}
 				}
 				catch
 				{
-					MessageDialog.Show(AppContext.GetMainForm(), StringTable.uvj(1491409926), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
+					MessageDialog.Show(AppContext.GetMainForm(), StringTable.Get(1491409926), AppContext.GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand, true);
 				}
 			}
 

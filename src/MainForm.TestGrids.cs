@@ -44,27 +44,27 @@ public sealed partial class MainForm : Form
                     // The line order traces the outer ring of a 3 by 3 point grid, from (0,0)
                     // round to (0,0). Each move is followed by a line carrying either the full or
                     // the half value, so those pairs must stay together.
-                    writer.WriteLine(StringTable.uvj(1491422083));
-                    writer.WriteLine(StringTable.uvj(1491462226));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)halfValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), step, 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)fullValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (2 * step), 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)fullValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (2 * step), step));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)halfValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (2 * step), (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)halfValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), step, (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)fullValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)fullValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, step));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)halfValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, 0));
-                    writer.WriteLine(StringTable.uvj(1491462208));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(StringTable.Get(1491422083));
+                    writer.WriteLine(StringTable.Get(1491462226));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)halfValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), step, 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)fullValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (2 * step), 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)fullValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (2 * step), step));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)halfValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (2 * step), (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)halfValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), step, (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)fullValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)fullValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, step));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)halfValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, 0));
+                    writer.WriteLine(StringTable.Get(1491462208));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     // Closing the writer flushes its buffered text into the stream. Rewinding
                     // before this point would hand OpenFile an incomplete pattern.
@@ -73,7 +73,7 @@ public sealed partial class MainForm : Form
                 // The writer leaves the position at the end of the data. Without the rewind
                 // OpenFile would start reading at the end and find nothing.
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 // Base closing is switched back on only after OpenFile has returned, so this Close
                 // releases the buffer as well.
                 stream.SetCloseBase(true);
@@ -110,52 +110,52 @@ public sealed partial class MainForm : Form
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
                     #region data...
-                    writer.WriteLine(StringTable.uvj(1491422083));
-                    writer.WriteLine(StringTable.uvj(1491462226));
-                    writer.WriteLine(StringTable.uvj(1491462918));
+                    writer.WriteLine(StringTable.Get(1491422083));
+                    writer.WriteLine(StringTable.Get(1491462226));
+                    writer.WriteLine(StringTable.Get(1491462918));
                     // The moves walk a 5 by 5 ring: along Y=0, up X=4*step, back along Y=4*step
                     // and down X=0. After each move, the first and second values alternate.
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), step, 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (2 * step), 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (3 * step), 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (4 * step), 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (4 * step), step));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (4 * step), (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (4 * step), (3 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (4 * step), (4 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (3 * step), (4 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (2 * step), (4 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), step, (4 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, (4 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, (3 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)firstValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, step));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)secondValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, 0));
-                    writer.WriteLine(StringTable.uvj(1491462928));
-                    writer.WriteLine(StringTable.uvj(1491462208));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), step, 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (2 * step), 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (3 * step), 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (4 * step), 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (4 * step), step));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (4 * step), (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (4 * step), (3 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (4 * step), (4 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (3 * step), (4 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (2 * step), (4 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), step, (4 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, (4 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, (3 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)firstValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, step));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)secondValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, 0));
+                    writer.WriteLine(StringTable.Get(1491462928));
+                    writer.WriteLine(StringTable.Get(1491462208));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     writer.Close();
                 }
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 stream.SetCloseBase(true);
                 stream.Close();
             }
@@ -189,28 +189,28 @@ public sealed partial class MainForm : Form
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
                     #region data...
-                    writer.WriteLine(StringTable.uvj(1491422083));
-                    writer.WriteLine(StringTable.uvj(1491462226));
+                    writer.WriteLine(StringTable.Get(1491422083));
+                    writer.WriteLine(StringTable.Get(1491462226));
                     // The path alternates between the two move formats round the square, ending at
                     // (0,0) again. Changing a format ID changes which kind of move each corner
                     // uses.
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453778), (int)halfValue));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), step, 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453768), (2 * step), 0));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453768), (2 * step), step));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), (2 * step), (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453768), step, (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, (2 * step)));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453796), 0, step));
-                    writer.WriteLine(String.Format(StringTable.uvj(1491453768), 0, 0));
-                    writer.WriteLine(StringTable.uvj(1491462208));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453778), (int)halfValue));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), step, 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453768), (2 * step), 0));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453768), (2 * step), step));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), (2 * step), (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453768), step, (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, (2 * step)));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453796), 0, step));
+                    writer.WriteLine(String.Format(StringTable.Get(1491453768), 0, 0));
+                    writer.WriteLine(StringTable.Get(1491462208));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     writer.Close();
                 }
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 stream.SetCloseBase(true);
                 stream.Close();
             }
@@ -248,32 +248,32 @@ public sealed partial class MainForm : Form
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
                     #region data...
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     // The header line differs by unit. It takes the setting converted into the
                     // current unit, so the number matches the coordinates that follow.
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
                         // InvariantCulture keeps the decimal point as '.' whatever the Windows
                         // locale is. A comma there would not read as a number in the G-code.
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453768), new object[2] { 0, 0 }));
                     // This traces a V shape from (0,0) to (length, spacing), then to (0,
                     // 2*spacing) and back to the origin. In millimetres that is (1270, 25), then
                     // (0, 50).
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { length, (1 * spacing) }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { 0, (2 * spacing) }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { 0, 0 }));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { length, (1 * spacing) }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { 0, (2 * spacing) }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { 0, 0 }));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     writer.Close();
                 }
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 stream.SetCloseBase(true);
                 stream.Close();
             }
@@ -306,27 +306,27 @@ public sealed partial class MainForm : Form
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
                     #region data...
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453768), new object[2] { 0, 0 }));
                     // This is the same V as frame one with the axes swapped. The long leg runs
                     // along Y: in millimetres (25, 1270), then (50, 0).
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { (1 * spacing), length }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { (2 * spacing), 0 }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { 0, 0 }));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { (1 * spacing), length }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { (2 * spacing), 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { 0, 0 }));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     writer.Close();
                 }
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 stream.SetCloseBase(true);
                 stream.Close();
             }
@@ -352,29 +352,29 @@ public sealed partial class MainForm : Form
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
                     #region G-Code...
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453768), new object[2] { 0, 0 }));
                     // The points (0,0), (s, s+1), (2s, 0) and (s, -s-1) form a closed four-sided
                     // loop. The +1 pushes the top and bottom points one unit further out than a
                     // square rotated 45 degrees would.
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { side, (side + 1) }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { (2 * side), 0 }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { side, (-side - 1) }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { 0, 0 }));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { side, (side + 1) }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { (2 * side), 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { side, (-side - 1) }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { 0, 0 }));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     writer.Close();
                 }
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 stream.SetCloseBase(true);
                 stream.Close();
             }
@@ -399,29 +399,29 @@ public sealed partial class MainForm : Form
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
                     #region data...
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     if (AppSettings.GetDisplayUnits() == AxisMapper.UNITS.Inches)
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491389305), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
                     else
                     {
-                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491388566), new object[1] { AppSettings.GetTestDepth().ToVALUE(AppSettings.GetDisplayUnits()).Number }));
                     }
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453768), new object[2] { 0, 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453768), new object[2] { 0, 0 }));
                     // The loop is the same as the plus pattern, but the top and bottom points are
                     // pulled one unit inward to (s, s-1) and (s, -s+1). With s below 1 these
                     // points cross the X axis, and the loop folds over itself.
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { side, (side - 1) }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { (2 * side), 0 }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { side, (-side + 1) }));
-                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491453796), new object[2] { 0, 0 }));
-                    writer.WriteLine(StringTable.uvj(1491422083));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { side, (side - 1) }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { (2 * side), 0 }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { side, (-side + 1) }));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491453796), new object[2] { 0, 0 }));
+                    writer.WriteLine(StringTable.Get(1491422083));
                     #endregion
                     writer.Close();
                 }
                 stream.Position = 0;
-                this.OpenFile(StringTable.uvj(1491389841), stream, false, default(EncodingMode));
+                this.OpenFile(StringTable.Get(1491389841), stream, false, default(EncodingMode));
                 stream.SetCloseBase(true);
                 stream.Close();
             }

@@ -29,7 +29,7 @@ public sealed partial class MainForm : Form
 					int[] header = { 1491422083, 1491463062, 1491462744, 1491463068, 1491393393, 1491396285, 1491396305,
 						1491396341, 1491396119, 1491396105, 1491396139, 1491396173, 1491396207 };
 					foreach( int line in header )
-						sw.WriteLine( StringTable.uvj( line ) );
+						sw.WriteLine( StringTable.Get( line ) );
 
 					// The passes and units arrays are parallel: units[k] goes with passes[k], so
 					// both must keep the same length of nine.
@@ -38,16 +38,16 @@ public sealed partial class MainForm : Form
 						AxisMapper.UNITS.INCH, AxisMapper.UNITS.MM, AxisMapper.UNITS.MM, AxisMapper.UNITS.INCH };
 					for( int k = 0; k < passes.Length; k++ )
 					{
-						sw.WriteLine( StringTable.uvj( passes[ k ] ) );
+						sw.WriteLine( StringTable.Get( passes[ k ] ) );
 						// The same separator line goes between each pass heading and its toolpath.
-						sw.WriteLine( StringTable.uvj( 1491389894 ) );
+						sw.WriteLine( StringTable.Get( 1491389894 ) );
 						// Every pass uses the same 20 x 15 extents. Only the unit varies.
 						this.WriteFacingPass( sw, width, height, units[ k ] );
 					}
 
-					sw.WriteLine( StringTable.uvj( 1491396254 ) );
-					sw.WriteLine( StringTable.uvj( 1491396237 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491396254 ) );
+					sw.WriteLine( StringTable.Get( 1491396237 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					// Closing the writer flushes its buffer into the memory stream. Without it,
 					// the tail of the program could be missing when the editor reads it.
@@ -56,7 +56,7 @@ public sealed partial class MainForm : Form
 				// The position must go back to zero, or the editor would read from the end and get
 				// an empty program. Setting Position on a closed MemoryStream throws, which is why
 				// the base stream has to stay open until here.
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				// The wrapper's own Close now also releases the memory stream.
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
@@ -81,22 +81,22 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
-					sw.WriteLine( StringTable.uvj( 1491396481 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388647 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396538 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396526 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396526 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396562 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491396481 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388647 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396538 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396526 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, step ) );
+					sw.WriteLine( StringTable.Get( 1491396526 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, step ) );
+					sw.WriteLine( StringTable.Get( 1491396562 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -118,26 +118,26 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
-					sw.WriteLine( StringTable.uvj( 1491396550 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388647 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396538 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388647 ), 0, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), step, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396526 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), step, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), step, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396526 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), step, step ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), 0, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396562 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), 0, step ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388622 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491396550 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388647 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396538 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388647 ), 0, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), step, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396526 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), step, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), step, step ) );
+					sw.WriteLine( StringTable.Get( 1491396526 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), step, step ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), 0, step ) );
+					sw.WriteLine( StringTable.Get( 1491396562 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), 0, step ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388622 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -159,29 +159,29 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491388888 ), 0, 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396538 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396603 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 2*step, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396526 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 2*step, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396378 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 2*step, 2*step ) );
-					sw.WriteLine( StringTable.uvj( 1491396386 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, 2*step ) );
-					sw.WriteLine( StringTable.uvj( 1491396393 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, 2*step ) );
-					sw.WriteLine( StringTable.uvj( 1491396538 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396466 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491388888 ), 0, 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396538 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396603 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 2*step, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396526 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 2*step, step ) );
+					sw.WriteLine( StringTable.Get( 1491396378 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 2*step, 2*step ) );
+					sw.WriteLine( StringTable.Get( 1491396386 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, 2*step ) );
+					sw.WriteLine( StringTable.Get( 1491396393 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, 2*step ) );
+					sw.WriteLine( StringTable.Get( 1491396538 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, step ) );
+					sw.WriteLine( StringTable.Get( 1491396466 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -203,35 +203,35 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 					// The same formatted line with value 50 closes each of the two shapes and
 					// starts the program.
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395738 ), 50 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395749 ) ) );
-					sw.WriteLine( StringTable.uvj( 1491395785 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395822 ), 6 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395644 ), -10, -10 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453768 ), 0, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453072 ), -2 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, step ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, step ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395738 ), 50 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395749 ) ) );
-					sw.WriteLine( StringTable.uvj( 1491395653 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395705 ), 14 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395644 ), 10, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453768 ), step/2, 0 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453072 ), -2 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491393375 ), step/2, 0, 0, step/2 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395738 ), 50 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491395749 ) ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395738 ), 50 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395749 ) ) );
+					sw.WriteLine( StringTable.Get( 1491395785 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395822 ), 6 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395644 ), -10, -10 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453768 ), 0, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453072 ), -2 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, step ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, step ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395738 ), 50 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395749 ) ) );
+					sw.WriteLine( StringTable.Get( 1491395653 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395705 ), 14 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395644 ), 10, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453768 ), step/2, 0 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453072 ), -2 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491393375 ), step/2, 0, 0, step/2 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395738 ), 50 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491395749 ) ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -248,27 +248,27 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
-					sw.WriteLine( StringTable.uvj( 1491396023 ) );
-					sw.WriteLine( StringTable.uvj( 1491462226 ) );
-					sw.WriteLine( StringTable.uvj( 1491389894 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491396023 ) );
+					sw.WriteLine( StringTable.Get( 1491462226 ) );
+					sw.WriteLine( StringTable.Get( 1491389894 ) );
 
 					int[] blocks = { 1491396538, 1491396526, 1491396562, 1491396083, 1491396071 };
 					foreach( int block in blocks )
 					{
-						sw.WriteLine( StringTable.uvj( block ) );
-						sw.WriteLine( StringTable.uvj( 1491396027 ) );
-						sw.WriteLine( StringTable.uvj( 1491396009 ) );
-						sw.WriteLine( StringTable.uvj( 1491396037 ) );
-						sw.WriteLine( StringTable.uvj( 1491389537 ) );
+						sw.WriteLine( StringTable.Get( block ) );
+						sw.WriteLine( StringTable.Get( 1491396027 ) );
+						sw.WriteLine( StringTable.Get( 1491396009 ) );
+						sw.WriteLine( StringTable.Get( 1491396037 ) );
+						sw.WriteLine( StringTable.Get( 1491389537 ) );
 					}
 
-					sw.WriteLine( StringTable.uvj( 1491462208 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491462208 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -290,20 +290,20 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
-					sw.WriteLine( StringTable.uvj( 1491396386 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396386 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396386 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396386 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491396386 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396386 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, step ) );
+					sw.WriteLine( StringTable.Get( 1491396386 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, step ) );
+					sw.WriteLine( StringTable.Get( 1491396386 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -324,21 +324,21 @@ public sealed partial class MainForm : Form
 				stProgram.SetCloseBase( false );
 				using( StreamWriter sw = new StreamWriter( stProgram ) )
 				{
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453768 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396075 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491396075 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), step, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396075 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, step ) );
-					sw.WriteLine( StringTable.uvj( 1491396075 ) );
-					sw.WriteLine( string.Format( StringTable.uvj( 1491453796 ), 0, 0 ) );
-					sw.WriteLine( StringTable.uvj( 1491422083 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453768 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396075 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491396075 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), step, step ) );
+					sw.WriteLine( StringTable.Get( 1491396075 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, step ) );
+					sw.WriteLine( StringTable.Get( 1491396075 ) );
+					sw.WriteLine( string.Format( StringTable.Get( 1491453796 ), 0, 0 ) );
+					sw.WriteLine( StringTable.Get( 1491422083 ) );
 
 					sw.Close();
 				}
-				stProgram.Position = 0; this.OpenFile( StringTable.uvj( 1491389841 ), stProgram, false, default( EncodingMode ) );
+				stProgram.Position = 0; this.OpenFile( StringTable.Get( 1491389841 ), stProgram, false, default( EncodingMode ) );
 				stProgram.SetCloseBase( true );
 				stProgram.Close();
 			}
@@ -409,27 +409,27 @@ public sealed partial class MainForm : Form
 				this.ModeOneButton.Checked = this.ModeOneMenuItem.Checked;
 			};
 
-		MessageDialog.Show( StringTable.uvj( 1491395858 ) );
+		MessageDialog.Show( StringTable.Get( 1491395858 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 0.0, AxisMapper.SwitchState.On, AxisMapper.SwitchState.On );
 		check( true, true, true );
 
-		MessageDialog.Show( StringTable.uvj( 1491395927 ) );
+		MessageDialog.Show( StringTable.Get( 1491395927 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395941 ) );
+		MessageDialog.Show( StringTable.Get( 1491395941 ) );
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.On );
 		check( false, false, true );
 
-		MessageDialog.Show( StringTable.uvj( 1491395249 ) );
+		MessageDialog.Show( StringTable.Get( 1491395249 ) );
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.On, AxisMapper.SwitchState.Off );
 		check( false, true, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395277 ) );
+		MessageDialog.Show( StringTable.Get( 1491395277 ) );
 		send( AxisMapper.RotationDirection.Off, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( false, false, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395097 ) );
+		MessageDialog.Show( StringTable.Get( 1491395097 ) );
 		if( AppSettings.GetDeviceMode() == DeviceMode.MK1 )
 		{
 			// Only MK1 is remapped for the speed steps. MK2 keeps the map set above.
@@ -443,19 +443,19 @@ public sealed partial class MainForm : Form
 		send( AxisMapper.RotationDirection.Clockwise, 100.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395188 ) );
+		MessageDialog.Show( StringTable.Get( 1491395188 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 50.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395507 ) );
+		MessageDialog.Show( StringTable.Get( 1491395507 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 0.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395571 ) );
+		MessageDialog.Show( StringTable.Get( 1491395571 ) );
 		send( AxisMapper.RotationDirection.Clockwise, 100.0, AxisMapper.SwitchState.Off, AxisMapper.SwitchState.Off );
 		check( true, false, false );
 
-		MessageDialog.Show( StringTable.uvj( 1491395188 ) );
+		MessageDialog.Show( StringTable.Get( 1491395188 ) );
 
 		//change back IO map for saving
 		AppSettings.GetSettings().Spindle_OutputPin = spindle_OutputPin_orig;
@@ -476,11 +476,11 @@ public sealed partial class MainForm : Form
 
 		// The model must be loaded and its bounds read before rotation, because the minimum corner
 		// is used as the rotation origin.
-		ModelSlicer slicer = StlReader.Load( StringTable.uvj( 1491395379 ) );
+		ModelSlicer slicer = StlReader.Load( StringTable.Get( 1491395379 ) );
 		// Only a notice is shown; processing continues either way.
 		if( !slicer.IsManifold() )
 		{
-			AppContext.Log( StringTable.uvj( 1491395417 ) );
+			AppContext.Log( StringTable.Get( 1491395417 ) );
 		}
 
 		Vector32 min, max;
@@ -510,7 +510,7 @@ public sealed partial class MainForm : Form
 	/// </summary>
 	static bool IsProgramFile( string filename )
 	{
-		return filename.EndsWith( StringTable.uvj( 1491395434 ) );
+		return filename.EndsWith( StringTable.Get( 1491395434 ) );
 	}
 
 	static int CalculateStripOffset( ToolStrip first, ToolStrip second )

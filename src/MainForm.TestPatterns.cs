@@ -22,20 +22,20 @@ public sealed partial class MainForm : Form {
 			// close the base stream and the later Position reset would fail.
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491453768), -squareSize, -squareSize);
-				f.WriteLine(StringTable.uvj(1491453768), -squareSize, squareSize);
-				f.WriteLine(StringTable.uvj(1491453768), squareSize, squareSize);
-				f.WriteLine(StringTable.uvj(1491453768), squareSize, -squareSize);
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491453768), -squareSize, -squareSize);
+				f.WriteLine(StringTable.Get(1491453768), -squareSize, squareSize);
+				f.WriteLine(StringTable.Get(1491453768), squareSize, squareSize);
+				f.WriteLine(StringTable.Get(1491453768), squareSize, -squareSize);
 				// Repeats the first corner so the outline is closed.
-				f.WriteLine(StringTable.uvj(1491453768), -squareSize, -squareSize);
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491453768), -squareSize, -squareSize);
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			// Rewind to the start so OpenFile reads the whole generated program rather than
 			// nothing from the end of the stream.
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			// Closing is passed through to the base stream again only after OpenFile has consumed
 			// the data, so the Close below releases it.
 			writer.SetCloseBase(true);
@@ -56,15 +56,15 @@ public sealed partial class MainForm : Form {
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491422083));
 				for (int i = 0; i < 1000; i++) {
 					WriteTestMove(f, feed);
 				}
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -88,29 +88,29 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491388432), x, y, 0);
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491388432), x, y, 0);
 				// x and y are updated in place, so every line carries an absolute coordinate:
 				// metric X runs 10, 20 … 100.
 				for (int i = 0; i < squareSize; i++) {
-					f.WriteLine(StringTable.uvj(1491388471), x += size);
+					f.WriteLine(StringTable.Get(1491388471), x += size);
 				}
 				for (int i = 0; i < squareSize; i++) {
-					f.WriteLine(StringTable.uvj(1491388472), y += size);
+					f.WriteLine(StringTable.Get(1491388472), y += size);
 				}
 				for (int i = 0; i < squareSize; i++) {
 					// The third and fourth loops undo the first two exactly, so the path returns
 					// to the start.
-					f.WriteLine(StringTable.uvj(1491388471), x -= size);
+					f.WriteLine(StringTable.Get(1491388471), x -= size);
 				}
 				for (int i = 0; i < squareSize; i++) {
-					f.WriteLine(StringTable.uvj(1491388472), y -= size);
+					f.WriteLine(StringTable.Get(1491388472), y -= size);
 				}
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -125,20 +125,20 @@ public sealed partial class MainForm : Form {
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491389211));
-				f.WriteLine(StringTable.uvj(1491388457));
-				f.WriteLine(StringTable.uvj(1491388504));
-				f.WriteLine(StringTable.uvj(1491388528));
-				f.WriteLine(StringTable.uvj(1491388520));
-				f.WriteLine(StringTable.uvj(1491388806));
-				f.WriteLine(StringTable.uvj(1491388862));
-				f.WriteLine(StringTable.uvj(1491389537));
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491389211));
+				f.WriteLine(StringTable.Get(1491388457));
+				f.WriteLine(StringTable.Get(1491388504));
+				f.WriteLine(StringTable.Get(1491388528));
+				f.WriteLine(StringTable.Get(1491388520));
+				f.WriteLine(StringTable.Get(1491388806));
+				f.WriteLine(StringTable.Get(1491388862));
+				f.WriteLine(StringTable.Get(1491389537));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -161,27 +161,27 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize);
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize);
 				// Each assignment updates the variable before it is formatted, so the pairs
 				// describe a chain of absolute points: (25, -50), (25, 0), (75, 0), …
-				f.WriteLine(StringTable.uvj(1491453796), squareSize += arrowSize, moveSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize += arrowSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize += arrowSize, moveSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize += arrowSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize -= arrowSize, moveSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize += arrowSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize -= arrowSize, moveSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize -= arrowSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize -= arrowSize, moveSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize -= arrowSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize += arrowSize, moveSize);
-				f.WriteLine(StringTable.uvj(1491453796), squareSize, moveSize -= arrowSize);
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491453796), squareSize += arrowSize, moveSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize += arrowSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize += arrowSize, moveSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize += arrowSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize -= arrowSize, moveSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize += arrowSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize -= arrowSize, moveSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize -= arrowSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize -= arrowSize, moveSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize -= arrowSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize += arrowSize, moveSize);
+				f.WriteLine(StringTable.Get(1491453796), squareSize, moveSize -= arrowSize);
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -202,20 +202,20 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491453796), x, y);
-				f.WriteLine(StringTable.uvj(1491453796), x += step, y += amplitude);
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491453796), x, y);
+				f.WriteLine(StringTable.Get(1491453796), x += step, y += amplitude);
 				// Subtracting twice the amplitude crosses from +3 to -3 in a single move.
-				f.WriteLine(StringTable.uvj(1491453796), x += step, y -= 2 * amplitude);
-				f.WriteLine(StringTable.uvj(1491453796), x += step, y += 2 * amplitude);
-				f.WriteLine(StringTable.uvj(1491453796), x += step, y -= 2 * amplitude);
-				f.WriteLine(StringTable.uvj(1491453796), x += step, y += 2 * amplitude);
-				f.WriteLine(StringTable.uvj(1491453796), x += step, y -= 2 * amplitude);
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491453796), x += step, y -= 2 * amplitude);
+				f.WriteLine(StringTable.Get(1491453796), x += step, y += 2 * amplitude);
+				f.WriteLine(StringTable.Get(1491453796), x += step, y -= 2 * amplitude);
+				f.WriteLine(StringTable.Get(1491453796), x += step, y += 2 * amplitude);
+				f.WriteLine(StringTable.Get(1491453796), x += step, y -= 2 * amplitude);
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -234,18 +234,18 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491462226));
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491462226));
 				for (int i = 0; i < 10; i++) {
-					f.WriteLine(StringTable.uvj(1491453796), 0, 0);
-					f.WriteLine(StringTable.uvj(1491453796), length, 0);
+					f.WriteLine(StringTable.Get(1491453796), 0, 0);
+					f.WriteLine(StringTable.Get(1491453796), length, 0);
 				}
-				f.WriteLine(StringTable.uvj(1491462208));
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491462208));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -263,18 +263,18 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491462226));
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491462226));
 				for (int i = 0; i < 10; i++) {
-					f.WriteLine(StringTable.uvj(1491453796), 0, 0);
-					f.WriteLine(StringTable.uvj(1491453796), length, 0);
+					f.WriteLine(StringTable.Get(1491453796), 0, 0);
+					f.WriteLine(StringTable.Get(1491453796), length, 0);
 				}
-				f.WriteLine(StringTable.uvj(1491462208));
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491462208));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -294,19 +294,19 @@ public sealed partial class MainForm : Form {
 		using (ConditionalCloseStream writer = new ConditionalCloseStream(fs)) {
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491389894));
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491389894));
 				for (int i = 1; i <= 100; i++) {
 					// Formats with the invariant culture so the decimal separator is a point in
 					// every locale. Because i * 0.1 is a floating-point result, the exact digits
 					// depend on the format string.
-					f.WriteLine(string.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491388845), i * 0.1));
+					f.WriteLine(string.Format(CultureInfo.InvariantCulture, StringTable.Get(1491388845), i * 0.1));
 				}
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -329,49 +329,49 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491462226));
-				f.WriteLine(StringTable.uvj(1491453796), 0, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), step, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 2 * step, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 3 * step, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 4 * step, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491462226));
+				f.WriteLine(StringTable.Get(1491453796), 0, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), step, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 2 * step, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 3 * step, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 4 * step, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
 				// At the corners the full level is repeated twice in a row, so the pattern is not
 				// a strict alternation; keep this sequence as written if the expected cut matters.
-				f.WriteLine(StringTable.uvj(1491453796), 4 * step, step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 4 * step, 2 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 4 * step, 3 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 4 * step, 4 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 3 * step, 4 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 2 * step, 4 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), step, 4 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 0, 4 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 0, 3 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 0, 2 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 0, step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 0, 0);
-				f.WriteLine(StringTable.uvj(1491462208));
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491453796), 4 * step, step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 4 * step, 2 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 4 * step, 3 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 4 * step, 4 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 3 * step, 4 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 2 * step, 4 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), step, 4 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 0, 4 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 0, 3 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 0, 2 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 0, step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 0, 0);
+				f.WriteLine(StringTable.Get(1491462208));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}
@@ -392,31 +392,31 @@ public sealed partial class MainForm : Form {
 			}
 			writer.SetCloseBase(false);
 			using (StreamWriter f = new StreamWriter(writer)) {
-				f.WriteLine(StringTable.uvj(1491422083));
-				f.WriteLine(StringTable.uvj(1491462226));
-				f.WriteLine(StringTable.uvj(1491453796), 0, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), step, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 2 * step, 0);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 2 * step, step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 2 * step, 2 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), step, 2 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 0, 2 * step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)level);
-				f.WriteLine(StringTable.uvj(1491453796), 0, step);
-				f.WriteLine(StringTable.uvj(1491453778), (int)halfLevel);
-				f.WriteLine(StringTable.uvj(1491453796), 0, 0);
-				f.WriteLine(StringTable.uvj(1491462208));
-				f.WriteLine(StringTable.uvj(1491422083));
+				f.WriteLine(StringTable.Get(1491422083));
+				f.WriteLine(StringTable.Get(1491462226));
+				f.WriteLine(StringTable.Get(1491453796), 0, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), step, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 2 * step, 0);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 2 * step, step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 2 * step, 2 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), step, 2 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 0, 2 * step);
+				f.WriteLine(StringTable.Get(1491453778), (int)level);
+				f.WriteLine(StringTable.Get(1491453796), 0, step);
+				f.WriteLine(StringTable.Get(1491453778), (int)halfLevel);
+				f.WriteLine(StringTable.Get(1491453796), 0, 0);
+				f.WriteLine(StringTable.Get(1491462208));
+				f.WriteLine(StringTable.Get(1491422083));
 				f.Close();
 			}
 			writer.Position = 0;
-			OpenFile(StringTable.uvj(1491389841), writer, false, default(EncodingMode));
+			OpenFile(StringTable.Get(1491389841), writer, false, default(EncodingMode));
 			writer.SetCloseBase(true);
 			writer.Close();
 		}

@@ -121,7 +121,7 @@ public static class MathHelpers
 	public static int InvokeIntMethod(Type type)
 	{
 		int result = 0;
-		MethodInfo method = type.GetMethod(StringTable.uvj(1491536081));
+		MethodInfo method = type.GetMethod(StringTable.Get(1491536081));
 		if (method != null)
 		{
 			result = (int)method.Invoke(null, null);
@@ -341,11 +341,11 @@ internal sealed class NativeHandle2 : UsbSafeHandle
 internal sealed class UnmanagedRecord
 {
 	public static int Size = Marshal.SizeOf(typeof(PixelFormatInfo));
-	private static readonly int firstByteOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.uvj(1491541336)).ToInt32();
-	private static readonly int secondByteOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.uvj(1491541325)).ToInt32();
-	private static readonly int firstShortOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.uvj(1491541362)).ToInt32();
-	private static readonly int secondShortOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.uvj(1491541351)).ToInt32();
-	private static readonly int thirdShortOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.uvj(1491541356)).ToInt32();
+	private static readonly int firstByteOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.Get(1491541336)).ToInt32();
+	private static readonly int secondByteOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.Get(1491541325)).ToInt32();
+	private static readonly int firstShortOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.Get(1491541362)).ToInt32();
+	private static readonly int secondShortOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.Get(1491541351)).ToInt32();
+	private static readonly int thirdShortOffset = Marshal.OffsetOf(typeof(PixelFormatInfo), StringTable.Get(1491541356)).ToInt32();
 	private static readonly int dataOffset = Size;
 	private IntPtr pointer;
 
@@ -425,7 +425,7 @@ internal sealed class AllocatedRecordHandle : UsbSafeHandle
 		IntPtr memory = Marshal.AllocHGlobal(size);
 		if (memory == IntPtr.Zero)
 		{
-			throw new OutOfMemoryException(string.Format(StringTable.uvj(1491540625), size));
+			throw new OutOfMemoryException(string.Format(StringTable.Get(1491540625), size));
 		}
 		// The handle is set before the header is written, so the block is freed by ReleaseHandle
 		// even if a later write throws.
@@ -485,18 +485,18 @@ internal sealed class PacketHeader
 		// length, 14 entries each.
 		object[] values = new object[]
 		{
-			this.Flags, this.Kind, StringTable.uvj(1491538056) + width.ToString(StringTable.uvj(1491442932)),
-			this.Source, Mode, Level, Phase, StringTable.uvj(1491538056) + height.ToString(StringTable.uvj(1491442932)), StringTable.uvj(1491538056) + depth.ToString(StringTable.uvj(1491442932)),
+			this.Flags, this.Kind, StringTable.Get(1491538056) + width.ToString(StringTable.Get(1491442932)),
+			this.Source, Mode, Level, Phase, StringTable.Get(1491538056) + height.ToString(StringTable.Get(1491442932)), StringTable.Get(1491538056) + depth.ToString(StringTable.Get(1491442932)),
 			this.Stride, this.Channel, this.Bank, this.Slot, this.Cycle
 		};
 		string[] labels = new string[]
 		{
-			StringTable.uvj(1491425825),
-			StringTable.uvj(1491540929),
-			StringTable.uvj(1491540988), StringTable.uvj(1491453618), StringTable.uvj(1491540975), StringTable.uvj(1491540752),
-			StringTable.uvj(1491540737), StringTable.uvj(1491540796), StringTable.uvj(1491540781), StringTable.uvj(1491540829),
-			StringTable.uvj(1491540813), StringTable.uvj(1491540847), StringTable.uvj(1491540102), StringTable.uvj(1491540158)
+			StringTable.Get(1491425825),
+			StringTable.Get(1491540929),
+			StringTable.Get(1491540988), StringTable.Get(1491453618), StringTable.Get(1491540975), StringTable.Get(1491540752),
+			StringTable.Get(1491540737), StringTable.Get(1491540796), StringTable.Get(1491540781), StringTable.Get(1491540829),
+			StringTable.Get(1491540813), StringTable.Get(1491540847), StringTable.Get(1491540102), StringTable.Get(1491540158)
 		};
-		return UsbRecordHelpers.FormatFields(string.Empty, labels, StringTable.uvj(1491414828), values, StringTable.uvj(1491444213));
+		return UsbRecordHelpers.FormatFields(string.Empty, labels, StringTable.Get(1491414828), values, StringTable.Get(1491444213));
 	}
 }

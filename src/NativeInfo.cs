@@ -23,7 +23,7 @@ internal struct NativeInfo
 	/// <returns></returns>
 	public override string ToString()
 	{
-		string format = StringTable.uvj(1491418517);
+		string format = StringTable.Get(1491418517);
 		object[] args = new object[6];
 		args[0] = (int)this.Identifier;
 		args[1] = this.Identifier.ToString();

@@ -70,7 +70,7 @@ public sealed partial class Point3D
 
     public override string ToString()
     {
-        return String.Format(CultureInfo.InvariantCulture, StringTable.uvj(1491413124), X, Y, Z);
+        return String.Format(CultureInfo.InvariantCulture, StringTable.Get(1491413124), X, Y, Z);
     }
 
     public void CopyFrom(Point3D item)

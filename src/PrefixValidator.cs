@@ -5,7 +5,7 @@ public sealed class PrefixValidator : PrioritizedItem {
             return 100;
         }
         // Only checks the prefix; the rest of the line is ignored.
-        if (!line.StartsWith(StringTable.uvj(1491435851))) {
+        if (!line.StartsWith(StringTable.Get(1491435851))) {
             return 200;
         }
         return 0;

@@ -13,7 +13,7 @@ internal sealed class SampleBuffer
 		{
 			if (flag)
 			{
-				throw new ArgumentOutOfRangeException(StringTable.uvj(1491415480));
+				throw new ArgumentOutOfRangeException(StringTable.Get(1491415480));
 			}
 			this.values = new float[size];
 		}

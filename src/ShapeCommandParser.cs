@@ -11,7 +11,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
         if (line == null) {
             return 100;
         }
-        if (!line.StartsWith(StringTable.uvj(1491435869))) {
+        if (!line.StartsWith(StringTable.Get(1491435869))) {
             return 200;
         }
         char[] chars = line.ToCharArray();
@@ -257,16 +257,16 @@ public sealed class ShapeCommandParser : PrioritizedItem {
     /// ApplyCommand to the definition table.
     /// </summary>
     public Entity3 CreateShape(string name) {
-        if (name.Equals(StringTable.uvj(1491406880))) {
+        if (name.Equals(StringTable.Get(1491406880))) {
             return new CircleAperture();
         }
-        if (name.Equals(StringTable.uvj(1491461356))) {
+        if (name.Equals(StringTable.Get(1491461356))) {
             return new OvalAperture();
         }
-        if (name.Equals(StringTable.uvj(1491439309))) {
+        if (name.Equals(StringTable.Get(1491439309))) {
             return new RectangleAperture();
         }
-        if (name.Equals(StringTable.uvj(1491461937))) {
+        if (name.Equals(StringTable.Get(1491461937))) {
             return new PolygonAperture();
         }
         return null;
@@ -280,7 +280,7 @@ public sealed class ShapeCommandParser : PrioritizedItem {
         if (line == null) {
             return 100;
         }
-        if (!line.StartsWith(StringTable.uvj(1491435869))) {
+        if (!line.StartsWith(StringTable.Get(1491435869))) {
             return 200;
         }
         char[] chars = line.ToCharArray();

@@ -10,8 +10,6 @@ internal static class StringTable
         return key.ToString(CultureInfo.InvariantCulture);
     }
 
-    public static string uvj(int key) { return Get(key); }
-
     public static string GetString(int key) { return Get(key); }
 
     public static string Decode(int key) { return Get(key); }

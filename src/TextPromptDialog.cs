@@ -33,25 +33,25 @@ public sealed class TextPromptDialog:Form {
 		this.cancelButton=new Button();
 		base.SuspendLayout();
 		this.groupBox.Location=new Point(12,12);
-		this.groupBox.Name=StringTable.uvj(1491453167);
+		this.groupBox.Name=StringTable.Get(1491453167);
 		this.groupBox.Size=new Size(313,231);
 		this.groupBox.TabIndex=0;
 		this.groupBox.TabStop=false;
 		this.okButton.DialogResult=DialogResult.OK;
 		this.okButton.Location=new Point(169,249);
-		this.okButton.Name=StringTable.uvj(1491424859);
+		this.okButton.Name=StringTable.Get(1491424859);
 		this.okButton.Size=new Size(75,23);
 		this.okButton.TabIndex=1;
-		this.okButton.Tag=StringTable.uvj(1491420720);
-		this.okButton.Text=StringTable.uvj(1491424847);
+		this.okButton.Tag=StringTable.Get(1491420720);
+		this.okButton.Text=StringTable.Get(1491424847);
 		this.okButton.UseVisualStyleBackColor=true;
 		this.cancelButton.DialogResult=DialogResult.Cancel;
 		this.cancelButton.Location=new Point(250,249);
-		this.cancelButton.Name=StringTable.uvj(1491424824);
+		this.cancelButton.Name=StringTable.Get(1491424824);
 		this.cancelButton.Size=new Size(75,23);
 		this.cancelButton.TabIndex=1;
-		this.cancelButton.Tag=StringTable.uvj(1491420720);
-		this.cancelButton.Text=StringTable.uvj(1491424808);
+		this.cancelButton.Tag=StringTable.Get(1491420720);
+		this.cancelButton.Text=StringTable.Get(1491424808);
 		this.cancelButton.UseVisualStyleBackColor=true;
 		base.AcceptButton=this.okButton;
 		this.AutoScaleMode=AutoScaleMode.None;
@@ -63,11 +63,11 @@ public sealed class TextPromptDialog:Form {
 		base.FormBorderStyle=FormBorderStyle.FixedToolWindow;
 		base.MaximizeBox=false;
 		base.MinimizeBox=false;
-		base.Name=StringTable.uvj(1491440359);
+		base.Name=StringTable.Get(1491440359);
 		base.ShowIcon=false;
 		base.ShowInTaskbar=false;
 		base.StartPosition=FormStartPosition.CenterParent;
-		this.Text=StringTable.uvj(1491440159);
+		this.Text=StringTable.Get(1491440159);
 		base.ResumeLayout(false);
 	}
 	/// <summary>
@@ -75,9 +75,9 @@ public sealed class TextPromptDialog:Form {
 	/// text is the fallback.
 	/// </summary>
 	public DialogResult ShowLocalized(Form owner){
-		base.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491440359),base.Text);
-		this.okButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424859),this.okButton.Text);
-		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.uvj(1491424824),this.cancelButton.Text);
+		base.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.Get(1491440359),base.Text);
+		this.okButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.Get(1491424859),this.okButton.Text);
+		this.cancelButton.Text=AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx,StringTable.Get(1491424824),this.cancelButton.Text);
 		// TopMost keeps the prompt above the owner. Without it, the prompt could be hidden behind
 		// other top-level windows.
 		base.TopMost=true;
@@ -91,7 +91,7 @@ public sealed class TextPromptDialog:Form {
 		if (!string.IsNullOrEmpty(this.inputText)){
 			return this.inputText;
 		}
-		return StringTable.uvj(1491440128);
+		return StringTable.Get(1491440128);
 	}
 	private string inputText;
 	public void WriteDiagnostics(TextWriter writer){

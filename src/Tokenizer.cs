@@ -24,9 +24,9 @@ public sealed class Tokenizer : ExpressionParser
 	{
 		// Each pattern must capture the token text in group 1, because the whole match length is
 		// consumed from the input.
-		this.operatorRegex = new Regex(StringTable.uvj(1491456083), RegexOptions.Compiled);
-		this.functionRegex = new Regex(StringTable.uvj(1491456100), RegexOptions.Compiled);
-		this.numberRegex = new Regex(StringTable.uvj(1491456394), RegexOptions.Compiled);
+		this.operatorRegex = new Regex(StringTable.Get(1491456083), RegexOptions.Compiled);
+		this.functionRegex = new Regex(StringTable.Get(1491456100), RegexOptions.Compiled);
+		this.numberRegex = new Regex(StringTable.Get(1491456394), RegexOptions.Compiled);
 		TokenStack operators = new TokenStack(100);
 		TokenStack output = new TokenStack(100);
 		this.operatorStack = operators;
@@ -50,17 +50,17 @@ public sealed class Tokenizer : ExpressionParser
 		op.right = this.outputStack.Pop();
 		// For this operator the left side must be a Fuggveny token without both children, and its
 		// value is replaced by -1.
-		if (op.value.ToString() == StringTable.uvj(1491403877))
+		if (op.value.ToString() == StringTable.Get(1491403877))
 		{
 			Token operand = this.outputStack.Pop();
 			if (operand.kind != Token.TokenKind.Fuggveny)
 			{
-				CalcException kindError = new CalcException(StringTable.uvj(1491456428));
+				CalcException kindError = new CalcException(StringTable.Get(1491456428));
 				throw kindError;
 			}
 			if (operand.left != null && operand.right != null)
 			{
-				CalcException operandError = new CalcException(StringTable.uvj(1491456491));
+				CalcException operandError = new CalcException(StringTable.Get(1491456491));
 				throw operandError;
 			}
 			operand.value = -1;
@@ -86,15 +86,15 @@ public sealed class Tokenizer : ExpressionParser
 	{
 		// A higher number binds tighter. Any other operator text, the barrier token included, gets
 		// 0.
-		if (tokenString == StringTable.uvj(1491456299) || tokenString == StringTable.uvj(1491420901))
+		if (tokenString == StringTable.Get(1491456299) || tokenString == StringTable.Get(1491420901))
 		{
 			return 1;
 		}
-		if (tokenString == StringTable.uvj(1491411840) || tokenString == StringTable.uvj(1491433960))
+		if (tokenString == StringTable.Get(1491411840) || tokenString == StringTable.Get(1491433960))
 		{
 			return 2;
 		}
-		if (tokenString == StringTable.uvj(1491456339))
+		if (tokenString == StringTable.Get(1491456339))
 		{
 			return 3;
 		}
@@ -112,7 +112,7 @@ public sealed class Tokenizer : ExpressionParser
 		// equal piece counts mean equal numbers of each parenthesis; their order is not compared.
 		if (!this.HasBalancedParentheses(expression))
 		{
-			CalcException error = new CalcException(StringTable.uvj(1491456347));
+			CalcException error = new CalcException(StringTable.Get(1491456347));
 			throw error;
 		}
 		this.remaining = expression;
@@ -138,15 +138,15 @@ public sealed class Tokenizer : ExpressionParser
 				operatorToken.kind = Token.TokenKind.Operator;
 				// This token goes straight onto the operator stack and acts as a barrier where
 				// reductions stop.
-				if (this.operatorText == StringTable.uvj(1491456360))
+				if (this.operatorText == StringTable.Get(1491456360))
 				{
 					this.operatorStack.Push(operatorToken);
 					continue;
 				}
-				if (this.operatorText == StringTable.uvj(1491421976))
+				if (this.operatorText == StringTable.Get(1491421976))
 				{
 					// Everything above the barrier is reduced, then the barrier itself is dropped.
-					while (StringTable.uvj(1491456360) != (string)this.operatorStack.Peek().value)
+					while (StringTable.Get(1491456360) != (string)this.operatorStack.Peek().value)
 					{
 						this.ReduceOperator();
 					}
@@ -159,7 +159,7 @@ public sealed class Tokenizer : ExpressionParser
 					continue;
 				}
 				// Nothing is reduced across a barrier.
-				if ((string)this.operatorStack.Peek().value == StringTable.uvj(1491456360))
+				if ((string)this.operatorStack.Peek().value == StringTable.Get(1491456360))
 				{
 					this.operatorStack.Push(operatorToken);
 					continue;
@@ -176,7 +176,7 @@ public sealed class Tokenizer : ExpressionParser
 				{
 					this.ReduceOperator();
 				}
-				while (!this.operatorStack.IsEmpty() && (string)this.operatorStack.Peek().value != StringTable.uvj(1491456360) && this.Precedence(this.operatorStack.Peek().value.ToString()) >= this.Precedence(operatorToken.value.ToString()));
+				while (!this.operatorStack.IsEmpty() && (string)this.operatorStack.Peek().value != StringTable.Get(1491456360) && this.Precedence(this.operatorStack.Peek().value.ToString()) >= this.Precedence(operatorToken.value.ToString()));
 				this.operatorStack.Push(operatorToken);
 				continue;
 			}

@@ -48,14 +48,14 @@ public sealed class ToolSensorDialog2 : Form
         {
             // Each translation passes the current designer text as the fallback, so a control
             // keeps its own text when no translation is found.
-            this.btnOk.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), this.btnOk.Text);
-            this.grpDigit.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557523), this.grpDigit.Text);
-            this.lblStart.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557467), this.lblStart.Text);
-            this.lblTool.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557847), this.lblTool.Text);
-            this.lblRaster.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557679), this.lblRaster.Text);
-            this.lblStep.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557639), this.lblStep.Text);
-			this.lblDistance.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557430), this.lblDistance.Text);
-			this.lblLimitDepth.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557553), this.lblLimitDepth.Text);
+            this.btnOk.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491424859), this.btnOk.Text);
+            this.grpDigit.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557523), this.grpDigit.Text);
+            this.lblStart.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557467), this.lblStart.Text);
+            this.lblTool.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557847), this.lblTool.Text);
+            this.lblRaster.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557679), this.lblRaster.Text);
+            this.lblStep.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557639), this.lblStep.Text);
+			this.lblDistance.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557430), this.lblDistance.Text);
+			this.lblLimitDepth.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557553), this.lblLimitDepth.Text);
 
 
             // Each stored value is clamped to the control's range before assignment, because
@@ -139,10 +139,10 @@ public sealed class ToolSensorDialog2 : Form
             this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(145, 226);
-            this.btnOk.Name = StringTable.uvj(1491424859);
+            this.btnOk.Name = StringTable.Get(1491424859);
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 1;
-            this.btnOk.Text = StringTable.uvj(1491424847);
+            this.btnOk.Text = StringTable.Get(1491424847);
             this.btnOk.UseVisualStyleBackColor = true;
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
@@ -168,11 +168,11 @@ public sealed class ToolSensorDialog2 : Form
             this.grpDigit.Controls.Add(this.lblY);
             this.grpDigit.Controls.Add(this.nudStartX);
             this.grpDigit.Location = new System.Drawing.Point(12, 12);
-            this.grpDigit.Name = StringTable.uvj(1491557523);
+            this.grpDigit.Name = StringTable.Get(1491557523);
             this.grpDigit.Size = new System.Drawing.Size(210, 203);
             this.grpDigit.TabIndex = 5;
             this.grpDigit.TabStop = false;
-            this.grpDigit.Text = StringTable.uvj(1491339994);
+            this.grpDigit.Text = StringTable.Get(1491339994);
             // 
             // nudDistance
             // 
@@ -183,19 +183,19 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             0});
-            this.nudDistance.Name = StringTable.uvj(1491557601);
+            this.nudDistance.Name = StringTable.Get(1491557601);
             this.nudDistance.Size = new System.Drawing.Size(80, 20);
             this.nudDistance.TabIndex = 73;
-            this.nudDistance.Tag = StringTable.uvj(1491420720);
+            this.nudDistance.Tag = StringTable.Get(1491420720);
             // 
             // lblDistance
             // 
             this.lblDistance.AutoSize = true;
             this.lblDistance.Location = new System.Drawing.Point(6, 107);
-            this.lblDistance.Name = StringTable.uvj(1491557430);
+            this.lblDistance.Name = StringTable.Get(1491557430);
             this.lblDistance.Size = new System.Drawing.Size(49, 13);
             this.lblDistance.TabIndex = 71;
-            this.lblDistance.Text = StringTable.uvj(1491453302);
+            this.lblDistance.Text = StringTable.Get(1491453302);
             // 
             // nudAngle
             // 
@@ -205,19 +205,19 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             0});
-            this.nudAngle.Name = StringTable.uvj(1491557775);
+            this.nudAngle.Name = StringTable.Get(1491557775);
             this.nudAngle.Size = new System.Drawing.Size(80, 20);
             this.nudAngle.TabIndex = 70;
-            this.nudAngle.Tag = StringTable.uvj(1491420720);
+            this.nudAngle.Tag = StringTable.Get(1491420720);
             // 
             // lblTool
             // 
             this.lblTool.AutoSize = true;
             this.lblTool.Location = new System.Drawing.Point(113, 16);
-            this.lblTool.Name = StringTable.uvj(1491557847);
+            this.lblTool.Name = StringTable.Get(1491557847);
             this.lblTool.Size = new System.Drawing.Size(34, 13);
             this.lblTool.TabIndex = 69;
-            this.lblTool.Text = StringTable.uvj(1491353181);
+            this.lblTool.Text = StringTable.Get(1491353181);
             // 
             // nudDepth
             // 
@@ -228,19 +228,19 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             0});
-            this.nudDepth.Name = StringTable.uvj(1491557887);
+            this.nudDepth.Name = StringTable.Get(1491557887);
             this.nudDepth.Size = new System.Drawing.Size(80, 20);
             this.nudDepth.TabIndex = 67;
-            this.nudDepth.Tag = StringTable.uvj(1491420720);
+            this.nudDepth.Tag = StringTable.Get(1491420720);
             // 
             // lblStep
             // 
             this.lblStep.AutoSize = true;
             this.lblStep.Location = new System.Drawing.Point(113, 68);
-            this.lblStep.Name = StringTable.uvj(1491557639);
+            this.lblStep.Name = StringTable.Get(1491557639);
             this.lblStep.Size = new System.Drawing.Size(36, 13);
             this.lblStep.TabIndex = 66;
-            this.lblStep.Text = StringTable.uvj(1491453317);
+            this.lblStep.Text = StringTable.Get(1491453317);
             // 
             // nudTip
             // 
@@ -251,28 +251,28 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             0});
-            this.nudTip.Name = StringTable.uvj(1491557477);
+            this.nudTip.Name = StringTable.Get(1491557477);
             this.nudTip.Size = new System.Drawing.Size(80, 20);
             this.nudTip.TabIndex = 68;
-            this.nudTip.Tag = StringTable.uvj(1491420720);
+            this.nudTip.Tag = StringTable.Get(1491420720);
             // 
             // lblStart
             // 
             this.lblStart.AutoSize = true;
             this.lblStart.Location = new System.Drawing.Point(113, 146);
-            this.lblStart.Name = StringTable.uvj(1491557467);
+            this.lblStart.Name = StringTable.Get(1491557467);
             this.lblStart.Size = new System.Drawing.Size(22, 13);
             this.lblStart.TabIndex = 65;
-            this.lblStart.Text = StringTable.uvj(1491424319);
+            this.lblStart.Text = StringTable.Get(1491424319);
             // 
             // lblRaster
             // 
             this.lblRaster.AutoSize = true;
             this.lblRaster.Location = new System.Drawing.Point(6, 16);
-            this.lblRaster.Name = StringTable.uvj(1491557679);
+            this.lblRaster.Name = StringTable.Get(1491557679);
             this.lblRaster.Size = new System.Drawing.Size(38, 13);
             this.lblRaster.TabIndex = 63;
-            this.lblRaster.Text = StringTable.uvj(1491557750);
+            this.lblRaster.Text = StringTable.Get(1491557750);
             // 
             // nudRaster
             // 
@@ -288,7 +288,7 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             -2147483648});
-            this.nudRaster.Name = StringTable.uvj(1491557753);
+            this.nudRaster.Name = StringTable.Get(1491557753);
             this.nudRaster.Size = new System.Drawing.Size(80, 20);
             this.nudRaster.TabIndex = 64;
             // 
@@ -306,29 +306,29 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             -2147483648});
-            this.nudStartY.Name = StringTable.uvj(1491556992);
+            this.nudStartY.Name = StringTable.Get(1491556992);
             this.nudStartY.Size = new System.Drawing.Size(80, 20);
             this.nudStartY.TabIndex = 62;
             // 
             // lblX
             // 
             this.lblX.AutoSize = true;
-            this.lblX.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.lblX.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.lblX.Location = new System.Drawing.Point(6, 60);
-            this.lblX.Name = StringTable.uvj(1491557036);
+            this.lblX.Name = StringTable.Get(1491557036);
             this.lblX.Size = new System.Drawing.Size(15, 13);
             this.lblX.TabIndex = 59;
-            this.lblX.Text = StringTable.uvj(1491406872);
+            this.lblX.Text = StringTable.Get(1491406872);
             // 
             // lblY
             // 
             this.lblY.AutoSize = true;
-            this.lblY.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.lblY.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.lblY.Location = new System.Drawing.Point(6, 86);
-            this.lblY.Name = StringTable.uvj(1491557064);
+            this.lblY.Name = StringTable.Get(1491557064);
             this.lblY.Size = new System.Drawing.Size(15, 13);
             this.lblY.TabIndex = 61;
-            this.lblY.Text = StringTable.uvj(1491406848);
+            this.lblY.Text = StringTable.Get(1491406848);
             // 
             // nudStartX
             // 
@@ -344,7 +344,7 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             -2147483648});
-            this.nudStartX.Name = StringTable.uvj(1491556884);
+            this.nudStartX.Name = StringTable.Get(1491556884);
             this.nudStartX.Size = new System.Drawing.Size(80, 20);
             this.nudStartX.TabIndex = 60;
             // 
@@ -357,19 +357,19 @@ public sealed class ToolSensorDialog2 : Form
             0,
             0,
             0});
-            this.nudLimitDepth.Name = StringTable.uvj(1491557593);
+            this.nudLimitDepth.Name = StringTable.Get(1491557593);
             this.nudLimitDepth.Size = new System.Drawing.Size(80, 20);
             this.nudLimitDepth.TabIndex = 68;
-            this.nudLimitDepth.Tag = StringTable.uvj(1491420720);
+            this.nudLimitDepth.Tag = StringTable.Get(1491420720);
             // 
             // lblLimitDepth
             // 
             this.lblLimitDepth.AutoSize = true;
             this.lblLimitDepth.Location = new System.Drawing.Point(6, 146);
-            this.lblLimitDepth.Name = StringTable.uvj(1491557553);
+            this.lblLimitDepth.Name = StringTable.Get(1491557553);
             this.lblLimitDepth.Size = new System.Drawing.Size(28, 13);
             this.lblLimitDepth.TabIndex = 65;
-            this.lblLimitDepth.Text = StringTable.uvj(1491445463);
+            this.lblLimitDepth.Text = StringTable.Get(1491445463);
             // 
             // ToolSensorDialog2
             // 
@@ -381,11 +381,11 @@ public sealed class ToolSensorDialog2 : Form
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = StringTable.uvj(1491563002);
+            this.Name = StringTable.Get(1491563002);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = StringTable.uvj(1491552632);
+            this.Text = StringTable.Get(1491552632);
             this.grpDigit.ResumeLayout(false);
             this.grpDigit.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudDistance)).EndInit();

@@ -136,10 +136,10 @@ public sealed class ToolSensorSettingsForm : Form {
         this.okButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
         this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.okButton.Location = new System.Drawing.Point(359, 309);
-        this.okButton.Name = StringTable.uvj(1491424859);
+        this.okButton.Name = StringTable.Get(1491424859);
         this.okButton.Size = new System.Drawing.Size(75, 23);
         this.okButton.TabIndex = 1;
-        this.okButton.Text = StringTable.uvj(1491424847);
+        this.okButton.Text = StringTable.Get(1491424847);
         this.okButton.UseVisualStyleBackColor = true;
         this.okButton.Click += new System.EventHandler(this.OkButton_Click);
         this.movableGroupBox.Controls.Add(this.movableReturnDistanceNumeric);
@@ -149,11 +149,11 @@ public sealed class ToolSensorSettingsForm : Form {
         this.movableGroupBox.Controls.Add(this.movableRetractLabel);
         this.movableGroupBox.Controls.Add(this.movableRetractNumeric);
         this.movableGroupBox.Location = new System.Drawing.Point(12, 12);
-        this.movableGroupBox.Name = StringTable.uvj(1491554866);
+        this.movableGroupBox.Name = StringTable.Get(1491554866);
         this.movableGroupBox.Size = new System.Drawing.Size(210, 119);
         this.movableGroupBox.TabIndex = 3;
         this.movableGroupBox.TabStop = false;
-        this.movableGroupBox.Text = StringTable.uvj(1491554899);
+        this.movableGroupBox.Text = StringTable.Get(1491554899);
         this.movableReturnDistanceNumeric.DecimalPlaces = 4;
         this.movableReturnDistanceNumeric.Location = new System.Drawing.Point(10, 74);
         this.movableReturnDistanceNumeric.Maximum = new decimal(new int[] {
@@ -161,10 +161,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.movableReturnDistanceNumeric.Name = StringTable.uvj(1491555249);
+        this.movableReturnDistanceNumeric.Name = StringTable.Get(1491555249);
         this.movableReturnDistanceNumeric.Size = new System.Drawing.Size(80, 20);
         this.movableReturnDistanceNumeric.TabIndex = 54;
-        this.movableReturnDistanceNumeric.Tag = StringTable.uvj(1491420720);
+        this.movableReturnDistanceNumeric.Tag = StringTable.Get(1491420720);
         this.movableHeightNumeric.DecimalPlaces = 4;
         this.movableHeightNumeric.Location = new System.Drawing.Point(10, 35);
         this.movableHeightNumeric.Maximum = new decimal(new int[] {
@@ -172,28 +172,28 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.movableHeightNumeric.Name = StringTable.uvj(1491555267);
+        this.movableHeightNumeric.Name = StringTable.Get(1491555267);
         this.movableHeightNumeric.Size = new System.Drawing.Size(80, 20);
         this.movableHeightNumeric.TabIndex = 10;
-        this.movableHeightNumeric.Tag = StringTable.uvj(1491420720);
+        this.movableHeightNumeric.Tag = StringTable.Get(1491420720);
         this.movableReturnDistanceLabel.AutoSize = true;
         this.movableReturnDistanceLabel.Location = new System.Drawing.Point(7, 58);
-        this.movableReturnDistanceLabel.Name = StringTable.uvj(1491555309);
+        this.movableReturnDistanceLabel.Name = StringTable.Get(1491555309);
         this.movableReturnDistanceLabel.Size = new System.Drawing.Size(84, 13);
         this.movableReturnDistanceLabel.TabIndex = 53;
-        this.movableReturnDistanceLabel.Text = StringTable.uvj(1491376378);
+        this.movableReturnDistanceLabel.Text = StringTable.Get(1491376378);
         this.movableHeightLabel.AutoSize = true;
         this.movableHeightLabel.Location = new System.Drawing.Point(7, 19);
-        this.movableHeightLabel.Name = StringTable.uvj(1491555135);
+        this.movableHeightLabel.Name = StringTable.Get(1491555135);
         this.movableHeightLabel.Size = new System.Drawing.Size(38, 13);
         this.movableHeightLabel.TabIndex = 8;
-        this.movableHeightLabel.Text = StringTable.uvj(1491457863);
+        this.movableHeightLabel.Text = StringTable.Get(1491457863);
         this.movableRetractLabel.AutoSize = true;
         this.movableRetractLabel.Location = new System.Drawing.Point(113, 19);
-        this.movableRetractLabel.Name = StringTable.uvj(1491555161);
+        this.movableRetractLabel.Name = StringTable.Get(1491555161);
         this.movableRetractLabel.Size = new System.Drawing.Size(42, 13);
         this.movableRetractLabel.TabIndex = 13;
-        this.movableRetractLabel.Text = StringTable.uvj(1491555170);
+        this.movableRetractLabel.Text = StringTable.Get(1491555170);
         this.movableRetractNumeric.DecimalPlaces = 4;
         this.movableRetractNumeric.Location = new System.Drawing.Point(116, 35);
         this.movableRetractNumeric.Maximum = new decimal(new int[] {
@@ -201,10 +201,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.movableRetractNumeric.Name = StringTable.uvj(1491554452);
+        this.movableRetractNumeric.Name = StringTable.Get(1491554452);
         this.movableRetractNumeric.Size = new System.Drawing.Size(80, 20);
         this.movableRetractNumeric.TabIndex = 14;
-        this.movableRetractNumeric.Tag = StringTable.uvj(1491420720);
+        this.movableRetractNumeric.Tag = StringTable.Get(1491420720);
         this.movableRetractNumeric.Value = new decimal(new int[] {
                 15,
                 0,
@@ -221,11 +221,11 @@ public sealed class ToolSensorSettingsForm : Form {
         this.edgeGroupBox.Controls.Add(this.edgeSizeNumeric);
         this.edgeGroupBox.Controls.Add(this.edgeRetractNumeric);
         this.edgeGroupBox.Location = new System.Drawing.Point(12, 137);
-        this.edgeGroupBox.Name = StringTable.uvj(1491556584);
+        this.edgeGroupBox.Name = StringTable.Get(1491556584);
         this.edgeGroupBox.Size = new System.Drawing.Size(210, 162);
         this.edgeGroupBox.TabIndex = 4;
         this.edgeGroupBox.TabStop = false;
-        this.edgeGroupBox.Text = StringTable.uvj(1491556405);
+        this.edgeGroupBox.Text = StringTable.Get(1491556405);
         this.edgeReturnDistanceNumeric.DecimalPlaces = 4;
         this.edgeReturnDistanceNumeric.Location = new System.Drawing.Point(10, 113);
         this.edgeReturnDistanceNumeric.Maximum = new decimal(new int[] {
@@ -233,10 +233,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.edgeReturnDistanceNumeric.Name = StringTable.uvj(1491556386);
+        this.edgeReturnDistanceNumeric.Name = StringTable.Get(1491556386);
         this.edgeReturnDistanceNumeric.Size = new System.Drawing.Size(80, 20);
         this.edgeReturnDistanceNumeric.TabIndex = 54;
-        this.edgeReturnDistanceNumeric.Tag = StringTable.uvj(1491420720);
+        this.edgeReturnDistanceNumeric.Tag = StringTable.Get(1491420720);
         this.edgeCountNumeric.Location = new System.Drawing.Point(10, 74);
         this.edgeCountNumeric.Maximum = new decimal(new int[] {
                 50,
@@ -248,10 +248,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.edgeCountNumeric.Name = StringTable.uvj(1491556471);
+        this.edgeCountNumeric.Name = StringTable.Get(1491556471);
         this.edgeCountNumeric.Size = new System.Drawing.Size(80, 20);
         this.edgeCountNumeric.TabIndex = 12;
-        this.edgeCountNumeric.Tag = StringTable.uvj(1491420720);
+        this.edgeCountNumeric.Tag = StringTable.Get(1491420720);
         this.edgeCountNumeric.Value = new decimal(new int[] {
                 5,
                 0,
@@ -259,16 +259,16 @@ public sealed class ToolSensorSettingsForm : Form {
                 0});
         this.edgeReturnDistanceLabel.AutoSize = true;
         this.edgeReturnDistanceLabel.Location = new System.Drawing.Point(7, 97);
-        this.edgeReturnDistanceLabel.Name = StringTable.uvj(1491556757);
+        this.edgeReturnDistanceLabel.Name = StringTable.Get(1491556757);
         this.edgeReturnDistanceLabel.Size = new System.Drawing.Size(84, 13);
         this.edgeReturnDistanceLabel.TabIndex = 53;
-        this.edgeReturnDistanceLabel.Text = StringTable.uvj(1491376378);
+        this.edgeReturnDistanceLabel.Text = StringTable.Get(1491376378);
         this.edgeLengthLabel.AutoSize = true;
         this.edgeLengthLabel.Location = new System.Drawing.Point(113, 58);
-        this.edgeLengthLabel.Name = StringTable.uvj(1491556794);
+        this.edgeLengthLabel.Name = StringTable.Get(1491556794);
         this.edgeLengthLabel.Size = new System.Drawing.Size(40, 13);
         this.edgeLengthLabel.TabIndex = 9;
-        this.edgeLengthLabel.Text = StringTable.uvj(1491425825);
+        this.edgeLengthLabel.Text = StringTable.Get(1491425825);
         this.edgeLengthNumeric.DecimalPlaces = 4;
         this.edgeLengthNumeric.Location = new System.Drawing.Point(116, 74);
         this.edgeLengthNumeric.Maximum = new decimal(new int[] {
@@ -276,10 +276,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.edgeLengthNumeric.Name = StringTable.uvj(1491556807);
+        this.edgeLengthNumeric.Name = StringTable.Get(1491556807);
         this.edgeLengthNumeric.Size = new System.Drawing.Size(80, 20);
         this.edgeLengthNumeric.TabIndex = 10;
-        this.edgeLengthNumeric.Tag = StringTable.uvj(1491420720);
+        this.edgeLengthNumeric.Tag = StringTable.Get(1491420720);
         this.edgeLengthNumeric.Value = new decimal(new int[] {
                 10,
                 0,
@@ -287,22 +287,22 @@ public sealed class ToolSensorSettingsForm : Form {
                 0});
         this.edgeSizeLabel.AutoSize = true;
         this.edgeSizeLabel.Location = new System.Drawing.Point(7, 19);
-        this.edgeSizeLabel.Name = StringTable.uvj(1491556836);
+        this.edgeSizeLabel.Name = StringTable.Get(1491556836);
         this.edgeSizeLabel.Size = new System.Drawing.Size(27, 13);
         this.edgeSizeLabel.TabIndex = 1;
-        this.edgeSizeLabel.Text = StringTable.uvj(1491442615);
+        this.edgeSizeLabel.Text = StringTable.Get(1491442615);
         this.edgeCountLabel.AutoSize = true;
         this.edgeCountLabel.Location = new System.Drawing.Point(7, 58);
-        this.edgeCountLabel.Name = StringTable.uvj(1491556611);
+        this.edgeCountLabel.Name = StringTable.Get(1491556611);
         this.edgeCountLabel.Size = new System.Drawing.Size(35, 13);
         this.edgeCountLabel.TabIndex = 11;
-        this.edgeCountLabel.Text = StringTable.uvj(1491453268);
+        this.edgeCountLabel.Text = StringTable.Get(1491453268);
         this.edgeRetractLabel.AutoSize = true;
         this.edgeRetractLabel.Location = new System.Drawing.Point(113, 19);
-        this.edgeRetractLabel.Name = StringTable.uvj(1491556641);
+        this.edgeRetractLabel.Name = StringTable.Get(1491556641);
         this.edgeRetractLabel.Size = new System.Drawing.Size(42, 13);
         this.edgeRetractLabel.TabIndex = 13;
-        this.edgeRetractLabel.Text = StringTable.uvj(1491555170);
+        this.edgeRetractLabel.Text = StringTable.Get(1491555170);
         this.edgeSizeNumeric.DecimalPlaces = 4;
         this.edgeSizeNumeric.Location = new System.Drawing.Point(10, 35);
         this.edgeSizeNumeric.Maximum = new decimal(new int[] {
@@ -315,7 +315,7 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.edgeSizeNumeric.Name = StringTable.uvj(1491556685);
+        this.edgeSizeNumeric.Name = StringTable.Get(1491556685);
         this.edgeSizeNumeric.Size = new System.Drawing.Size(80, 20);
         this.edgeSizeNumeric.TabIndex = 3;
         this.edgeRetractNumeric.DecimalPlaces = 4;
@@ -325,10 +325,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.edgeRetractNumeric.Name = StringTable.uvj(1491556716);
+        this.edgeRetractNumeric.Name = StringTable.Get(1491556716);
         this.edgeRetractNumeric.Size = new System.Drawing.Size(80, 20);
         this.edgeRetractNumeric.TabIndex = 14;
-        this.edgeRetractNumeric.Tag = StringTable.uvj(1491420720);
+        this.edgeRetractNumeric.Tag = StringTable.Get(1491420720);
         this.edgeRetractNumeric.Value = new decimal(new int[] {
                 15,
                 0,
@@ -347,11 +347,11 @@ public sealed class ToolSensorSettingsForm : Form {
         this.gridGroupBox.Controls.Add(this.gridYLabel);
         this.gridGroupBox.Controls.Add(this.gridXNumeric);
         this.gridGroupBox.Location = new System.Drawing.Point(228, 137);
-        this.gridGroupBox.Name = StringTable.uvj(1491556912);
+        this.gridGroupBox.Name = StringTable.Get(1491556912);
         this.gridGroupBox.Size = new System.Drawing.Size(210, 162);
         this.gridGroupBox.TabIndex = 5;
         this.gridGroupBox.TabStop = false;
-        this.gridGroupBox.Text = StringTable.uvj(1491556957);
+        this.gridGroupBox.Text = StringTable.Get(1491556957);
         this.gridReturnDistanceNumeric.DecimalPlaces = 4;
         this.gridReturnDistanceNumeric.Location = new System.Drawing.Point(10, 131);
         this.gridReturnDistanceNumeric.Maximum = new decimal(new int[] {
@@ -359,22 +359,22 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.gridReturnDistanceNumeric.Name = StringTable.uvj(1491556938);
+        this.gridReturnDistanceNumeric.Name = StringTable.Get(1491556938);
         this.gridReturnDistanceNumeric.Size = new System.Drawing.Size(80, 20);
         this.gridReturnDistanceNumeric.TabIndex = 56;
-        this.gridReturnDistanceNumeric.Tag = StringTable.uvj(1491420720);
+        this.gridReturnDistanceNumeric.Tag = StringTable.Get(1491420720);
         this.gridReturnDistanceLabel.AutoSize = true;
         this.gridReturnDistanceLabel.Location = new System.Drawing.Point(7, 115);
-        this.gridReturnDistanceLabel.Name = StringTable.uvj(1491557279);
+        this.gridReturnDistanceLabel.Name = StringTable.Get(1491557279);
         this.gridReturnDistanceLabel.Size = new System.Drawing.Size(84, 13);
         this.gridReturnDistanceLabel.TabIndex = 55;
-        this.gridReturnDistanceLabel.Text = StringTable.uvj(1491376378);
+        this.gridReturnDistanceLabel.Text = StringTable.Get(1491376378);
         this.gridRetractLabel.AutoSize = true;
         this.gridRetractLabel.Location = new System.Drawing.Point(113, 19);
-        this.gridRetractLabel.Name = StringTable.uvj(1491557284);
+        this.gridRetractLabel.Name = StringTable.Get(1491557284);
         this.gridRetractLabel.Size = new System.Drawing.Size(42, 13);
         this.gridRetractLabel.TabIndex = 24;
-        this.gridRetractLabel.Text = StringTable.uvj(1491555170);
+        this.gridRetractLabel.Text = StringTable.Get(1491555170);
         this.gridRetractNumeric.DecimalPlaces = 4;
         this.gridRetractNumeric.Location = new System.Drawing.Point(116, 35);
         this.gridRetractNumeric.Maximum = new decimal(new int[] {
@@ -382,10 +382,10 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.gridRetractNumeric.Name = StringTable.uvj(1491557312);
+        this.gridRetractNumeric.Name = StringTable.Get(1491557312);
         this.gridRetractNumeric.Size = new System.Drawing.Size(80, 20);
         this.gridRetractNumeric.TabIndex = 25;
-        this.gridRetractNumeric.Tag = StringTable.uvj(1491420720);
+        this.gridRetractNumeric.Tag = StringTable.Get(1491420720);
         this.gridRetractNumeric.Value = new decimal(new int[] {
                 15,
                 0,
@@ -398,22 +398,22 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 0});
-        this.gridHeightNumeric.Name = StringTable.uvj(1491557356);
+        this.gridHeightNumeric.Name = StringTable.Get(1491557356);
         this.gridHeightNumeric.Size = new System.Drawing.Size(80, 20);
         this.gridHeightNumeric.TabIndex = 23;
-        this.gridHeightNumeric.Tag = StringTable.uvj(1491420720);
+        this.gridHeightNumeric.Tag = StringTable.Get(1491420720);
         this.gridHeightLabel.AutoSize = true;
         this.gridHeightLabel.Location = new System.Drawing.Point(7, 19);
-        this.gridHeightLabel.Name = StringTable.uvj(1491557129);
+        this.gridHeightLabel.Name = StringTable.Get(1491557129);
         this.gridHeightLabel.Size = new System.Drawing.Size(38, 13);
         this.gridHeightLabel.TabIndex = 22;
-        this.gridHeightLabel.Text = StringTable.uvj(1491457863);
+        this.gridHeightLabel.Text = StringTable.Get(1491457863);
         this.gridLengthLabel.AutoSize = true;
         this.gridLengthLabel.Location = new System.Drawing.Point(113, 71);
-        this.gridLengthLabel.Name = StringTable.uvj(1491557206);
+        this.gridLengthLabel.Name = StringTable.Get(1491557206);
         this.gridLengthLabel.Size = new System.Drawing.Size(40, 13);
         this.gridLengthLabel.TabIndex = 20;
-        this.gridLengthLabel.Text = StringTable.uvj(1491425825);
+        this.gridLengthLabel.Text = StringTable.Get(1491425825);
         this.gridLengthNumeric.DecimalPlaces = 4;
         this.gridLengthNumeric.Location = new System.Drawing.Point(116, 87);
         this.gridLengthNumeric.Maximum = new decimal(new int[] {
@@ -426,7 +426,7 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.gridLengthNumeric.Name = StringTable.uvj(1491557235);
+        this.gridLengthNumeric.Name = StringTable.Get(1491557235);
         this.gridLengthNumeric.Size = new System.Drawing.Size(80, 20);
         this.gridLengthNumeric.TabIndex = 21;
         this.gridYNumeric.DecimalPlaces = 4;
@@ -441,23 +441,23 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.gridYNumeric.Name = StringTable.uvj(1491556496);
+        this.gridYNumeric.Name = StringTable.Get(1491556496);
         this.gridYNumeric.Size = new System.Drawing.Size(80, 20);
         this.gridYNumeric.TabIndex = 19;
         this.gridXLabel.AutoSize = true;
-        this.gridXLabel.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.gridXLabel.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.gridXLabel.Location = new System.Drawing.Point(7, 63);
-        this.gridXLabel.Name = StringTable.uvj(1491556530);
+        this.gridXLabel.Name = StringTable.Get(1491556530);
         this.gridXLabel.Size = new System.Drawing.Size(15, 13);
         this.gridXLabel.TabIndex = 16;
-        this.gridXLabel.Text = StringTable.uvj(1491406872);
+        this.gridXLabel.Text = StringTable.Get(1491406872);
         this.gridYLabel.AutoSize = true;
-        this.gridYLabel.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.gridYLabel.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.gridYLabel.Location = new System.Drawing.Point(7, 89);
-        this.gridYLabel.Name = StringTable.uvj(1491556564);
+        this.gridYLabel.Name = StringTable.Get(1491556564);
         this.gridYLabel.Size = new System.Drawing.Size(15, 13);
         this.gridYLabel.TabIndex = 18;
-        this.gridYLabel.Text = StringTable.uvj(1491406848);
+        this.gridYLabel.Text = StringTable.Get(1491406848);
         this.gridXNumeric.DecimalPlaces = 4;
         this.gridXNumeric.Location = new System.Drawing.Point(28, 61);
         this.gridXNumeric.Maximum = new decimal(new int[] {
@@ -470,7 +470,7 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.gridXNumeric.Name = StringTable.uvj(1491556598);
+        this.gridXNumeric.Name = StringTable.Get(1491556598);
         this.gridXNumeric.Size = new System.Drawing.Size(80, 20);
         this.gridXNumeric.TabIndex = 17;
         this.offsetGroupBox.Controls.Add(this.offsetZNumeric);
@@ -480,11 +480,11 @@ public sealed class ToolSensorSettingsForm : Form {
         this.offsetGroupBox.Controls.Add(this.offsetXNumeric);
         this.offsetGroupBox.Controls.Add(this.offsetXLabel);
         this.offsetGroupBox.Location = new System.Drawing.Point(228, 12);
-        this.offsetGroupBox.Name = StringTable.uvj(1491556222);
+        this.offsetGroupBox.Name = StringTable.Get(1491556222);
         this.offsetGroupBox.Size = new System.Drawing.Size(210, 119);
         this.offsetGroupBox.TabIndex = 6;
         this.offsetGroupBox.TabStop = false;
-        this.offsetGroupBox.Text = StringTable.uvj(1491555482);
+        this.offsetGroupBox.Text = StringTable.Get(1491555482);
         this.offsetZNumeric.DecimalPlaces = 4;
         this.offsetZNumeric.Location = new System.Drawing.Point(28, 71);
         this.offsetZNumeric.Maximum = new decimal(new int[] {
@@ -497,16 +497,16 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.offsetZNumeric.Name = StringTable.uvj(1491555519);
+        this.offsetZNumeric.Name = StringTable.Get(1491555519);
         this.offsetZNumeric.Size = new System.Drawing.Size(80, 20);
         this.offsetZNumeric.TabIndex = 10;
         this.offsetZLabel.AutoSize = true;
-        this.offsetZLabel.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.offsetZLabel.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.offsetZLabel.Location = new System.Drawing.Point(7, 73);
-        this.offsetZLabel.Name = StringTable.uvj(1491555551);
+        this.offsetZLabel.Name = StringTable.Get(1491555551);
         this.offsetZLabel.Size = new System.Drawing.Size(15, 13);
         this.offsetZLabel.TabIndex = 9;
-        this.offsetZLabel.Text = StringTable.uvj(1491406856);
+        this.offsetZLabel.Text = StringTable.Get(1491406856);
         this.offsetYNumeric.DecimalPlaces = 4;
         this.offsetYNumeric.Location = new System.Drawing.Point(28, 45);
         this.offsetYNumeric.Maximum = new decimal(new int[] {
@@ -519,16 +519,16 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.offsetYNumeric.Name = StringTable.uvj(1491555583);
+        this.offsetYNumeric.Name = StringTable.Get(1491555583);
         this.offsetYNumeric.Size = new System.Drawing.Size(80, 20);
         this.offsetYNumeric.TabIndex = 8;
         this.offsetYLabel.AutoSize = true;
-        this.offsetYLabel.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.offsetYLabel.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.offsetYLabel.Location = new System.Drawing.Point(7, 47);
-        this.offsetYLabel.Name = StringTable.uvj(1491555359);
+        this.offsetYLabel.Name = StringTable.Get(1491555359);
         this.offsetYLabel.Size = new System.Drawing.Size(15, 13);
         this.offsetYLabel.TabIndex = 7;
-        this.offsetYLabel.Text = StringTable.uvj(1491406848);
+        this.offsetYLabel.Text = StringTable.Get(1491406848);
         this.offsetXNumeric.DecimalPlaces = 4;
         this.offsetXNumeric.Location = new System.Drawing.Point(28, 19);
         this.offsetXNumeric.Maximum = new decimal(new int[] {
@@ -541,16 +541,16 @@ public sealed class ToolSensorSettingsForm : Form {
                 0,
                 0,
                 -2147483648});
-        this.offsetXNumeric.Name = StringTable.uvj(1491555391);
+        this.offsetXNumeric.Name = StringTable.Get(1491555391);
         this.offsetXNumeric.Size = new System.Drawing.Size(80, 20);
         this.offsetXNumeric.TabIndex = 6;
         this.offsetXLabel.AutoSize = true;
-        this.offsetXLabel.Font = new System.Drawing.Font(StringTable.uvj(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.offsetXLabel.Font = new System.Drawing.Font(StringTable.Get(1491414252), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.offsetXLabel.Location = new System.Drawing.Point(7, 21);
-        this.offsetXLabel.Name = StringTable.uvj(1491555423);
+        this.offsetXLabel.Name = StringTable.Get(1491555423);
         this.offsetXLabel.Size = new System.Drawing.Size(15, 13);
         this.offsetXLabel.TabIndex = 5;
-        this.offsetXLabel.Text = StringTable.uvj(1491406872);
+        this.offsetXLabel.Text = StringTable.Get(1491406872);
         this.AcceptButton = this.okButton;
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
         this.ClientSize = new System.Drawing.Size(448, 344);
@@ -562,11 +562,11 @@ public sealed class ToolSensorSettingsForm : Form {
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringTable.uvj(1491562804);
+        this.Name = StringTable.Get(1491562804);
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = StringTable.uvj(1491552632);
+        this.Text = StringTable.Get(1491552632);
         this.movableGroupBox.ResumeLayout(false);
         this.movableGroupBox.PerformLayout();
         ((ISupportInitialize)(this.movableReturnDistanceNumeric)).EndInit();
@@ -603,23 +603,23 @@ public sealed class ToolSensorSettingsForm : Form {
     {
         // Each control's Name string is used as the translation key, and its current text is the
         // fallback. If a control is renamed in the designer, its key changes too.
-        this.okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491424859), this.okButton.Text);
-        this.movableGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491554866), this.movableGroupBox.Text);
-        this.movableHeightLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491555135), this.movableHeightLabel.Text);
-        this.movableRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491555161), this.movableRetractLabel.Text);
-        this.movableReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491555309), this.movableReturnDistanceLabel.Text);
-        this.edgeGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556584), this.edgeGroupBox.Text);
-        this.edgeSizeLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556836), this.edgeSizeLabel.Text);
-        this.edgeRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556641), this.edgeRetractLabel.Text);
-        this.edgeCountLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556611), this.edgeCountLabel.Text);
-        this.edgeLengthLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556794), this.edgeLengthLabel.Text);
-        this.edgeReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556757), this.edgeReturnDistanceLabel.Text);
-        this.gridGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556912), this.gridGroupBox.Text);
-        this.gridHeightLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557129), this.gridHeightLabel.Text);
-        this.gridRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557284), this.gridRetractLabel.Text);
-        this.gridLengthLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557206), this.gridLengthLabel.Text);
-        this.gridReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491557279), this.gridReturnDistanceLabel.Text);
-        this.offsetGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491556222), this.offsetGroupBox.Text);
+        this.okButton.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491424859), this.okButton.Text);
+        this.movableGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491554866), this.movableGroupBox.Text);
+        this.movableHeightLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491555135), this.movableHeightLabel.Text);
+        this.movableRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491555161), this.movableRetractLabel.Text);
+        this.movableReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491555309), this.movableReturnDistanceLabel.Text);
+        this.edgeGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556584), this.edgeGroupBox.Text);
+        this.edgeSizeLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556836), this.edgeSizeLabel.Text);
+        this.edgeRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556641), this.edgeRetractLabel.Text);
+        this.edgeCountLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556611), this.edgeCountLabel.Text);
+        this.edgeLengthLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556794), this.edgeLengthLabel.Text);
+        this.edgeReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556757), this.edgeReturnDistanceLabel.Text);
+        this.gridGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556912), this.gridGroupBox.Text);
+        this.gridHeightLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557129), this.gridHeightLabel.Text);
+        this.gridRetractLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557284), this.gridRetractLabel.Text);
+        this.gridLengthLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557206), this.gridLengthLabel.Text);
+        this.gridReturnDistanceLabel.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491557279), this.gridReturnDistanceLabel.Text);
+        this.offsetGroupBox.Text = AppContext.GetResourceCatalog().Translate(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491556222), this.offsetGroupBox.Text);
         // Each stored value is converted from millimetres to the machine units, then clamped into
         // the control's range before assignment. Without the clamp, NumericUpDown.Value would
         // throw ArgumentOutOfRangeException on an out-of-range setting. For example, a stored

@@ -480,7 +480,7 @@ internal sealed partial class ToolpathView
                 // make later draws read past its end.
                 if (current.count * this.vertexSize != size)
                 {
-                    throw new System.ApplicationException(StringTable.uvj(1491416791));
+                    throw new System.ApplicationException(StringTable.Get(1491416791));
                 }
             }
         }
@@ -509,7 +509,7 @@ internal sealed partial class ToolpathView
         GlApi.voc(yc.ArrayBuffer, xx.BufferSize, out size);
         if (vertices.Length * this.overlayVertexSize != size)
         {
-            throw new System.ApplicationException(StringTable.uvj(1491416791));
+            throw new System.ApplicationException(StringTable.Get(1491416791));
         }
         this.overlay.vertexCount = vertices.Length;
     }

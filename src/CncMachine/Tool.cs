@@ -9,7 +9,7 @@ namespace CncMachine
     /// </summary>
     public class Tool
     {
-        public String Name = StringTable.uvj(1491562733);
+        public String Name = StringTable.Get(1491562733);
         public int Number;
         public String Description;
         public ToolShapeEnum Shape;
@@ -39,14 +39,14 @@ namespace CncMachine
         {
             switch (shape)
             {
-                case ToolShapeEnum.Unknown: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562527), shape.ToString());
-                case ToolShapeEnum.EndMill: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562504), shape.ToString());
-                case ToolShapeEnum.BallNose: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562529), shape.ToString());
-                case ToolShapeEnum.VBit: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562585), shape.ToString());
-                case ToolShapeEnum.Conical: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562613), shape.ToString());
-                case ToolShapeEnum.Ogee: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562606), shape.ToString());
-                case ToolShapeEnum.Drill: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562906), shape.ToString());
-                case ToolShapeEnum.Other: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.uvj(1491562933), shape.ToString());
+                case ToolShapeEnum.Unknown: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562527), shape.ToString());
+                case ToolShapeEnum.EndMill: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562504), shape.ToString());
+                case ToolShapeEnum.BallNose: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562529), shape.ToString());
+                case ToolShapeEnum.VBit: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562585), shape.ToString());
+                case ToolShapeEnum.Conical: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562613), shape.ToString());
+                case ToolShapeEnum.Ogee: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562606), shape.ToString());
+                case ToolShapeEnum.Drill: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562906), shape.ToString());
+                case ToolShapeEnum.Other: return ResourceText.LocalizeOrDefault(AppSettings.GetSettings().LanguageIdx, StringTable.Get(1491562933), shape.ToString());
             }
 
             return shape.ToString();

@@ -359,7 +359,7 @@ namespace CncMachine
         {
             if (String.IsNullOrEmpty(format))
             {
-                return String.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.uvj(1491462382), Number);
+                return String.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.Get(1491462382), Number);
             }
             else
             {
@@ -447,7 +447,7 @@ namespace CncMachine
                 return Number.CompareTo(d);
             }
 
-            throw new ArgumentException(StringTable.uvj(1491536067) + other.GetType().ToString(), StringTable.uvj(1491409938));
+            throw new ArgumentException(StringTable.Get(1491536067) + other.GetType().ToString(), StringTable.Get(1491409938));
         }
 
         // IConvertible interface
