@@ -28,7 +28,7 @@ public sealed partial class MainForm : Form
             LineEntry line = AppContext.GetLines()[i];
             // Stops once the index runs past the rows shown in the list, so the list and the line
             // store can differ in length without indexing a missing row.
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             if (line.IsFlagged())
@@ -61,7 +61,7 @@ public sealed partial class MainForm : Form
         for (int i = start; i >= 0; --i)
         {
             LineEntry line = AppContext.GetLines()[i];
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             if (line.IsFlagged())
@@ -91,7 +91,7 @@ public sealed partial class MainForm : Form
         for (int i = start; i < AppContext.GetLines().Count; ++i)
         {
             LineEntry line = AppContext.GetLines()[i];
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             if (line.GetText().Contains(StringTable.Get(1491456360)))
@@ -121,7 +121,7 @@ public sealed partial class MainForm : Form
         for (int i = start; i >= 0; --i)
         {
             LineEntry line = AppContext.GetLines()[i];
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             if (line.GetText().Contains(StringTable.Get(1491456360)))
@@ -151,7 +151,7 @@ public sealed partial class MainForm : Form
         for (int i = start; i < AppContext.GetLines().Count; ++i)
         {
             LineEntry line = AppContext.GetLines()[i];
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             if (line.IsMarked())
@@ -181,7 +181,7 @@ public sealed partial class MainForm : Form
         for (int i = start; i >= 0; --i)
         {
             LineEntry line = AppContext.GetLines()[i];
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             if (line.IsMarked())
@@ -209,7 +209,7 @@ public sealed partial class MainForm : Form
         for (int i = 0; i < AppContext.GetLines().Count; i++)
         {
             LineEntry line = AppContext.GetLines()[i];
-            if (i > this.fileList.Items.Count)
+            if (i >= this.fileList.Items.Count)
                 break;
 
             // Only rows whose selection changes are set: Mono refuses to deselect a row of a

@@ -146,4 +146,19 @@ public class ProgramModelTests : IDisposable
             Assert.Equal(new[] { 2, 4 }, MainFormMachineTests.Field<ListView>(form, "fileList").SelectedIndices.Cast<int>().OrderBy(i => i));
         });
     }
+
+    // A line store longer than the list (a line added before the list is refreshed): the forward
+    // searches and All marked stop at the last row instead of reading the row past it.
+    [Fact]
+    public void SearchesStopAtTheLastRowOfAShorterList()
+    {
+        MainFormTests.Test(form =>
+        {
+            Open(form, Program);
+            AppContext.GetLines().Add(new LineEntry(AppContext.GetLines().Count + 1, StringTable.Get(1491456360)) { Marked = true, HasError = true });
+            foreach (string handler in new[] { "OnFindNextClick", "OnFindNextTextClick", "OnSelectNextMarkedClick", "OnSelectAllMarkedClick" })
+                MainFormMachineTests.Call(form, handler, null, EventArgs.Empty);
+            Assert.Empty(MainFormMachineTests.Field<ListView>(form, "fileList").SelectedIndices);
+        });
+    }
 }
