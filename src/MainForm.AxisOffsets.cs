@@ -126,7 +126,7 @@ public sealed partial class MainForm : Form
 
     /// <summary>
     /// Rebuilds the stored axis offset for the axes set in g. Passing HWAxis.None leaves the result
-    /// at ZeroOffset, which clears the offset and skips the checkbox updates.
+    /// at ZeroOffset, which clears the offset.
     /// </summary>
     private void ApplyAxisSelection(CncMachine.HWAxis g)
     {
@@ -162,16 +162,13 @@ public sealed partial class MainForm : Form
                     i.ToMotion(m, j);
                 }
             }
-
-            // Both checkboxes are read before SetAxisOffset runs, so they reflect the state before
-            // the new offset is stored.
-            checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
-            checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         }
 
         // Storing happens before the view reload so that ReloadMachineState draws with the new
-        // offset.
+        // offset, and before the checkboxes are set so that they show it.
         AppSettings.GetSettings().SetAxisOffset(i);
+        checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
+        checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         // The wait cursor is reset in finally, so it is restored even if ReloadMachineState throws
         // something other than OutOfMemoryException.
         Cursor = Cursors.WaitCursor;
@@ -214,8 +211,8 @@ public sealed partial class MainForm : Form
         // once and no selection mask.
         var j = AppSettings.GetMachinePosition() - AppSettings.GetWorkOffset();
         AppSettings.GetSettings().SetAxisOffset(j);
-        // Unlike in ApplyAxisSelection, these run after SetAxisOffset, so they show the newly
-        // stored offset.
+        // As in ApplyAxisSelection, these run after SetAxisOffset, so they show the newly stored
+        // offset.
         checkAxisOffset.Checked = AppSettings.GetSettings().AxisOffset != AxisMotion.ZeroOffset;
         checkOffsetActive.Checked = AppSettings.GetWorkOffset() != AxisMotion.ZeroOffset;
         Cursor = Cursors.WaitCursor;

@@ -84,7 +84,8 @@ public class MenuWiringTests : IDisposable
     }
 
     // Items wired to the handlers of their tool-strip buttons: View > Show toggles, the jog
-    // window shows and hides, Home > Park 1 moves the board, Set from position sets the offset.
+    // window shows and hides, Home > Park 1 moves the board, Set from position, Clear and the
+    // X selection set the offset.
     [Fact]
     public void WiredItemsDoWhatTheirButtonsDo()
     {
@@ -110,6 +111,12 @@ public class MenuWiringTests : IDisposable
             UpdateMenuState(form);
             Field<ToolStripMenuItem>(form, "menuSetOffset").PerformClick();
             Assert.Equal(12d, AppSettings.Current().AxisOffset.GetX(AxisMapper.UNITS.Millimeters), 3);
+
+            // Clear and the per-axis selection leave the Axis offset box showing the offset they stored.
+            Field<ToolStripMenuItem>(form, "menuClearOffset").PerformClick();
+            Assert.False(Field<CheckBox>(form, "checkAxisOffset").Checked);
+            Field<ToolStripMenuItem>(form, "menuSelectAxisMask1").PerformClick();
+            Assert.True(Field<CheckBox>(form, "checkAxisOffset").Checked);
         });
     }
 }
