@@ -465,8 +465,8 @@ internal sealed partial class MotionSequencer
                                 // The start script runs once, just before the first blocking
                                 // command. previous is rewritten as G0 or G1 to match that command
                                 // and placed at the current position, so the script sees the
-                                // machine's real state. This needs previous to be non-null, which
-                                // means at least one move has already been read.
+                                // machine's real state. When the plan starts with that command, a
+                                // new segment stands in for previous.
                                 if (startScriptPending)
                                 {
                                     startScriptPending = false;
@@ -478,6 +478,10 @@ internal sealed partial class MotionSequencer
                                             {
                                                 try
                                                 {
+                                                    if (previous == null)
+                                                    {
+                                                        previous = new Segment3();
+                                                    }
                                                     if (current.IsTraverse())
                                                     {
                                                         previous.SetCommand(MachineCommand.G0);
@@ -528,6 +532,10 @@ internal sealed partial class MotionSequencer
                                             {
                                                 try
                                                 {
+                                                    if (previous == null)
+                                                    {
+                                                        previous = new Segment3();
+                                                    }
                                                     if (current.IsTraverse())
                                                     {
                                                         previous.SetCommand(MachineCommand.G0);

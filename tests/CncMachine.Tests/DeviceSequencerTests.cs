@@ -32,9 +32,9 @@ public class DeviceSequencerTests : IDisposable
         Assert.True(AppContext.GetLoader().Load("test.nc", new MemoryStream(Encoding.ASCII.GetBytes(program)), AppContext.GetLines(), AppContext.GetProgram(), false, ref mode, null));
     }
 
-    internal static AxisMotion RunAndPoll(int limit)
+    internal static AxisMotion RunAndPoll(int limit, bool silent = true)
     {
-        AppContext.GetSequencer().Start(false, AppContext.GetProgram(), MotionSequencer.RunMode.Normal, limit, 1, 0, null, false, true, null, null);
+        AppContext.GetSequencer().Start(false, AppContext.GetProgram(), MotionSequencer.RunMode.Normal, limit, 1, 0, null, false, silent, null, null);
         Assert.True(AppContext.GetSequencer().WaitForIdle(10000));
         for (int i = 0; i < 20 && !AppContext.GetController().IsIdle(); i++)
             AppContext.GetController().Refresh(10);
@@ -127,5 +127,23 @@ public class DeviceSequencerTests : IDisposable
             Assert.True(SimulatedBoard.Instance.Flood);
         }
         finally { settings.CoolantM8_OutputPin = 0; SimulatedBoard.Instance.Flood = false; }
+    }
+
+    // The start script runs before the first blocking command also when that is the program's
+    // first move, and its move reaches the board before the program's.
+    [Fact]
+    public void StartScriptRunsBeforeAProgramThatBeginsWithAMove()
+    {
+        var settings = AppSettings.Current();
+        settings.ScriptsMachineOnStart = "Code('G90 G0 Z' + (Z + 7));";
+        settings.ScriptsMachineOnStartEnabled = true;
+        try
+        {
+            ConnectAndOpen("G0 X10 Y5\n");
+            AxisMotion end = RunAndPoll(-10, false);
+            Assert.Equal(10d, end.GetX(), 3);
+            Assert.Equal(7d, end.GetZ(), 3);
+        }
+        finally { settings.ScriptsMachineOnStartEnabled = false; }
     }
 }
