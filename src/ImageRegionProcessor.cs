@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
@@ -77,29 +78,39 @@ internal sealed class ImageRegionProcessor
     /// already marked pixel or a different colour counts 0.
     /// </summary>
     private static int MeasureRegionRgb(byte[] color, int x, int y, int width, int height, byte[] pixels, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] == 1 || pixels[3 * (y * width + x)] != color[0] || pixels[3 * (y * width + x) + 1] != color[1] || pixels[3 * (y * width + x) + 2] != color[2]) {
-            return 0;
-        }
-        // Scans a whole horizontal run, marks it, then recurses into the rows above and below for
-        // every pixel of the run. Recursion depth grows with the number of rows the region spans.
-        int count;
-        int left = x;
-        for (; left >= 0 && (pixels[3 * (y * width + left)] == color[0] && (pixels[3 * (y * width + left) + 1] == color[1] && (pixels[3 * (y * width + left) + 2] == color[2] && marks[y * width + x] != 1))); left--) {
-        }
-        left++;
-        int right = x;
-        for (; right < width && (pixels[3 * (y * width + right)] == color[0] && (pixels[3 * (y * width + right) + 1] == color[1] && (pixels[3 * (y * width + right) + 2] == color[2] && marks[y * width + x] != 1))); right++) {
-        }
-        right--;
-        count = right - left + 1;
-        x = left;
-        for (; x <= right; x++) {
-            marks[y * width + x] = 1;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            count += MeasureRegionRgb(color, x, y - 1, width, height, pixels, marks);
-            count += MeasureRegionRgb(color, x, y + 1, width, height, pixels, marks);
+        int count = 0;
+        // Rows still to scan wait on a stack instead of the call stack, so a region that spans
+        // many rows or winds about cannot overflow it. They are taken in the order the calls
+        // took them: the row above, then the row below, for each pixel of the run from the left.
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] == 1 || pixels[3 * (y * width + x)] != color[0] || pixels[3 * (y * width + x) + 1] != color[1] || pixels[3 * (y * width + x) + 2] != color[2]) {
+                continue;
+            }
+            // Scans a whole horizontal run, marks it, then queues the rows above and below for every
+            // pixel of the run.
+            int left = x;
+            for (; left >= 0 && (pixels[3 * (y * width + left)] == color[0] && (pixels[3 * (y * width + left) + 1] == color[1] && (pixels[3 * (y * width + left) + 2] == color[2] && marks[y * width + x] != 1))); left--) {
+            }
+            left++;
+            int right = x;
+            for (; right < width && (pixels[3 * (y * width + right)] == color[0] && (pixels[3 * (y * width + right) + 1] == color[1] && (pixels[3 * (y * width + right) + 2] == color[2] && marks[y * width + x] != 1))); right++) {
+            }
+            right--;
+            count += right - left + 1;
+            x = left;
+            for (; x <= right; x++) {
+                marks[y * width + x] = 1;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
         return count;
     }
@@ -107,27 +118,34 @@ internal sealed class ImageRegionProcessor
     /// 8-bit form of MeasureRegionRgb, with one byte per pixel and the same marking rule.
     /// </summary>
     private static int MeasureRegionGray(byte[] color, int x, int y, int width, int height, byte[] pixels, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] == 1 || pixels[y * width + x] != color[0]) {
-            return 0;
-        }
-        int count;
-        int left = x;
-        for (; left >= 0 && (pixels[y * width + left] == color[0] && marks[y * width + x] != 1); left--) {
-        }
-        left++;
-        int right = x;
-        for (; right < width && (pixels[y * width + right] == color[0] && marks[y * width + x] != 1); right++) {
-        }
-        right--;
-        count = right - left + 1;
-        x = left;
-        for (; x <= right; x++) {
-            marks[y * width + x] = 1;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            count += MeasureRegionGray(color, x, y - 1, width, height, pixels, marks);
-            count += MeasureRegionGray(color, x, y + 1, width, height, pixels, marks);
+        int count = 0;
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] == 1 || pixels[y * width + x] != color[0]) {
+                continue;
+            }
+            int left = x;
+            for (; left >= 0 && (pixels[y * width + left] == color[0] && marks[y * width + x] != 1); left--) {
+            }
+            left++;
+            int right = x;
+            for (; right < width && (pixels[y * width + right] == color[0] && marks[y * width + x] != 1); right++) {
+            }
+            right--;
+            count += right - left + 1;
+            x = left;
+            for (; x <= right; x++) {
+                marks[y * width + x] = 1;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
         return count;
     }
@@ -137,110 +155,124 @@ internal sealed class ImageRegionProcessor
     /// and ties keep the one found first because the comparison is strict.
     /// </summary>
     private static void FindNearestNeighbourRgb(byte[] color, ref byte[] nearest, ref int nearestDistance, int x, int y, int width, int height, byte[] pixels, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] == 2) {
-            return;
-        }
-        int left, right, distance;
-        byte[] candidate;
-        byte[] current = GetPixelRgb(3 * (y * width + x), pixels);
-        // A differently coloured pixel is a neighbour, not part of the region, so it is scored and
-        // not expanded.
-        if (current[0] != color[0] || (current[1] != color[1] || current[2] != color[2])) {
-            candidate = current;
-            distance = ColorDistanceRgb(color, candidate);
-            if (nearest == null || distance < nearestDistance) {
-                nearest = candidate;
-                nearestDistance = distance;
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] == 2) {
+                continue;
             }
-            return;
-        }
-        left = x;
-        for (; left >= 0 && (pixels[3 * (y * width + left)] == color[0] && (pixels[3 * (y * width + left) + 1] == color[1] && pixels[3 * (y * width + left) + 2] == color[2])); left--) {
-        }
-        left++;
-        right = x;
-        for (; right < width && (pixels[3 * (y * width + right)] == color[0] && (pixels[3 * (y * width + right) + 1] == color[1] && pixels[3 * (y * width + right) + 2] == color[2])); right++) {
-        }
-        right--;
-        // The pixels just beyond each end of the run are neighbours too, unless the run touches
-        // the image edge.
-        if (left > 0) {
-            candidate = GetPixelRgb(3 * (y * width + left - 1), pixels);
-            distance = ColorDistanceRgb(color, candidate);
-            if (nearest == null || distance < nearestDistance) {
-                nearest = candidate;
-                nearestDistance = distance;
+            int left, right, distance;
+            byte[] candidate;
+            byte[] current = GetPixelRgb(3 * (y * width + x), pixels);
+            // A differently coloured pixel is a neighbour, not part of the region, so it is scored and
+            // not expanded.
+            if (current[0] != color[0] || (current[1] != color[1] || current[2] != color[2])) {
+                candidate = current;
+                distance = ColorDistanceRgb(color, candidate);
+                if (nearest == null || distance < nearestDistance) {
+                    nearest = candidate;
+                    nearestDistance = distance;
+                }
+                continue;
             }
-        }
-        if (right < width - 1) {
-            candidate = GetPixelRgb(3 * (y * width + right + 1), pixels);
-            distance = ColorDistanceRgb(color, candidate);
-            if (nearest == null || distance < nearestDistance) {
-                nearest = candidate;
-                nearestDistance = distance;
+            left = x;
+            for (; left >= 0 && (pixels[3 * (y * width + left)] == color[0] && (pixels[3 * (y * width + left) + 1] == color[1] && pixels[3 * (y * width + left) + 2] == color[2])); left--) {
             }
-        }
-        x = left;
-        for (; x <= right; x++) {
-            marks[y * width + x] = 2;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            FindNearestNeighbourRgb(color, ref nearest, ref nearestDistance, x, y - 1, width, height, pixels, marks);
-            FindNearestNeighbourRgb(color, ref nearest, ref nearestDistance, x, y + 1, width, height, pixels, marks);
+            left++;
+            right = x;
+            for (; right < width && (pixels[3 * (y * width + right)] == color[0] && (pixels[3 * (y * width + right) + 1] == color[1] && pixels[3 * (y * width + right) + 2] == color[2])); right++) {
+            }
+            right--;
+            // The pixels just beyond each end of the run are neighbours too, unless the run touches
+            // the image edge.
+            if (left > 0) {
+                candidate = GetPixelRgb(3 * (y * width + left - 1), pixels);
+                distance = ColorDistanceRgb(color, candidate);
+                if (nearest == null || distance < nearestDistance) {
+                    nearest = candidate;
+                    nearestDistance = distance;
+                }
+            }
+            if (right < width - 1) {
+                candidate = GetPixelRgb(3 * (y * width + right + 1), pixels);
+                distance = ColorDistanceRgb(color, candidate);
+                if (nearest == null || distance < nearestDistance) {
+                    nearest = candidate;
+                    nearestDistance = distance;
+                }
+            }
+            x = left;
+            for (; x <= right; x++) {
+                marks[y * width + x] = 2;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
     }
     /// <summary>
     /// 8-bit form of FindNearestNeighbourRgb.
     /// </summary>
     private static void FindNearestNeighbourGray(byte[] color, ref byte[] nearest, ref int nearestDistance, int x, int y, int width, int height, byte[] pixels, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] == 2) {
-            return;
-        }
-        int left, right, distance;
-        byte[] candidate;
-        byte[] current = GetPixelGray(y * width + x, pixels);
-        if (current[0] != color[0]) {
-            candidate = current;
-            distance = ColorDistanceGray(color, candidate);
-            if (nearest == null || distance < nearestDistance) {
-                nearest = candidate;
-                nearestDistance = distance;
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] == 2) {
+                continue;
             }
-            return;
-        }
-        left = x;
-        for (; left >= 0 && pixels[y * width + left] == color[0]; left--) {
-        }
-        left++;
-        right = x;
-        for (; right < width && pixels[y * width + right] == color[0]; right++) {
-        }
-        right--;
-        if (left > 0) {
-            candidate = GetPixelGray(y * width + left - 1, pixels);
-            distance = ColorDistanceGray(color, candidate);
-            if (nearest == null || distance < nearestDistance) {
-                nearest = candidate;
-                nearestDistance = distance;
+            int left, right, distance;
+            byte[] candidate;
+            byte[] current = GetPixelGray(y * width + x, pixels);
+            if (current[0] != color[0]) {
+                candidate = current;
+                distance = ColorDistanceGray(color, candidate);
+                if (nearest == null || distance < nearestDistance) {
+                    nearest = candidate;
+                    nearestDistance = distance;
+                }
+                continue;
             }
-        }
-        if (right < width - 1) {
-            candidate = GetPixelGray(y * width + right + 1, pixels);
-            distance = ColorDistanceGray(color, candidate);
-            if (nearest == null || distance < nearestDistance) {
-                nearest = candidate;
-                nearestDistance = distance;
+            left = x;
+            for (; left >= 0 && pixels[y * width + left] == color[0]; left--) {
             }
-        }
-        x = left;
-        for (; x <= right; x++) {
-            marks[y * width + x] = 2;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            FindNearestNeighbourGray(color, ref nearest, ref nearestDistance, x, y - 1, width, height, pixels, marks);
-            FindNearestNeighbourGray(color, ref nearest, ref nearestDistance, x, y + 1, width, height, pixels, marks);
+            left++;
+            right = x;
+            for (; right < width && pixels[y * width + right] == color[0]; right++) {
+            }
+            right--;
+            if (left > 0) {
+                candidate = GetPixelGray(y * width + left - 1, pixels);
+                distance = ColorDistanceGray(color, candidate);
+                if (nearest == null || distance < nearestDistance) {
+                    nearest = candidate;
+                    nearestDistance = distance;
+                }
+            }
+            if (right < width - 1) {
+                candidate = GetPixelGray(y * width + right + 1, pixels);
+                distance = ColorDistanceGray(color, candidate);
+                if (nearest == null || distance < nearestDistance) {
+                    nearest = candidate;
+                    nearestDistance = distance;
+                }
+            }
+            x = left;
+            for (; x <= right; x++) {
+                marks[y * width + x] = 2;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
     }
     /// <summary>
@@ -249,51 +281,65 @@ internal sealed class ImageRegionProcessor
     /// old one.
     /// </summary>
     private static void FillRegionRgb(byte[] color, int x, int y, int width, int height, byte[] pixels, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] != 2) {
-            return;
-        }
-        int left = x;
-        for (; left >= 0 && marks[y * width + left] == 2; left--) {
-        }
-        left++;
-        int right = x;
-        for (; right < width && marks[y * width + right] == 2; right++) {
-        }
-        right--;
-        x = left;
-        for (; x <= right; x++) {
-            pixels[3 * (y * width + x)] = color[0];
-            pixels[3 * (y * width + x) + 1] = color[1];
-            pixels[3 * (y * width + x) + 2] = color[2];
-            marks[y * width + x] = 3;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            FillRegionRgb(color, x, y - 1, width, height, pixels, marks);
-            FillRegionRgb(color, x, y + 1, width, height, pixels, marks);
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] != 2) {
+                continue;
+            }
+            int left = x;
+            for (; left >= 0 && marks[y * width + left] == 2; left--) {
+            }
+            left++;
+            int right = x;
+            for (; right < width && marks[y * width + right] == 2; right++) {
+            }
+            right--;
+            x = left;
+            for (; x <= right; x++) {
+                pixels[3 * (y * width + x)] = color[0];
+                pixels[3 * (y * width + x) + 1] = color[1];
+                pixels[3 * (y * width + x) + 2] = color[2];
+                marks[y * width + x] = 3;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
     }
     private static void FillRegionGray(byte[] color, int x, int y, int width, int height, byte[] pixels, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] != 2) {
-            return;
-        }
-        int left = x;
-        for (; left >= 0 && marks[y * width + left] == 2; left--) {
-        }
-        left++;
-        int right = x;
-        for (; right < width && marks[y * width + right] == 2; right++) {
-        }
-        right--;
-        x = left;
-        for (; x <= right; x++) {
-            pixels[y * width + x] = color[0];
-            marks[y * width + x] = 3;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            FillRegionGray(color, x, y - 1, width, height, pixels, marks);
-            FillRegionGray(color, x, y + 1, width, height, pixels, marks);
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] != 2) {
+                continue;
+            }
+            int left = x;
+            for (; left >= 0 && marks[y * width + left] == 2; left--) {
+            }
+            left++;
+            int right = x;
+            for (; right < width && marks[y * width + right] == 2; right++) {
+            }
+            right--;
+            x = left;
+            for (; x <= right; x++) {
+                pixels[y * width + x] = color[0];
+                marks[y * width + x] = 3;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
     }
     /// <summary>
@@ -301,25 +347,32 @@ internal sealed class ImageRegionProcessor
     /// measured or merged again in this pass.
     /// </summary>
     private static void MarkRegionKept(int x, int y, int width, int height, byte[] marks) {
-        if (y < 0 || y >= height || marks[y * width + x] != 1) {
-            return;
-        }
-        int left = x;
-        for (; left >= 0 && marks[y * width + left] == 1; left--) {
-        }
-        left++;
-        int right = x;
-        for (; right < width && marks[y * width + right] == 1; right++) {
-        }
-        right--;
-        x = left;
-        for (; x <= right; x++) {
-            marks[y * width + x] = 3;
-        }
-        x = left;
-        for (; x <= right; x++) {
-            MarkRegionKept(x, y - 1, width, height, marks);
-            MarkRegionKept(x, y + 1, width, height, marks);
+        Stack<Point> pending = new Stack<Point>();
+        pending.Push(new Point(x, y));
+        while (pending.Count > 0) {
+            Point next = pending.Pop();
+            x = next.X;
+            y = next.Y;
+            if (y < 0 || y >= height || marks[y * width + x] != 1) {
+                continue;
+            }
+            int left = x;
+            for (; left >= 0 && marks[y * width + left] == 1; left--) {
+            }
+            left++;
+            int right = x;
+            for (; right < width && marks[y * width + right] == 1; right++) {
+            }
+            right--;
+            x = left;
+            for (; x <= right; x++) {
+                marks[y * width + x] = 3;
+            }
+            x = right;
+            for (; x >= left; x--) {
+                pending.Push(new Point(x, y + 1));
+                pending.Push(new Point(x, y - 1));
+            }
         }
     }
     /// <summary>

@@ -194,4 +194,19 @@ public class ImporterTests
         var contours = ContourTracer.TraceRegions(new FitSettings(), bitmap, System.Drawing.Color.FromArgb(255, 255, 255));
         Assert.Equal("1 8", contours.Count + " " + (contours.Count > 0 ? contours[0].Points.Count : 0));
     }
+
+    // Posterizing merges a one-pixel region into its nearest colour; the black region around it,
+    // as tall as the image, is measured on a thread with a 1 MB stack without running out of it.
+    [Fact]
+    public void PosterizeMergesASpeckInATallImage()
+    {
+        using (var bitmap = new System.Drawing.Bitmap(2, 100000, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+        {
+            bitmap.SetPixel(1, 50000, System.Drawing.Color.FromArgb(10, 10, 10));
+            var worker = new System.Threading.Thread(() => ImageRegionProcessor.ProcessBitmap(new FitSettings(), bitmap, 2, 1d), 1 << 20);
+            worker.Start();
+            worker.Join();
+            Assert.Equal(System.Drawing.Color.Black.ToArgb(), bitmap.GetPixel(1, 50000).ToArgb());
+        }
+    }
 }
