@@ -38,12 +38,12 @@ internal sealed class ClockSource : IKeyboardDevice, IMouseDevice, IInputDevice,
 				this._driver = new InputMessageWindow( ( CurveAdapter )window );
 				return;
 			case PlatformID.Unix:
-				// On Unix no driver is created, so Flush, the device lists and Dispose will throw
-				// NullReferenceException on the null driver.
-				return;
+				// There is no input driver for Unix, so it is refused below like any other platform
+				// without one, rather than leaving a wrapper whose every member meets a null driver.
+				break;
 		}
 
-		// Reached for any platform not listed above, such as MacOSX or Xbox.
+		// Reached for Unix and any platform not listed above, such as MacOSX or Xbox.
 		throw new PlatformNotSupportedException( StringTable.Get( 1491418802 ) );
 	}
 
