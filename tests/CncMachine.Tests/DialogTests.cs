@@ -184,4 +184,22 @@ public class DialogTests
             }
         }
     }
+
+    // The entity list opens with the entities a drawing import leaves, and Toggle reverses the
+    // selected polyline.
+    [Fact]
+    public void EntityListOpensAndToggleReversesTheSelectedPolyline()
+    {
+        Layer polyline = new Layer();
+        VertexEntity first = new VertexEntity();
+        polyline.Vertices.Add(first);
+        polyline.Vertices.Add(new VertexEntity());
+        using (ItemListForm form = new ItemListForm())
+        {
+            form.LoadItems("drawing.dxf", new System.Collections.Generic.List<DrawableEntity> { polyline });
+            ((ListView)typeof(ItemListForm).GetField("resultListView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).Items[0].Selected = true;
+            typeof(ItemListForm).GetMethod("ToggleButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Same(first, polyline.Vertices[1]);
+        }
+    }
 }
