@@ -197,7 +197,7 @@ public class DialogTests
         using (ItemListForm form = new ItemListForm())
         {
             form.LoadItems("drawing.dxf", new System.Collections.Generic.List<DrawableEntity> { polyline });
-            ((ListView)typeof(ItemListForm).GetField("resultListView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).Items[0].Selected = true;
+            MainFormMachineTests.Field<ListView>(form, "resultListView").Items[0].Selected = true;
             typeof(ItemListForm).GetMethod("ToggleButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.Same(first, polyline.Vertices[1]);
         }
